@@ -1,0 +1,16 @@
+using DraneDex.Model.Interfaces.Enums.Devices;
+
+namespace DraneDex.DevicesData.CircuitBreakers;
+
+/// <summary>
+/// The Id and model file come from this class's own resources.
+/// </summary>
+public class SE_Acti9_iDif_K : AbstractProductData
+{
+    /// <summary>
+    /// Its Id is coded under the circuit-breaker type.
+    /// </summary>
+    public SE_Acti9_iDif_K() : base(DeviceType.CircuitBreaker)
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using DraneDex.Model.Interfaces.Enums.Devices;
+
+namespace DraneDex.DevicesData.CircuitBreakers
+{
+    /// <summary>
+    /// Открытые воздушные автоматические выключатели MasterPact NT Drawout
+    /// </summary>
+    public class SE_MasterPact_NT_Drawout : AbstractProductData
+    {
+        /// <summary>
+        /// Its Id is coded under the circuit-breaker type, and it lists no compatible types.
+        /// </summary>
+        public SE_MasterPact_NT_Drawout() : base(DeviceType.CircuitBreaker)
+        {
+        }
+    }
+}

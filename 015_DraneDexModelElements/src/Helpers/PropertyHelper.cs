@@ -1,0 +1,9 @@
+namespace DraneDex.Model.Elements.Helpers
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class PropertyHelper
+    {
+    }
+}

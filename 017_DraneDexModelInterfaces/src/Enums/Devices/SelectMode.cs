@@ -1,0 +1,23 @@
+namespace DraneDex.Model.Interfaces.Enums.Devices
+{
+  /// <summary>
+  /// Режим выбора оборудования в зависимости от вкладки.
+  /// </summary>
+  public enum SelectMode
+  {
+    /// <summary>
+    /// Each mode matches one equipment selection tab; None means no tab.
+    /// </summary>
+    None,
+    PowerCable,
+    CableLowVoltage,
+    CircuitBreaker,
+    CurrentTransformer,
+    SwitchDisconnector,
+    AdditionalPowerDevice,
+    PanelAdditionalPowerDevice,
+    AuxiliaryDevices,
+    EnergyMeter,
+    PowerTag
+  }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using ServicePrograms.NetworkRequests;
+
+namespace DraneDex.ServicePrograms.About.Versions
+{
+    public static class CheckVersion
+    {
+        private const string CheckVersionUrl = "https://updates.example/api/v1/getversion";
+
+        public static async Task<IList<VersionDto>> GetNewerVersions(Version version)
+        {
+            // Requests go through the handler from the global proxy settings, so the check follows
+            // the configured proxy.
+            var client = new HttpClient(GlobalProxySettings.GetHttpClientHandler());
+            var response = await client.GetStringAsync($"{CheckVersionUrl}/{version}");
+            var versions = JsonConvert.DeserializeObject<IList<VersionDto>>(response);
+            return versions;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace DraneDex.UI.LoadClassifications
+{
+    public partial class App : Application
+    {
+    }
+}

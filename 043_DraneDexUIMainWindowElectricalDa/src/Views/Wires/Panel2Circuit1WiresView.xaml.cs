@@ -1,0 +1,16 @@
+/*
+ * A markup-only user control; the constructor just calls InitializeComponent to build the
+ * XAML-defined layout.
+ */
+using System.Windows.Controls;
+
+namespace DraneDex.UI.MainWindow.ElectricalDataView.Views.Wires
+{
+    public partial class Panel2Circuit1WiresView : UserControl
+    {
+        public Panel2Circuit1WiresView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace DraneDex.ServicePrograms.WebInstaller;
+
+using Newtonsoft.Json;
+
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+public class CheckVersion
+{
+    private const string LatestVersionUrl = "https://updates.example/api/v1/getversion/";
+
+    public static async Task<VersionDto> GetLatestVersion(bool isBeta)
+    {
+        var client = new HttpClient();
+
+        var response = await client.GetStringAsync(LatestVersionUrl);
+        var versions = JsonConvert.DeserializeObject<IList<VersionDto>>(response);
+
+        return versions.FirstOrDefault(n => n.IsBeta == isBeta);
+    }
+}
+
+public class VersionDto
+{
+    public Version VersionNumber { get; set; }
+    public bool IsBeta { get; set; }
+}
