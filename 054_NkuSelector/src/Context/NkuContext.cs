@@ -1,6 +1,7 @@
 using System.Data.Entity;
 using NkuSelector.Context.ContextConfiguration;
 using NkuSelector.Context.Configurations;
+using NkuSelector.Context.Initializer;
 using NkuSelector.Model;
 
 namespace NkuSelector.Context
@@ -32,6 +33,14 @@ namespace NkuSelector.Context
         public DbSet<IpFrame> IpFrames { get; set; }
         public DbSet<PanelType> PanelTypes { get; set; }
         public DbSet<Current> Currents { get; set; }
+
+        /// <summary>
+        /// The catalogue is built from code the first time the database is used in the process.
+        /// </summary>
+        static NkuContext()
+        {
+            Database.SetInitializer(new NkuDbInitializer());
+        }
 
         /// <summary>
         /// The connection string is read when the context is constructed, so

@@ -1,6 +1,7 @@
 using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.Common;
+using System.Data.Entity.Infrastructure;
 using System.Data.Entity.SqlServer;
 using System.Data.Entity.SqlServerCompact;
 using System.Data.SqlServerCe;
@@ -23,6 +24,9 @@ namespace NkuSelector.Context.ContextConfiguration
                 SqlCeProviderServices.Instance);
             SetProviderFactory(SqlCeProviderServices.ProviderInvariantName,
                 (DbProviderFactory)new SqlCeProviderFactory());
+            // A connection string without a provider (the database file beside the add-in) goes
+            // to SQL Server Compact.
+            SetDefaultConnectionFactory(new SqlCeConnectionFactory(SqlCeProviderServices.ProviderInvariantName));
         }
     }
 }

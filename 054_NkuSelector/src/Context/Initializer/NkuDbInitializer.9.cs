@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace NkuSelector.Context.Initializer
 {
-    internal class NkuDbInitializer : DropCreateDatabaseAlways<NkuContext>
+    internal partial class NkuDbInitializer : DropCreateDatabaseAlways<NkuContext>
     {
         /// <summary>
         /// Seeds the 3200 A cabinets. Nothing is written until the single SaveChanges at the end,

@@ -1,0 +1,8 @@
+using NkuSelector.Model;
+
+namespace NkuSelector.Repository
+{
+    public interface IInputConnectionTypeRepository : IRepository<InputConnectionType>
+    {
+    }
+}

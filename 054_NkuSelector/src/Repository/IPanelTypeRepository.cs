@@ -1,0 +1,8 @@
+using NkuSelector.Model;
+
+namespace NkuSelector.Repository
+{
+    public interface IPanelTypeRepository : IRepository<PanelType>
+    {
+    }
+}
