@@ -62,7 +62,7 @@ namespace RevitAPIVersions.Resolver
                 DraneDex.RevitAPIVersions.RevitRelevant.OverrideGraphicSettings.SetSurfaceForegroundPatternVisible(graphicSettings, false);
         }
 
-        public static IEnumerable<ElectricalSystem> GetElectricalSystems(FamilyInstance familyInstance)
+        public static IEnumerable<ElectricalSystem> GetElectricalSystems(this FamilyInstance familyInstance)
         {
             return RevitVersion < 2021
                 ? DraneDex.RevitAPIVersions.RevitObsolete.FamilyInstance.GetElectricalSystems(familyInstance)
@@ -83,7 +83,7 @@ namespace RevitAPIVersions.Resolver
                 : DraneDex.RevitAPIVersions.RevitRelevant.UnitUtils.ConvertFromInternalUnitsToOhmMeters(value);
         }
 
-        public static double ConvertFromInternalUnitsToMillimeters(double value)
+        public static double ConvertFromInternalUnitsToMillimeters(this double value)
         {
             return RevitVersion < 2021
                 ? DraneDex.RevitAPIVersions.RevitObsolete.UnitUtils.ConvertFromInternalUnitsToMillimeters(value)
@@ -97,7 +97,7 @@ namespace RevitAPIVersions.Resolver
                 : DraneDex.RevitAPIVersions.RevitRelevant.UnitUtils.ConvertFromInternalUnitsToVoltAmperes(value);
         }
 
-        public static double ConvertFromInternalUnitsToVolts(double value)
+        public static double ConvertFromInternalUnitsToVolts(this double value)
         {
             return RevitVersion < 2021
                 ? DraneDex.RevitAPIVersions.RevitObsolete.UnitUtils.ConvertFromInternalUnitsToVolts(value)
@@ -118,7 +118,7 @@ namespace RevitAPIVersions.Resolver
                 : DraneDex.RevitAPIVersions.RevitRelevant.UnitUtils.ConvertToInternalUnits(value, targetParameter);
         }
 
-        public static double ConvertToInternalUnitsFromMillimeters(double value)
+        public static double ConvertToInternalUnitsFromMillimeters(this double value)
         {
             return RevitVersion < 2021
                 ? DraneDex.RevitAPIVersions.RevitObsolete.UnitUtils.ConvertToInternalUnitsFromMillimeters(value)

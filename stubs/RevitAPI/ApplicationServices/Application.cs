@@ -1,0 +1,21 @@
+// Stand-in for Revit's API: Application, the running Revit session.
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    public class Application
+    {
+        public Application(string versionNumber)
+        {
+            VersionNumber = versionNumber;
+        }
+
+        public string VersionNumber { get; }
+
+        public Creation.Application Create { get; } = new Creation.Application();
+
+        public string SharedParametersFilename { get; set; } = "";
+
+        public DefinitionFile OpenSharedParameterFile() => DefinitionFile.Open(SharedParametersFilename);
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for Revit's API: Connector of an element.
+namespace Autodesk.Revit.DB
+{
+    public class Connector
+    {
+        public Connector(Element owner)
+        {
+            Owner = owner;
+        }
+
+        public Element Owner { get; }
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Revit's API: ElectricalSystemSet.
+namespace Autodesk.Revit.DB.Electrical
+{
+    public class ElectricalSystemSet : APIObjectSet<ElectricalSystem>
+    {
+    }
+}

@@ -1,0 +1,39 @@
+// Stand-in for Revit's API: Element, keeping what is set on it and its parameters.
+using System;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class Element
+    {
+        public ElementId Id { get; internal set; } = ElementId.InvalidElementId;
+
+        public Document Document { get; internal set; }
+
+        public virtual string Name { get; set; } = "";
+
+        public string UniqueId => Id.ToString();
+
+        public Category Category { get; set; }
+
+        public ElementId LevelId { get; set; } = ElementId.InvalidElementId;
+
+        public Location Location { get; set; }
+
+        public bool IsValidObject => Document?.GetElement(Id) == this;
+
+        public ParameterSet Parameters { get; } = new ParameterSet();
+
+        // Elements that are types (symbols) answer WhereElementIsElementType.
+        internal virtual bool IsElementType => false;
+
+        public Parameter get_Parameter(BuiltInParameter parameterId) =>
+            Parameters.OfType<Parameter>().FirstOrDefault(n => (n.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+
+        public Parameter get_Parameter(Guid guid) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.IsShared && n.GUID == guid);
+
+        public Parameter get_Parameter(Definition definition) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition == definition);
+
+        public Parameter LookupParameter(string name) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition.Name == name);
+    }
+}

@@ -1,0 +1,83 @@
+// Stand-in for Revit's API: enumerations the add-in names, with Revit's integer values.
+namespace Autodesk.Revit.DB
+{
+    public enum DisplayUnitType
+    {
+        DUT_UNDEFINED = -2,
+        DUT_METERS = 0,
+        DUT_MILLIMETERS = 2,
+        DUT_WATTS = 39,
+        DUT_VOLTS = 72,
+        DUT_VOLT_AMPERES = 84,
+        DUT_OHM_METERS = 230
+    }
+
+    public enum ParameterType
+    {
+        Invalid = 0,
+        Text = 1,
+        Integer = 2,
+        Number = 3,
+        Length = 4,
+        YesNo = 10
+    }
+
+    public enum BuiltInParameterGroup
+    {
+        INVALID = -1,
+        PG_CABLE_TRAY_CONDUIT_PARAMETERS = -5000265,
+        PG_SCHEDULE_GRAPHICS = -5000264,
+        PG_DATA = -5000210,
+        PG_ELECTRICAL_CIRCUITING = -5000209,
+        PG_ELECTRICAL_LOADS = -5000162,
+        PG_TEXT = -5000160,
+        PG_CONSTRAINTS = -5000156,
+        PG_GRAPHICS = -5000145,
+        PG_GEOMETRY = -5000143
+    }
+
+    public enum BuiltInParameter
+    {
+        INVALID = -1,
+        WALL_ATTR_ROOM_BOUNDING = -1001008
+    }
+
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_Floors = -2000032,
+        OST_GenericAnnotation = -2000150,
+        OST_GenericModel = -2000151,
+        OST_Rooms = -2000160,
+        OST_Levels = -2000240,
+        OST_TitleBlocks = -2000280,
+        OST_ElectricalEquipment = -2001040,
+        OST_ElectricalFixtures = -2001060,
+        OST_LightingFixtures = -2001120,
+        OST_MechanicalEquipment = -2001140,
+        OST_RvtLinks = -2001352,
+        OST_MEPSpaces = -2003600,
+        OST_ElectricalCircuit = -2008037,
+        OST_TelephoneDevices = -2008075,
+        OST_NurseCallDevices = -2008077,
+        OST_SecurityDevices = -2008079,
+        OST_CommunicationDevices = -2008081,
+        OST_DataDevices = -2008083,
+        OST_FireAlarmDevices = -2008085,
+        OST_LightingDevices = -2008087,
+        OST_SwitchSystem = -2008099,
+        OST_CableTrayFitting = -2008126,
+        OST_ConduitFitting = -2008128,
+        OST_CableTray = -2008130,
+        OST_Conduit = -2008132
+    }
+
+    public enum StorageType
+    {
+        None = 0,
+        Integer = 1,
+        Double = 2,
+        String = 3,
+        ElementId = 4
+    }
+}

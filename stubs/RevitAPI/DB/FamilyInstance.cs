@@ -1,0 +1,12 @@
+// Stand-in for Revit's API: FamilyInstance, a placed family type.
+namespace Autodesk.Revit.DB
+{
+    public class FamilyInstance : Element
+    {
+        public FamilySymbol Symbol { get; set; }
+
+        public MEPModel MEPModel { get; set; }
+
+        public Element Host { get; set; }
+    }
+}

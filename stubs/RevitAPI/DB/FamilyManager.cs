@@ -1,0 +1,71 @@
+// Stand-in for Revit's API: FamilyManager, the parameters of a family document in their order.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class FamilyManager
+    {
+        private List<FamilyParameter> _parameters = new List<FamilyParameter>();
+
+        internal FamilyManager()
+        {
+        }
+
+        public FamilyParameterSet Parameters
+        {
+            get
+            {
+                var set = new FamilyParameterSet();
+                _parameters.ForEach(n => set.Insert(n));
+                return set;
+            }
+        }
+
+        public IList<FamilyParameter> GetParameters() => _parameters.ToList();
+
+        public FamilyParameter get_Parameter(string name) => _parameters.FirstOrDefault(n => n.Definition.Name == name);
+
+        public FamilyParameter AddParameter(string parameterName, BuiltInParameterGroup parameterGroup, ParameterType parameterType, bool isInstance) =>
+            Add(new InternalDefinition(parameterName) { ParameterGroup = parameterGroup, ParameterType = parameterType }, isInstance);
+
+        public FamilyParameter AddParameter(string parameterName, ForgeTypeId groupTypeId, ForgeTypeId specTypeId, bool isInstance) =>
+            Add(new InternalDefinition(parameterName), isInstance);
+
+        public FamilyParameter AddParameter(string parameterName, ForgeTypeId groupTypeId, Category familyCategory, bool isInstance) =>
+            Add(new InternalDefinition(parameterName), isInstance);
+
+        public FamilyParameter AddParameter(ExternalDefinition familyDefinition, BuiltInParameterGroup parameterGroup, bool isInstance)
+        {
+            familyDefinition.ParameterGroup = parameterGroup;
+            return Add(familyDefinition, isInstance);
+        }
+
+        public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, string parameterName, BuiltInParameterGroup parameterGroup, bool isInstance) =>
+            Replace(currentParameter, new InternalDefinition(parameterName), parameterGroup, isInstance);
+
+        public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, ExternalDefinition familyDefinition, BuiltInParameterGroup parameterGroup, bool isInstance) =>
+            Replace(currentParameter, familyDefinition, parameterGroup, isInstance);
+
+        public void ReorderParameters(IList<FamilyParameter> parametersInNewOrder) => _parameters = parametersInNewOrder.ToList();
+
+        public void SetFormula(FamilyParameter familyParameter, string formula) => familyParameter.Formula = formula;
+
+        private FamilyParameter Add(Definition definition, bool isInstance)
+        {
+            if (get_Parameter(definition.Name) != null)
+                throw new Exceptions.InvalidOperationException("A parameter named " + definition.Name + " already exists.");
+            var familyParameter = new FamilyParameter(definition, isInstance);
+            _parameters.Add(familyParameter);
+            return familyParameter;
+        }
+
+        private FamilyParameter Replace(FamilyParameter currentParameter, Definition definition, BuiltInParameterGroup parameterGroup, bool isInstance)
+        {
+            definition.ParameterGroup = parameterGroup;
+            currentParameter.Definition = definition;
+            currentParameter.IsInstance = isInstance;
+            return currentParameter;
+        }
+    }
+}

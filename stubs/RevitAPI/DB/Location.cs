@@ -1,0 +1,7 @@
+// Stand-in for Revit's API: Location, the base of an element's placement.
+namespace Autodesk.Revit.DB
+{
+    public class Location
+    {
+    }
+}
