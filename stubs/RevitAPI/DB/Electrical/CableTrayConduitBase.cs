@@ -1,0 +1,7 @@
+// Stand-in for Revit's API: CableTrayConduitBase, the base of cable trays and conduits.
+namespace Autodesk.Revit.DB.Electrical
+{
+    public class CableTrayConduitBase : Element
+    {
+    }
+}

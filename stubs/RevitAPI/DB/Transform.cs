@@ -1,0 +1,8 @@
+// Stand-in for Revit's API: Transform, kept as its origin (translation only).
+namespace Autodesk.Revit.DB
+{
+    public class Transform
+    {
+        public XYZ Origin { get; set; } = XYZ.Zero;
+    }
+}

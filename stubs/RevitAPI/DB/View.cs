@@ -1,0 +1,8 @@
+// Stand-in for Revit's API: View.
+namespace Autodesk.Revit.DB
+{
+    public class View : Element
+    {
+        public bool IsTemplate { get; set; }
+    }
+}

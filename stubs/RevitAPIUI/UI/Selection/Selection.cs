@@ -1,0 +1,22 @@
+// Stand-in for Revit's API: Selection, the ids selected in a document.
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+
+namespace Autodesk.Revit.UI.Selection
+{
+    public class Selection
+    {
+        private static readonly Dictionary<Document, Selection> Selections = new Dictionary<Document, Selection>();
+        private ICollection<ElementId> _elementIds = new List<ElementId>();
+
+        internal static Selection Of(Document document)
+        {
+            if (!Selections.TryGetValue(document, out var selection)) Selections.Add(document, selection = new Selection());
+            return selection;
+        }
+
+        public ICollection<ElementId> GetElementIds() => new List<ElementId>(_elementIds);
+
+        public void SetElementIds(ICollection<ElementId> elementIds) => _elementIds = new List<ElementId>(elementIds);
+    }
+}

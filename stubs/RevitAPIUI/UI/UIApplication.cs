@@ -1,0 +1,20 @@
+// Stand-in for Revit's API: UIApplication; posted commands are kept in order.
+using System.Collections.Generic;
+using Autodesk.Revit.ApplicationServices;
+
+namespace Autodesk.Revit.UI
+{
+    public class UIApplication
+    {
+        public UIApplication(Application application)
+        {
+            Application = application;
+        }
+
+        public Application Application { get; }
+
+        public static IList<RevitCommandId> PostedCommands { get; } = new List<RevitCommandId>();
+
+        public void PostCommand(RevitCommandId commandId) => PostedCommands.Add(commandId);
+    }
+}
