@@ -19,5 +19,17 @@ namespace Autodesk.Revit.Creation
             ((connector.Owner as FamilyInstance)?.MEPModel)?.ElectricalSystems.Insert(electricalSystem);
             return electricalSystem;
         }
+
+        public DB.Architecture.Room NewRoom(Level level, UV point) => NewSpatialElement(new DB.Architecture.Room(), level, point, BuiltInCategory.OST_Rooms);
+
+        public DB.Mechanical.Space NewSpace(Level level, UV point) => NewSpatialElement(new DB.Mechanical.Space(), level, point, BuiltInCategory.OST_MEPSpaces);
+
+        private T NewSpatialElement<T>(T element, Level level, UV point, BuiltInCategory category) where T : SpatialElement
+        {
+            element.LevelId = level.Id;
+            element.Location = new LocationPoint(new XYZ(point.U, point.V, level.Elevation));
+            element.Category = _document.Settings.Categories.get_Item(category);
+            return _document.AddElement(element);
+        }
     }
 }

@@ -68,6 +68,12 @@ namespace Autodesk.Revit.DB
             return elementIds;
         }
 
+        public bool IsClosed { get; private set; }
+
+        public Document EditFamily(Family family) => family.FamilyDocument ?? (family.FamilyDocument = new Document(Application, family.Name, true));
+
+        public bool Close(bool saveModified) => IsClosed = true;
+
         public FailureMessageKey PostFailure(FailureMessage failure)
         {
             _failures.Add(failure);

@@ -7,6 +7,9 @@ namespace Autodesk.Revit.DB
     {
         public Category FamilyCategory { get; set; }
 
+        // Stand-in only: the family document Document.EditFamily opens.
+        internal Document FamilyDocument { get; set; }
+
         public ISet<ElementId> GetFamilySymbolIds() => SymbolIds;
 
         // Stand-in only: FamilySymbol.Family fills this.

@@ -8,5 +8,9 @@ namespace Autodesk.Revit.DB
         public MEPModel MEPModel { get; set; }
 
         public Element Host { get; set; }
+
+        public Architecture.Room Room { get; set; }
+
+        public Mechanical.Space Space { get; set; }
     }
 }
