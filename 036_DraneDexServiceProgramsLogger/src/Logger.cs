@@ -35,7 +35,7 @@ namespace DraneDex.ServicePrograms.Logger
             {
                 // Ablageverzeichnis für Logs
                 Assembly callingAssembly = Assembly.GetCallingAssembly();
-                string directory    = Path.GetDirectoryName(callingAssembly.CodeBase.Replace("file:///", string.Empty));
+                string directory    = Path.GetDirectoryName(new Uri(callingAssembly.CodeBase).LocalPath);
                 // Checked up front so a bad path surfaces in the message box instead of as a later
                 // NLog write failure.
                 if (!Directory.Exists(directory)) throw new DirectoryNotFoundException(directory);
@@ -90,9 +90,12 @@ namespace DraneDex.ServicePrograms.Logger
             {
                 // A WPF message box blocks until dismissed, so a failing configuration halts the
                 // first logging call in a console or unattended run.
-                MessageBox.Show($"{e.Message}\n{e.StackTrace}");
+                ShowMessage($"{e.Message}\n{e.StackTrace}");
             }
         }
+
+        /// <summary>Zeigt die Meldung in einer MessageBox (eigene Methode, damit der Konstruktor ohne WPF läuft).</summary>
+        private static void ShowMessage(string message) => MessageBox.Show(message);
 
 
         // ------------------------------------------------------------------------
