@@ -100,7 +100,7 @@ public class StringWithNumbersComparer : IComparer<object>
                         result = string.Compare(char.ToUpper(c1).ToString(), char.ToUpper(c2).ToString(), StringComparison.Ordinal);
                         if (result != 0)
                         {
-                            return Math.Sign(result);
+                            return System.Math.Sign(result);
                         }
 
                         break;
@@ -110,7 +110,7 @@ public class StringWithNumbersComparer : IComparer<object>
                             result = c1.CompareTo(c2);
                             if (result != 0)
                             {
-                                return Math.Sign(result);
+                                return System.Math.Sign(result);
                             }
 
                             break;
@@ -130,7 +130,7 @@ public class StringWithNumbersComparer : IComparer<object>
                     result = CompareNum(s1, ref indexOfDigitOrLetter1, s2, ref indexOfDigitOrLetter2, _zeroesFirst);
                     if (result != 0)
                     {
-                        return Math.Sign(result);
+                        return System.Math.Sign(result);
                     }
 
                     break;

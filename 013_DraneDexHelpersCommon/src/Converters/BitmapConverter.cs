@@ -62,7 +62,7 @@ namespace DraneDex.Helpers.Common.Converters
       }
     }
 
-    public static BitmapSource Bitmap2BitmapSource(Bitmap bitmap)
+    public static BitmapSource Bitmap2BitmapSource(this Bitmap bitmap)
     {
       try
       {

@@ -19,9 +19,9 @@ namespace DraneDex.Helpers.Common.Filters
     Or
   }
 
-  public class SytaDorElementFilter
+  public static class SytaDorElementFilter
   {
-    public static T GetFirstFilteredElement<T>(IList<T> elements, FilterMode filterMode, params string[] filterStrings)
+    public static T GetFirstFilteredElement<T>(this IList<T> elements, FilterMode filterMode, params string[] filterStrings)
     {
       var firstMatch = FilterElementNames(elements, filterMode, filterStrings).FirstOrDefault();
       return firstMatch != null ? firstMatch : elements.FirstOrDefault();

@@ -9,6 +9,7 @@ namespace DraneDex.Helpers.Common.Math
     public static class Rounding
     {
         private const double DefaultTolerance = 1e-6;
+        private const uint DefaultDecimals = 2;
 
         public static double Round(this double value, int significantDigits, int? digits = null)
         {
@@ -49,6 +50,15 @@ namespace DraneDex.Helpers.Common.Math
                 result = System.Math.Round(result, digits.Value);
 
             return result;
+        }
+
+        /// <summary>
+        /// Rounds to a number of decimals (2 by default). The count is unsigned so that
+        /// Round(value, n) keeps meaning significant digits.
+        /// </summary>
+        public static double Round(this double value, uint decimals = DefaultDecimals)
+        {
+            return System.Math.Round(value, (int)decimals);
         }
     }
 }
