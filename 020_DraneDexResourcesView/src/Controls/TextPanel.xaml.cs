@@ -9,7 +9,7 @@ using System.Windows.Controls;
 
 namespace DraneDex.Resources.View.Controls
 {
-    public class TextPanel : UserControl
+    public partial class TextPanel : UserControl
     {
         public static readonly DependencyProperty CaptionProperty =
             DependencyProperty.Register(nameof(Caption), typeof(string), typeof(TextPanel));
@@ -75,6 +75,7 @@ namespace DraneDex.Resources.View.Controls
 
         public TextPanel()
         {
+            InitializeComponent();
         }
     }
 }
