@@ -7,7 +7,7 @@ namespace DraneDex.DevicesData.AuxiliaryDevices;
 /// </summary>
 public class SE_Acti9_ARA_for_iC60 : AbstractProductData
 {
-    public SE_Acti9_ARA_for_iC60() : base(DeviceType.AuxiliaryDevice)
+    public SE_Acti9_ARA_for_iC60() : base(DeviceType.RemoteControlDevice)
     {
     }
 }

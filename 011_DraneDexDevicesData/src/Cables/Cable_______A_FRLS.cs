@@ -11,7 +11,7 @@ public class Cable_ВВГнг_A_FRLS : AbstractProductData
     /// <summary>
     /// The resource lookup uses the Cyrillic class name, so renaming it breaks the lookup.
     /// </summary>
-    public Cable_ВВГнг_A_FRLS() : base(DeviceType.Cable)
+    public Cable_ВВГнг_A_FRLS() : base(DeviceType.PowerCable)
     {
         
     }

@@ -9,7 +9,7 @@ public class SE_Acti9_RCCB_ID_125 : AbstractProductData
     /// <summary>
     /// Its Id is coded under the RCD type, not the circuit-breaker type.
     /// </summary>
-    public SE_Acti9_RCCB_ID_125() : base(DeviceType.CircuitBreakerRcd)
+    public SE_Acti9_RCCB_ID_125() : base(DeviceType.ResidualCurrentCircuitBreaker)
     {
     }
 }

@@ -10,7 +10,7 @@ public class SE_Acti9_Vigi_NG125 : AbstractProductData
     /// <summary>
     /// Its Id is coded under the RCD type.
     /// </summary>
-    public SE_Acti9_Vigi_NG125() : base(DeviceType.CircuitBreakerRcd)
+    public SE_Acti9_Vigi_NG125() : base(DeviceType.ResidualCurrentCircuitBreaker)
     {
         
     }

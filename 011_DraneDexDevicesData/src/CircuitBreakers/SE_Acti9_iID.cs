@@ -9,7 +9,7 @@ public class SE_Acti9_iID : AbstractProductData
     /// <summary>
     /// Its Id is coded under the RCD type.
     /// </summary>
-    public SE_Acti9_iID() : base(DeviceType.CircuitBreakerRcd)
+    public SE_Acti9_iID() : base(DeviceType.ResidualCurrentCircuitBreaker)
     {
         // The same two auxiliaries as on the iC60, without the RCA.
         CompatibleTypes.Add(typeof(AuxiliaryDevices.SE_Acti9_ARA_for_iC60));

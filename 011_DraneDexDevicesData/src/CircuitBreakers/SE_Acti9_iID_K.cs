@@ -9,7 +9,7 @@ public class SE_Acti9_iID_K : AbstractProductData
     /// <summary>
     /// Its Id is coded under the RCD type, not the circuit-breaker type.
     /// </summary>
-    public SE_Acti9_iID_K() : base(DeviceType.CircuitBreakerRcd)
+    public SE_Acti9_iID_K() : base(DeviceType.ResidualCurrentCircuitBreaker)
     {
         
     }

@@ -9,7 +9,7 @@ public class SE_Compact_TripUnit : AbstractProductData
     /// <summary>
     /// Its Id is coded under the separate tripper type.
     /// </summary>
-    public SE_Compact_TripUnit() : base(DeviceType.CircuitBreakerTripper)
+    public SE_Compact_TripUnit() : base(DeviceType.TripUnit)
     {
     }
 }

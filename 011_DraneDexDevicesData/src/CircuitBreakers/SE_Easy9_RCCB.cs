@@ -9,7 +9,7 @@ public class SE_Easy9_RCCB : AbstractProductData
     /// <summary>
     /// Its Id is coded under the RCD type, with no compatible types.
     /// </summary>
-    public SE_Easy9_RCCB() : base(DeviceType.CircuitBreakerRcd)
+    public SE_Easy9_RCCB() : base(DeviceType.ResidualCurrentCircuitBreaker)
     {
     }
 }

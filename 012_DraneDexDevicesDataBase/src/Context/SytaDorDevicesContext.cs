@@ -134,6 +134,9 @@ namespace DraneDex.DevicesDataBase.Context
                 "System.Data.SqlServerCe.4.0",
                 new System.Data.SqlServerCe.SqlCeProviderFactory()
             );
+            // A connection string without a provider (the catalogue file beside the add-in) goes
+            // to SQL Server Compact.
+            SetDefaultConnectionFactory(new SqlCeConnectionFactory("System.Data.SqlServerCe.4.0"));
         }
     }
 }

@@ -13,7 +13,7 @@ using Ninject;
 using Ninject.Parameters;
 using System.Data.Entity;
 using System.Linq;
-using ConstructorArg = DraneDex.DevicesData.ConstructorArg;
+using ConstructorArg = DraneDex.DevicesDataBase.Controller.ConstructorArg;
 
 namespace DraneDex.DevicesDataBase.Controller
 {

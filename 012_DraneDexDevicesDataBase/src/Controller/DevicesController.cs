@@ -7,7 +7,6 @@
  * closes the connection and disposes the context once; after that every query throws
  * InvalidOperationException.
  */
-using DraneDex.DevicesDataBase.Controller.Ninject;
 using DraneDex.DevicesDataBase.Context;
 using DraneDex.DevicesDataBase.Repository;
 using DraneDex.Model.Interfaces.Common;

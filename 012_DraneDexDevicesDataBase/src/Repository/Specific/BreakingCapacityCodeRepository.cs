@@ -1,5 +1,6 @@
 using System.Linq;
 using DraneDex.DevicesDataBase.Context;
+using NkuSelector.Repository;
 using DraneDex.Model.Elements.Devices;
 
 namespace DraneDex.DevicesDataBase.Repository.Specific {

@@ -1,4 +1,5 @@
 using DraneDex.DevicesDataBase.Context;
+using NkuSelector.Repository;
 using DraneDex.Model.Elements.Devices.ConcreteDevices.AdditionalPowerDevices;
 
 namespace DraneDex.DevicesDataBase.Repository.Specific {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using DraneDex.DevicesDataBase.Context;
+using NkuSelector.Repository;
 using DraneDex.Model.Elements.Devices;
 using DraneDex.Model.Interfaces.Devices;
 

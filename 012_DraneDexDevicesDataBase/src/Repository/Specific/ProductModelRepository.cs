@@ -5,6 +5,7 @@ using DraneDex.Model.Elements.Devices;
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
 using DraneDex.Model.Elements.Devices.ConcreteDevices.AdditionalPowerDevices;
 using DraneDex.Model.Interfaces.Devices;
+using NkuSelector.Repository;
 
 namespace DraneDex.DevicesDataBase.Repository.Specific
 {

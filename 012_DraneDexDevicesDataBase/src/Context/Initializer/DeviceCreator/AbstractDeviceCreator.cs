@@ -51,12 +51,12 @@ namespace DraneDex.DevicesDataBase.Context.Initializer.DeviceCreator
 
         public DeviceSize GetDeviceSize(Record record)
         {
-            // Parsing ignores case; an empty or unknown module type falls back to None rather than
+            // Parsing ignores case; an empty or unknown module type falls back to Undefined rather than
             // failing.
             var moduleType =
                 Enum.TryParse(record.GetValueAsString("ModuleType"), true, out EnumDevice deviceType)
                     ? deviceType
-                    : EnumDevice.None;
+                    : EnumDevice.Undefined;
 
             var numberOfModules = record.GetValueAsInt("NumberModules");
             // A missing or zero module count is treated as one module, e.g. an empty cell gives

@@ -1,0 +1,8 @@
+using DraneDex.Model.Elements.Devices.ConcreteDevices.AuxiliaryDevices;
+
+namespace DraneDex.DevicesDataBase.Repository
+{
+    public interface IAuxiliaryContactRepository : IRepository<AuxiliaryContact>
+    {
+    }
+}
