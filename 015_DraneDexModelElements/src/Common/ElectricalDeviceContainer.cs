@@ -200,14 +200,14 @@ namespace DraneDex.Model.Elements.Common
       // Non-power elements have no cable of their own and return the cable of their circuit, or
       // null when they are not a circuit element.
       get =>
-        ReferenceElectrical.ElectricalType == ElectricalType.Power
+        ReferenceElectrical.ElectricalType == ElectricalType.ElectricalCircuit
           ? _cableInstance
           : GetElectricalCircuit(ReferenceElectrical)?.Devices.CableInstance;
 
       set
       {
         // Условия выхода из сеттера.
-        if (ReferenceElectrical.ElectricalType != ElectricalType.Power || Equals(value, _cableInstance))
+        if (ReferenceElectrical.ElectricalType != ElectricalType.ElectricalCircuit || Equals(value, _cableInstance))
           return;
 
         var electricalCircuit = ReferenceElectrical.AsElectricalCircuit;
@@ -250,14 +250,14 @@ namespace DraneDex.Model.Elements.Common
     {
       // Non-power elements report their circuit's count, or 1 when there is no circuit.
       get => 
-        ReferenceElectrical.ElectricalType != ElectricalType.Power
+        ReferenceElectrical.ElectricalType != ElectricalType.ElectricalCircuit
           ? GetElectricalCircuit(ReferenceElectrical)?.Devices.CablesCount ?? 1
           : _cablesCount;
         
       set
       {
         // Условия выхода из сеттера.
-        if (ReferenceElectrical.ElectricalType != ElectricalType.Power || value == _cablesCount)
+        if (ReferenceElectrical.ElectricalType != ElectricalType.ElectricalCircuit || value == _cablesCount)
           return;
 
         // The old count is kept so the cable length can be rescaled from the old count to the new
@@ -424,7 +424,7 @@ namespace DraneDex.Model.Elements.Common
         catch (FileLoadException) { }
         catch (FileNotFoundException) { }
 
-        if (ReferenceElectrical.ElectricalType == ElectricalType.Power)
+        if (ReferenceElectrical.ElectricalType == ElectricalType.ElectricalCircuit)
           PowerWarningHelper.CheckCircuitBreaker(ReferenceElectrical.AsElectricalCircuit);
 
         OnPropertyChanged(nameof(CircuitBreakerInstance));
@@ -478,14 +478,14 @@ namespace DraneDex.Model.Elements.Common
     {
       switch (ReferenceElectrical.ElectricalType)
       {
-        case ElectricalType.Power:
+        case ElectricalType.ElectricalCircuit:
           // The negated element Id is passed to the new instance; a null cable clears the current
           // one.
           CableInstance = cable?.CreateDeviceInstance(-Id);
           break;
 
-        case ElectricalType.Mechanical:
-        case ElectricalType.Other:
+        case ElectricalType.ElectricalElement:
+        case ElectricalType.ElectricalPanel:
           // Mechanical and other elements create the cable on their circuit's container instead.
           var electricalCircuit = ReferenceElectrical.AsElectricalElement?.ElectricalCircuit;
 

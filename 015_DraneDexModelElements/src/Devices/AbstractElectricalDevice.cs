@@ -52,9 +52,9 @@ namespace DraneDex.Model.Elements.Devices
                     case "2P":
                     case "2P1d":
                     case "2P2d":
-                        return PhasesNumber.OnePhase;
+                        return PhasesNumber.One;
                     case "3P2d":
-                        return PhasesNumber.TwoPhases;
+                        return PhasesNumber.Two;
                     case "3P":
                     case "3P3d":
                     case "3P+N":
@@ -63,7 +63,7 @@ namespace DraneDex.Model.Elements.Devices
                     case "4P3d+Ns":
                     case "4P3d+Nr":
                     case "4P4d":
-                        return PhasesNumber.ThreePhases;
+                        return PhasesNumber.Three;
 
 
                     default:

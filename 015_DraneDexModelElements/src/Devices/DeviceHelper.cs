@@ -2,6 +2,7 @@ using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
 using DraneDex.Model.Elements.Devices.ConcreteDevices.AdditionalPowerDevices;
 using DraneDex.Model.Interfaces.Devices;
+using DraneDex.Model.Interfaces.Enums.Devices;
 using DraneDex.Resources.Common;
 
 namespace DraneDex.Model.Elements.Devices
@@ -25,15 +26,15 @@ namespace DraneDex.Model.Elements.Devices
 
             switch (phasesNumber)
             {
-                case PhasesNumber.SinglePhase:
+                case PhasesNumber.One:
                     // Pole strings are matched exactly and case sensitively; any other spelling
                     // returns false.
                     return circuitBreaker.Poles.Equals("2P1d") || circuitBreaker.Poles.Equals("2P2d");
 
-                case PhasesNumber.TriPhase:
+                case PhasesNumber.Two:
                     return circuitBreaker.Poles.Equals("3P2d") || circuitBreaker.Poles.Equals("3P3d");
 
-                case PhasesNumber.TetraPhase:
+                case PhasesNumber.Three:
                     return circuitBreaker.Poles.Equals("4P3d") || circuitBreaker.Poles.Equals("4P4d");
             }
 
@@ -169,29 +170,29 @@ namespace DraneDex.Model.Elements.Devices
             switch (device)
             {
                 case ResidualCurrentBreakerOvercurrentProtection _:
-                    return (int) DeviceType.ResidualCurrentBreaker;
+                    return (int) DeviceType.ResidualCircuitBreakerWithOvercurrentProtection;
 
                 case ResidualCurrentCircuitBreaker _:
-                    return (int) DeviceType.FusedSwitch;
+                    return (int) DeviceType.ResidualCurrentCircuitBreaker;
 
                 case CurveCircuitBreaker _:
-                    return (int) DeviceType.MiniatureCircuitBreaker;
+                    return (int) DeviceType.CircuitBreaker;
 
                 case TripUnitCircuitBreaker _:
-                    return (int) DeviceType.MiniatureCircuitBreaker;
+                    return (int) DeviceType.CircuitBreaker;
 
                 case SwitchDisconnector _:
                     return (int) DeviceType.SwitchDisconnector;
 
                 case Contactor _:
-                    return (int) DeviceType.PowerContactors;
+                    return (int) DeviceType.Contactor;
 
                 // A general electrical device maps to None, the same as an unknown device.
                 case AbstractElectricalDevice _:
-                    return (int) DeviceType.None;
+                    return (int) default(DeviceType);
 
                 default:
-                    return (int) DeviceType.None;
+                    return (int) default(DeviceType);
             }
         }
 

@@ -5,7 +5,7 @@ using System.Linq;
 using DraneDex.Model.Elements.Common;
 using DraneDex.Model.Interfaces.Common;
 using DraneDex.Model.Interfaces.Devices;
-using static DraneDex.Controllers.Locker.ElementsController;
+using static DraneDex.Model.Elements.ElementsController;
 
 namespace DraneDex.Model.Elements.Devices
 {
@@ -18,7 +18,7 @@ namespace DraneDex.Model.Elements.Devices
         private ObservableCollection<IDeviceInstance> _additionalDevices;
         private ObservableCollection<IDeviceInstance> _auxiliaryDevices;
 
-        public DeviceInstance(IDevice device, int id) : base(id)
+        public DeviceInstance(IDevice device, int id) : base(id, null)
         {
             Device = device;
         }

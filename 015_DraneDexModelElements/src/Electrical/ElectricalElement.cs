@@ -1,5 +1,4 @@
 using DraneDex.Model.Elements.Common;
-using DraneDex.Model.Elements.Electrical.NodeConvertors;
 using DraneDex.Model.Elements.Geometry;
 using DraneDex.Model.Elements.Helpers;
 using DraneDex.Model.Interfaces.Common;
@@ -11,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.ComponentModel.DataAnnotations;
-using DraneDex.Model.Interfaces.Common.Enums;
 using DraneDex.Model.Elements.Electrical.Helpers;
 
 
@@ -40,7 +38,7 @@ namespace DraneDex.Model.Elements.Electrical
             PhasesNumber phasesNumber = PhasesNumber.One)
             : base(id, name)
         {
-            ElectricalType = ElectricalType.Element;
+            ElectricalType = ElectricalType.ElectricalElement;
             SytaDorBuiltInCategory = sytaDorBuiltInCategory;
             SytaDorElectricalSystemType = sytaDorElectricalSystemType;
             // A null point becomes a default Point, so Point is never null after this constructor.
@@ -55,7 +53,7 @@ namespace DraneDex.Model.Elements.Electrical
 
             // Only power-system elements get PowerElectrical; for others it stays null and IsPower
             // stays false.
-            if (sytaDorElectricalSystemType != SytaDorElectricalSystemType.Power)
+            if (sytaDorElectricalSystemType != SytaDorElectricalSystemType.PowerCircuit)
                 return;
 
             IsPower = true;
@@ -109,7 +107,7 @@ namespace DraneDex.Model.Elements.Electrical
         private string _schemeNotes;
 
         public bool IsElectricalCircuit => false;
-        public bool IsElectricalElement => ElectricalType == ElectricalType.Element;
+        public bool IsElectricalElement => ElectricalType == ElectricalType.ElectricalElement;
         public bool IsElectricalPanel => this is IElectricalPanel;
         public bool IsPower { get; }
 

@@ -29,7 +29,7 @@ namespace DraneDex.Model.Elements.Electrical
         /// <summary>
         /// values may be left null; the list is passed on to the demand factor as given.
         /// </summary>
-        public static IDemandFactor CreateElectricalDemandFactor(int id, string name, DemandFactorOptions calculateOptions = DemandFactorOptions.None, List<IDemandFactorValue> values = null)
+        public static IDemandFactor CreateElectricalDemandFactor(int id, string name, DemandFactorOptions calculateOptions = DemandFactorOptions.Constant, List<IDemandFactorValue> values = null)
         {
             return new SytaDorDemandFactor(id, name, calculateOptions, values);
         }
@@ -38,15 +38,15 @@ namespace DraneDex.Model.Elements.Electrical
         /// Generic elements are always created one-phase and carry no apparent load or power
         /// factor.
         /// </summary>
-        public static IElectricalElement CreateElectricalElement(int id, string name, IPoint point, SytaDorBuiltInCategory sytaDorBuiltInCategory = SytaDorBuiltInCategory.UNDEFINED, SytaDorElectricalSystemType sytaDorElectricalSystemType = SytaDorElectricalSystemType.UNDEFINED)
+        public static IElectricalElement CreateElectricalElement(int id, string name, IPoint point, SytaDorBuiltInCategory sytaDorBuiltInCategory = SytaDorBuiltInCategory.UndefinedCategory, SytaDorElectricalSystemType sytaDorElectricalSystemType = SytaDorElectricalSystemType.UndefinedSystemType)
         {
-            return new ElectricalElement(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, PhasesNumber.OnePhase);
+            return new ElectricalElement(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, PhasesNumber.One);
         }
         /// <summary>
         /// Creates a power-circuit element whose total apparent load is split evenly over its
         /// phases; powerFactor defaults to 1.
         /// </summary>
-        public static IElectricalElement CreatePowerElectricalElement(int id, string name, IPoint point, PhasesNumber phasesNumber, SytaDorBuiltInCategory sytaDorBuiltInCategory = SytaDorBuiltInCategory.UNDEFINED, double apparentLoad = default, double powerFactor = 1)
+        public static IElectricalElement CreatePowerElectricalElement(int id, string name, IPoint point, PhasesNumber phasesNumber, SytaDorBuiltInCategory sytaDorBuiltInCategory = SytaDorBuiltInCategory.UndefinedCategory, double apparentLoad = default, double powerFactor = 1)
         {
             ElectricalElement element = new ElectricalElement(id, name,  sytaDorBuiltInCategory, SytaDorElectricalSystemType.PowerCircuit, point, phasesNumber);
             // The element's own phase count picks how the apparent load is stored: one value for
@@ -54,16 +54,16 @@ namespace DraneDex.Model.Elements.Electrical
             // gives 300 on each of ElementApparentLoad1..3.
             switch (phasesNumber)
             {
-                case PhasesNumber.OnePhase:
+                case PhasesNumber.One:
                     element.PowerElectrical.ElementApparentLoad = apparentLoad;
                     break;
                 // Two-phase loads use the first two of the three per-phase slots;
                 // ElementApparentLoad3 is not set here.
-                case PhasesNumber.TwoPhases:
+                case PhasesNumber.Two:
                     element.PowerElectrical.ThreePhases.ElementApparentLoad1 = (apparentLoad / 2);
                     element.PowerElectrical.ThreePhases.ElementApparentLoad2 = (apparentLoad / 2);
                     break;
-                case PhasesNumber.ThreePhases:
+                case PhasesNumber.Three:
                     element.PowerElectrical.ThreePhases.ElementApparentLoad1 = (apparentLoad / 3);
                     element.PowerElectrical.ThreePhases.ElementApparentLoad2 = (apparentLoad / 3);
                     element.PowerElectrical.ThreePhases.ElementApparentLoad3 = (apparentLoad / 3);
@@ -79,36 +79,36 @@ namespace DraneDex.Model.Elements.Electrical
         /// </summary>
         public static IElectricalCircuit CreateElectricalCircuit(SytaDorElectricalSystemType sytaDorElectricalSystemType, int id)
         {
-            return new ElectricalCircuit(sytaDorElectricalSystemType, id, phasesNumber: PhasesNumber.OnePhase, circuitType: CircuitType.SytaDorNormal);
+            return new ElectricalCircuit(sytaDorElectricalSystemType, id, phasesNumber: PhasesNumber.One, circuitType: CircuitType.Circuit);
         }
         public static IElectricalCircuit Create1phPowerCircuit(int id, double voltage)
         {
-            return CreatePowerElectricalCircuit(id, PhasesNumber.OnePhase, voltage, CircuitType.SytaDorNormal);
+            return CreatePowerElectricalCircuit(id, PhasesNumber.One, voltage, CircuitType.Circuit);
         }
         public static IElectricalCircuit Create2phPowerCircuit(int id, double voltage)
         {
-            return CreatePowerElectricalCircuit(id, PhasesNumber.TwoPhases, voltage, CircuitType.SytaDorNormal);
+            return CreatePowerElectricalCircuit(id, PhasesNumber.Two, voltage, CircuitType.Circuit);
         }
         public static IElectricalCircuit Create3phPowerCircuit(int id, double voltage)
         {
-            return CreatePowerElectricalCircuit(id, PhasesNumber.ThreePhases, voltage, CircuitType.SytaDorNormal);
+            return CreatePowerElectricalCircuit(id, PhasesNumber.Three, voltage, CircuitType.Circuit);
         }
         /// <summary>
         /// Spare and space circuits differ from normal ones only in the circuit type passed on.
         /// </summary>
         public static IElectricalCircuit CreateSpareElectricalCircuit(int id, PhasesNumber phasesNumber, double voltage)
         {
-            return CreatePowerElectricalCircuit(id, phasesNumber, voltage, CircuitType.SytaDorSpare);
+            return CreatePowerElectricalCircuit(id, phasesNumber, voltage, CircuitType.Spare);
         }
         public static IElectricalCircuit CreateSpaceElectricalCircuit(int id, PhasesNumber phasesNumber, double voltage)
         {
-            return CreatePowerElectricalCircuit(id, phasesNumber, voltage, CircuitType.SytaDorSpace);
+            return CreatePowerElectricalCircuit(id, phasesNumber, voltage, CircuitType.Space);
         }
         /// <summary>
         /// Shared by all power circuit helpers; each one fixes the phase count or circuit type and
         /// sets the voltage.
         /// </summary>
-        public static IElectricalCircuit CreatePowerElectricalCircuit(int id, PhasesNumber phasesNumber, double voltage, CircuitType circuitType = CircuitType.SytaDorNormal)
+        public static IElectricalCircuit CreatePowerElectricalCircuit(int id, PhasesNumber phasesNumber, double voltage, CircuitType circuitType = CircuitType.Circuit)
         {
             ElectricalCircuit circuit = new ElectricalCircuit(SytaDorElectricalSystemType.PowerCircuit, id, phasesNumber, circuitType);
             circuit.PowerElectrical.Voltage = voltage;
@@ -129,21 +129,21 @@ namespace DraneDex.Model.Elements.Electrical
         /// <summary>
         /// Generic panels are always one-phase and get no voltage.
         /// </summary>
-        public static IElectricalPanel CreateElectricalPanel(int id, string name, IPoint point, SytaDorBuiltInCategory sytaDorBuiltInCategory = SytaDorBuiltInCategory.UNDEFINED, SytaDorElectricalSystemType sytaDorElectricalSystemType = SytaDorElectricalSystemType.UNDEFINED)
+        public static IElectricalPanel CreateElectricalPanel(int id, string name, IPoint point, SytaDorBuiltInCategory sytaDorBuiltInCategory = SytaDorBuiltInCategory.UndefinedCategory, SytaDorElectricalSystemType sytaDorElectricalSystemType = SytaDorElectricalSystemType.UndefinedSystemType)
         {
-            return new ElectricalPanel(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, PhasesNumber.OnePhase);
+            return new ElectricalPanel(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, PhasesNumber.One);
         }
         public static IElectricalPanel Create1phPowerPanel(int id, string name, IPoint point, double voltage = default)
         {
-            return CreatePowerElectricalPanel(id, name, point, PhasesNumber.OnePhase, voltage);
+            return CreatePowerElectricalPanel(id, name, point, PhasesNumber.One, voltage);
         }
         public static IElectricalPanel Create2phPowerPanel(int id, string name, IPoint point, double voltage = default)
         {
-            return CreatePowerElectricalPanel(id, name, point, PhasesNumber.TwoPhases, voltage);
+            return CreatePowerElectricalPanel(id, name, point, PhasesNumber.Two, voltage);
         }
         public static IElectricalPanel Create3phPowerPanel(int id, string name, IPoint point, double voltage = default)
         {
-            return CreatePowerElectricalPanel(id, name, point, PhasesNumber.ThreePhases, voltage);
+            return CreatePowerElectricalPanel(id, name, point, PhasesNumber.Three, voltage);
         }
         /// <summary>
         /// voltage defaults to zero when omitted.
@@ -152,9 +152,9 @@ namespace DraneDex.Model.Elements.Electrical
         {
             // Only three-phase panels get the three-phase category; one- and two-phase panels both
             // fall into ElectricalPowerPanel1PhasesPlus.
-            SytaDorBuiltInCategory builtInCategory = phasesNumber == PhasesNumber.ThreePhases ? 
-                SytaDorBuiltInCategory.ElectricalPowerPanel3Phases : 
-                SytaDorBuiltInCategory.ElectricalPowerPanel1PhasesPlus;
+            SytaDorBuiltInCategory builtInCategory = phasesNumber == PhasesNumber.Three ? 
+                SytaDorBuiltInCategory.ElectricalEquipment3Phases : 
+                SytaDorBuiltInCategory.ElectricalEquipment;
             ElectricalPanel panel = new ElectricalPanel(id, name, builtInCategory, SytaDorElectricalSystemType.PowerCircuit, point, phasesNumber);
             panel.PowerElectrical.Voltage = voltage;
             return panel;
@@ -164,7 +164,7 @@ namespace DraneDex.Model.Elements.Electrical
             // Transformers are always created three-phase on a power circuit, and their voltages
             // are set as primary and secondary on the transformer part rather than through
             // PowerElectrical.Voltage.
-            ElectricalPanel panel = new ElectricalPanel(id, name, ElectricalType.Transformer, SytaDorBuiltInCategory.Transformer, SytaDorElectricalSystemType.PowerCircuit, point, PhasesNumber.ThreePhases);
+            ElectricalPanel panel = new ElectricalPanel(id, name, ElectricalType.ElectricalTransformer, SytaDorBuiltInCategory.Transformer, SytaDorElectricalSystemType.PowerCircuit, point, PhasesNumber.Three);
             panel.PowerElectricalPanel.ElectricalTransformer.PrimaryVoltage = primaryVoltage;
             panel.PowerElectricalPanel.ElectricalTransformer.SecondaryVoltage = secondaryVoltage;
             return panel;
@@ -173,7 +173,7 @@ namespace DraneDex.Model.Elements.Electrical
         {
             // A switchboard section is created one-phase; only its voltage is set here, left at
             // zero when no voltage is passed.
-            ElectricalPanel panel = new ElectricalPanel(id, name, ElectricalType.SectionBoard, SytaDorBuiltInCategory.ElectricalSwitchBoardSection, SytaDorElectricalSystemType.PowerCircuit, point, PhasesNumber.OnePhase);
+            ElectricalPanel panel = new ElectricalPanel(id, name, ElectricalType.ElectricalSectionPanel, SytaDorBuiltInCategory.ElectricalEquipment, SytaDorElectricalSystemType.PowerCircuit, point, PhasesNumber.One);
             panel.PowerElectrical.Voltage = voltage;
             return panel;
         }

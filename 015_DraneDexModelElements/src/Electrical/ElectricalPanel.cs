@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using DraneDex.Helpers.Common.Comparer;
-using DraneDex.Model.Common;
 using DraneDex.Model.Elements.Electrical.Helpers;
 using DraneDex.Model.Elements.Geometry;
 using DraneDex.Model.Interfaces.Electrical;
@@ -21,15 +20,15 @@ namespace DraneDex.Model.Elements.Electrical
         {
         }
 
-        public ElectricalPanel(int id, string name, SytaDorBuiltInCategory sytaDorBuiltInCategory, SytaDorElectricalSystemType sytaDorElectricalSystemType, IPoint point, PhasesNumber phasesNumber = PhasesNumber.OnePhaseTwoCables) : base(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, phasesNumber)
+        public ElectricalPanel(int id, string name, SytaDorBuiltInCategory sytaDorBuiltInCategory, SytaDorElectricalSystemType sytaDorElectricalSystemType, IPoint point, PhasesNumber phasesNumber = PhasesNumber.One) : base(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, phasesNumber)
         {
-            ElectricalType = ElectricalType.Panel;
+            ElectricalType = ElectricalType.ElectricalPanel;
             ElectricalCircuits = new ObservableCollection<IElectricalCircuit>();
             Cabinets = new List<ICabinet>();
             CabinetSettings = new CabinetSettings();
 
             // PowerElectricalPanel stays null for any system type other than Power.
-            if (sytaDorElectricalSystemType == SytaDorElectricalSystemType.Power)
+            if (sytaDorElectricalSystemType == SytaDorElectricalSystemType.PowerCircuit)
             {
                 PowerElectricalPanel = new PowerElectricalPanel(this);
             }
@@ -39,7 +38,7 @@ namespace DraneDex.Model.Elements.Electrical
         /// Runs the base constructor first, which fixes ElectricalType to Panel and creates
         /// PowerElectricalPanel for Power systems; the type is then overwritten here.
         /// </summary>
-        public ElectricalPanel(int id, string name, ElectricalType electricalType, SytaDorBuiltInCategory sytaDorBuiltInCategory, SytaDorElectricalSystemType sytaDorElectricalSystemType, IPoint point, PhasesNumber phasesNumber = PhasesNumber.OnePhaseTwoCables) : this(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, phasesNumber)
+        public ElectricalPanel(int id, string name, ElectricalType electricalType, SytaDorBuiltInCategory sytaDorBuiltInCategory, SytaDorElectricalSystemType sytaDorElectricalSystemType, IPoint point, PhasesNumber phasesNumber = PhasesNumber.One) : this(id, name, sytaDorBuiltInCategory, sytaDorElectricalSystemType, point, phasesNumber)
         {
             ElectricalType = electricalType;
             SetSpecifyPanel(electricalType);
@@ -53,12 +52,12 @@ namespace DraneDex.Model.Elements.Electrical
 
             switch (electricalType)
             {
-                case ElectricalType.Panel:
+                case ElectricalType.ElectricalPanel:
                     break;
-                case ElectricalType.Transformer:
+                case ElectricalType.ElectricalTransformer:
                     PowerElectricalPanel.ElectricalTransformer = new ElectricalTransformer(PowerElectricalPanel);
                     break;
-                case ElectricalType.Section:
+                case ElectricalType.ElectricalSectionPanel:
                     SectionPanel = new SectionPanel(this);
                     break;
                 default:

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using DraneDex.Controllers;
 using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Common.Math;
@@ -95,7 +94,7 @@ namespace DraneDex.Model.Elements.Electrical
                 var electricalType = ReferenceElectrical.ElectricalType;
                 switch (electricalType)
                 {
-                    case ElectricalType.Panel:
+                    case ElectricalType.ElectricalPanel:
                         return _phase;
                 }
 
@@ -109,8 +108,9 @@ namespace DraneDex.Model.Elements.Electrical
 
                 // Only a single- or two-phase panel pushes its phase down to its child circuits;
                 // three-phase panels leave them as is.
-                if (!IsThreePhases && ReferenceElectrical.ElectricalType == ElectricalType.Panel)
-                    PowerElectricalHelper.SetChildCircuitPhase(ReferenceElectrical.AsElectricalCircuit, Phase);
+                // A panel's phase reaches its circuits through the circuit feeding it.
+                if (!IsThreePhases && ReferenceElectrical.ElectricalType == ElectricalType.ElectricalPanel && ReferenceAsElectricalPanel?.ParentElectricalCircuit != null)
+                    PowerElectricalHelper.SetChildCircuitPhase(ReferenceAsElectricalPanel.ParentElectricalCircuit, Phase);
             }
         }
 
@@ -290,13 +290,11 @@ namespace DraneDex.Model.Elements.Electrical
                 OnPropertyChanged("TotalDemandFactor");
 
                 // Only panels push the total factor to their children, and only when
-                // DemandFactorLock is not held. The lock is taken here and not released in this
-                // setter, so the release must happen elsewhere or later panel changes stop
-                // propagating.
-                if (DemandFactorLock.Locked || ReferenceElectrical.ElectricalType != ElectricalType.Panel) return;
-                DemandFactorLock.Lock();
-
-                PowerElectricalHelper.SetTotalDemandFactor(this, value, oldDemandFactorOffice);
+                // DemandFactorLock is not held. The lock is held while the change propagates and
+                // released afterwards.
+                if (DemandFactorLock.Locked || ReferenceElectrical.ElectricalType != ElectricalType.ElectricalPanel) return;
+                using (new DemandFactorLock())
+                    PowerElectricalHelper.SetTotalDemandFactor(this, value, oldDemandFactorOffice);
             }
         }
 
@@ -314,7 +312,7 @@ namespace DraneDex.Model.Elements.Electrical
                 OnPropertyChanged("VoltageDropAsString");
 
                 // Only panel drops are checked for warnings and passed to child panels.
-                if (ReferenceElectrical.ElectricalType != ElectricalType.Panel) return;
+                if (ReferenceElectrical.ElectricalType != ElectricalType.ElectricalPanel) return;
                 PowerWarningHelper.CheckVoltageDrop(this);
                 PowerElectricalHelper.SetChildPanelsVoltageDrop(this);
             }

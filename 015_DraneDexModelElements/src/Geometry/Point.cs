@@ -159,11 +159,11 @@ namespace DraneDex.Model.Elements.Geometry
         {
             switch (normalToPlane)
             {
-                case NormalToPlane.OX:
+                case NormalToPlane.X:
                     return new Point(0, Y, Z);
-                case NormalToPlane.OY:
+                case NormalToPlane.Y:
                     return new Point(X, 0, Z);
-                case NormalToPlane.OZ:
+                case NormalToPlane.Z:
                     return new Point(X, Y, 0);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(normalToPlane), normalToPlane, null);

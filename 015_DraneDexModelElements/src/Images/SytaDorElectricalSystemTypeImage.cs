@@ -49,7 +49,7 @@ namespace DraneDex.Model.Elements.Images
         public static Bitmap GetBitmap(SytaDorElectricalSystemType sytaDorElectricalSystemType, ImageSize imageSize)
         {
             // Any size other than 16x16 falls back to the 32x32 table.
-            var dictionary = imageSize == ImageSize._16X16 ? Dictionary16x16 : Dictionary32x32;
+            var dictionary = imageSize == ImageSize.Image16x16 ? Dictionary16x16 : Dictionary32x32;
             // Unmapped system types get a fresh 1x1 bitmap instead of throwing, so callers always
             // receive an image.
             var image = dictionary.ContainsKey(sytaDorElectricalSystemType) ? dictionary[sytaDorElectricalSystemType] : new Bitmap(1,1); // Default value

@@ -10,7 +10,7 @@ namespace DraneDex.Model.Elements.Devices.ConcreteDevices
         /// </summary>
         public CurveCircuitBreaker()
         {
-            SwitchDisconnectorType = SwitchDisconnectorType.CircuitBreaker;
+            SwitchDisconnectorType = SwitchDisconnectorType.CurveCircuitBreaker;
         }
 
         public ICurve Curve

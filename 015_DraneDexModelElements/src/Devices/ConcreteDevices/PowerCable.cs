@@ -3,7 +3,7 @@ namespace DraneDex.Model.Elements.Devices.ConcreteDevices
     using System.Collections.Generic;
     using System.Globalization;
 
-    using Helpers.Common.Math;
+    using DraneDex.Helpers.Common.Math;
     using Interfaces.Devices;
 
     public class PowerCable : AbstractCable, IPowerCable

@@ -18,7 +18,7 @@ namespace DraneDex.Model.Elements.Devices.ConcreteDevices
             [Direction.Down] = Directions.Below,
             [Direction.Left] = Directions.OnLeft,
             [Direction.Right] = Directions.OnRight,
-            [Direction.Top] = Directions.OnTop
+            [Direction.Up] = Directions.OnTop
         };
     }
 }

@@ -14,7 +14,7 @@ namespace DraneDex.Model.Elements.Devices.ConcreteDevices
         /// </summary>
         public ResidualCurrentBreakerOvercurrentProtection()
         {
-            SwitchDisconnectorType = SwitchDisconnectorType.ResidualCurrentBreakerOvercurrentProtection;
+            SwitchDisconnectorType = SwitchDisconnectorType.Residual;
         }
 
         /// <summary>

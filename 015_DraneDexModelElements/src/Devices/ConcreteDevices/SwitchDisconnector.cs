@@ -9,7 +9,7 @@ namespace DraneDex.Model.Elements.Devices.ConcreteDevices
     {
         public SwitchDisconnector()
         {
-            SwitchDisconnectorType = SwitchDisconnectorType.Disconnector;
+            SwitchDisconnectorType = SwitchDisconnectorType.SwitchDisconnector;
         }
 
         public SwitchDisconnectorType SwitchDisconnectorType { get; set; }

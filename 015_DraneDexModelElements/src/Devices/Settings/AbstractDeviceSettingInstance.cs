@@ -284,6 +284,18 @@ namespace DraneDex.Model.Elements.Devices.Settings
             return ElementsController.SytaDorController.InstanceHostDevicesController.GetDeviceIdAsDouble(product);
         }
 
+        /// <summary>
+        /// Same id tree as DeviceInstance: "model:index:id", additional devices after '+',
+        /// auxiliary ones after '>'.
+        /// </summary>
+        public string GetIdsDeviceAsString()
+        {
+            return
+                $"{Product?.ProductModel.Id}:{Product?.Index}:{Id}" +
+                (AdditionalDevices.Any() ? $"+{string.Join(",", AdditionalDevices.Select(n => n.GetIdsDeviceAsString()))}" : string.Empty) +
+                (AuxiliaryDevices.Any() ? $">{string.Join(",", AuxiliaryDevices.Select(n => n.GetIdsDeviceAsString()))}" : string.Empty);
+        }
+
         #endregion Methods
         #region [------------------------------- Interface Members  --------------------------------------------]
         public event PropertyChangedEventHandler PropertyChanged;

@@ -1,5 +1,4 @@
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
-using DraneDex.Model.Elements.Interfaces;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
@@ -60,17 +59,17 @@ namespace DraneDex.Model.Elements.Devices.Settings
 		{
 			switch( SwitchDisconnectorType )
 			{
-				case SwitchDisconnectorType.Curve:
+				case SwitchDisconnectorType.CurveCircuitBreaker:
 					GetType().GetProperty( propertyName )?.SetValue( this, $"{Curve}" );
 					break;
-				case SwitchDisconnectorType.TripUnit:
+				case SwitchDisconnectorType.TripUnitCircuitBreaker:
 					// Breaking capacity is shown in kA, for example 25000 gives "25 kA".
 					GetType().GetProperty( propertyName )?.SetValue( this, $"{(BreakingCapacity / 1000)} {Units.kA}; {PolesAsString}/{PolesProtected}; {TripUnit}" );
 					break;
-				case SwitchDisconnectorType.Earth:
+				case SwitchDisconnectorType.Residual:
 					GetType().GetProperty( propertyName )?.SetValue( this, $"{Curve}; {LeakageCurrent} A; {EarthLeakageProtectionClass}" );
 					break;
-				case SwitchDisconnectorType.SafetySwitch:
+				case SwitchDisconnectorType.SwitchDisconnector:
 					// Safety switches get no summary, so the previous text is kept.
 					break;
 			}
@@ -86,16 +85,16 @@ namespace DraneDex.Model.Elements.Devices.Settings
 			switch( device )
 			{
 				case ResidualCurrentBreakerOvercurrentProtection _:
-					SwitchDisconnectorType = SwitchDisconnectorType.Earth;
+					SwitchDisconnectorType = SwitchDisconnectorType.Residual;
 					break;
 				case TripUnitCircuitBreaker _:
-					SwitchDisconnectorType = SwitchDisconnectorType.TripUnit;
+					SwitchDisconnectorType = SwitchDisconnectorType.TripUnitCircuitBreaker;
 					break;
 				case CurveCircuitBreaker _:
-					SwitchDisconnectorType = SwitchDisconnectorType.Curve;
+					SwitchDisconnectorType = SwitchDisconnectorType.CurveCircuitBreaker;
 					break;
 				case SwitchDisconnector _:
-					SwitchDisconnectorType = SwitchDisconnectorType.SafetySwitch;
+					SwitchDisconnectorType = SwitchDisconnectorType.SwitchDisconnector;
 					break;
 				// A null model or a model with no devices keeps the current type.
 				case null:

@@ -1,5 +1,4 @@
 using DraneDex.Model.Interfaces.Devices;
-using DraneDex.Model.Interfaces.MVVM;
 
 namespace DraneDex.Model.Elements.Devices.Settings
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical.Enums;
-using DraneDex.Model.Interfaces.Electrical.Operations;
-using DraneDex.Model.Interfaces.Electrical.Properties;
 using DraneDex.Model.Interfaces.Enums.Devices;
 
 namespace DraneDex.Model.Elements.Devices.Settings

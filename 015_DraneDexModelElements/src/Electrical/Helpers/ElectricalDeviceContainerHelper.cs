@@ -58,13 +58,13 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
 
             switch (electrical.ElectricalType)
             {
-                case Interfaces.Electrical.ElectricalType.Unknown:
+                case Interfaces.Electrical.ElectricalType.ElectricalElement:
                     return new List<IDeviceInstance>();
                 case Interfaces.Electrical.ElectricalType.ElectricalCircuit:
                     return GetAllDeviceInstances(electrical.AsElectricalCircuit);
-                case Interfaces.Electrical.ElectricalType.ElectricalPanelUp:
-                case Interfaces.Electrical.ElectricalType.ElectricalPanelBranch:
-                case Interfaces.Electrical.ElectricalType.ElectricalPanelFinal:
+                case Interfaces.Electrical.ElectricalType.ElectricalPanel:
+                case Interfaces.Electrical.ElectricalType.ElectricalSectionPanel:
+                case Interfaces.Electrical.ElectricalType.ElectricalTransformer:
                     return GetAllDeviceInstances(electrical.AsElectricalPanel);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(IElectrical.ElectricalType), electrical.ElectricalType, new ArgumentOutOfRangeException().Message);

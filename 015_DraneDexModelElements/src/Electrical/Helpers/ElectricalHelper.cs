@@ -51,7 +51,7 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             }
             // Напряжения источника и потребителя должны быть одинаковыми
             // (напряжением источника потребителя является напряжение потребляемого источником ТП)
-            if (targetElectricalPanel.ElectricalType == ElectricalType.Transformer)
+            if (targetElectricalPanel.ElectricalType == ElectricalType.ElectricalTransformer)
             {
                 // A transformer target is judged by its transformer's secondary voltage, not its
                 // own PowerElectrical voltage; this reads

@@ -2,7 +2,6 @@ using DraneDex.Controllers.Locker;
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
-using DraneDex.Model.Interfaces.Electrical.Settings;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.ServicePrograms.Logger;
 using System;
@@ -19,12 +18,12 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             // Any phase count other than single or double falls back to all three phases.
             switch (powerElectrical.PhasesNumber)
             {
-                case PhasesNumber.Single:
-                    return Phase.A;
-                case PhasesNumber.Double:
-                    return Phase.AB;
+                case PhasesNumber.One:
+                    return Phase.L1;
+                case PhasesNumber.Two:
+                    return Phase.L12;
                 default:
-                    return Phase.ABC;
+                    return Phase.L123;
             }
         }
 
@@ -36,12 +35,12 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
 
             switch (electrical.ElectricalType)
             {
-                case ElectricalType.Element:
+                case ElectricalType.ElectricalElement:
                     break;
-                case ElectricalType.Circuit:
+                case ElectricalType.ElectricalCircuit:
                     ElectricalCalculator.ReCalculateEstimateTrueLoad(electrical as IElectricalCircuit);
                     break;
-                case ElectricalType.Panel:
+                case ElectricalType.ElectricalPanel:
                     ElectricalCalculator.ReCalculateEstimateTrueLoad(electrical as IElectricalPanel, value, oldValue);
                     break;
                 default:
@@ -54,13 +53,13 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
         {
             switch (electricalCircuit.PowerElectrical?.PhasesNumber)
             {
-                case PhasesNumber.Single:
+                case PhasesNumber.One:
                     SetSamePhaseChildren(electricalCircuit, phase);
                     break;
-                case PhasesNumber.Double:
+                case PhasesNumber.Two:
                     SetOneAndTwoPhasesChildren(electricalCircuit, phase);
                     break;
-                case PhasesNumber.Triple:
+                case PhasesNumber.Three:
                     // Three-phase circuits leave their children unchanged and skip load
                     // recalculation. A null PowerElectrical matches no case, so only the
                     // recalculation below runs.
@@ -112,20 +111,20 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             {
                 // The child gets the pair of single phases. Its own phase is moved only if it lies
                 // outside the pair, and then it moves to the first phase of the pair.
-                case Phase.AB:
-                    onePhaseCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.A, Phase.B };
-                    if (onePhaseCircuit.PowerElectrical.Phase == Phase.C)
-                        onePhaseCircuit.PowerElectrical.Phase = Phase.A;
+                case Phase.L12:
+                    onePhaseCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L1, Phase.L2 };
+                    if (onePhaseCircuit.PowerElectrical.Phase == Phase.L3)
+                        onePhaseCircuit.PowerElectrical.Phase = Phase.L1;
                     break;
-                case Phase.BC:
-                    onePhaseCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.B, Phase.C };
-                    if (onePhaseCircuit.PowerElectrical.Phase == Phase.A)
-                        onePhaseCircuit.PowerElectrical.Phase = Phase.B;
+                case Phase.L23:
+                    onePhaseCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L2, Phase.L3 };
+                    if (onePhaseCircuit.PowerElectrical.Phase == Phase.L1)
+                        onePhaseCircuit.PowerElectrical.Phase = Phase.L2;
                     break;
-                case Phase.AC:
-                    onePhaseCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.A, Phase.C };
-                    if (onePhaseCircuit.PowerElectrical.Phase == Phase.B)
-                        onePhaseCircuit.PowerElectrical.Phase = Phase.C;
+                case Phase.L13:
+                    onePhaseCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L1, Phase.L3 };
+                    if (onePhaseCircuit.PowerElectrical.Phase == Phase.L2)
+                        onePhaseCircuit.PowerElectrical.Phase = Phase.L3;
                     break;
             }
         }
@@ -250,7 +249,7 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             powerElectrical.AdditionalDemandFactor = powerElectrical.AdditionalDemandFactor * (value / oldValue);
         }
 
-        public static void Connect(IElectricalCircuit electricalCircuit, IElectricalPanel electricalPanel, Phase phase = Phase.Undefined)
+        public static void Connect(IElectricalCircuit electricalCircuit, IElectricalPanel electricalPanel, Phase phase = Phase.None)
         {
             if (electricalCircuit.PowerElectrical == null)
                 throw new NullReferenceException("electricalCircuit.PowerElectrical");
@@ -278,47 +277,47 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
         {
             switch (electricalPanel.PowerElectrical.PhasesNumber)
             {
-                case PhasesNumber.Single:
+                case PhasesNumber.One:
                     // A one-phase panel passes its own phase to the circuit whatever the circuit's
                     // phase count is.
-                    var phase = electricalPanel.PowerElectrical?.Phase ?? Phase.Undefined;
+                    var phase = electricalPanel.PowerElectrical?.Phase ?? Phase.None;
                     electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { phase };
                     electricalCircuit.PowerElectrical.Phase = phase;
                     break;
-                case PhasesNumber.Double:
+                case PhasesNumber.Two:
                     switch (electricalCircuit.PowerElectrical.PhasesNumber)
                     {
-                        case PhasesNumber.Single:
+                        case PhasesNumber.One:
                             // A one-phase circuit on a two-phase panel gets the panel's pair as
                             // allowed phases. Its own phase is left for SetPhase to fill.
-                            if (electricalPanel.PowerElectrical.Phase == Phase.AB)
-                                electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.A, Phase.B };
-                            else if (electricalPanel.PowerElectrical.Phase == Phase.AC)
-                                electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.A, Phase.C };
-                            else if (electricalPanel.PowerElectrical.Phase == Phase.BC)
-                                electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.B, Phase.C };
+                            if (electricalPanel.PowerElectrical.Phase == Phase.L12)
+                                electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L1, Phase.L2 };
+                            else if (electricalPanel.PowerElectrical.Phase == Phase.L13)
+                                electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L1, Phase.L3 };
+                            else if (electricalPanel.PowerElectrical.Phase == Phase.L23)
+                                electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L2, Phase.L3 };
                             break;
-                        case PhasesNumber.Double:
+                        case PhasesNumber.Two:
                             // Matching two-phase counts copy the panel's pair directly.
                             electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { electricalPanel.PowerElectrical.Phase };
                             electricalCircuit.PowerElectrical.Phase = electricalCircuit.PowerElectricalCircuit.Phases[0];
                             break;
                     }
                     break;
-                case PhasesNumber.Triple:
+                case PhasesNumber.Three:
                     switch (electricalCircuit.PowerElectrical.PhasesNumber)
                     {
-                        case PhasesNumber.Single:
+                        case PhasesNumber.One:
                             // On a three-phase panel, one-phase and two-phase circuits get every
                             // allowed option. Only a three-phase circuit gets its phase fixed
                             // here.
-                            electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.A, Phase.B, Phase.C };
+                            electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L1, Phase.L2, Phase.L3 };
                             break;
-                        case PhasesNumber.Double:
-                            electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.AB, Phase.AC, Phase.BC };
+                        case PhasesNumber.Two:
+                            electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L12, Phase.L13, Phase.L23 };
                             break;
-                        case PhasesNumber.Triple:
-                            electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.ABC };
+                        case PhasesNumber.Three:
+                            electricalCircuit.PowerElectricalCircuit.Phases = new System.Collections.Generic.List<Phase> { Phase.L123 };
                             electricalCircuit.PowerElectrical.Phase = electricalCircuit.PowerElectricalCircuit.Phases[0];
                             break;
                     }
@@ -326,7 +325,7 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             }
         }
 
-        private static void SetPhase(IElectricalPanel electricalPanel, IElectricalCircuit electricalCircuit, Phase phase = Phase.Undefined)
+        private static void SetPhase(IElectricalPanel electricalPanel, IElectricalCircuit electricalCircuit, Phase phase = Phase.None)
         {
             // With a one-phase panel or matching counts, the circuit always follows the panel. An
             // explicit phase argument is then ignored.
@@ -334,10 +333,10 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             {
                 electricalCircuit.PowerElectrical.Phase = electricalPanel.PowerElectrical.Phase;
             }
-            else if (electricalCircuit.PowerElectrical.Phase == Phase.Undefined)
+            else if (electricalCircuit.PowerElectrical.Phase == Phase.None)
             {
                 var phaseIndex = GetPhaseIndex(electricalPanel);
-                phase = phase != Phase.Undefined ? phase : GetPhase(electricalCircuit.PowerElectrical, phaseIndex);
+                phase = phase != Phase.None ? phase : GetPhase(electricalCircuit.PowerElectrical, phaseIndex);
                 electricalCircuit.PowerElectrical.Phase = phase;
             }
         }
@@ -362,16 +361,16 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
         {
             switch (powerElectrical.PhasesNumber)
             {
-                case PhasesNumber.Single:
+                case PhasesNumber.One:
                     // The 1-based index is cast straight to Phase, so this relies on the enum
                     // order of the single phases.
                     return (Phase)phaseIndex;
-                case PhasesNumber.Double:
+                case PhasesNumber.Two:
                     // Two-phase values are taken as lying 3 places after the single-phase index in
                     // the enum.
                     return (Phase)(phaseIndex + 3);
                 default:
-                    return Phase.ABC;
+                    return Phase.L123;
             }
         }
     }

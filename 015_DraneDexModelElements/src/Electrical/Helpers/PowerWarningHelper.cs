@@ -46,7 +46,7 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
         {
             // Only AC circuits with a power calculation are checked; other circuits keep whatever
             // breaker warnings they already have.
-            if (electricalCircuit == null || electricalCircuit.CircuitType != Interfaces.Electrical.ElectricalCircuitType.AC)
+            if (electricalCircuit == null || electricalCircuit.CircuitType != Interfaces.Electrical.Enums.CircuitType.Circuit)
                 return;
 
             var powerElectrical = electricalCircuit.PowerElectrical;

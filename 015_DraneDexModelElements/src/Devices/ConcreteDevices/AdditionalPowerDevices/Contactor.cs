@@ -1,7 +1,5 @@
-using DraneDex.Model.Elements.Interfaces;
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Enums.Devices;
-using DraneDex.Model.Interfaces.Library;
 using DraneDex.Resources.Common;
 using Newtonsoft.Json;
 

@@ -1,4 +1,3 @@
-using DraneDex.Model.Elements.Interfaces;
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Resources.Common;
 using Newtonsoft.Json;
