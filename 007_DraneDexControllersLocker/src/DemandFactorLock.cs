@@ -14,7 +14,7 @@ namespace DraneDex.Controllers.Locker {
         /// Starts locked, so the work stays blocked until something unlocks it; a non-restoring
         /// scope also leaves it unlocked afterward.
         /// </summary>
-        private static readonly Locker Locker = new Locker(false);
+        private static readonly Locker Locker = new Locker(true);
 
         /// <summary>
         /// With restoreLock=true, disposal returns the flag to locked if it was locked on entry.

@@ -290,11 +290,13 @@ namespace DraneDex.Model.Elements.Electrical
                 OnPropertyChanged("TotalDemandFactor");
 
                 // Only panels push the total factor to their children, and only when
-                // DemandFactorLock is not held. The lock is held while the change propagates and
-                // released afterwards.
+                // DemandFactorLock is not held. The lock is taken here and not released in this
+                // setter, so the release must happen elsewhere or later panel changes stop
+                // propagating.
                 if (DemandFactorLock.Locked || ReferenceElectrical.ElectricalType != ElectricalType.ElectricalPanel) return;
-                using (new DemandFactorLock())
-                    PowerElectricalHelper.SetTotalDemandFactor(this, value, oldDemandFactorOffice);
+                DemandFactorLock.Lock();
+
+                PowerElectricalHelper.SetTotalDemandFactor(this, value, oldDemandFactorOffice);
             }
         }
 
