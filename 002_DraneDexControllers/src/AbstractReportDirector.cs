@@ -67,21 +67,21 @@ namespace DraneDex.Controllers
         #region Methods - Setting
 
         public List<IReportDefinition> GetPanelReportDefinitions(IList<IElectricalPanel> panels) {
-            var newReportDefinition = CreateNewReportDefinitions(panels, ReportType.PanelSchedule, Direction.Portrait);
+            var newReportDefinition = CreateNewReportDefinitions(panels, ReportType.PowerPanelDistribution, Direction.Right);
             ReportDefinitions.AddRange(newReportDefinition);
 
             // Returns existing and new definitions for these panels only, filtered by report type
             // and owner.
-            return GetReportDefinitions(ReportType.PanelSchedule, panels);
+            return GetReportDefinitions(ReportType.PowerPanelDistribution, panels);
         }
 
         public List<IReportDefinition> GetScheduleReportDefinitions(IList<ISchedule> schedules) {
             // Sorted by title with numbers compared as numbers before being stored, so new
             // schedule definitions enter the list in that order.
-            var newReportDefinition = CreateNewReportDefinitions(schedules, ReportType.RevitSchedule, Direction.LandScape).OrderBy(n => n.Title, new StringWithNumbersComparer(true));
+            var newReportDefinition = CreateNewReportDefinitions(schedules, ReportType.Schedule, Direction.Down).OrderBy(n => n.Title, new StringWithNumbersComparer(true));
             ReportDefinitions.AddRange(newReportDefinition);
 
-            return GetReportDefinitions(ReportType.RevitSchedule, schedules);
+            return GetReportDefinitions(ReportType.Schedule, schedules);
         }
 
         /// <summary>
@@ -183,15 +183,15 @@ namespace DraneDex.Controllers
                     reportDefinition.FirstSheetSymbol = sheetSymbols.FirstOrDefault(n => n.Id == settingReportDefinition.FirstSheetSymbol?.Id);
                     reportDefinition.NextSheetSymbol = sheetSymbols.FirstOrDefault(n => n.Id == settingReportDefinition.NextSheetSymbol?.Id);
 
-                    reportDefinition.FirstSheetFields = new Size(settingReportDefinition.FirstSheetFields);
-                    reportDefinition.NextSheetFields = new Size(settingReportDefinition.NextSheetFields);
+                    reportDefinition.FirstSheetFields = new Model.Elements.Common.Size(settingReportDefinition.FirstSheetFields);
+                    reportDefinition.NextSheetFields = new Model.Elements.Common.Size(settingReportDefinition.NextSheetFields);
                     
                     reportDefinition.UpdateItemPositions = settingReportDefinition.UpdateItemPositions;
 
                     SetReportSymbols(reportDefinition, settingReportDefinition);
                 }
                 catch (JsonReaderException jex) {
-                    Logger.Logger.Warn(jex.Message);
+                    ServicePrograms.Logger.Logger.Warn(jex.Message);
                 }
             }
         }
@@ -200,8 +200,8 @@ namespace DraneDex.Controllers
             foreach (var reportDefinition in ReportDefinitions) {
                 // Defaults pick the first sheet symbol matching the A3 filter strings; null
                 // settings tell SetReportSymbols to use its own defaults.
-                reportDefinition.FirstSheetSymbol = sheetSymbols.GetFirstFilteredElement(FilterMode.ContainsAndTrim, ReportDefinition.FirstA3FilterStrings);
-                reportDefinition.NextSheetSymbol = sheetSymbols.GetFirstFilteredElement(FilterMode.ContainsAndTrim, ReportDefinition.NextA3FilterStrings);
+                reportDefinition.FirstSheetSymbol = sheetSymbols.GetFirstFilteredElement(FilterMode.And, ReportDefinition.FirstA3FilterStrings);
+                reportDefinition.NextSheetSymbol = sheetSymbols.GetFirstFilteredElement(FilterMode.And, ReportDefinition.NextA3FilterStrings);
                 SetReportSymbols(reportDefinition, null);
             }
         }
@@ -227,7 +227,7 @@ namespace DraneDex.Controllers
             var electricalPanels = ElectricalData.ElectricalPanels.Where(n => n.IsPower).ToList();
             // Runs only when power panels exist and no panel definitions exist yet, so stored
             // settings are applied once for the new definitions.
-            if (electricalPanels.IsEmpty() || ReportDefinitions.Any(n => n.ReportType == ReportType.PanelSchedule)) return;
+            if (electricalPanels.IsEmpty() || ReportDefinitions.Any(n => n.ReportType == ReportType.PowerPanelDistribution)) return;
 
             GetPanelReportDefinitions(electricalPanels);
             Load();

@@ -79,7 +79,7 @@ namespace DraneDex.Controllers.Helpers
                     return ReportType.Schedule;
 
                 case IElectricalPanel _:
-                    return ReportType.Panel;
+                    return ReportType.PowerPanelDistribution;
 
                 default:
                     // Any element other than a schedule or an electrical panel has no report kind.
@@ -92,9 +92,8 @@ namespace DraneDex.Controllers.Helpers
             switch (element)
             {
                 case ISchedule _:
-                    // Schedules get no fixed layout direction, while panels always lay out to the
-                    // right.
-                    return Direction.Undefined;
+                    // Schedules lay out downward (landscape), panels to the right (portrait).
+                    return Direction.Down;
 
                 case IElectricalPanel _:
                     return Direction.Right;

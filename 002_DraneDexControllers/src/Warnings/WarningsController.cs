@@ -40,7 +40,7 @@ namespace DraneDex.Controllers.Warnings
         {
             OnPropertyChanged(nameof(Warnings));
             if (hadWarnings != Warnings.Any())
-                AnyWarningsEvent?.Invoke(this, new AnyWarningsEventArgs(Warnings.Any()));
+                AnyWarningsEvent?.Invoke(this, new AnyWarningsEventArgs());
         }
 
         public void Dispose()
