@@ -7,6 +7,9 @@ using System.Windows;
 using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Devices;
+using DraneDex.Model.Elements.Devices.ConcreteDevices;
+using DraneDex.Model.Elements.Devices.ConcreteDevices.AdditionalPowerDevices;
+using DraneDex.Model.Elements.Devices.ConcreteDevices.AuxiliaryDevices;
 using DraneDex.Model.Elements.Devices.Settings;
 using DraneDex.Model.Interfaces.Common;
 using DraneDex.Model.Interfaces.Controllers;
@@ -262,13 +265,13 @@ namespace DraneDex.Controllers.DevicesManager {
                 case SelectMode.CurrentTransformer:
                     return AllCurrentTransformerProductModels;
 
-                case SelectMode.AdditionalPower:
+                case SelectMode.AdditionalPowerDevice:
                     throw new ArgumentException("Use 'AbstractDevicesTableViewModel.SetAdditionalPowerProductModels' method.");
 
-                case SelectMode.PanelAdditional:
+                case SelectMode.PanelAdditionalPowerDevice:
                     throw new ArgumentException("Use 'AbstractDevicesTableViewModel.SetPanelAdditionalProductModels' method.");
 
-                case SelectMode.Auxiliary:
+                case SelectMode.AuxiliaryDevices:
                     throw new ArgumentException("Use 'AbstractDevicesTableViewModel.SetAuxiliaryProductModels' method.");
 
                 default:
@@ -368,7 +371,7 @@ namespace DraneDex.Controllers.DevicesManager {
                                               DevicesManagerHelper.IsCableCoresCompatible(cable, n) &&
                                               DevicesManagerHelper.IsCurrentCompatible(n, estimateCurrent) &&
                                               (DevicesManagerHelper.IsValidSwitchDisconnectorType(n,
-                                                   SwitchDisconnectorType.PowerServiceEntrance) ||
+                                                   SwitchDisconnectorType.SwitchDisconnector) ||
                                                DevicesManagerHelper.IsCableCurrentCompatible(electricalCircuit, cable,
                                                    n)));
         }
@@ -463,7 +466,7 @@ namespace DraneDex.Controllers.DevicesManager {
 
             // Single phase needs the single-pole set. Every other phase count is treated as
             // three-phase.
-            return powerElectrical.PhasesNumber == PhasesNumber.Single
+            return powerElectrical.PhasesNumber == PhasesNumber.One
                 ? devices.Where(n => n.PolesList.Contains(poles1P1D))
                 : devices.Where(n => n.PolesList.Contains(poles3P3D));
         }

@@ -70,13 +70,13 @@ namespace DraneDex.Controllers.DevicesManager
 
             PhasesNumber circuitPhaseNumber = electricalCircuit.PowerElectrical.PhasesNumber;
             // Child elements matter only for two-phase circuits, so they are gathered only then.
-            var circuitChildElements = circuitPhaseNumber == PhasesNumber.TwoPhase
+            var circuitChildElements = circuitPhaseNumber == PhasesNumber.Two
                 ? electricalCircuit.AllChildElectricalElements.ToList()
                 : new List<IElectricalElement>();
 
             switch (electricalCircuit.PowerElectrical?.PhasesNumber)
             {
-                case PhasesNumber.TwoPhase:
+                case PhasesNumber.Two:
                     // Two-phase without neutral: 3 cores when every child is two-phase, 4 when any
                     // child is one-phase; with neutral, always 4. When neither rule settles it, 3
                     // or 4 cores are accepted.
@@ -87,9 +87,9 @@ namespace DraneDex.Controllers.DevicesManager
                         (neutralCore == false && circuitChildElements.Any(n => n.PowerElectrical.IsOnePhase)))
                         return IsValidCores(powerCable, cablesCount, devicePoles, 4);
                     return IsValidCores(powerCable, cablesCount, devicePoles, 3, 4);
-                case PhasesNumber.OnePhase:
+                case PhasesNumber.One:
                     return IsValidCores(powerCable, cablesCount, devicePoles, 3);
-                case PhasesNumber.ThreePhase:
+                case PhasesNumber.Three:
                     // Three-phase: 4 cores without neutral, 5 with it, either when the neutral
                     // choice is unset.
                     if (neutralCore == false)
@@ -113,13 +113,13 @@ namespace DraneDex.Controllers.DevicesManager
 
             switch (powerElectrical.PhasesNumber)
             {
-                case PhasesNumber.OnePhase:
+                case PhasesNumber.One:
                     return contacts.Equals("1NO") ||
                            contacts.Equals("2NO");
-                case PhasesNumber.TwoPhase:
+                case PhasesNumber.Two:
                     return contacts.Equals("2NO") ||
                            contacts.Equals("3NO");
-                case PhasesNumber.ThreePhase:
+                case PhasesNumber.Three:
                     return contacts.Equals("3NO") ||
                            contacts.Equals("4NO");
             }

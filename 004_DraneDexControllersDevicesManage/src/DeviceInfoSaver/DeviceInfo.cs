@@ -30,7 +30,7 @@ namespace DraneDex.Controllers.DevicesManager.DeviceInfoSaver
         /// </summary>
         public bool ShouldSerializeProductModelId() => ProductModelId > 0;
 
-        public bool ShouldSerializeProductId() => ProductIndex > 0;
+        public bool ShouldSerializeProductIndex() => ProductIndex > 0;
 
         public bool ShouldSerializeDeviceInstanceId() => DeviceInstanceId > 0;
 

@@ -65,7 +65,7 @@ namespace DraneDex.Controllers.DevicesManager.DeviceInfoSaver
                 if (powerDeviceContainerInfo == null) return;
 
                 // Only circuits own a cable; panels and other references skip it.
-                if (electricalDeviceContainer.ReferenceElectrical.ElectricalType == ElectricalType.Circuit)
+                if (electricalDeviceContainer.ReferenceElectrical.ElectricalType == ElectricalType.ElectricalCircuit)
                     SetCable(devicesManager, electricalDeviceContainer.ReferenceElectrical.AsElectricalCircuit, powerDeviceContainerInfo);
 
                 SetCircuitBreaker(devicesManager, electricalDeviceContainer, powerDeviceContainerInfo);
@@ -112,7 +112,7 @@ namespace DraneDex.Controllers.DevicesManager.DeviceInfoSaver
             if (deviceInfo == null || deviceInfo.ProductModelId < 1 || deviceInfo.ProductIndex < 1) return;
 
             var device = devicesManager.GetDevice(deviceInfo.ProductModelId, deviceInfo.ProductIndex, false) 
-                ?? devicesManager.GetDevice(DeviceType.CableItem, deviceInfo.ProductModelId, deviceInfo.ProductIndex, false);
+                ?? devicesManager.GetDevice(DeviceType.PowerCable, deviceInfo.ProductModelId, deviceInfo.ProductIndex, false);
 
             if (device == null)
             {

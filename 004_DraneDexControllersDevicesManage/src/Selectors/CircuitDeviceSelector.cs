@@ -41,7 +41,7 @@ namespace DraneDex.Controllers.DevicesManager.Selectors
             // The list is materialised once so both passes and both progress totals use the same
             // panels.
             var reversePanelItems =
-                ElectricalData.GetReverseElectricalPanels(SytaDorElectricalSystemType.Power).ToList();
+                ElectricalData.GetReverseElectricalPanels(SytaDorElectricalSystemType.PowerCircuit).ToList();
 
             SelectCables(reversePanelItems);
             SelectCircuitBreakers(reversePanelItems);
@@ -398,10 +398,10 @@ namespace DraneDex.Controllers.DevicesManager.Selectors
             {
                 case null:
                     return;
-                case SwitchDisconnectorType.Default:
+                case SwitchDisconnectorType.CurveCircuitBreaker:
                     circuitBreakerInstance = SelectCircuitBreakerDefault(circuitBreakers);
                     break;
-                case SwitchDisconnectorType.TripUnit:
+                case SwitchDisconnectorType.TripUnitCircuitBreaker:
                     circuitBreakerInstance = SelectCircuitBreakerTripUnit(circuitBreakers);
                     break;
                 case SwitchDisconnectorType.Residual:
