@@ -13,7 +13,8 @@ namespace DraneDex.Model.Elements.Common
     {
         private ObservableCollection<IItemElement> _items;
 
-        private BitmapSource _image;
+        // Held as object so the type loads where WPF is absent (Mono); Image keeps its type.
+        private object _image;
 
         private bool _isEnabled;
 
@@ -35,7 +36,7 @@ namespace DraneDex.Model.Elements.Common
         public ObservableCollection<IItemElement> Items => _items ?? (_items = new ObservableCollection<IItemElement>());
         public BitmapSource Image
         {
-            get => _image;
+            get => (BitmapSource)_image;
             set
             {
                 // A null image is ignored and the previous one is kept.
