@@ -1,0 +1,7 @@
+// Stand-in for Revit's AdWindows: RibbonButton.
+namespace Autodesk.Windows
+{
+    public class RibbonButton : RibbonItem
+    {
+    }
+}
