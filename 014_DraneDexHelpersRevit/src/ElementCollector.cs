@@ -17,7 +17,7 @@ using System.Linq;
 
 namespace DraneDex.Helpers.Revit
 {
-    public class ElementCollector
+    public static class ElementCollector
     {
         /// <summary>
         /// No element-type filter is applied, so both types and instances of the category are
@@ -84,7 +84,7 @@ namespace DraneDex.Helpers.Revit
             return GetElementsOfCategory<ElectricalSystem>(document, BuiltInCategory.OST_ElectricalCircuit);
         }
 
-        public static List<Family> GetFamilies(Document document)
+        public static List<Family> GetFamilies(this Document document)
         {
             return GetElementsOfClass<Family>(document);
         }

@@ -16,6 +16,9 @@ namespace Autodesk.Revit.ApplicationServices
 
         public string SharedParametersFilename { get; set; } = "";
 
+        public Document NewFamilyDocument(string templateFileName) =>
+            new Document(this, System.IO.Path.GetFileNameWithoutExtension(templateFileName), true);
+
         public DefinitionFile OpenSharedParameterFile() => DefinitionFile.Open(SharedParametersFilename);
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Revit's API: Document, holding its elements by ElementId; transactions make it modifiable.
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 
 namespace Autodesk.Revit.DB
@@ -69,6 +70,26 @@ namespace Autodesk.Revit.DB
         }
 
         public bool IsClosed { get; private set; }
+
+        // Loads the family file as a family named after the file; a family of that name already loaded is kept.
+        public bool LoadFamily(string filename, out Family family)
+        {
+            var name = System.IO.Path.GetFileNameWithoutExtension(filename);
+            family = new FilteredElementCollector(this).OfClass(typeof(Family)).FirstOrDefault(n => n.Name == name) as Family;
+            if (family != null || !System.IO.File.Exists(filename)) return false;
+            family = AddElement(new Family { Name = name });
+            return true;
+        }
+
+        // Loads this family document into the target, replacing a family of the same name when the options allow.
+        public Family LoadFamily(Document targetDocument, IFamilyLoadOptions familyLoadOptions = null)
+        {
+            var family = new FilteredElementCollector(targetDocument).OfClass(typeof(Family)).FirstOrDefault(n => n.Name == Title) as Family;
+            if (family != null && familyLoadOptions?.OnFamilyFound(true, out _) != true) return family;
+            family ??= targetDocument.AddElement(new Family { Name = Title });
+            family.FamilyDocument = this;
+            return family;
+        }
 
         public Document EditFamily(Family family) => family.FamilyDocument ?? (family.FamilyDocument = new Document(Application, family.Name, true));
 

@@ -16,6 +16,8 @@ namespace Autodesk.Revit.UI
 
         public string MainContent { get; set; }
 
+        public TaskDialogIcon MainIcon { get; set; }
+
         public TaskDialogCommonButtons CommonButtons { get; set; } = TaskDialogCommonButtons.Close;
 
         public TaskDialogResult DefaultButton { get; set; } = TaskDialogResult.None;
