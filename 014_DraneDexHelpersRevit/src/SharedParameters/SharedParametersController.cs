@@ -338,7 +338,7 @@ namespace DraneDex.Helpers.Revit.SharedParameters
             else
             {
                 var binding = isInstance.GetValueOrDefault()
-                    ? _document.Application.Create.NewInstanceBinding(categorySetMixed)
+                    ? (ElementBinding)_document.Application.Create.NewInstanceBinding(categorySetMixed)
                     : _document.Application.Create.NewTypeBinding(categorySetMixed);
 
                 parameterBinding.Insert(definition, binding, sharedParameterDefinition.BuiltInParameterGroup);
