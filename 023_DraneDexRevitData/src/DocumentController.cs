@@ -275,7 +275,7 @@ namespace DraneDex.RevitData
 			var families = document.GetFamilies()
 				.Where(n => document.GetElement(n.GetFamilySymbolIds()
 							.FirstOrDefault() ?? ElementId.InvalidElementId)
-						.Get(Helpers.Revit.SharedParameters.SytaDorSharedParameters.Code_Function)
+						.Get(DraneDex.Helpers.Revit.SharedParameters.SytaDorSharedParameters.Code_Function)
 						?.AsString() ==
 					codeFunction)
 				.ToList();

@@ -71,6 +71,16 @@ namespace Autodesk.Revit.DB
 
         public bool IsClosed { get; private set; }
 
+        public bool IsValidObject => !IsClosed;
+
+        // The room whose boundary loops hold the point (by the crossings of a ray along +X).
+        public Architecture.Room GetRoomAtPoint(XYZ point)
+        {
+            var ray = Line.CreateBound(point, new XYZ(point.X + 1000000, point.Y, point.Z));
+            return Elements.OfType<Architecture.Room>().FirstOrDefault(room =>
+                room.BoundarySegments.SelectMany(n => n).Count(n => ray.Intersect(n.GetCurve()) == SetComparisonResult.Overlap) % 2 == 1);
+        }
+
         // Loads the family file as a family named after the file; a family of that name already loaded is kept.
         public bool LoadFamily(string filename, out Family family)
         {

@@ -7,6 +7,10 @@ namespace Autodesk.Revit.DB
     {
         public Category FamilyCategory { get; set; }
 
+        public bool IsInPlace { get; set; }
+
+        public bool IsEditable { get; set; } = true;
+
         // Stand-in only: the family document Document.EditFamily opens.
         internal Document FamilyDocument { get; set; }
 

@@ -1,17 +1,12 @@
 // Stand-in for Revit's API: Line, a bound line between two points.
 namespace Autodesk.Revit.DB
 {
-    public class Line
+    public class Line : Curve
     {
-        private readonly XYZ[] _endPoints;
-
-        private Line(XYZ endpoint1, XYZ endpoint2)
+        private Line(XYZ endpoint1, XYZ endpoint2) : base(endpoint1, endpoint2)
         {
-            _endPoints = new[] { endpoint1, endpoint2 };
         }
 
         public static Line CreateBound(XYZ endpoint1, XYZ endpoint2) => new Line(endpoint1, endpoint2);
-
-        public XYZ GetEndPoint(int index) => _endPoints[index];
     }
 }
