@@ -16,8 +16,8 @@ using DraneDex.ServicePrograms.Logger;
 namespace DraneDex.RevitManagers.Failures
 {
     using Autodesk.Revit.DB;
-    using BuiltInFailuresElements = Dictionary<BuiltInFailure, HashSet<ElementId>>;
-    using FailureDefinitionsIdsElements = Dictionary<FailureDefinitionId, HashSet<ElementId>>;
+    using BuiltInFailuresElements = Dictionary<BuiltInFailure, HashSet<Autodesk.Revit.DB.ElementId>>;
+    using FailureDefinitionsIdsElements = Dictionary<Autodesk.Revit.DB.FailureDefinitionId, HashSet<Autodesk.Revit.DB.ElementId>>;
 
     public enum BuiltInFailure
     {
