@@ -9,5 +9,9 @@ namespace Autodesk.Revit.DB
         }
 
         public Element Owner { get; }
+
+        public int Id { get; set; }
+
+        public Domain Domain { get; set; } = Domain.DomainElectrical;
     }
 }

@@ -7,6 +7,8 @@ namespace Autodesk.Revit.DB
 {
     public class MEPModel
     {
+        public ConnectorManager ConnectorManager { get; } = new ConnectorManager();
+
         public ElectricalSystemSet ElectricalSystems { get; } = new ElectricalSystemSet();
 
         public ElectricalSystemSet AssignedElectricalSystems { get; } = new ElectricalSystemSet();

@@ -1,18 +1,18 @@
-// Stand-in for Revit's API: ElectricalSystemType.
+// Stand-in for Revit's API: ElectricalSystemType, with Revit's values (as the add-in's SytaDorElectricalSystemType mirrors them).
 namespace Autodesk.Revit.DB.Electrical
 {
     public enum ElectricalSystemType
     {
         UndefinedSystemType = 0,
-        Data = 1,
-        PowerCircuit = 2,
-        Telephone = 3,
-        Security = 4,
-        FireAlarm = 5,
-        NurseCall = 6,
-        Controls = 7,
-        Communication = 8,
-        PowerBalanced = 9,
-        PowerUnBalanced = 10
+        Data = 5,
+        PowerCircuit = 6,
+        Telephone = 9,
+        Security = 10,
+        FireAlarm = 11,
+        NurseCall = 12,
+        Controls = 13,
+        Communication = 14,
+        PowerBalanced = 30,
+        PowerUnBalanced = 31
     }
 }

@@ -1,0 +1,7 @@
+// Stand-in for Revit's API: ConnectorSet.
+namespace Autodesk.Revit.DB
+{
+    public class ConnectorSet : APIObjectSet<Connector>
+    {
+    }
+}
