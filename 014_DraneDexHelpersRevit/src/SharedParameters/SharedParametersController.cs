@@ -26,7 +26,7 @@ namespace DraneDex.Helpers.Revit.SharedParameters
         /// just get missing categories merged in. The user's shared parameter file is restored on
         /// every exit path, including exceptions.
         /// </summary>
-        public static bool AddToDocument(Document document, List<SharedParameterDefinition> sharedParameters, bool warning)
+        public static bool AddToDocument(Document document, List<SharedParameterDefinition> sharedParameters, bool warning = false)
         {
             // Captured before the file is swapped so the finally block can restore it; it may be
             // null when no file is set.
