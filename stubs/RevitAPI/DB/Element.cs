@@ -27,6 +27,16 @@ namespace Autodesk.Revit.DB
         // Elements that are types (symbols) answer WhereElementIsElementType.
         internal virtual bool IsElementType => false;
 
+        public static ChangeType GetChangeTypeAny() => new ChangeType("Any");
+
+        public static ChangeType GetChangeTypeElementAddition() => new ChangeType("Addition");
+
+        public static ChangeType GetChangeTypeElementDeletion() => new ChangeType("Deletion");
+
+        public static ChangeType GetChangeTypeParameter(ElementId parameterId) => new ChangeType("Parameter", parameterId);
+
+        public static ChangeType GetChangeTypeParameter(Parameter parameter) => new ChangeType("Parameter", parameter);
+
         public Parameter get_Parameter(BuiltInParameter parameterId) =>
             Parameters.OfType<Parameter>().FirstOrDefault(n => (n.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
 
