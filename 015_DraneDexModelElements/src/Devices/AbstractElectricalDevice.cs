@@ -6,7 +6,7 @@ using DraneDex.Model.Interfaces.Electrical.Enums;
 
 namespace DraneDex.Model.Elements.Devices
 {
-    public abstract class AbstractElectricalDevice : Device, IElectricalDevice
+    public abstract class AbstractElectricalDevice : Device, IElectricalDevice, ICabinetDevice
     {
         //..............................................................................
         // Electrical Specification

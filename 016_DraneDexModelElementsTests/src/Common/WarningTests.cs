@@ -80,6 +80,7 @@ namespace DraneDex.Model.Elements.Tests.Common
         public void TearDown()
         {
             SytaDorController.Instance.Dispose();
+            global::DraneDex.Model.Elements.Electrical.ElectricalData.Destroy();
             // Only the current culture is reset here; the UI culture keeps the value SetCulture
             // gave it.
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
@@ -88,13 +89,13 @@ namespace DraneDex.Model.Elements.Tests.Common
 
         [Test]
         [TestCase(WarningType.CableIsEmpty)]
-        [TestCase(WarningType.CableIsNotDefined, 10, 5, 1.5)]
-        [TestCase(WarningType.CableIsNotDefined, null, null, null)]
+        [TestCase(WarningType.CableIsEmpty, 10, 5, 1.5)]
+        [TestCase(WarningType.CableIsEmpty, null, null, null)]
         [TestCase(WarningType.CircuitBreakerCurrentIsMoreThenCableCurrent)]
         [TestCase(WarningType.CircuitBreakerIsEmpty, 10, 15, 20)]
         [TestCase(WarningType.CircuitBreakerIsEmpty, null, null, null)]
-        [TestCase(WarningType.CircuitBreakerIsNotDefined, 10, 15, 20)]
-        [TestCase(WarningType.CircuitBreakerIsNotDefined, null, null, null)]
+        [TestCase(WarningType.CircuitBreakerIsEmpty, 10, 15, 20)]
+        [TestCase(WarningType.CircuitBreakerIsEmpty, null, null, null)]
         [TestCase(WarningType.CircuitBreakerWrongCurve, 10, 15, 20)]
         [TestCase(WarningType.CircuitBreakerWrongCurve, null, null, null)]
         [TestCase(WarningType.CurrentIsMoreThenCableCurrent, 10, 15, 20)]
@@ -129,10 +130,10 @@ namespace DraneDex.Model.Elements.Tests.Common
         
         [Test]
         [TestCase(WarningType.CableIsEmpty)]
-        [TestCase(WarningType.CableIsNotDefined)]
+        [TestCase(WarningType.CableIsEmpty)]
         [TestCase(WarningType.CircuitBreakerCurrentIsMoreThenCableCurrent)]
         [TestCase(WarningType.CircuitBreakerIsEmpty)]
-        [TestCase(WarningType.CircuitBreakerIsNotDefined)]
+        [TestCase(WarningType.CircuitBreakerIsEmpty)]
         [TestCase(WarningType.CircuitBreakerWrongCurve)]
         [TestCase(WarningType.CurrentIsMoreThenCableCurrent)]
         [TestCase(WarningType.VoltageDropIsHigh)]
@@ -164,9 +165,9 @@ namespace DraneDex.Model.Elements.Tests.Common
             {
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                     1,
-                    PhasesNumber.Phases1,
+                    PhasesNumber.One,
                     230,
-                    CircuitType.Socket);
+                    CircuitType.Circuit);
 
                 var warning = new CableIsEmptyWarning(electricalCircuit);
                 Assert.IsNotNull(warning.WarningText);
@@ -182,9 +183,9 @@ namespace DraneDex.Model.Elements.Tests.Common
             {
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                 1,
-                PhasesNumber.Phases1,
+                PhasesNumber.One,
                 230,
-                CircuitType.Socket);
+                CircuitType.Circuit);
 
                 var warning = new CircuitBreakerIsEmptyWarning(electricalCircuit);
                 Assert.IsNotNull(warning.WarningText);
@@ -200,9 +201,9 @@ namespace DraneDex.Model.Elements.Tests.Common
             {
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                 1,
-                PhasesNumber.Phases1,
+                PhasesNumber.One,
                 230,
-                CircuitType.Socket);
+                CircuitType.Circuit);
 
                 electricalCircuit.Devices.CreateCableInstance(_cable);
                 electricalCircuit.Devices.CreateCircuitBreakerInstance(_circuitBreaker);
@@ -230,9 +231,9 @@ namespace DraneDex.Model.Elements.Tests.Common
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit
                     (
                         1,
-                        PhasesNumber.Phases1,
+                        PhasesNumber.One,
                         230,
-                        CircuitType.Socket
+                        CircuitType.Circuit
                     );
 
                 electricalCircuit.Devices.CreateCircuitBreakerInstance(_circuitBreaker);
@@ -254,9 +255,9 @@ namespace DraneDex.Model.Elements.Tests.Common
             {
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                 1,
-                PhasesNumber.Phases1,
+                PhasesNumber.One,
                 230,
-                CircuitType.Socket);
+                CircuitType.Circuit);
 
                 electricalCircuit.Devices.CreateCableInstance(_cable);
 
@@ -280,9 +281,9 @@ namespace DraneDex.Model.Elements.Tests.Common
             {
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                 1,
-                PhasesNumber.Phases1,
+                PhasesNumber.One,
                 230,
-                CircuitType.Socket);
+                CircuitType.Circuit);
 
                 electricalCircuit.Devices.CreateCircuitBreakerInstance(_circuitBreaker);
 
@@ -304,9 +305,9 @@ namespace DraneDex.Model.Elements.Tests.Common
             {
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                 1,
-                PhasesNumber.Phases1,
+                PhasesNumber.One,
                 230,
-                CircuitType.Socket);
+                CircuitType.Circuit);
 
                 // 18000 exceeds the breaker's breaking capacity of 6000.
                 int iK = 18_000;
@@ -331,9 +332,9 @@ namespace DraneDex.Model.Elements.Tests.Common
             {
                 var electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                 1,
-                PhasesNumber.Phases1,
+                PhasesNumber.One,
                 230,
-                CircuitType.Socket);
+                CircuitType.Circuit);
 
                 electricalCircuit.Devices.CreateCableInstance(_cable);
 

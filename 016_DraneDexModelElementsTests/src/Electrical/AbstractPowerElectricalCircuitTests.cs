@@ -32,6 +32,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical
             // Disposing the shared instance after each test keeps state from one test leaking into
             // the next.
             SytaDorController.Instance.Dispose();
+            global::DraneDex.Model.Elements.Electrical.ElectricalData.Destroy();
         }
 
         /// <summary>

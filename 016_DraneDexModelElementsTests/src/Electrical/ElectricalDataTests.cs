@@ -37,15 +37,16 @@ namespace DraneDex.Model.Elements.Tests.Electrical
 		[TearDown]
 		public void TearDown()
 		{
-			// Disposing after each test is expected to clear the instance, so the next SetUp
-			// creates it again.
+			// Dispose releases nothing outside Revit mode, so the model data is reset here and
+			// the next SetUp builds it again.
 			SytaDorController.Instance.Dispose();
+			global::DraneDex.Model.Elements.Electrical.ElectricalData.Destroy();
 		}
 
 		[Test]
 		public void GetSystemTypeTest()
 		{
-			var systemType = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetElectricalSystemTypeItem(SytaDorElectricalSystemType.TestType);
+			var systemType = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetElectricalSystemTypeItem(SytaDorElectricalSystemType.PowerCircuit);
 
 			Assert.IsNotNull(systemType);
 			Assert.IsNotEmpty(systemType.Node.Children);
@@ -55,7 +56,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical
 		[Test]
 		public void GetFirstElectricalPanelsTest()
 		{
-			var panels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetFirstElectricalPanels(SytaDorElectricalSystemType.TestType).ToList();
+			var panels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetFirstElectricalPanels(SytaDorElectricalSystemType.PowerCircuit).ToList();
 
 			Logger.Logger.Debug(panels.EnumerableToString("\n\t"));
 
@@ -68,7 +69,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical
 		[Test]
 		public void GetAllElectricalPanelsTest()
 		{
-			var panels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetAllElectricalPanels(SytaDorElectricalSystemType.TestType).ToList();
+			var panels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetAllElectricalPanels(SytaDorElectricalSystemType.PowerCircuit).ToList();
 		
 			Logger.Logger.Debug(panels.EnumerableToString("\n\t"));
 
@@ -84,7 +85,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical
 		{
 			// Ordering by system type is expected to start at the single top panel found by
 			// GetFirstElectricalPanels.
-			var panelsAndCircuits = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetOrderedElectricalItems(SytaDorElectricalSystemType.TestType).ToList();
+			var panelsAndCircuits = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetOrderedElectricalItems(SytaDorElectricalSystemType.PowerCircuit).ToList();
 			var exceptedCount = global::DraneDex.Model.Elements.Electrical.ElectricalData.ElectricalPanels.Count + global::DraneDex.Model.Elements.Electrical.ElectricalData.ElectricalCircuits.Count();
 			// Expected feed order: each circuit id appears just before the panel it feeds, and
 			// that panel's own circuits follow before moving on to the next sibling branch. For
@@ -247,8 +248,8 @@ namespace DraneDex.Model.Elements.Tests.Electrical
 		[Test]
 		public void GetReversePanelsTest()
 		{
-			var panels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetAllElectricalPanels(SytaDorElectricalSystemType.TestType).ToList();
-			var reversePanels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetReverseElectricalPanels(SytaDorElectricalSystemType.TestType).ToList();
+			var panels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetAllElectricalPanels(SytaDorElectricalSystemType.PowerCircuit).ToList();
+			var reversePanels = global::DraneDex.Model.Elements.Electrical.ElectricalData.GetReverseElectricalPanels(SytaDorElectricalSystemType.PowerCircuit).ToList();
 
 			// The null-coalescing keeps Debug from receiving null when the list renders as
 			// nothing.

@@ -34,6 +34,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical
 		public void TearDown()
 		{
 			SytaDorController.Instance.Dispose();
+			global::DraneDex.Model.Elements.Electrical.ElectricalData.Destroy();
 		}
 
 		[Test]

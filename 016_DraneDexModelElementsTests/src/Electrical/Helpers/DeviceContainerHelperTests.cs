@@ -30,6 +30,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.Helpers
         public void TearDown()
         {
             SytaDorController.Instance.Dispose();
+            global::DraneDex.Model.Elements.Electrical.ElectricalData.Destroy();
         }
         #endregion // SetUp
         
@@ -45,7 +46,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.Helpers
             var electricalCircuit = DevicesModel.CreateTestPowerElectricalCircuit(
                 moduledNumberOfCircuitBreaker, modulesNumberOfAdditional, modulesNumberOfAuxiliary);
 
-            var allModulesNumber = electricalCircuit.Devices.GetAllModulesNumber(ModuleType.Module);
+            var allModulesNumber = electricalCircuit.Devices.GetAllModulesNumber(ModuleType.Mm9);
 
             Logger.Debug($"moduledNumberOfCircuitBreaker = {moduledNumberOfCircuitBreaker}");
             Logger.Debug($"modulesNumberOfAdditional = {modulesNumberOfAdditional}");

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DraneDex.Model.Elements.Electrical;
-using DraneDex.Model.Elements.ElectricLoads;
 using DraneDex.Model.Elements.Geometry;
 using DraneDex.Model.Elements.Tests.Electrical.TestModels.ElectricalSystemBuilders;
 using DraneDex.Model.Interfaces.Electrical;

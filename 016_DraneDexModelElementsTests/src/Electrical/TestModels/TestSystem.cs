@@ -20,7 +20,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels
             // change the summed loads in this system.
             var demandFactor = new SytaDorDemandFactor(-1000,
                 "Test Demand Factor",
-                DemandFactorOptions.MainBusBars,
+                DemandFactorOptions.Constant,
                 new List<IDemandFactorValue>
                 {
                     new SytaDorDemandFactorValue(1, 0, 1000000)
@@ -118,7 +118,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels
 
             // Only panel1 is attached to the system type directly; the rest reach ElectricalData
             // through ConnectPanels.
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.ElectricalPowerGroup, panel1);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, panel1);
 
             // Resulting tree: panel1 feeds panel2 and panel3; panel2 feeds panel4, panel5 and
             // panel6; panel4 feeds panel7, which feeds panel8.
@@ -199,7 +199,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels
                                                                                          new Point(),
                                                                                          PhasesNumber.One,
                                                                                          SytaDorBuiltInCategory
-                                                                                             .OST_LightingFixtures,
+                                                                                             .LightingFixtures,
                                                                                          1000,
                                                                                          0.8);
 

@@ -112,7 +112,7 @@ public abstract class AbstractElectricalModelBuilder
             });
         // Band factor falls as load grows, e.g. a load in the 1000 to 2000 band gets 0.8; the last
         // two bands both hold 0.4.
-        LoadDemandFactor = new SytaDorDemandFactor(Id, "Load Demand Factor", DemandFactorOptions.ByLoad,
+        LoadDemandFactor = new SytaDorDemandFactor(Id, "Load Demand Factor", DemandFactorOptions.LoadTable,
             new List<IDemandFactorValue>
             {
                 new SytaDorDemandFactorValue(1, 0, 500),
@@ -126,7 +126,7 @@ public abstract class AbstractElectricalModelBuilder
             });
         // Factor by circuit count: one band per count up to 5, then 0.5 from 5 to 100000 circuits.
         QuantityDemandFactor = new SytaDorDemandFactor(Id, "Quantity Demand Factor",
-            DemandFactorOptions.ByCircuitsQuantity,
+            DemandFactorOptions.QuantityTable,
             new List<IDemandFactorValue>
             {
                 new SytaDorDemandFactorValue(1, 0, 1),

@@ -67,8 +67,8 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.ElectricalSystemBu
 
             // The transformers have no supply of their own, so they are registered under the None
             // system type.
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.None, transformer1);
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.None, transformer2);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.UndefinedSystemType, transformer1);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.UndefinedSystemType, transformer2);
 
             // ВРУ1 - ПР; ЩС от ПР
             IElectricalPanel networkLV1 = ElectricalElementCreator.Create3phPowerPanel(101, "ВРУ1", Point, 230);
@@ -88,7 +88,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.ElectricalSystemBu
             // ВРУ "102" has no supply cable and no load, so it is added to the model directly. It
             // still appears in the model, but it gets no circuit breaker because it has no
             // supplying circuit.
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.None, networkLV2);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.UndefinedSystemType, networkLV2);
 
             // ПР 201 - 209
             var panel201 = ElectricalElementCreator.Create3phPowerPanel(201, "ПР201", Point, 230);

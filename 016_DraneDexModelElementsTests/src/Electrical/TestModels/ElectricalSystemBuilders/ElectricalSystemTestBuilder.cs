@@ -62,7 +62,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.ElectricalSystemBu
 
             // Only the main panel is registered with the system type. Every other panel is reached
             // through the ConnectPanels chain below it.
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Power_3ph, _ph3PanelMain);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _ph3PanelMain);
             // The main panel feeds one three-phase, one two-phase and one single-phase sub-panel.
             // This mixes phase counts under a single source.
             ConnectPanels(_ph3PanelMain, _ph3Panel_1);

@@ -35,7 +35,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.ElectricalSystemBu
 
             // Only the main panel is registered as a supply root; the others are reached through
             // ConnectPanels.
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerSupply, _ph3PanelMain);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _ph3PanelMain);
             // Parent panels must be connected before their children are connected below them, so
             // this order follows the tree top-down.
             ConnectPanels(_ph3PanelMain, _ph3Panel_1);

@@ -46,9 +46,9 @@ public class MinimalLoadAndChildPanelElectricalDiagramTestBuilder : AbstractElec
 
         // Only the roots of the three trees are registered in the Normal system; the other boards
         // join it through their parents.
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, _panel1);
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, _panel5);
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, _panel7);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _panel1);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _panel5);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _panel7);
     }
 
     internal override void ConnectLoads()

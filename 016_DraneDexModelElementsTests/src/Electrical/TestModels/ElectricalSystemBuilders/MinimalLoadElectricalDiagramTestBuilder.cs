@@ -26,9 +26,9 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.ElectricalSystemBu
             _panel2 = ElectricalElementCreator.Create3phPowerPanel(203, "ЩС3", Point, 230);
 
             // All three panels are separate supply roots with no feeders between them.
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerSupply, _panel1);
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerSupply, _panel2);
-            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerSupply, _panel3);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _panel1);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _panel2);
+            ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, _panel3);
         }
 
         /// <summary>

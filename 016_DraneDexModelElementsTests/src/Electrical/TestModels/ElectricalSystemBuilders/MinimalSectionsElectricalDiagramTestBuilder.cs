@@ -36,8 +36,8 @@ public class MinimalSectionsElectricalDiagramTestBuilder:AbstractElectricalModel
 
         // Only the transformers are registered as sources of the Normal system; the boards below
         // are reached through the connections made next.
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, transformer1);
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, transformer2);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, transformer1);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, transformer2);
 
         //добавление ЩС первого уровня
         var panel1 = ElectricalElementCreator.Create3phPowerPanel(101, "ВРУ1", Point, 230);

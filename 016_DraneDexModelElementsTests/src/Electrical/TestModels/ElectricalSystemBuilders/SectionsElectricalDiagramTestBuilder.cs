@@ -35,9 +35,9 @@ public class SectionsElectricalDiagramTestBuilder:AbstractElectricalModelBuilder
         var transformer2 = ElectricalElementCreator.CreateElectricalTransformer(12, "T2", Point, 6000, 230);
         var transformer3 = ElectricalElementCreator.CreateElectricalTransformer(13, "T3", Point, 6000, 230);
 
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, transformer1);
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, transformer2);
-        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.Normal, transformer3);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, transformer1);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, transformer2);
+        ElectricalData.AddElectricalPanelToSystemType(SytaDorElectricalSystemType.PowerCircuit, transformer3);
 
         //добавление ЩС первого уровня
         var panel1 = ElectricalElementCreator.Create3phPowerPanel(101, "ВРУ1", Point, 230);

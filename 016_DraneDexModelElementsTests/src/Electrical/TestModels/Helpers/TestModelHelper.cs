@@ -79,7 +79,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.Helpers
                     // Element id is the circuit id times 100 plus the builder Id, so elements of
                     // different circuits do not collide while a circuit has under 100 ids' spread.
                     var element = ElectricalElementCreator.CreatePowerElectricalElement(
-                        childCircuit.Id * 100 + AbstractElectricalModelBuilder.Id, "Element", AbstractElectricalModelBuilder.Point, (PhasesNumber)polesNumber, SytaDorBuiltInCategory.OST_ElectricalEquipment, loadValue, powerFactor);
+                        childCircuit.Id * 100 + AbstractElectricalModelBuilder.Id, "Element", AbstractElectricalModelBuilder.Point, (PhasesNumber)polesNumber, SytaDorBuiltInCategory.ElectricalEquipment, loadValue, powerFactor);
 
                     element.PowerElectrical.LoadClassification = loadClassification;
 
@@ -116,12 +116,12 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.Helpers
         private static CircuitType GetCircuitType(ElectricalLoadsDefinition load)
         {
             if (load.Loads.IsEmpty())
-                return CircuitType.Quantity;
+                return CircuitType.Circuit;
 
             if (load.Loads.Count == 1 && load.Loads[0] < 0)
-                return CircuitType.Source;
+                return CircuitType.Circuit;
 
-            return CircuitType.Load;
+            return CircuitType.Circuit;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace DraneDex.Model.Elements.Tests.Electrical.TestModels.Helpers
 
             var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(
                 parentPanel.Id * 100 + circuitNumber, childPanel.PowerElectrical.PhasesNumber, 230,
-                CircuitType.Load);
+                CircuitType.Circuit);
 
             SetCableLength(circuit);
 
