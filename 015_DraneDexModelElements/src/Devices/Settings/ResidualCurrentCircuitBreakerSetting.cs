@@ -5,7 +5,7 @@ using DraneDex.Model.Interfaces.Enums.Devices;
 
 namespace DraneDex.Model.Elements.Devices.Settings
 {
-    public class ResidualCurrentCircuitBreakerSetting : AbstractDeviceSetting, IResidualCurrentCircuitBreaker
+    public class ResidualCurrentCircuitBreakerSetting : AbstractDeviceSetting, IResidualCurrentCircuitBreaker, IAdditionalDevice
     {
         #region Private Fields
 

@@ -35,10 +35,8 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
         {
             switch (obj)
             {
-                // Cables are matched before IDeviceInstance, so a cable always goes through
-                // CreateDeviceInstance.
-                case AbstractCable cable:
-                    AddDevices(devices, cable.CreateDeviceInstance());
+                // A cable is also held as the container's CableInstance, which adds it once.
+                case AbstractCable _:
                     return;
                 case IDeviceInstance deviceInstance when deviceInstance.Device != null:
                     AddDevices(devices, deviceInstance);
@@ -79,9 +77,8 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
         {
             switch (obj)
             {
-                case AbstractCable cable:
-                    // A cable id joins its product model id and product index with a colon.
-                    deviceIds.Add($"{cable.ProductModel.Id}:{cable.Product.Index}");
+                // A cable is also held as the container's CableInstance, which adds its id once.
+                case AbstractCable _:
                     return;
                 case IDeviceInstance deviceInstance when deviceInstance.Device != null:
                     deviceIds.Add(deviceInstance.GetIdsDeviceAsString());

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace DraneDex.Model.Elements.Devices.ConcreteDevices.AdditionalPowerDevices
 {
-	public class ResidualCurrentCircuitBreaker : SwitchDisconnector, IResidualCurrentCircuitBreaker
+	public class ResidualCurrentCircuitBreaker : SwitchDisconnector, IResidualCurrentCircuitBreaker, IAdditionalDevice
 	{
 		private double _currentLeakage;
 		private EarthLeakageProtectionClass _earthLeakageProtectionClass;
