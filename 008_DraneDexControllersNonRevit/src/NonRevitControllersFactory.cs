@@ -11,8 +11,8 @@ namespace DraneDex.Controllers.NonRevit
     /// <summary>
     /// Services for a run without the host (StartConfiguration.IsRevitMode false): the real
     /// calculator, warnings and settings, with this folder's non-Revit classes. Services that work
-    /// on the host's document (cable routing, device hosting, element and update controllers, the
-    /// device catalogue) have no non-Revit form and are null.
+    /// on the host's document (cable routing, element and update controllers, spare circuits) and
+    /// the device catalogue services of 004 are not created here (null).
     /// </summary>
     public class NonRevitControllersFactory : IControllersFactory
     {
@@ -24,7 +24,7 @@ namespace DraneDex.Controllers.NonRevit
         public IElectricalEquipmentSelector CreateElectricalEquipmentSelector() => null;
         public IElectricalSettings CreateElectricalSettingsController() => new ElectricalSettings(SytaDorController.SettingStorage);
         public IFamilyLoader CreateFamilyLoader() => new NonRevitFamilyLoader();
-        public IHostDevicesController CreateHostDevicesController() => null;
+        public IHostDevicesController CreateHostDevicesController() => new NonRevitHostDevicesController();
         public IPreviewController CreatePreviewController() => new NonRevitPreviewController();
         public IRevitElementController CreateRevitElementController() => null;
         public IRevitFamiliesData CreateRevitFamiliesData() => new RevitFamiliesData(new NonRevitFamiliesFactory());
