@@ -1,4 +1,4 @@
-// Stand-in for Revit's API: Connector of an element.
+// Stand-in for Revit's API: Connector of an element, with the connector info the host set on it.
 namespace Autodesk.Revit.DB
 {
     public class Connector
@@ -13,5 +13,12 @@ namespace Autodesk.Revit.DB
         public int Id { get; set; }
 
         public Domain Domain { get; set; } = Domain.DomainElectrical;
+
+        public XYZ Origin { get; set; } = XYZ.Zero;
+
+        // Stand-in only: the info GetMEPConnectorInfo gives.
+        public MEPConnectorInfo MEPConnectorInfo { get; set; }
+
+        public MEPConnectorInfo GetMEPConnectorInfo() => MEPConnectorInfo;
     }
 }

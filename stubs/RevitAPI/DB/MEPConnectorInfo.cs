@@ -1,0 +1,10 @@
+// Stand-in for Revit's API: MEPConnectorInfo.
+namespace Autodesk.Revit.DB
+{
+    public class MEPConnectorInfo
+    {
+        public bool IsPrimary { get; set; }
+
+        public bool IsSecondary { get; set; }
+    }
+}
