@@ -5,7 +5,6 @@ using DraneDex.Helpers.Common;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Enums.Settings;
 using DraneDex.Model.Interfaces.Settings;
-using DraneDex.Resources.Common;
 
 namespace DraneDex.Controllers
 {
@@ -15,6 +14,8 @@ namespace DraneDex.Controllers
     /// </summary>
     public class ElectricalSettings : NotifyPropertyChanged, IElectricalSettings
     {
+        private const string SettingTableElectricalSettings = "ElectricalSettings";
+
         private static readonly Dictionary<BuiltInSetting, double> DefaultValues = new Dictionary<BuiltInSetting, double>
         {
             { BuiltInSetting.CableReserve, 0.1 },
@@ -30,7 +31,7 @@ namespace DraneDex.Controllers
         public ElectricalSettings(ISettingStorage settingStorage)
         {
             _settingStorage = settingStorage;
-            var items = _settingStorage?.LoadSettings(AppInfo.SettingTableElectricalSettings) ?? new List<ISettingItem>();
+            var items = _settingStorage?.LoadSettings(SettingTableElectricalSettings) ?? new List<ISettingItem>();
             foreach (var item in items)
                 if (double.TryParse(item.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
                     _values[(BuiltInSetting)item.Id] = value;
@@ -48,7 +49,7 @@ namespace DraneDex.Controllers
             if (_values.TryGetValue(builtInSetting, out var oldValue) && oldValue.Equals(value))
                 return;
             _values[builtInSetting] = value;
-            _settingStorage?.SaveSetting(AppInfo.SettingTableElectricalSettings, (int)builtInSetting, value.ToString(CultureInfo.InvariantCulture));
+            _settingStorage?.SaveSetting(SettingTableElectricalSettings, (int)builtInSetting, value.ToString(CultureInfo.InvariantCulture));
         }
 
         public double CableReservePercent
