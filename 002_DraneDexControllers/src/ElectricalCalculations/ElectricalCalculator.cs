@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DraneDex.Controllers.Locker;
+using DraneDex.Model.Elements;
 using DraneDex.Model.Elements.Devices;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Elements.Electrical.Helpers;
@@ -28,7 +29,14 @@ namespace DraneDex.Controllers.ElectricalCalculations
         private const double CatalogueTemperature = 20;
         private static readonly Phase[] SinglePhases = { Phase.L1, Phase.L2, Phase.L3 };
 
-        private double _designTemperature = CatalogueTemperature;
+        private double? _designTemperature;
+
+        /// <summary>
+        /// Taken from the settings until SetDesignTemperature gives one, since the settings outlive
+        /// the calculator of each command.
+        /// </summary>
+        private double DesignTemperature =>
+            _designTemperature ?? ElementsController.SytaDorController?.InstanceElectricalSettings?.DesignTemperature ?? CatalogueTemperature;
 
         #region Loads
 
@@ -600,7 +608,7 @@ namespace DraneDex.Controllers.ElectricalCalculations
 
             var length = electricalCircuit.CableLength / Math.Max(1, devices.CablesCount) / 1000;
             var parallel = Math.Max(1, devices.EstimateCablesCount);
-            var temperatureFactor = 1 + TemperatureCoefficient * (_designTemperature - CatalogueTemperature);
+            var temperatureFactor = 1 + TemperatureCoefficient * (DesignTemperature - CatalogueTemperature);
             resistanceReactance.InternalR1 = cable.R1 * length * temperatureFactor / parallel;
             resistanceReactance.InternalR0 = cable.R0 * length * temperatureFactor / parallel;
             resistanceReactance.InternalX1 = cable.X1 * length / parallel;

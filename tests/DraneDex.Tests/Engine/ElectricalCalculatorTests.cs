@@ -98,6 +98,26 @@ namespace DraneDex.Tests.Engine
         }
 
         [Test]
+        public void DesignTemperatureOfTheSettingsRaisesCableResistance()
+        {
+            // R × (1 + 0.004 × (70 − 20)) = 1.2 R: F1 0.12 Ohm, Ik3 = 230.94 / 0.12 = 1924.5 A.
+            SytaDorController.ElectricalSettings.DesignTemperature = 70;
+            try
+            {
+                Assert.AreEqual(0.12, _network.F1.PowerElectrical.ResistanceReactance.TotalR1, Tolerance);
+                Assert.AreEqual(1924.501, _network.F1.PowerElectrical.ShortCurrent3, Tolerance);
+
+                // The next command's calculator takes the temperature from the settings.
+                SetUp();
+                Assert.AreEqual(0.12, _network.F1.PowerElectrical.ResistanceReactance.TotalR1, Tolerance);
+            }
+            finally
+            {
+                SytaDorController.ElectricalSettings.DesignTemperature = 20;
+            }
+        }
+
+        [Test]
         public void TrippingCurrentOfCurveBreakerIsCurveFactorTimesRatedCurrent()
         {
             // C16: 10 × 16 = 160 A; C50: 10 × 50 = 500 A.
