@@ -12,5 +12,7 @@ namespace Autodesk.Revit.DB
         public Architecture.Room Room { get; set; }
 
         public Mechanical.Space Space { get; set; }
+
+        public Transform GetTransform() => new Transform { Origin = (Location as LocationPoint)?.Point ?? XYZ.Zero };
     }
 }

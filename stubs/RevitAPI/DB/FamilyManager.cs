@@ -7,6 +7,7 @@ namespace Autodesk.Revit.DB
     public class FamilyManager
     {
         private List<FamilyParameter> _parameters = new List<FamilyParameter>();
+        private readonly Dictionary<Parameter, FamilyParameter> _associations = new Dictionary<Parameter, FamilyParameter>();
 
         internal FamilyManager()
         {
@@ -46,6 +47,15 @@ namespace Autodesk.Revit.DB
 
         public FamilyParameter ReplaceParameter(FamilyParameter currentParameter, ExternalDefinition familyDefinition, BuiltInParameterGroup parameterGroup, bool isInstance) =>
             Replace(currentParameter, familyDefinition, parameterGroup, isInstance);
+
+        public FamilyParameter GetAssociatedFamilyParameter(Parameter elementParameter) =>
+            _associations.TryGetValue(elementParameter, out var familyParameter) ? familyParameter : null;
+
+        public void AssociateElementParameterToFamilyParameter(Parameter elementParameter, FamilyParameter familyParameter)
+        {
+            if (familyParameter == null) _associations.Remove(elementParameter);
+            else _associations[elementParameter] = familyParameter;
+        }
 
         public void ReorderParameters(IList<FamilyParameter> parametersInNewOrder) => _parameters = parametersInNewOrder.ToList();
 

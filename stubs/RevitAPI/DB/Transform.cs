@@ -4,5 +4,9 @@ namespace Autodesk.Revit.DB
     public class Transform
     {
         public XYZ Origin { get; set; } = XYZ.Zero;
+
+        public Transform Inverse => new Transform { Origin = XYZ.Zero - Origin };
+
+        public XYZ OfPoint(XYZ point) => point + Origin;
     }
 }

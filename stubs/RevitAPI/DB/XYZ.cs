@@ -18,6 +18,9 @@ namespace Autodesk.Revit.DB
 
         public double Z { get; }
 
+        public bool IsAlmostEqualTo(XYZ source) =>
+            System.Math.Abs(X - source.X) < 1e-9 && System.Math.Abs(Y - source.Y) < 1e-9 && System.Math.Abs(Z - source.Z) < 1e-9;
+
         public static XYZ operator +(XYZ a, XYZ b) => new XYZ(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
 
         public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
