@@ -1,6 +1,8 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
+using DraneDex.Resources.Common.Revit;
 
 namespace DraneDex.Helpers.Revit.Families
 {
@@ -26,6 +28,31 @@ namespace DraneDex.Helpers.Revit.Families
             {
                 File.Delete(fileName);
             }
+        }
+
+        /// <summary>
+        /// Names the loaded family's types in the current language, in a transaction of its own.
+        /// A bundled type name may hold labels such as "ru:Имя#en:Name": the current culture's
+        /// label is taken, else the English one; other names stay as they are.
+        /// </summary>
+        public static void TranslateFamily(Family family)
+        {
+            var symbols = family?.GetFamilySymbolIds().Select(family.Document.GetElement).Where(n => n.Name.Contains('#')).ToList();
+            if (symbols == null || symbols.Count == 0) return;
+            using (var transaction = new Transaction(family.Document, TransactionNames.Rename))
+            {
+                transaction.Start();
+                symbols.ForEach(n => n.Name = GetTranslatedName(n.Name));
+                transaction.Commit();
+            }
+        }
+
+        private static string GetTranslatedName(string name)
+        {
+            var labels = name.Split('#');
+            var label = labels.FirstOrDefault(n => n.StartsWith(CultureInfo.CurrentCulture.TwoLetterISOLanguageName + ":"))
+                        ?? labels.FirstOrDefault(n => n.StartsWith("en:"));
+            return label?.Split(':')[1] ?? name;
         }
 
         /// <summary>
