@@ -41,9 +41,6 @@ namespace DraneDex.Controllers.Cabinets
 
 		public static ICabinet GetCabinetByPartNr(string partNr)
 		{
-			// The connection string is set before the controller is created, so the lookup uses
-			// the default database.
-			NkuSchemeSetting.ConnectionString = CommonHelper.DefaultConnectionString;
 			using (INkuController nkuController = new NkuController())
 			{
 				Cabinet cabinet = nkuController.GetCabinetByLabel(partNr);
@@ -53,7 +50,7 @@ namespace DraneDex.Controllers.Cabinets
 
 		public static void SelectNku(IElectricalPanel electricalPanel)
 		{
-			var powerCabinetMode = electricalPanel.PowerElectricalPanel.PowerCabinetSettings.PowerCabinetMode as PowerCabinetMode;
+			var powerCabinetMode = electricalPanel.CabinetSettings.PowerCabinetMode as PowerCabinetMode;
 			// When no mode is set, or the mode is not a PowerCabinetMode, the request is built as
 			// a distribution panel.
 			var powerElectricalPanelType = powerCabinetMode?.PowerElectricalPanelType ?? PowerElectricalPanelType.DistributionPanel;
@@ -115,11 +112,11 @@ namespace DraneDex.Controllers.Cabinets
 			var electricalPanelDevices = electricalPanel.Devices;
 			// The reserve is a fraction added on top of the counted modules and the total is
 			// rounded up; 90 modules with a 0.1 reserve give ceil(99.0) = 99.
-			int activeInModules = (int)Math.Ceiling(electricalPanelDevices.GetAllModulesNumber(Model.Interfaces.Enums.Devices.ModuleType.ActiMode) * (1 + electricalPanel.PowerElectricalPanel.PowerCabinetSettings.ModulesMm9Reserve));
+			int activeInModules = (int)Math.Ceiling(electricalPanelDevices.GetAllModulesNumber(Model.Interfaces.Enums.Devices.ModuleType.Mm9) * (1 + electricalPanel.PowerElectricalPanel.PowerCabinetSettings.ModulesMm9Reserve));
 			// The 250 A and 630 A reserves are whole counts added directly, unlike the module
 			// reserve, which is a fraction.
-			int output250 = electricalPanelDevices.GetAllModulesNumber(Model.Interfaces.Enums.Devices.ModuleType.Max250) + electricalPanel.PowerElectricalPanel.PowerCabinetSettings.ModulesAmp250Reserve;
-			int output630 = electricalPanelDevices.GetAllModulesNumber(Model.Interfaces.Enums.Devices.ModuleType.Max630) + electricalPanel.PowerElectricalPanel.PowerCabinetSettings.ModulesAmp630Reserve;
+			int output250 = electricalPanelDevices.GetAllModulesNumber(Model.Interfaces.Enums.Devices.ModuleType.Amp250) + electricalPanel.PowerElectricalPanel.PowerCabinetSettings.ModulesAmp250Reserve;
+			int output630 = electricalPanelDevices.GetAllModulesNumber(Model.Interfaces.Enums.Devices.ModuleType.Amp630) + electricalPanel.PowerElectricalPanel.PowerCabinetSettings.ModulesAmp630Reserve;
 			// Rails are counted from the module total that already includes the reserve, so the
 			// reserve can add a rail.
 			int actiRailNumber = CabinetManager.GetNumberOfRails(activeInModules);
@@ -220,13 +217,13 @@ namespace DraneDex.Controllers.Cabinets
 				// automation.
 				case null:
 				case SmartPanelAutomationDegree.None:
-				case SmartPanelAutomationDegree.Lonworks:
+				case SmartPanelAutomationDegree.TechnicalAccounting:
 					return "1";
 
-				case SmartPanelAutomationDegree.Knx:
+				case SmartPanelAutomationDegree.TechnicalAccountingStatus:
 					return "2";
 
-				case SmartPanelAutomationDegree.Zallanex:
+				case SmartPanelAutomationDegree.TechnicalAccountingStatusControl:
 					return "3";
 			}
 
@@ -238,7 +235,7 @@ namespace DraneDex.Controllers.Cabinets
 			CabinetPowerConnection? cabinetPowerConnection = electricalPanel.PowerElectricalPanel.PowerCabinetSettings?.CabinetPowerConnection;
 
 			// Any connection other than busbar, including a missing setting, is requested as wire.
-			return cabinetPowerConnection == CabinetPowerConnection.Busbar
+			return cabinetPowerConnection == CabinetPowerConnection.Busway
 				       ? nkuController.GetAllInputConnectionTypes()
 					       .FirstOrDefault(x => x.Name == "Busbar")
 				       : nkuController.GetAllInputConnectionTypes()
@@ -260,7 +257,7 @@ namespace DraneDex.Controllers.Cabinets
 
 			// The current is raised to the mode's minimum, so a 63 A load in a mode with a 250 A
 			// minimum is requested as 250 A.
-			var modeMinCurrent = powerElectricalPanel?.PowerCabinetMode?.MinCurrent ?? 0;
+			var modeMinCurrent = electricalPanel.CabinetSettings.PowerCabinetMode?.MinCurrent ?? 0;
 			if (busCurrent < modeMinCurrent)
 				busCurrent = modeMinCurrent;
 

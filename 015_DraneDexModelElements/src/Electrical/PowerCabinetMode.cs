@@ -9,10 +9,13 @@ namespace DraneDex.Model.Elements.Electrical
     /// </summary>
     public class PowerCabinetMode : IPowerCabinetMode
     {
-        public PowerCabinetMode(PowerElectricalPanelType powerElectricalPanelType)
+        public PowerCabinetMode(PowerElectricalPanelType powerElectricalPanelType, string name)
         {
             PowerElectricalPanelType = powerElectricalPanelType;
+            Name = name;
         }
+
+        public string Name { get; }
 
         public PowerElectricalPanelType PowerElectricalPanelType { get; set; }
 
