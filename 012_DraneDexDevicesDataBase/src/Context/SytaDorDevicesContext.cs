@@ -21,7 +21,8 @@ namespace DraneDex.DevicesDataBase.Context
     /// <summary>
     /// Entities context for EntityFramework data models implementations
     /// </summary>
-    [DbConfigurationType(typeof(SytaDorDevicesConfiguration))]
+    // EF keeps one configuration per process: the catalogue shares the switchboard context's.
+    [DbConfigurationType(typeof(NkuSelector.Context.ContextConfiguration.NkuConfiguration))]
     public class SytaDorDevicesContext : DbContext
     {
         #region Constructors
