@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using DraneDex.Controllers;
 using DraneDex.Controllers.Cabinets;
 using DraneDex.Controllers.Locker;
+using DraneDex.Controllers.NonRevit;
 using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Devices;
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
@@ -22,12 +24,16 @@ namespace DraneDex.Tests.Cabinets
         private static int _id;
 
         [OneTimeSetUp]
-        public void SeedCatalogue()
+        public void SeedCatalogueAndStartEngine()
         {
             // As the add-in's start sets it; the first context seeds the catalogue for the run.
             NkuSchemeSetting.ConnectionString = Path.Combine(AssemblyHelper.ExecutingAssemblyDirectory, AppInfo.NkuSchemeName);
             using (var context = new NkuContext())
                 context.Database.Initialize(false);
+
+            // Circuits check their breakers with the engine, as in a run without the host.
+            StartConfiguration.IsRevitMode = false;
+            SytaDorController.Create(new NonRevitControllersFactory(), null, nameof(CabinetManagerTests));
         }
 
         [Test]
@@ -123,15 +129,12 @@ namespace DraneDex.Tests.Cabinets
             return panel;
         }
 
-        /// <summary>
-        /// Spare feeders count like working ones, and their breakers need no calculator.
-        /// </summary>
         private static void AddCircuits(IElectricalPanel panel, int count, double ratedCurrent, DeviceSize size)
         {
             using var refreshDevicesLock = new RefreshDevicesLock();
             for (var i = 0; i < count; i++)
             {
-                var circuit = ElectricalElementCreator.CreateSpareElectricalCircuit(++_id, PhasesNumber.Three, 400);
+                var circuit = ElectricalElementCreator.Create3phPowerCircuit(++_id, 400);
                 circuit.Devices.CreateCircuitBreakerInstance(CreateBreaker(ratedCurrent, size));
                 panel.AddElectricalCircuit(circuit);
             }
