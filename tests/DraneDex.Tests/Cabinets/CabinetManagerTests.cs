@@ -13,6 +13,7 @@ using DraneDex.Model.Elements.Geometry;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.Common;
+using DraneDex.Resources.Common.NkuSelector;
 using NkuSelector.Context;
 using NUnit.Framework;
 
@@ -102,6 +103,16 @@ namespace DraneDex.Tests.Cabinets
 
             Assert.That(exception.Message, Is.EqualTo("response"));
             Assert.That(PartNrs(panel), Is.EqualTo(new[] { "ШЭ-ЩРО-1-125-УХЛ3.1" }));
+        }
+
+        [Test]
+        public void CabinetByPartNrIsNamedAfterItsKindAndFirstSize()
+        {
+            // ЛП-10-6: a 630 A line cabinet whose first size is 2000 high, 650 wide, 800 deep.
+            var cabinet = (PowerCabinet)CabinetManager.GetCabinetByPartNr("ШЭ-ЛП-10-6-У3");
+
+            Assert.That(cabinet.Product.Name, Is.EqualTo($"{NkuNames.Line} 2000x650x800"));
+            Assert.That(cabinet.BusCurrent, Is.EqualTo(630));
         }
 
         private static void Select(IElectricalPanel panel)
