@@ -45,5 +45,20 @@ namespace DraneDex.Tests.Devices
             Assert.That(cables.First(n => n.Cores == 5 && n.SectionCore == 2.5).CurrentPermissible, Is.GreaterThan(0));
             Assert.That(_devicesController.GetAllResidualCurrentCircuitBreaker().Count(n => n.LeakageCurrent == 0.03), Is.EqualTo(6));
         }
+
+        [Test]
+        public void ValidCircuitBreakerModelsAreThoseWhoseSeededRatingsBracketTheCurrent()
+        {
+            // A second controller, as each command opens its own, sees the catalogue seeded once.
+            using (var devicesController = new DevicesController())
+            {
+                // 20 A: iC60N (6..63 A) and iK60N (16, 25 A); iDPN N tops out at 20, C120N starts at 80.
+                Assert.That(devicesController.GetValidCircuitBreakersProductModels(20).Select(n => n.Name),
+                    Is.EqualTo(new[] {"iC60N", "iK60N"}));
+                // 200 A: only ComPact NSX (100, 160, 250 A) brackets it.
+                Assert.That(devicesController.GetValidCircuitBreakersProductModels(200).Select(n => n.Name),
+                    Is.EqualTo(new[] {"ComPact NSX"}));
+            }
+        }
     }
 }
