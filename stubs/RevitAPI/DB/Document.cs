@@ -17,8 +17,17 @@ namespace Autodesk.Revit.DB
             Title = title;
             IsFamilyDocument = isFamilyDocument;
             Create = new Creation.Document(this);
-            if (isFamilyDocument) FamilyManager = new FamilyManager();
+            if (!isFamilyDocument) return;
+            FamilyManager = new FamilyManager();
+            FamilyCreate = new Creation.FamilyItemFactory(this);
+            OwnerFamily = new Family { Name = title };
+            OwnerFamily.Parameters.Insert(new Parameter(new InternalDefinition("Shared", BuiltInParameter.FAMILY_SHARED), StorageType.Integer));
+            OwnerFamily.Parameters.Insert(new Parameter(new InternalDefinition("Part Type", BuiltInParameter.FAMILY_CONTENT_PART_TYPE), StorageType.Integer));
         }
+
+        public Creation.FamilyItemFactory FamilyCreate { get; }
+
+        public Family OwnerFamily { get; }
 
         public Application Application { get; }
 

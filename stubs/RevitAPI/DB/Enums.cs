@@ -39,7 +39,10 @@ namespace Autodesk.Revit.DB
     public enum BuiltInParameter
     {
         INVALID = -1,
-        WALL_ATTR_ROOM_BOUNDING = -1001008
+        WALL_ATTR_ROOM_BOUNDING = -1001008,
+        FAMILY_SHARED = -1002055,
+        IS_VISIBLE_PARAM = -1012101,
+        FAMILY_CONTENT_PART_TYPE = -1140400
     }
 
     public enum BuiltInCategory

@@ -8,6 +8,8 @@ namespace Autodesk.Revit.DB
     {
         private List<FamilyParameter> _parameters = new List<FamilyParameter>();
         private readonly Dictionary<Parameter, FamilyParameter> _associations = new Dictionary<Parameter, FamilyParameter>();
+        private readonly Dictionary<FamilyParameter, object> _values = new Dictionary<FamilyParameter, object>();
+        private readonly List<FamilyType> _types = new List<FamilyType>();
 
         internal FamilyManager()
         {
@@ -26,6 +28,22 @@ namespace Autodesk.Revit.DB
         public IList<FamilyParameter> GetParameters() => _parameters.ToList();
 
         public FamilyParameter get_Parameter(string name) => _parameters.FirstOrDefault(n => n.Definition.Name == name);
+
+        public FamilyParameter get_Parameter(System.Guid guid) => _parameters.FirstOrDefault(n => n.IsShared && n.GUID == guid);
+
+        public FamilyParameter get_Parameter(BuiltInParameter parameterId) =>
+            _parameters.FirstOrDefault(n => (n.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+
+        public FamilyType NewType(string typeName)
+        {
+            var familyType = new FamilyType(typeName);
+            _types.Add(familyType);
+            return familyType;
+        }
+
+        public void Set(FamilyParameter familyParameter, int value) => _values[familyParameter] = value;
+
+        public bool CanElementParameterBeAssociated(Parameter elementParameter) => !elementParameter.IsReadOnly;
 
         public FamilyParameter AddParameter(string parameterName, BuiltInParameterGroup parameterGroup, ParameterType parameterType, bool isInstance) =>
             Add(new InternalDefinition(parameterName) { ParameterGroup = parameterGroup, ParameterType = parameterType }, isInstance);

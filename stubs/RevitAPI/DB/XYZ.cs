@@ -12,6 +12,10 @@ namespace Autodesk.Revit.DB
 
         public static XYZ Zero => new XYZ(0, 0, 0);
 
+        public static XYZ BasisX => new XYZ(1, 0, 0);
+
+        public static XYZ BasisY => new XYZ(0, 1, 0);
+
         public double X { get; }
 
         public double Y { get; }

@@ -1,0 +1,9 @@
+// Stand-in for Revit's API: PartType, the part type of a MEP family (parameter FAMILY_CONTENT_PART_TYPE).
+namespace Autodesk.Revit.DB
+{
+    public enum PartType
+    {
+        Undefined = 0,
+        OtherPanel = 17
+    }
+}
