@@ -693,6 +693,29 @@ namespace DraneDex.Controllers.DevicesManager {
         }
 
         /// <summary>
+        /// The same replacement for a list of device or device setting instances; a setting list
+        /// gets a setting instance, as in AddDeviceInstance.
+        /// </summary>
+        public T ReplaceSelectedDevice<T>(ObservableCollection<T> deviceInstances, T selectedInstance, IDevice newDevice) {
+            if (deviceInstances == null) throw new NullReferenceException(nameof(deviceInstances));
+            if (newDevice == null) throw new NullReferenceException(nameof(newDevice));
+
+            var newInstance = (T)(typeof(IDeviceSettingInstance).IsAssignableFrom(typeof(T))
+                ? new DeviceSettingInstance(newDevice, _newId++)
+                : newDevice.CreateDeviceInstance(_newId++));
+            var currentIndex = deviceInstances.IndexOf(selectedInstance);
+            if (currentIndex < 0) return selectedInstance;
+
+            deviceInstances[currentIndex] = newInstance;
+
+            var suitableIndex = GetNewPlacementIndex(deviceInstances, newInstance);
+            if (suitableIndex < 0) return selectedInstance;
+
+            deviceInstances.Move(currentIndex, suitableIndex);
+            return newInstance;
+        }
+
+        /// <summary>
         /// Instances are kept in descending placement weight. The result is the first position
         /// whose weight is less than or equal to the new one, so the new instance goes in front of
         /// equal weights. For example, with weights [80, 50, 20] a new 50 gets index 1. -1 means

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DraneDex.Model.Interfaces;
+using Devices = DraneDex.Model.Interfaces.Devices;
+using Electrical = DraneDex.Model.Interfaces.Electrical;
 using static DraneDex.Controllers.SytaDorController;
 
 namespace DraneDex.Controllers.DevicesManager

@@ -15,7 +15,8 @@ namespace DraneDex.Model.Interfaces.Electrical
         ElectricalCircuit,
         ElectricalPanel,
         ElectricalSectionPanel,
-        ElectricalTransformer
+        ElectricalTransformer,
+        Reserved
     }
 
     /// <summary>

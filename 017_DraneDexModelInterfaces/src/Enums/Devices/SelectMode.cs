@@ -18,6 +18,7 @@ namespace DraneDex.Model.Interfaces.Enums.Devices
     PanelAdditionalPowerDevice,
     AuxiliaryDevices,
     EnergyMeter,
-    PowerTag
+    PowerTag,
+    Contactor
   }
 }
