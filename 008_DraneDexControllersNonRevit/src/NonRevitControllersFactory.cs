@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DraneDex.Controllers.DevicesManager.DeviceInfoSaver;
 using DraneDex.Controllers.ElectricalCalculations;
 using DraneDex.Controllers.Warnings;
 using DraneDex.Model.Elements.Revit;
@@ -11,17 +12,17 @@ namespace DraneDex.Controllers.NonRevit
     /// <summary>
     /// Services for a run without the host (StartConfiguration.IsRevitMode false): the real
     /// calculator, warnings and settings, with this folder's non-Revit classes. Services that work
-    /// on the host's document (cable routing, element and update controllers, spare circuits) and
-    /// the device catalogue services of 004 are not created here (null).
+    /// on the host's document (cable routing, element and update controllers, spare circuits) are
+    /// not created here (null).
     /// </summary>
     public class NonRevitControllersFactory : IControllersFactory
     {
         public IBuildingData CreateBuildingData() => new BuildingData();
         public ICableRoutingController CreateCableRoutingController() => null;
-        public IDevicesManager CreateDevicesManager(IDevicesController deviceController) => null;
-        public IDeviceToJsonConverter CreateDeviceToJsonConverter() => null;
+        public IDevicesManager CreateDevicesManager(IDevicesController deviceController) => new DevicesManager.DevicesManager(deviceController);
+        public IDeviceToJsonConverter CreateDeviceToJsonConverter() => new DeviceToJsonConverter();
         public IElectricalCalculator CreateElectricalCalculator() => new ElectricalCalculator();
-        public IElectricalEquipmentSelector CreateElectricalEquipmentSelector() => null;
+        public IElectricalEquipmentSelector CreateElectricalEquipmentSelector() => new DevicesManager.ElectricalEquipmentSelector();
         public IElectricalSettings CreateElectricalSettingsController() => new ElectricalSettings(SytaDorController.SettingStorage);
         public IFamilyLoader CreateFamilyLoader() => new NonRevitFamilyLoader();
         public IHostDevicesController CreateHostDevicesController() => new NonRevitHostDevicesController();
