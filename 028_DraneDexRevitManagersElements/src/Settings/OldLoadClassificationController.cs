@@ -253,7 +253,7 @@ namespace DraneDex.RevitManagers.Elements.Settings
                 return null;
             // The digits are reversed because the double drops trailing zeros: 10 poles are stored
             // as "01", so 15.01 reads back as 10 poles.
-            var powerPoleAsString = deviceIdAndPowerPole.Length > 1 ? new string(deviceIdAndPowerPole[1].ToCharArray().Reverse().ToArray()) : "1";
+            var powerPoleAsString = deviceIdAndPowerPole.Length > 1 ? new string(deviceIdAndPowerPole[1].ToCharArray().AsEnumerable().Reverse().ToArray()) : "1";
             // With no fractional part, or digits that do not parse, the pole count defaults to 1.
             var powerPole = int.TryParse(powerPoleAsString, out integerPart) ? integerPart : 1;
             return SytaDorController.DevicesManager.GetDevice(deviceId, powerPole, false);

@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using DraneDex.Helpers.Revit.Families;
 using DraneDex.Resources.Common;
+using Revit = DraneDex.Resources.Common.Revit;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -36,6 +36,13 @@ namespace Autodesk.Revit.DB
 
         public FamilyManager FamilyManager { get; }
 
+        public Creation.FamilyItemFactory FamilyCreate => IsFamilyDocument ? new Creation.FamilyItemFactory(this) : null;
+
+        public void SaveAs(string filepath) => PathName = filepath;
+
+        // Stand-in only: the view the user has open (set by the host).
+        public View ActiveView { get; set; }
+
         public Settings Settings { get; } = new Settings();
 
         public BindingMap ParameterBindings { get; } = new BindingMap();

@@ -39,7 +39,11 @@ namespace Autodesk.Revit.DB
     public enum BuiltInParameter
     {
         INVALID = -1,
-        WALL_ATTR_ROOM_BOUNDING = -1001008
+        WALL_ATTR_ROOM_BOUNDING = -1001008,
+        ALL_MODEL_MARK = -1001203,
+        ALL_MODEL_MANUFACTURER = -1002002,
+        SYMBOL_MODEL_NAME = -1002003,
+        ELEMENT_IS_CUTTING = -1152361
     }
 
     public enum BuiltInCategory

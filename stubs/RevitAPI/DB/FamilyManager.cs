@@ -7,6 +7,7 @@ namespace Autodesk.Revit.DB
     public class FamilyManager
     {
         private List<FamilyParameter> _parameters = new List<FamilyParameter>();
+        private readonly List<FamilyType> _types = new List<FamilyType>();
         private readonly Dictionary<Parameter, FamilyParameter> _associations = new Dictionary<Parameter, FamilyParameter>();
 
         internal FamilyManager()
@@ -26,6 +27,37 @@ namespace Autodesk.Revit.DB
         public IList<FamilyParameter> GetParameters() => _parameters.ToList();
 
         public FamilyParameter get_Parameter(string name) => _parameters.FirstOrDefault(n => n.Definition.Name == name);
+
+        public FamilyParameter get_Parameter(BuiltInParameter parameterId) => _parameters.FirstOrDefault(n => (n.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+
+        public FamilyParameter get_Parameter(System.Guid guid) => _parameters.FirstOrDefault(n => n.IsShared && n.GUID == guid);
+
+        public FamilyTypeSet Types
+        {
+            get
+            {
+                var set = new FamilyTypeSet();
+                _types.ForEach(n => set.Insert(n));
+                return set;
+            }
+        }
+
+        public FamilyType CurrentType { get; set; }
+
+        public void DeleteCurrentType()
+        {
+            if (_types.Count < 2) throw new Exceptions.InvalidOperationException("A family keeps at least one type.");
+            _types.Remove(CurrentType);
+            CurrentType = _types[0];
+        }
+
+        public void RenameCurrentType(string typeName) => CurrentType.Name = typeName;
+
+        public void Set(FamilyParameter familyParameter, double value) => CurrentType.Values[familyParameter] = value;
+
+        public void MakeInstance(FamilyParameter familyParameter) => familyParameter.IsInstance = true;
+
+        public void RemoveParameter(FamilyParameter familyParameter) => _parameters.Remove(familyParameter);
 
         public FamilyParameter AddParameter(string parameterName, BuiltInParameterGroup parameterGroup, ParameterType parameterType, bool isInstance) =>
             Add(new InternalDefinition(parameterName) { ParameterGroup = parameterGroup, ParameterType = parameterType }, isInstance);

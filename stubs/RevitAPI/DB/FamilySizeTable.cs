@@ -6,16 +6,19 @@ namespace Autodesk.Revit.DB
     public class FamilySizeTable
     {
         private readonly List<string[]> _rows;
+        private readonly string[] _headers;
 
-        internal FamilySizeTable(List<string[]> rows, int numberOfColumns)
+        internal FamilySizeTable(List<string[]> rows, string[] headers)
         {
             _rows = rows;
-            NumberOfColumns = numberOfColumns;
+            _headers = headers;
         }
 
         public int NumberOfRows => _rows.Count;
 
-        public int NumberOfColumns { get; }
+        public int NumberOfColumns => _headers.Length;
+
+        public FamilySizeTableColumn GetColumnHeader(int index) => new FamilySizeTableColumn(_headers[index]);
 
         public bool IsValidObject => true;
 

@@ -37,7 +37,7 @@ namespace Autodesk.Revit.DB
             }
             var separator = lines[0].Contains(';') ? ';' : ',';
             var rows = lines.Skip(1).Select(n => n.Split(separator).Select(v => v.Trim('"')).ToArray()).ToList();
-            _tables[Path.GetFileNameWithoutExtension(filePath)] = new FamilySizeTable(rows, lines[0].Split(separator).Length);
+            _tables[Path.GetFileNameWithoutExtension(filePath)] = new FamilySizeTable(rows, lines[0].Split(separator).Select(v => v.Trim('"')).ToArray());
             return true;
         }
     }

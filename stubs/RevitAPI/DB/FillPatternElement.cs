@@ -3,5 +3,10 @@ namespace Autodesk.Revit.DB
 {
     public class FillPatternElement : Element
     {
+        private FillPattern _fillPattern = new FillPattern();
+
+        public FillPattern GetFillPattern() => _fillPattern;
+
+        public void SetFillPattern(FillPattern fillPattern) => _fillPattern = fillPattern;
     }
 }

@@ -27,6 +27,22 @@ namespace Autodesk.Revit.DB
             return this;
         }
 
+        public bool Halftone { get; private set; }
+
+        public Color ProjectionLineColor { get; private set; }
+
+        public OverrideGraphicSettings SetHalftone(bool halftone)
+        {
+            Halftone = halftone;
+            return this;
+        }
+
+        public OverrideGraphicSettings SetProjectionLineColor(Color color)
+        {
+            ProjectionLineColor = color;
+            return this;
+        }
+
         public OverrideGraphicSettings SetProjectionFillColor(Color color) => SetSurfaceForegroundPatternColor(color);
 
         public OverrideGraphicSettings SetProjectionFillPatternId(ElementId fillPatternId) => SetSurfaceForegroundPatternId(fillPatternId);

@@ -15,6 +15,12 @@ namespace Autodesk.Revit.UI
 
         public UIApplication Application { get; }
 
+        public View ActiveView
+        {
+            get => Document.ActiveView;
+            set => Document.ActiveView = value;
+        }
+
         public Selection.Selection Selection => Autodesk.Revit.UI.Selection.Selection.Of(Document);
     }
 }

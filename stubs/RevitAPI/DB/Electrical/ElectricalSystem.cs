@@ -1,4 +1,6 @@
 // Stand-in for Revit's API: ElectricalSystem, a circuit made from a connector, fed by its base equipment.
+using System.Linq;
+
 namespace Autodesk.Revit.DB.Electrical
 {
     public class ElectricalSystem : Element
@@ -8,6 +10,23 @@ namespace Autodesk.Revit.DB.Electrical
         public FamilyInstance BaseEquipment { get; set; }
 
         public ElementSet Elements { get; } = new ElementSet();
+
+        public string CircuitNumber { get; private set; } = "";
+
+        public void DisconnectPanel()
+        {
+            BaseEquipment = null;
+            CircuitNumber = "";
+        }
+
+        // The circuit takes the lowest number not used by the panel's other circuits.
+        public bool SelectPanel(FamilyInstance panel)
+        {
+            var used = Document.Elements.OfType<ElectricalSystem>().Where(n => n.BaseEquipment?.Id == panel.Id).Select(n => n.CircuitNumber).ToList();
+            BaseEquipment = panel;
+            CircuitNumber = Enumerable.Range(1, used.Count + 1).First(n => !used.Contains(n.ToString())).ToString();
+            return true;
+        }
 
         public static ElectricalSystem Create(Connector connector, ElectricalSystemType electricalSystemType) =>
             connector.Owner.Document.Create.NewElectricalSystem(connector, electricalSystemType);

@@ -1,0 +1,29 @@
+// Stand-in for Revit's API: FilterValueRule, a test of the value of the parameter with a given id (a built-in
+// parameter, or a shared parameter by its SharedParameterElement).
+using System;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public class FilterValueRule : FilterRule
+    {
+        private readonly ElementId _parameterId;
+        private readonly Func<Parameter, bool> _test;
+
+        internal FilterValueRule(ElementId parameterId, Func<Parameter, bool> test)
+        {
+            _parameterId = parameterId;
+            _test = test;
+        }
+
+        public ElementId GetRuleParameter() => _parameterId;
+
+        public override bool ElementPasses(Element element)
+        {
+            var parameter = element.Document?.GetElement(_parameterId) is SharedParameterElement shared
+                ? element.get_Parameter(shared.GuidValue)
+                : element.Parameters.OfType<Parameter>().FirstOrDefault(n => (n.Definition as InternalDefinition)?.Id == _parameterId);
+            return parameter != null && parameter.HasValue && _test(parameter);
+        }
+    }
+}
