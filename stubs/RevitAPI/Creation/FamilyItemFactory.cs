@@ -14,7 +14,7 @@ namespace Autodesk.Revit.Creation
         }
 
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, StructuralType structuralType) =>
-            _document.AddElement(new FamilyInstance { Symbol = symbol, Name = symbol.Name, Category = symbol.Category, Location = new LocationPoint(location) });
+            _document.AddElement(new FamilyInstance { Symbol = symbol, Category = symbol.Category, Location = new LocationPoint(location) });
 
         public Extrusion NewExtrusion(bool isSolid, CurveArrArray profile, SketchPlane sketchPlane, double end) =>
             _document.AddElement(new Extrusion { IsSolid = isSolid, Profile = profile, SketchPlane = sketchPlane, EndOffset = end });

@@ -19,13 +19,10 @@ namespace Autodesk.Revit.DB
             Create = new Creation.Document(this);
             if (!isFamilyDocument) return;
             FamilyManager = new FamilyManager();
-            FamilyCreate = new Creation.FamilyItemFactory(this);
             OwnerFamily = new Family { Name = title };
             OwnerFamily.Parameters.Insert(new Parameter(new InternalDefinition("Shared", BuiltInParameter.FAMILY_SHARED), StorageType.Integer));
             OwnerFamily.Parameters.Insert(new Parameter(new InternalDefinition("Part Type", BuiltInParameter.FAMILY_CONTENT_PART_TYPE), StorageType.Integer));
         }
-
-        public Creation.FamilyItemFactory FamilyCreate { get; }
 
         public Family OwnerFamily { get; }
 
@@ -44,6 +41,13 @@ namespace Autodesk.Revit.DB
         public bool IsModifiable => OpenTransactions > 0;
 
         public FamilyManager FamilyManager { get; }
+
+        public Creation.FamilyItemFactory FamilyCreate => IsFamilyDocument ? new Creation.FamilyItemFactory(this) : null;
+
+        public void SaveAs(string filepath) => PathName = filepath;
+
+        // Stand-in only: the view the user has open (set by the host).
+        public View ActiveView { get; set; }
 
         public Settings Settings { get; } = new Settings();
 

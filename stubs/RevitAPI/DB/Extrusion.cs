@@ -1,7 +1,7 @@
 // Stand-in for Revit's API: Extrusion, a solid or void form swept from a profile.
 namespace Autodesk.Revit.DB
 {
-    public class Extrusion : Element
+    public class Extrusion : GenericForm
     {
         public bool IsSolid { get; set; }
 

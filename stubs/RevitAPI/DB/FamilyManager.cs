@@ -7,9 +7,8 @@ namespace Autodesk.Revit.DB
     public class FamilyManager
     {
         private List<FamilyParameter> _parameters = new List<FamilyParameter>();
-        private readonly Dictionary<Parameter, FamilyParameter> _associations = new Dictionary<Parameter, FamilyParameter>();
-        private readonly Dictionary<FamilyParameter, object> _values = new Dictionary<FamilyParameter, object>();
         private readonly List<FamilyType> _types = new List<FamilyType>();
+        private readonly Dictionary<Parameter, FamilyParameter> _associations = new Dictionary<Parameter, FamilyParameter>();
 
         internal FamilyManager()
         {
@@ -29,19 +28,45 @@ namespace Autodesk.Revit.DB
 
         public FamilyParameter get_Parameter(string name) => _parameters.FirstOrDefault(n => n.Definition.Name == name);
 
+        public FamilyParameter get_Parameter(BuiltInParameter parameterId) => _parameters.FirstOrDefault(n => (n.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+
         public FamilyParameter get_Parameter(System.Guid guid) => _parameters.FirstOrDefault(n => n.IsShared && n.GUID == guid);
 
-        public FamilyParameter get_Parameter(BuiltInParameter parameterId) =>
-            _parameters.FirstOrDefault(n => (n.Definition as InternalDefinition)?.BuiltInParameter == parameterId);
+        public FamilyTypeSet Types
+        {
+            get
+            {
+                var set = new FamilyTypeSet();
+                _types.ForEach(n => set.Insert(n));
+                return set;
+            }
+        }
+
+        public FamilyType CurrentType { get; set; }
+
+        public void DeleteCurrentType()
+        {
+            if (_types.Count < 2) throw new Exceptions.InvalidOperationException("A family keeps at least one type.");
+            _types.Remove(CurrentType);
+            CurrentType = _types[0];
+        }
+
+        public void RenameCurrentType(string typeName) => CurrentType.Name = typeName;
+
+        public void Set(FamilyParameter familyParameter, double value) => CurrentType.Values[familyParameter] = value;
+
+        public void MakeInstance(FamilyParameter familyParameter) => familyParameter.IsInstance = true;
+
+        public void RemoveParameter(FamilyParameter familyParameter) => _parameters.Remove(familyParameter);
 
         public FamilyType NewType(string typeName)
         {
             var familyType = new FamilyType(typeName);
             _types.Add(familyType);
-            return familyType;
+            return CurrentType = familyType;
         }
 
-        public void Set(FamilyParameter familyParameter, int value) => _values[familyParameter] = value;
+        public void Set(FamilyParameter familyParameter, int value) => CurrentType.Values[familyParameter] = value;
 
         public bool CanElementParameterBeAssociated(Parameter elementParameter) => !elementParameter.IsReadOnly;
 

@@ -1,4 +1,6 @@
-// Stand-in for Revit's API: FamilyType, a type of a family document.
+// Stand-in for Revit's API: FamilyType, a type of a family document with the parameter values set for it.
+using System.Collections.Generic;
+
 namespace Autodesk.Revit.DB
 {
     public class FamilyType
@@ -8,6 +10,8 @@ namespace Autodesk.Revit.DB
             Name = name;
         }
 
-        public string Name { get; }
+        public string Name { get; internal set; }
+
+        internal Dictionary<FamilyParameter, object> Values { get; } = new Dictionary<FamilyParameter, object>();
     }
 }
