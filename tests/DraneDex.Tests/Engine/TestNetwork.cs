@@ -65,7 +65,7 @@ namespace DraneDex.Tests.Engine
             ElectricalData.AddElectricalCircuit(circuit);
             circuit.CableLength = lengthMetres * 1000;
             var cableModel = new ProductModel();
-            // Held so the devices are not written to JSON: without the host there is no converter.
+            // Held so these devices, which have no catalogue ids, are not written to JSON.
             using var refreshDevicesLock = new RefreshDevicesLock();
             circuit.Devices.CreateCableInstance(new PowerCable
             {
