@@ -11,7 +11,11 @@ namespace Autodesk.Revit.DB.Electrical
 
         public ElementSet Elements { get; } = new ElementSet();
 
-        public string CircuitNumber { get; private set; } = "";
+        public string CircuitNumber { get; internal set; } = "";
+
+        public CircuitType CircuitType { get; internal set; }
+
+        public int PolesNumber { get; set; } = 1;
 
         public void DisconnectPanel()
         {
