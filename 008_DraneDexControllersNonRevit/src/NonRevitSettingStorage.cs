@@ -33,7 +33,7 @@ namespace DraneDex.Controllers.NonRevit
             // A missing file means no saved settings, which is not an error.
             if (!File.Exists(fileName)) return new List<ISettingItem>();
 
-            var content = File.ReadAllText(fileName);
+            var content = File.ReadAllText(fileName, EncodingController.CurrentEncoding);
 
             // An empty file also yields an empty list. The JSON is read as concrete SettingItem
             // objects, because interface types cannot be deserialized directly.
