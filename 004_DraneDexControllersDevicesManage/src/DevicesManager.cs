@@ -434,7 +434,7 @@ namespace DraneDex.Controllers.DevicesManager {
             // A null cable sequence yields null rather than an empty list.
             return powerCables?.Where(n =>
                     DevicesManagerHelper.IsCableHasValidCores(n, electricalCircuit, cablesCount, devicePoles,
-                        neutralCore) && DevicesManagerHelper.IsValidCableCurrent(electricalCircuit, n, estimateCurrent))
+                        neutralCore) && DevicesManagerHelper.IsValidCableCurrent(electricalCircuit, n, estimateCurrent, cablesCount))
                 .OrderBy(n => n.Id)
                 .ToList();
         }

@@ -143,8 +143,8 @@ namespace DraneDex.Controllers.DevicesManager
         /// one cable's rating. The estimate is raised by the reducing factor, so 40 A with factor
         /// 0.8 needs at least 50 A.
         /// </summary>
-        public static bool IsValidCableCurrent(IElectricalCircuit electricalCircuit, IPowerCable cable, double currentEstimate) =>
-            cable.CurrentPermissible * (cable.Cores == 1 ? 1 : electricalCircuit.Devices.CablesCount) >=
+        public static bool IsValidCableCurrent(IElectricalCircuit electricalCircuit, IPowerCable cable, double currentEstimate, int cablesCount) =>
+            cable.CurrentPermissible * (cable.Cores == 1 ? 1 : cablesCount) >=
             currentEstimate / electricalCircuit.PowerElectricalCircuit.ReducingFactor;
 
         /// <summary>

@@ -82,6 +82,45 @@ namespace DraneDex.Tests.Devices
             Assert.That(_network.C2.Devices.CircuitBreaker.RatedCurrent, Is.EqualTo(25));
         }
 
+        [Test]
+        public void ACircuitOneCableCannotFeedGetsTwoParallelCablesAndABreaker()
+        {
+            // 75 kVA on three phases: 108.3 A, no deviation → C120 125 A → 125 / 0.65 = 192.3 A,
+            // more than any one 5-core cable: two of 96.2 A each.
+            SytaDorController.ElectricalSettings.CircuitBreakerDeviation = 0;
+            SetMotorLoad(75000);
+            Calculate();
+
+            Select(_network.C3);
+
+            var cable = (IPowerCable)_network.C3.Devices.Cable;
+            Assert.That((_network.C3.Devices.CablesCount, cable.Cores, cable.SectionCore), Is.EqualTo((2, 5, 35.0)));
+            Assert.That(_network.C3.Devices.CircuitBreaker.RatedCurrent, Is.EqualTo(125));
+        }
+
+        [Test]
+        public void ACircuitOf160AOrMoreGetsAnNsxBreakerWithItsTripUnit()
+        {
+            // 100 kVA on three phases: 144.3 / 0.8 = 180.4 A, above C120's 125 A and NSX160:
+            // NSX250 → 250 / 0.65 = 384.6 A, three parallel cables.
+            SetMotorLoad(100000);
+            Calculate();
+
+            Select(_network.C3);
+
+            // TM250D at its default Isd: 10 × In.
+            var circuitBreaker = _network.C3.Devices.CircuitBreakerInstance;
+            Assert.That(circuitBreaker.SwitchDisconnector.Product.Type, Is.EqualTo("NSX250F"));
+            Assert.That(circuitBreaker.TripUnitInstance?.TripUnit.ModelAsString, Is.EqualTo("TM-D 250"));
+            Assert.That(circuitBreaker.TripUnitInstance.Isd, Is.EqualTo(2500));
+        }
+
+        private void SetMotorLoad(double apparentLoad)
+        {
+            var threePhases = _network.C3.ElectricalElements[0].PowerElectrical.ThreePhases;
+            threePhases.ElementApparentLoad1 = threePhases.ElementApparentLoad2 = threePhases.ElementApparentLoad3 = apparentLoad / 3;
+        }
+
         private static void Calculate()
         {
             SytaDorController.ElectricalCalculator.CalculateAllLoads();
