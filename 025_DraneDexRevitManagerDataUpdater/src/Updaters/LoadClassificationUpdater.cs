@@ -213,7 +213,7 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
 
         private static void SetRevitDemandFactorProperties(IDemandFactor appDemandFactor, ElectricalDemandFactorDefinition revitDemandFactor)
         {
-            revitDemandFactor.RuleType = appDemandFactor.CalculateOptions;
+            revitDemandFactor.RuleType = (ElectricalDemandFactorRule)appDemandFactor.CalculateOptions;
             revitDemandFactor.AdditionalLoad = appDemandFactor.AdditionalLoad;
             // Additional load is included only when positive; zero or a negative value turns it
             // off.
@@ -230,7 +230,7 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
                 // Load-table rules hold ranges in watts, converted to model units; other rules
                 // keep their raw range values.
                 ElectricalDemandFactorValue revitValue = (revitDemandFactor.RuleType == ElectricalDemandFactorRule.LoadTable
-                                                          || revitDemandFactor.RuleType == ElectricalDemandFactorRule.LoadTableIncremental)
+                                                          || revitDemandFactor.RuleType == ElectricalDemandFactorRule.LoadTablePerPortion)
                                                              ? new ElectricalDemandFactorValue(RevitVersionResolver.ConvertToInternalUnitsFromWatts(value.MinRange),
                                                                                                double.IsPositiveInfinity(value.MaxRange)
                                                                                                    ? double.PositiveInfinity

@@ -35,5 +35,7 @@ namespace Autodesk.Revit.DB
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
 
         public override string ToString() => IntegerValue.ToString();
+
+        public int Compare(ElementId id) => CompareTo(id);
     }
 }

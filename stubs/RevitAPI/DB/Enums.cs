@@ -46,7 +46,8 @@ namespace Autodesk.Revit.DB
         ELEMENT_IS_CUTTING = -1152361,
         FAMILY_SHARED = -1002055,
         IS_VISIBLE_PARAM = -1012101,
-        FAMILY_CONTENT_PART_TYPE = -1140400
+        FAMILY_CONTENT_PART_TYPE = -1140400,
+        SYMBOL_FAMILY_AND_TYPE_NAMES_PARAM = -1002050
     }
 
     public enum BuiltInCategory
@@ -76,7 +77,9 @@ namespace Autodesk.Revit.DB
         OST_CableTrayFitting = -2008126,
         OST_ConduitFitting = -2008128,
         OST_CableTray = -2008130,
-        OST_Conduit = -2008132
+        OST_Conduit = -2008132,
+        OST_ElectricalDemandFactorDefinitions = -2008142,
+        OST_ElectricalLoadClassifications = -2008143
     }
 
     public enum StorageType

@@ -120,5 +120,7 @@ namespace Autodesk.Revit.DB
             currentParameter.IsInstance = isInstance;
             return currentParameter;
         }
+
+        public void Set(FamilyParameter familyParameter, ElementId value) => CurrentType.Values[familyParameter] = value;
     }
 }

@@ -64,5 +64,7 @@ namespace Autodesk.Revit.DB
             _value = value;
             return true;
         }
+
+        public ElementId Id => (Definition as InternalDefinition)?.Id ?? ElementId.InvalidElementId;
     }
 }
