@@ -166,7 +166,7 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
 
                 foreach (KeyValuePair<int, Type> item in changedElements)
                 {
-                    if (item.Value == typeof(IDemandFactor))
+                    if (item.Value == typeof(IDemandFactor) || item.Value == typeof(SytaDorDemandFactor))
                         hasChanges |= ChangeRevitDemandFactor(item.Key, revitDemandFactors);
                     else if (item.Value == typeof(ILoadClassification)
                           || item.Value == typeof(SytaDorLoadClassification))
