@@ -86,6 +86,23 @@ namespace DraneDex.Tests.Revit
         }
 
         [Test]
+        public void NotesOfALoadGoToItsBuiltInParameterFirstAndElseToTheSharedOne()
+        {
+            var withBuiltIn = _document.AddElement(new FamilyInstance());
+            var builtInNotes = new Parameter(new InternalDefinition("Notes", (BuiltInParameter)(-1140156)), StorageType.String);
+            withBuiltIn.Parameters.Insert(builtInNotes);
+            var unusedNotes = AddParameter(withBuiltIn, SytaDorSharedParameters.Scheme_Notes, storageType: StorageType.String);
+            var sharedOnly = _document.AddElement(new FamilyInstance());
+            var sharedNotes = AddParameter(sharedOnly, SytaDorSharedParameters.Scheme_Notes, storageType: StorageType.String);
+            UpdateLock.Unlock();
+
+            ElectricalElementCreator.CreatePowerElectricalElement(withBuiltIn.Id.IntegerValue, "A", new Point(), PhasesNumber.One).SchemeNotes = "QF1";
+            ElectricalElementCreator.CreatePowerElectricalElement(sharedOnly.Id.IntegerValue, "B", new Point(), PhasesNumber.One).SchemeNotes = "QF2";
+
+            Assert.That((builtInNotes.AsString(), unusedNotes.HasValue, sharedNotes.AsString()), Is.EqualTo(("QF1", false, "QF2")));
+        }
+
+        [Test]
         public void ChangesUnderTheUpdateLockAreQueuedInsteadOfWritten()
         {
             var (system, circuit) = CircuitWithTwoLamps();
@@ -186,9 +203,10 @@ namespace DraneDex.Tests.Revit
             return (system, circuit);
         }
 
-        private static Parameter AddParameter(Element element, SharedParameterDefinition definition, ForgeTypeId unitTypeId = null)
+        private static Parameter AddParameter(Element element, SharedParameterDefinition definition, ForgeTypeId unitTypeId = null,
+            StorageType storageType = StorageType.Double)
         {
-            var parameter = new Parameter(new ExternalDefinition(definition.Guid.ToString(), definition.Guid), StorageType.Double, unitTypeId);
+            var parameter = new Parameter(new ExternalDefinition(definition.Guid.ToString(), definition.Guid), storageType, unitTypeId);
             element.Parameters.Insert(parameter);
             return parameter;
         }
