@@ -20,5 +20,11 @@ namespace Autodesk.Revit.ApplicationServices
             new Document(this, System.IO.Path.GetFileNameWithoutExtension(templateFileName), true);
 
         public DefinitionFile OpenSharedParameterFile() => DefinitionFile.Open(SharedParametersFilename);
+
+        // Opens a family file as a family document named after the file (no file format is read).
+        public Document OpenDocumentFile(string fileName) =>
+            System.IO.File.Exists(fileName)
+                ? new Document(this, System.IO.Path.GetFileNameWithoutExtension(fileName), true) { PathName = fileName }
+                : throw new System.IO.FileNotFoundException(fileName);
     }
 }

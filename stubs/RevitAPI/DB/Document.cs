@@ -123,5 +123,14 @@ namespace Autodesk.Revit.DB
             _failures.Add(failure);
             return new FailureMessageKey();
         }
+
+        // Loads one type of the family file: the family named after the file is loaded when missing, and the type added to it.
+        public bool LoadFamilySymbol(string filename, string name)
+        {
+            if (!LoadFamily(filename, out var family) && family == null) return false;
+            if (family.GetFamilySymbolIds().Select(GetElement).Any(n => n.Name == name)) return false;
+            AddElement(new FamilySymbol { Name = name }).Family = family;
+            return true;
+        }
     }
 }

@@ -13,5 +13,7 @@ namespace Autodesk.Revit.DB
         public string Name { get; internal set; }
 
         internal Dictionary<FamilyParameter, object> Values { get; } = new Dictionary<FamilyParameter, object>();
+
+        public string AsString(FamilyParameter familyParameter) => Values.TryGetValue(familyParameter, out var value) ? value as string : null;
     }
 }

@@ -16,5 +16,10 @@ namespace Autodesk.Revit.UI
         public static IList<RevitCommandId> PostedCommands { get; } = new List<RevitCommandId>();
 
         public void PostCommand(RevitCommandId commandId) => PostedCommands.Add(commandId);
+
+        public UIDocument ActiveUIDocument { get; private set; }
+
+        public UIDocument OpenAndActivateDocument(string fileName) =>
+            ActiveUIDocument = new UIDocument(Application.OpenDocumentFile(fileName));
     }
 }
