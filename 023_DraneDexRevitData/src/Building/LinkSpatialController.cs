@@ -198,7 +198,7 @@ namespace DraneDex.RevitData.Building
                     // The lazy Select runs only when Count() enumerates it, so each link element
                     // is processed right here, inside the transaction.
                     var successCount = linkSpatialElements.Select(n =>
-                        CreateSpatialElement(targetSpatialElementType, n, idLinkElementLevel)).Count();
+                        CreateSpatialElement(targetSpatialElementType, n, idLinkElementLevel)).Count(n => n != null);
 
                     // The host lists are reloaded inside the transaction so bound views show the
                     // new elements.
