@@ -45,7 +45,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
 
                     // The element's integer id is what links this model object back to its
                     // definition in the document.
-                    IDemandFactor newDemandFactor = ElectricalElementCreator.CreateElectricalDemandFactor(n.Id.IntegerValue, n.Name, n.RuleType, electricalValues);
+                    IDemandFactor newDemandFactor = ElectricalElementCreator.CreateElectricalDemandFactor(n.Id.IntegerValue, n.Name, (Model.Interfaces.Electrical.Enums.DemandFactorOptions)n.RuleType, electricalValues);
 
                     demandFactors.Add(newDemandFactor);
                 });

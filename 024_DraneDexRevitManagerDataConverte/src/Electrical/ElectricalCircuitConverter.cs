@@ -11,10 +11,10 @@ using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.RevitManager.DataConverters.Electrical.Builders;
-using DraneDex.Resources.Common.StringResources;
 using DraneDex.RevitData;
 using DraneDex.Views.ProgressBar;
 using RevitAPIVersions.Resolver;
+using CircuitType = DraneDex.Model.Interfaces.Electrical.Enums.CircuitType;
 
 namespace DraneDex.RevitManager.DataConverters.Electrical;
 
@@ -181,7 +181,7 @@ internal class ElectricalCircuitConverter
             // Revit stores voltage in internal units. This conversion yields volts for the
             // circuit's default voltage.
             var defaultVoltage  = defaultVoltageLineToGround.ConvertFromInternalUnitsToVolts();
-            var circuitType     = electricalSystem.CircuitType;
+            var circuitType     = (CircuitType)electricalSystem.CircuitType;
             electricalCircuit = ElectricalElementCreator.CreatePowerElectricalCircuit(electricalSystem.Id.IntegerValue, phasesNumber, defaultVoltage, circuitType);
         }
         else
@@ -324,11 +324,11 @@ internal class ElectricalCircuitConverter
                                        IElectricalCircuit electricalCircuit)
     {
         var phase = electricalSystem.get_Parameter(SytaDorSharedParameters.Circuit_Phase.Guid);
-        var defaultPhase = electricalCircuit.PowerElectrical.IsThreePhases ? Phase.L1L2L3 : Phase.Undefined;
+        var defaultPhase = electricalCircuit.PowerElectrical.IsThreePhases ? Phase.L123 : Phase.None;
         if (phase is null) return defaultPhase;
         // Three-phase circuits always report L1L2L3, whatever phase is stored, so a stale
         // single-phase value cannot leak into a three-phase circuit.
-        if (phase.HasValue) return electricalCircuit.PowerElectrical.IsThreePhases ? Phase.L1L2L3 : (Phase)phase.AsInteger();
+        if (phase.HasValue) return electricalCircuit.PowerElectrical.IsThreePhases ? Phase.L123 : (Phase)phase.AsInteger();
 
         // For a three-phase circuit the empty parameter is filled with L1L2L3. For any other
         // circuit it is filled with Undefined.
@@ -341,7 +341,7 @@ internal class ElectricalCircuitConverter
         var topology = electricalSystem.get_Parameter(SytaDorSharedParameters.Circuit_Topology.Guid);
         // An empty topology parameter is set to Branch in the model. The stored integer is
         // otherwise cast unchecked into Topology.
-        var defaultTopology = Topology.Branch;
+        var defaultTopology = Topology.Tree;
         if (topology is null) return defaultTopology;
         if (topology.HasValue) return (Topology)topology.AsInteger();
 

@@ -77,15 +77,15 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
 
         public static ElectricalConnector CreateElectricalConnector( FamilyInstance familyInstance, ConnectorElement connectorElement )
         {
-            var systemType = connectorElement.SystemClassification;
+            var systemType = (SytaDorElectricalSystemType) connectorElement.SystemClassification;
 
             // The four circuit types carry power data such as poles, power factor and loads; every
             // other system type gets a bare connector with only its system type.
             switch( systemType ) {
-                case SytaDorElectricalSystemType.Power:
-                case SytaDorElectricalSystemType.ElectricalCircuit:
-                case SytaDorElectricalSystemType.ControlCircuit:
-                case SytaDorElectricalSystemType.CommunicationsCircuit:
+                case SytaDorElectricalSystemType.PowerBalanced:
+                case SytaDorElectricalSystemType.PowerUnBalanced:
+                case SytaDorElectricalSystemType.Controls:
+                case SytaDorElectricalSystemType.Communication:
                     return CreatePowerConnector( familyInstance, connectorElement, systemType );
 
                 default:
@@ -100,10 +100,10 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             var systemType = (SytaDorElectricalSystemType) connectorInfo.GetIntegerValue( BuiltInParameter.RBS_ELEC_CIRCUIT_TYPE );
 
             switch( systemType ) {
-                case SytaDorElectricalSystemType.Power:
-                case SytaDorElectricalSystemType.ElectricalCircuit:
-                case SytaDorElectricalSystemType.ControlCircuit:
-                case SytaDorElectricalSystemType.CommunicationsCircuit:
+                case SytaDorElectricalSystemType.PowerBalanced:
+                case SytaDorElectricalSystemType.PowerUnBalanced:
+                case SytaDorElectricalSystemType.Controls:
+                case SytaDorElectricalSystemType.Communication:
                     return CreatePowerConnector( connectorInfo, systemType );
 
                 default:
@@ -137,7 +137,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
 
             // Power connectors store one total apparent load; other circuit types store per-phase
             // loads, phase B only from 2 poles and phase C only from 3.
-            if( electricalPowerConnector.SystemType == Enums.SytaDorElectricalSystemType.Power ) {
+            if( electricalPowerConnector.SystemType == Enums.SytaDorElectricalSystemType.PowerBalanced ) {
                 electricalPowerConnector.LoadApparent = connectorElement.GetVoltAmperesFromInternal( familyInstance, BuiltInParameter.RBS_ELEC_APPARENT_LOAD );
             }
             else {
@@ -167,7 +167,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             electricalPowerConnector.IdLoadClassification = connectorInfo.GetElementIdValue( BuiltInParameter.RBS_ELEC_LOAD_CLASSIFICATION_PARAM )?.IntegerValue ?? -1;
             electricalPowerConnector.IsPrimary = connectorInfo.IsPrimary;
 
-            if( electricalPowerConnector.SystemType == Enums.SytaDorElectricalSystemType.Power ) {
+            if( electricalPowerConnector.SystemType == Enums.SytaDorElectricalSystemType.PowerBalanced ) {
                 electricalPowerConnector.LoadApparent = connectorInfo.GetVoltAmperesFromInternal( BuiltInParameter.RBS_ELEC_APPARENT_LOAD );
             }
             else {

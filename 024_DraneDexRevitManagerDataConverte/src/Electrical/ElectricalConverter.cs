@@ -117,7 +117,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
         /// <param name="electricalSystem">Экземпляр типа <see cref="ElectricalSystem"/> для создания экземпляра типа <see cref="IElectricalCircuit"/>.</param>
         /// <param name="phasesNumber">Количество фаз потребителя. Используется для потребителей с переключаемыми фазами.</param>
         /// <returns>Новый экземпляр типа <see cref="IElectricalCircuit"/>.</returns>
-        public static IElectricalCircuit CreateElectricalCircuit(ElectricalSystem electricalSystem, PhasesNumber phasesNumber = PhasesNumber.NotConfigured)
+        public static IElectricalCircuit CreateElectricalCircuit(ElectricalSystem electricalSystem, PhasesNumber phasesNumber = PhasesNumber.Undefined)
         {
             // Leaving phasesNumber as NotConfigured means the consumer's phase count is not
             // overridden. Callers pass a value only for consumers whose phases can be switched.

@@ -23,7 +23,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
         /// </summary>
         private static readonly Dictionary<BuiltInCategory, SytaDorBuiltInCategory> ZensaRixBuiltInCategorirs = new Dictionary<BuiltInCategory, SytaDorBuiltInCategory>()
         {
-            { BuiltInCategory.OST_FireAlarmDevices, SytaDorBuiltInCategory.FireAlarmDevice },
+            { BuiltInCategory.OST_FireAlarmDevices, SytaDorBuiltInCategory.FireAlarmDevices },
             { BuiltInCategory.OST_ElectricalFixtures, SytaDorBuiltInCategory.ElectricalFixtures },
             { BuiltInCategory.OST_ElectricalEquipment, SytaDorBuiltInCategory.ElectricalEquipment },
             { BuiltInCategory.OST_CommunicationDevices, SytaDorBuiltInCategory.CommunicationDevices },
@@ -82,7 +82,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
                     SetPowerParameters(powerElectricalElement, powerConnector);
                     return powerElectricalElement;
                 }
-                return ElectricalElementCreator.CreateElectricalElement(elementId, name, connectorPoint, builtInCategory, SytaDorElectricalSystemType.NotDefined);
+                return ElectricalElementCreator.CreateElectricalElement(elementId, name, connectorPoint, builtInCategory, SytaDorElectricalSystemType.UndefinedSystemType);
             }
             catch (Exception exception)
             {
@@ -108,15 +108,15 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
                 // stays plain electrical equipment.
                 switch (powerConnector.NumberOfPoles)
                 {
-                    case 1: return SytaDorBuiltInCategory.ElectricalCircuitPower1Pole;
-                    case 3: return SytaDorBuiltInCategory.ElectricalCircuitPower3Poles;
+                    case 1: return SytaDorBuiltInCategory.ElectricalEquipment1Phase;
+                    case 3: return SytaDorBuiltInCategory.ElectricalEquipment3Phases;
                     default: return SytaDorBuiltInCategory.ElectricalEquipment;
                 }
             }
             // Categories absent from the table map to Unspecified rather than throwing.
             return ZensaRixBuiltInCategorirs.ContainsKey(sytaDorBuiltInCategory)
                 ? ZensaRixBuiltInCategorirs[sytaDorBuiltInCategory]
-                : SytaDorBuiltInCategory.Unspecified;
+                : SytaDorBuiltInCategory.UndefinedCategory;
         }
 
         private static void SetPowerParameters(IElectricalElement electricalElement, ElectricalPowerConnector powerConnector)
@@ -167,13 +167,13 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
         {
             switch (electricalElement.PowerElectrical.PhasesNumber)
             {
-                case PhasesNumber.OnePhase:
+                case PhasesNumber.One:
                     SetLoadApparentOnePhase(electricalElement, electricalPowerConnector);
                     break;
-                case PhasesNumber.TwoPhases:
+                case PhasesNumber.Two:
                     SetLoadApparentTwoPhases(electricalElement, electricalPowerConnector);
                     break;
-                case PhasesNumber.ThreePhases:
+                case PhasesNumber.Three:
                     SetLoadApparentThreePhases(electricalElement, electricalPowerConnector);
                     break;
             }
@@ -186,13 +186,13 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             var powerElectrical = electricalElement.PowerElectrical;
             switch (systemType)
             {
-                case SytaDorElectricalSystemType.PhasePhaseNeutral:
+                case SytaDorElectricalSystemType.PowerBalanced:
                     powerElectrical.ElementApparentLoad = electricalPowerConnector.LoadApparent;
                     break;
-                case SytaDorElectricalSystemType.PhaseNeutral:
+                case SytaDorElectricalSystemType.PowerUnBalanced:
                     powerElectrical.ElementApparentLoad = electricalPowerConnector.LoadApparent1;
                     break;
-                case SytaDorElectricalSystemType.PhasePhase:
+                case SytaDorElectricalSystemType.PowerCircuit:
                     var loadApparent = electricalPowerConnector.LoadApparent;
                     var loadApparent1 = electricalPowerConnector.LoadApparent1;
                     // For phase-phase, the larger of the total and first-phase values is used. For
@@ -209,17 +209,17 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             var electricalThreePhases = powerElectrical.ThreePhases;
             switch (systemType)
             {
-                case SytaDorElectricalSystemType.PhasePhaseNeutral:
+                case SytaDorElectricalSystemType.PowerBalanced:
                     // The total load is split evenly over the two phases. For example, 2000 gives
                     // 1000 on each phase.
                     var load = electricalPowerConnector.LoadApparent / 2;
                     electricalThreePhases.ElementApparentLoad1 = load;
                     electricalThreePhases.ElementApparentLoad2 = load;
                     break;
-                case SytaDorElectricalSystemType.PhaseNeutral:
+                case SytaDorElectricalSystemType.PowerUnBalanced:
                 // Phase-neutral and phase-phase take the per-phase values directly from the
                 // connector.
-                case SytaDorElectricalSystemType.PhasePhase:
+                case SytaDorElectricalSystemType.PowerCircuit:
                     electricalThreePhases.ElementApparentLoad1 = electricalPowerConnector.LoadApparent1;
                     electricalThreePhases.ElementApparentLoad2 = electricalPowerConnector.LoadApparent2;
                     break;
@@ -233,7 +233,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             var electricalThreePhases = powerElectrical.ThreePhases;
             switch (systemType)
             {
-                case SytaDorElectricalSystemType.PhasePhaseNeutral:
+                case SytaDorElectricalSystemType.PowerBalanced:
                     // The total load is split evenly over the three phases. For example, 3000
                     // gives 1000 on each phase.
                     var load = electricalPowerConnector.LoadApparent / 3;
@@ -241,8 +241,8 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
                     electricalThreePhases.ElementApparentLoad2 = load;
                     electricalThreePhases.ElementApparentLoad3 = load;
                     break;
-                case SytaDorElectricalSystemType.PhaseNeutral:
-                case SytaDorElectricalSystemType.PhasePhase:
+                case SytaDorElectricalSystemType.PowerUnBalanced:
+                case SytaDorElectricalSystemType.PowerCircuit:
                     electricalThreePhases.ElementApparentLoad1 = electricalPowerConnector.LoadApparent1;
                     electricalThreePhases.ElementApparentLoad2 = electricalPowerConnector.LoadApparent2;
                     electricalThreePhases.ElementApparentLoad3 = electricalPowerConnector.LoadApparent3;

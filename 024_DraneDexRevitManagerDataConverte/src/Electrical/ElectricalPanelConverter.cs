@@ -16,7 +16,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
     using DraneDex.Resources.Common.Revit;
     using DraneDex.ServicePrograms.Logger;
 
-    using RevitAPIVersions.Resolver;
+    using global::RevitAPIVersions.Resolver;
 
     using System;
     using System.Linq;
@@ -233,7 +233,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             resistanceReactance.InternalX0 = RevitVersionResolver.ConvertFromInternalUnitsToOhmMeters(
                 baseEquipment.get_Parameter(SytaDorSharedParameters.X0_Reactance_ZeroSequence.Guid)?.AsDouble() ?? 0);
 
-            if (electricalPanel.ElectricalType != ElectricalType.PowerPanel)
+            if (electricalPanel.ElectricalType != ElectricalType.ElectricalPanel)
             {
                 return;
             }

@@ -31,5 +31,9 @@ namespace Autodesk.Revit.Creation
             element.Category = _document.Settings.Categories.get_Item(category);
             return _document.AddElement(element);
         }
+
+        // A line-based family instance placed along the curve.
+        public FamilyInstance NewFamilyInstance(Curve curve, FamilySymbol symbol, Level level, DB.Structure.StructuralType structuralType) =>
+            _document.AddElement(new FamilyInstance { Symbol = symbol, Category = symbol.Category, Location = new LocationCurve(curve), LevelId = level?.Id ?? ElementId.InvalidElementId });
     }
 }

@@ -20,5 +20,18 @@ namespace Autodesk.Revit.DB
         public MEPConnectorInfo MEPConnectorInfo { get; set; }
 
         public MEPConnectorInfo GetMEPConnectorInfo() => MEPConnectorInfo;
+
+        // Cable routing and circuits: the connectors this one is joined to, and its system type.
+        public ConnectorSet AllRefs { get; } = new ConnectorSet();
+
+        public bool IsConnected => !AllRefs.IsEmpty;
+
+        public Electrical.ElectricalSystemType ElectricalSystemType { get; set; }
+
+        public void ConnectTo(Connector connector)
+        {
+            AllRefs.Insert(connector);
+            connector.AllRefs.Insert(this);
+        }
     }
 }

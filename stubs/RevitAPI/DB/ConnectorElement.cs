@@ -6,5 +6,7 @@ namespace Autodesk.Revit.DB
         public XYZ Origin { get; set; } = XYZ.Zero;
 
         public bool IsPrimary { get; set; }
+
+        public MEPSystemClassification SystemClassification { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Revit's API: Element, keeping what is set on it and its parameters.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Autodesk.Revit.DB
@@ -45,5 +46,11 @@ namespace Autodesk.Revit.DB
         public Parameter get_Parameter(Definition definition) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition == definition);
 
         public Parameter LookupParameter(string name) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition.Name == name);
+
+        // Elements drawn in a view (annotations on a sheet) name it; GetDependentElements lists them.
+        public ElementId OwnerViewId { get; set; } = ElementId.InvalidElementId;
+
+        public IList<ElementId> GetDependentElements(ElementFilter filter) =>
+            Document.Elements.Where(n => n.OwnerViewId == Id && (filter == null || filter.PassesFilter(n))).Select(n => n.Id).ToList();
     }
 }

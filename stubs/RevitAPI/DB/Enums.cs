@@ -46,7 +46,24 @@ namespace Autodesk.Revit.DB
         ELEMENT_IS_CUTTING = -1152361,
         FAMILY_SHARED = -1002055,
         IS_VISIBLE_PARAM = -1012101,
-        FAMILY_CONTENT_PART_TYPE = -1140400
+        FAMILY_CONTENT_PART_TYPE = -1140400,
+        // Electrical and cable-routing parameters (placeholder values)
+        CURVE_ELEM_LENGTH = -1190001,
+        RBE_VOLTAGE_VALUE = -1190002,
+        RBS_CTC_SERVICE_TYPE = -1190003,
+        RBS_ELEC_APPARENT_LOAD = -1190004,
+        RBS_ELEC_APPARENT_LOAD_PHASE_A = -1190005,
+        RBS_ELEC_APPARENT_LOAD_PHASE_B = -1190006,
+        RBS_ELEC_APPARENT_LOAD_PHASE_C = -1190007,
+        RBS_ELEC_CIRCUIT_NOTES = -1190008,
+        RBS_ELEC_CIRCUIT_RATING_PARAM = -1190009,
+        RBS_ELEC_CIRCUIT_TYPE = -1190010,
+        RBS_ELEC_DISTRIBUTION_SYSTEM = -1190011,
+        RBS_ELEC_LOAD_CLASSIFICATION_PARAM = -1190012,
+        RBS_ELEC_NUMBER_OF_POLES = -1190013,
+        RBS_ELEC_POWER_FACTOR = -1190014,
+        RBS_ELEC_SECONDARY_DIST_SYS = -1190015,
+        RBS_VOLTAGE_VALUE = RBE_VOLTAGE_VALUE
     }
 
     public enum BuiltInCategory
@@ -76,7 +93,9 @@ namespace Autodesk.Revit.DB
         OST_CableTrayFitting = -2008126,
         OST_ConduitFitting = -2008128,
         OST_CableTray = -2008130,
-        OST_Conduit = -2008132
+        OST_Conduit = -2008132,
+        OST_ElectricalLoadClassifications = -2008184,
+        OST_ElectricalDemandFactorDefinitions = -2008186
     }
 
     public enum StorageType

@@ -1,4 +1,6 @@
 // Stand-in for Revit's API: FamilyInstance, a placed family type.
+using System.Collections.Generic;
+
 namespace Autodesk.Revit.DB
 {
     public class FamilyInstance : Element
@@ -14,5 +16,10 @@ namespace Autodesk.Revit.DB
         public Mechanical.Space Space { get; set; }
 
         public Transform GetTransform() => new Transform { Origin = (Location as LocationPoint)?.Point ?? XYZ.Zero };
+
+        // Stand-in only: the nested instances GetSubComponentIds gives.
+        public ISet<ElementId> SubComponentIds { get; } = new HashSet<ElementId>();
+
+        public ICollection<ElementId> GetSubComponentIds() => SubComponentIds;
     }
 }

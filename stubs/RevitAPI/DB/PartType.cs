@@ -4,6 +4,7 @@ namespace Autodesk.Revit.DB
     public enum PartType
     {
         Undefined = 0,
+        Transformer = 15,
         OtherPanel = 17
     }
 }

@@ -55,7 +55,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
             ProgressBarController.NextStep2(ProgressBarDescriptions.ElectricalCalculation);
             // In the mode that only creates electric systems, no loads or circuit parameters are
             // calculated.
-            if (InitialData.ElectricalConverterMode != ElectricalConverterMode.OnlyCreatesElectricSystems) CalculateElectricalData();
+            if (InitialData.ElectricalConverterMode != ElectricalConverterMode.GetAllData) CalculateElectricalData();
 
             ProgressBarController.NextStep2(ProgressBarDescriptions.CreatingTraceNetworks);
             CreateTraceNetworks();
@@ -132,7 +132,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
             // lengths.
             switch( InitialData.ElectricalConverterMode ) {
                 case ElectricalConverterMode.GetCableLengthCalculateData:
-                case ElectricalConverterMode.OnlyElectricSystemsCreateCableTrayConduitLength:
+                case ElectricalConverterMode.GetTraceData:
                     TraceNetworkConverter.CreateTraceNetworks();
                     break;
             }

@@ -24,7 +24,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
         {
             var _etl = new ExecuteTimeLogger (true);
             ElectricalConverterMode = electricalConverterMode;
-            ElectricalSystems = DocumentElementCollector.GetElectricalSystems (shortCircuit: true)
+            ElectricalSystems = DocumentElementCollector.GetElectricalSystems (includeSpare: true)
                                 ?? throw new NullReferenceException (nameof (ElectricalSystems));
 
             SystemTypeBaseEquipments = GetSystemTypeBaseEquipments (ElectricalSystems)

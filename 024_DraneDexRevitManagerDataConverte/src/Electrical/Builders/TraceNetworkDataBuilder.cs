@@ -22,8 +22,9 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
 
 
         /// <summary>
-        /// Panels and circuits are created while parameter writes are unlocked; the trace networks
-        /// are built only after the lock is restored, from the data created inside it.
+        /// Panels and circuits are created while SetParametersLock is held (elements then take only
+        /// their service type); the trace networks are built after it is released, from the data
+        /// created inside it.
         /// </summary>
         public override void ConvertData()
         {
@@ -33,13 +34,13 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
             // networks refer to them.
             SytaDorController.CableRoutingController.AllServiceTypes();
 
-            using (new SetParametersLock(locked: false))
+            using (new SetParametersLock(restoreLock: false))
             {
                 ConvertLoadClassification();
 
 
                 CreateElectricalCircuits();
-                CreateElectricalDataForTraceNetwork();
+                CreateAndStructurePanels();
             }
 
             CreateTraceNetworks();
@@ -58,7 +59,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
         /// Visits every panel of every system type; a panel listed under several system types is
         /// converted once for each.
         /// </summary>
-        private void CreateElectricalDataForTraceNetwork()
+        protected override void CreateAndStructurePanels()
         {
             var logger = new ExecuteTimeLogger(true);
 

@@ -3,5 +3,6 @@ namespace Autodesk.Revit.DB.Electrical
 {
     public class CableTrayConduitBase : Element
     {
+        public ConnectorManager ConnectorManager { get; } = new ConnectorManager();
     }
 }

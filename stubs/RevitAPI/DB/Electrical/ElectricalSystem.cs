@@ -34,5 +34,12 @@ namespace Autodesk.Revit.DB.Electrical
 
         public static ElectricalSystem Create(Connector connector, ElectricalSystemType electricalSystemType) =>
             connector.Owner.Document.Create.NewElectricalSystem(connector, electricalSystemType);
+
+        // The panel's name, the load's name and the connectors joining the circuit to its loads.
+        public string PanelName => BaseEquipment?.Name ?? "";
+
+        public string LoadName { get; set; } = "";
+
+        public ConnectorManager ConnectorManager { get; } = new ConnectorManager();
     }
 }

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 using DraneDex.ServicePrograms.Logger;
 
-namespace DraneDex.Helpers.Common
+namespace DraneDex.Model.Elements
 {
     /// <summary>
     /// Stopwatch that writes the elapsed milliseconds with a text to the debug log, only while

@@ -1,0 +1,15 @@
+// Stand-in for Revit's API: ElectricalLoadClassification, a load classification naming its demand factor.
+namespace Autodesk.Revit.DB.Electrical
+{
+    public class ElectricalLoadClassification : Element
+    {
+        public ElementId DemandFactorId { get; set; } = ElementId.InvalidElementId;
+
+        public static ElectricalLoadClassification Create(Document document, string name) =>
+            document.AddElement(new ElectricalLoadClassification
+            {
+                Name = name,
+                Category = new Category(BuiltInCategory.OST_ElectricalLoadClassifications, "Electrical Load Classifications")
+            });
+    }
+}
