@@ -30,7 +30,11 @@ namespace DraneDex.RevitManagers.CableRouting
             ElectricalData.ElectricalPanels.ForEach(traceNetworkController.SetLinksElements);
 
             var traceElements = TraceNetworkController.TraceNetworks.SelectMany(n => n.TraceElements).ToList();
-            traceElements.ForEach(n => n.ElectricalCircuits.Clear());
+            traceElements.ForEach(n =>
+            {
+                n.ElectricalCircuits.Clear();
+                n.ResetTraceConnectors();
+            });
 
             DocumentController.ExecuteTransaction(() =>
             {

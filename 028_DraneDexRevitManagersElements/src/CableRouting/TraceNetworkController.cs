@@ -31,7 +31,7 @@ namespace DraneDex.RevitManagers.CableRouting
         }
 
         /// <summary>
-        /// The route from the element to the panel, kept on the element's connector. Without a
+        /// The route from the element to the panel, kept on each connector it passes. Without a
         /// route over the network (no link, other network, no tray of the service type between)
         /// it is the straight line between them.
         /// </summary>
@@ -100,7 +100,7 @@ namespace DraneDex.RevitManagers.CableRouting
                 open.Remove(current);
                 done.Add(current);
                 if (current.TraceNetworkElement == electricalPanel)
-                    return CreateTracePath(current, previous, distances);
+                    return CreateTracePath(current, previous, distances, electricalPanel);
 
                 foreach ((ITraceConnector next, bool inTraceElement) in GetNextConnectors(current, serviceType))
                 {
@@ -126,7 +126,7 @@ namespace DraneDex.RevitManagers.CableRouting
         }
 
         private static ITracePath CreateTracePath(ITraceConnector end, Dictionary<ITraceConnector, ITraceConnector> previous,
-            Dictionary<ITraceConnector, double[]> distances)
+            Dictionary<ITraceConnector, double[]> distances, IElectricalPanel electricalPanel)
         {
             var traceConnectors = new List<ITraceConnector> { end };
             while (previous.TryGetValue(traceConnectors[0], out var traceConnector)) traceConnectors.Insert(0, traceConnector);
@@ -135,6 +135,7 @@ namespace DraneDex.RevitManagers.CableRouting
             traceConnectors.ForEach(n => tracePath.AddTrackConnector(n, distances[n][0], distances[n][1]));
             tracePath.Distance = distances[end][0];
             tracePath.DistanceInCableTray = distances[end][1];
+            traceConnectors.ForEach(n => n.AddTracePathToPanel(electricalPanel, tracePath));
             return tracePath;
         }
     }

@@ -240,7 +240,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
 
                 IElectricalPanel _electricalPanel =
                     ElectricalData.GetElectricalPanel (_id) ??
-                    throw new System.Management.Instrumentation.InstanceNotFoundException ($@"id = {_id}");
+                    throw PanelNotFound (_id);
 
                 IElectricalPanel _supplyElectricalPanel = _electricalPanel.ElectricalPanel;
                 if (_supplyElectricalPanel != null)
@@ -253,5 +253,12 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
                 Logger.Error (_ex);
             }
         }
+
+        /// <summary>
+        /// Mono's System.Core lacks this exception type; built in its own method, it is loaded only
+        /// when a panel is missing, so the caller also runs there.
+        /// </summary>
+        private static Exception PanelNotFound (int id) =>
+            new System.Management.Instrumentation.InstanceNotFoundException ($@"id = {id}");
     }
 }

@@ -39,14 +39,18 @@ namespace DraneDex.RevitManagers.CableRouting.TraceElements
             _traceConnectors.Where(n => n != traceConnector).OrderByDescending(n => n.DistanceTo(traceConnector)).FirstOrDefault();
 
         /// <summary>
-        /// The connector whose path to the panel is the shortest, or null when none leads there.
+        /// Of the connectors on a route to the panel, the one with the least way left to it;
+        /// null when no route to the panel passes this element.
         /// </summary>
         public ITraceConnector GetTraceConnectorToPanel(IElectricalPanel electricalPanel) =>
             _traceConnectors.Where(n => n.IsTraceConnectorToPanel(electricalPanel))
-                .OrderBy(n => n.GetTracePathToPanel(electricalPanel).Distance)
+                .OrderBy(n => GetDistanceToPanel(n, n.GetTracePathToPanel(electricalPanel)))
                 .FirstOrDefault();
 
         public void ResetTraceConnectors() => _traceConnectors.ForEach(n => n.ResetTracePathsToPanels());
+
+        private static double GetDistanceToPanel(ITraceConnector traceConnector, ITracePath tracePath) =>
+            tracePath.Distance - tracePath.TraceConnectorsTrack[traceConnector][0];
 
         protected void OnPropertyChanged(string propertyName) =>
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -1,0 +1,110 @@
+using System.Linq;
+using Autodesk.Revit.DB;
+using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Interfaces.Electrical;
+using DraneDex.Resources.Revit.Families;
+using DraneDex.RevitData;
+using DraneDex.RevitManager.DataConverters;
+using DraneDex.RevitManagers.CableRouting;
+using DraneDex.RevitManagers.CableRouting.TraceElements;
+using NUnit.Framework;
+
+namespace DraneDex.Tests.RevitData
+{
+    /// <summary>
+    /// Cable routing on the stand-in document: P1 at the origin joins tray T1 at (0, 3), D1 at
+    /// (10, 2) joins the trays at (10, 3) and D2 at (20, 2) the end of T2 at (20, 3), so C1 runs
+    /// 1 + 10 + 3 ft and C2 1 + 20 + 3 ft, of which 10 and 20 ft in trays.
+    /// </summary>
+    [TestFixture]
+    public class CableRoutingTests : RevitDocumentTestBase
+    {
+        private const double MillimetresPerFoot = 304.8;
+
+        [Test]
+        public void CableLengthsOfTwoCircuitsFollowTheTrayRoute()
+        {
+            Convert();
+            TraceNetworkConverter.CreateTraceNetworks();
+            var controller = new CableRoutingController();
+            controller.AllServiceTypes();
+
+            controller.CalculateAll();
+
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+            var c2 = ElectricalData.GetElectricalCircuit(Document.C2.Id.IntegerValue);
+            Assert.That(new[] { c1.CableLength, c1.CableLengthInCableTray, c1.CableLengthOutsideCableTray, c1.CableLengthMax },
+                Is.EqualTo(new[] { 14, 10, 4, 14 }.Select(n => n * MillimetresPerFoot)).Within(1e-6));
+            Assert.That(new[] { c2.CableLength, c2.CableLengthInCableTray, c2.CableLengthOutsideCableTray },
+                Is.EqualTo(new[] { 24, 20, 4 }.Select(n => n * MillimetresPerFoot)).Within(1e-6));
+            Assert.That(controller.ServiceTypes, Is.EqualTo(new[] { "Power" }));
+
+            // T1 carries the circuits to P1's side, as "#id#" tokens for the view filters.
+            var t1 = (ITraceElement)TraceNetworkController.TraceNetworks.Single().GetElement(Document.T1.Id.IntegerValue);
+            var cp2 = Document.CP2.Id.IntegerValue;
+            Assert.That(t1.ElectricalCircuitsIds, Is.EqualTo($"#{c1.Id}##{c2.Id}##{cp2}#"));
+        }
+
+        [Test]
+        public void TracePathOfACircuitIsShownAndDeleted()
+        {
+            Convert();
+            TraceNetworkConverter.CreateTraceNetworks();
+            // The project holds the bundled trace path family with its type.
+            var document = Document.Document;
+            var family = document.AddElement(new Family { Name = FamiliesElectrical.TracePathVisibility });
+            document.AddElement(new FamilySymbol { Name = "Path" }).Family = family;
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+            new TraceNetworkController().SetLinksElements(c1.ElectricalPanel);
+            var visibilityController = new TracePathVisibilityController();
+
+            visibilityController.ShowPath(c1);
+
+            var lines = new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>()
+                .Where(n => n.Symbol?.Family == family)
+                .Select(n => ((LocationCurve)n.Location).Curve)
+                .Select(n => (n.GetEndPoint(0).ToString(), n.GetEndPoint(1).ToString()));
+            Assert.That(lines, Is.EqualTo(new[]
+            {
+                ("(10, 2, 0)", "(10, 3, 0)"), ("(10, 3, 0)", "(0, 3, 0)"), ("(0, 3, 0)", "(0, 0, 0)")
+            }));
+
+            DocumentController.ExecuteTransaction(visibilityController.DeleteAllTracePath, "Delete paths");
+            Assert.That(new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>()
+                .Where(n => n.Symbol?.Family == family), Is.Empty);
+            Assert.That(document.GetElement(Document.D1.Id), Is.Not.Null);
+        }
+
+        [Test]
+        public void TraceElementsAreOrientedByTheirEndPoints()
+        {
+            var horizontal = Document.Tray(new XYZ(0, 20, 2), new XYZ(10, 20, 2));
+            var vertical = Document.Tray(new XYZ(0, 25, 0), new XYZ(0, 25, 10));
+            var inclined = Document.Tray(new XYZ(0, 30, 0), new XYZ(10, 30, 5));
+
+            TraceNetworkConverter.CreateTraceNetworks();
+
+            TraceElementOrientation Orientation(Element tray) => TraceNetworkController.TraceNetworks
+                .Select(n => n.GetElement(tray.Id.IntegerValue)).OfType<TraceCableTrayConduit>().Single().Orientation;
+            Assert.That(new[] { Orientation(horizontal), Orientation(vertical), Orientation(inclined) },
+                Is.EqualTo(new[] { TraceElementOrientation.Horizontal, TraceElementOrientation.Vertical, TraceElementOrientation.Inclined }));
+            // Unjoined trays are networks of their own.
+            Assert.That(TraceNetworkController.TraceNetworks.Count, Is.EqualTo(4));
+        }
+
+        [Test]
+        public void TrayLeadsToThePanelByItsConnectorNearestAlongTheRoute()
+        {
+            Convert();
+            TraceNetworkConverter.CreateTraceNetworks();
+            new CableRoutingController().CalculateAll();
+
+            var p1 = ElectricalData.GetElectricalPanel(Document.P1.Id.IntegerValue);
+            var network = TraceNetworkController.TraceNetworks.Single();
+            var t1 = network.GetElement(Document.T1.Id.IntegerValue).GetTraceConnectorToPanel(p1);
+            var t2 = network.GetElement(Document.T2.Id.IntegerValue).GetTraceConnectorToPanel(p1);
+            // T1 leads on at the point where P1 joins it, T2 at its end towards T1, not at (20, 3).
+            Assert.That(new[] { (t1.Point.X, t1.Point.Y), (t2.Point.X, t2.Point.Y) }, Is.EqualTo(new[] { (0.0, 3.0), (10.0, 3.0) }));
+        }
+    }
+}

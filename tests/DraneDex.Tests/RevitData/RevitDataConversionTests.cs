@@ -1,0 +1,60 @@
+using System.Linq;
+using DraneDex.Helpers.Common;
+using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Interfaces.Electrical;
+using DraneDex.Model.Interfaces.Electrical.Enums;
+using DraneDex.RevitManager.DataConverters.Electrical;
+using NUnit.Framework;
+
+namespace DraneDex.Tests.RevitData
+{
+    /// <summary>
+    /// 024's reading of a stand-in document into the model. The builders' ConvertData and the
+    /// batch circuit conversion open 048's progress bar (WPF), so the steps beneath it run here:
+    /// demand factors and load classifications, each circuit through ElectricalConverter, then the
+    /// builder's own panel step (panels, their tree and phases).
+    /// </summary>
+    [TestFixture]
+    public class RevitDataConversionTests : RevitDocumentTestBase
+    {
+        [Test]
+        public void CircuitsAndPanelsAreReadWithTheirParametersTheirTreeAndPhases()
+        {
+            Convert();
+
+            var circuits = ElectricalData.ElectricalCircuits;
+            Assert.That(circuits.Select(n => n.Id), Is.EqualTo(new[] { Document.C1, Document.C2, Document.CP2, Document.C3 }.Select(n => n.Id.IntegerValue)));
+            var c1 = circuits[0];
+            Assert.That((c1.CircuitNumber, c1.CircuitDesignation, c1.PowerElectrical.PhasesNumber), Is.EqualTo(("1", "Gr1", PhasesNumber.One)));
+            Assert.That(c1.PowerElectrical.Voltage, Is.EqualTo(230).Within(1e-6));
+            var d1 = c1.ElectricalElements.Single();
+            Assert.That((d1.Id, d1.Point.X, d1.Point.Y), Is.EqualTo((Document.D1.Id.IntegerValue, 10.0, 2.0)));
+            Assert.That(d1.PowerElectrical.ElementApparentLoad, Is.EqualTo(1000).Within(1e-6));
+            Assert.That((d1.PowerElectrical.ElementPowerFactor, d1.PowerElectrical.LoadClassification.Name), Is.EqualTo((0.9, "Lighting")));
+
+            var p1 = ElectricalData.GetElectricalPanel(Document.P1.Id.IntegerValue);
+            var p2 = ElectricalData.GetElectricalPanel(Document.P2.Id.IntegerValue);
+            Assert.That(ElectricalData.GetFirstElectricalPanels(SytaDorElectricalSystemType.PowerCircuit), Is.EqualTo(new[] { p1 }));
+            Assert.That((p1.PowerElectrical.PhasesNumber, p2.ElectricalPanel, p1.ElectricalCircuits.Count), Is.EqualTo((PhasesNumber.Three, p1, 3)));
+            Assert.That(p1.Node.Children, Is.EqualTo(new[] { p2.Node }));
+            // A single-phase circuit without a phase in the document reports L1; C2 keeps its L3.
+            Assert.That(circuits.Select(n => n.PowerElectrical.Phase), Is.EqualTo(new[] { Phase.L1, Phase.L3, Phase.L123, Phase.L1 }));
+        }
+
+        [Test]
+        public void DemandFactorsAndLoadClassificationsAreReadFromTheDocument()
+        {
+            ElectricalData.DemandFactors.AddRange(ElectricalConverter.CreateDemandFactors());
+            ElectricalData.LoadClassifications.AddRange(ElectricalConverter.CreateLoadClassifications());
+
+            var demandFactor = ElectricalData.DemandFactors.Single();
+            Assert.That((demandFactor.Id, demandFactor.Name, demandFactor.CalculateOptions),
+                Is.EqualTo((Document.DemandFactor.Id.IntegerValue, "Load table", DemandFactorOptions.LoadTable)));
+            // Load-table bands are read in watts; the open upper band stays infinite.
+            Assert.That(demandFactor.Values.Select(n => (n.MinRange, n.MaxRange, n.Factor)),
+                Is.EqualTo(new[] { (0.0, 10000.0, 1.0), (10000.0, double.PositiveInfinity, 0.5) }).Within(1e-6));
+            var loadClassification = ElectricalData.LoadClassifications.Single();
+            Assert.That((loadClassification.Name, loadClassification.DemandFactor), Is.EqualTo(("Lighting", demandFactor)));
+        }
+    }
+}
