@@ -24,13 +24,17 @@ namespace DraneDex.RevitManager.DataConverters
                 .ToList();
 
             var traceElements = new Dictionary<int, ITraceNetworkElement>();
-            foreach (Element element in elements)
-            {
-                ITraceNetworkElement traceElement = TraceElementConverter.Create(element);
-                foreach (Connector connector in GetConnectors(element))
-                    traceElement.AddTraceConnector(TraceConnectorConverter.Create(connector, traceElement));
-                traceElements[element.Id.IntegerValue] = traceElement;
-            }
+            elements.ForEach(n => AddTraceElement(traceElements, n));
+
+            // A panel or device joined straight to a tray or conduit belongs to the network as
+            // its model element (or, outside the model, as a trace electrical element).
+            elements.SelectMany(GetConnectors)
+                .SelectMany(n => n.AllRefs.OfType<Connector>())
+                .Select(n => n.Owner)
+                .OfType<FamilyInstance>()
+                .Where(n => !traceElements.ContainsKey(n.Id.IntegerValue))
+                .ToList()
+                .ForEach(n => AddTraceElement(traceElements, n));
 
             // Revit lists a joint on both connectors; joining is the same from either side.
             foreach (Element element in elements)
@@ -43,6 +47,16 @@ namespace DraneDex.RevitManager.DataConverters
             }
 
             TraceNetworkController.TraceNetworks = CreateNetworks(traceElements.Values);
+        }
+
+        private static void AddTraceElement(IDictionary<int, ITraceNetworkElement> traceElements, Element element)
+        {
+            if (traceElements.ContainsKey(element.Id.IntegerValue)) return;
+
+            ITraceNetworkElement traceElement = TraceElementConverter.Create(element);
+            foreach (Connector connector in GetConnectors(element))
+                traceElement.AddTraceConnector(TraceConnectorConverter.Create(connector, traceElement));
+            traceElements[element.Id.IntegerValue] = traceElement;
         }
 
         private static List<ITraceNetwork> CreateNetworks(IEnumerable<ITraceNetworkElement> traceElements)

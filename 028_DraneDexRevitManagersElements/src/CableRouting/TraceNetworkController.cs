@@ -3,6 +3,7 @@ using System.Linq;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.RevitManagers.CableRouting.TraceElements;
+using DraneDex.RevitManagers.Failures;
 
 namespace DraneDex.RevitManagers.CableRouting
 {
@@ -33,14 +34,16 @@ namespace DraneDex.RevitManagers.CableRouting
         /// <summary>
         /// The route from the element to the panel, kept on each connector it passes. Without a
         /// route over the network (no link, other network, no tray of the service type between)
-        /// it is the straight line between them.
+        /// it is the straight line between them, and the element is reported (TracePathNotFound).
         /// </summary>
         public ITracePath GetTracePath(IElectricalElement electricalElement, IElectricalPanel electricalPanel)
         {
-            var start = electricalElement.TraceConnectors.FirstOrDefault();
+            var start = electricalElement.TraceConnectors.FirstOrDefault(n => n.RefTraceConnector != null)
+                        ?? electricalElement.TraceConnectors.FirstOrDefault();
             var tracePath = start == null ? null : FindTracePath(start, electricalPanel, electricalElement.ServiceType);
             if (tracePath == null)
             {
+                FailureManager.AddFailure(BuiltInFailure.TracePathNotFound, electricalElement.Id);
                 tracePath = new TracePath(TracePathType.ByElement);
                 start ??= new TraceConnector(electricalElement.Id, electricalElement, electricalElement.Point);
                 tracePath.AddTrackConnector(start, 0, 0);
@@ -86,7 +89,7 @@ namespace DraneDex.RevitManagers.CableRouting
 
         /// <summary>
         /// Dijkstra over the connectors: a connector leads to the one joined to it and, inside a
-        /// tray, conduit or fitting, to the element's other connectors.
+        /// tray, conduit or fitting, on to the element's other connectors.
         /// </summary>
         private static ITracePath FindTracePath(ITraceConnector start, IElectricalPanel electricalPanel, string serviceType)
         {
@@ -121,8 +124,22 @@ namespace DraneDex.RevitManagers.CableRouting
         {
             if (traceConnector.RefTraceConnector != null) yield return (traceConnector.RefTraceConnector, false);
             if (traceConnector.TraceElement == null || !IsOfServiceType(traceConnector.TraceElement, serviceType)) yield break;
-            foreach (var next in traceConnector.TraceElement.TraceConnectors.Where(n => n != traceConnector))
+            foreach (var next in GetNeighbours(traceConnector))
                 yield return (next, true);
+        }
+
+        /// <summary>
+        /// Along a tray or conduit a connector leads to the ones next to it on the axis, so routes
+        /// joining it at different points share the runs between; a fitting joins all of its own.
+        /// </summary>
+        private static IEnumerable<ITraceConnector> GetNeighbours(ITraceConnector traceConnector)
+        {
+            if (!(traceConnector.TraceElement is TraceCableTrayConduit traceCableTrayConduit))
+                return traceConnector.TraceElement.TraceConnectors.Where(n => n != traceConnector);
+
+            var onAxis = traceCableTrayConduit.TraceConnectors.OrderBy(n => n.DistanceTo(traceCableTrayConduit.EndPoints[0])).ToList();
+            int index = onAxis.IndexOf(traceConnector);
+            return onAxis.Where((n, i) => i == index - 1 || i == index + 1);
         }
 
         private static ITracePath CreateTracePath(ITraceConnector end, Dictionary<ITraceConnector, ITraceConnector> previous,

@@ -35,7 +35,7 @@ namespace DraneDex.RevitManagers.CableRouting
 
                 foreach (var electricalElement in electricalCircuit.ElectricalElements)
                 {
-                    var tracePath = electricalElement.TraceConnectors.FirstOrDefault()?.GetTracePathToPanel(electricalPanel)
+                    var tracePath = electricalElement.GetTraceConnectorToPanel(electricalPanel)?.GetTracePathToPanel(electricalPanel)
                                     ?? new TraceNetworkController().GetTracePath(electricalElement, electricalPanel);
                     var points = tracePath.TraceConnectors.Select(n => n.Point).ToList();
                     for (int i = 1; i < points.Count; i++)

@@ -1,12 +1,16 @@
+using System;
 using System.Linq;
 using Autodesk.Revit.DB;
+using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
+using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.Revit.Families;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters;
 using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManagers.CableRouting.TraceElements;
+using DraneDex.RevitManagers.Failures;
 using NUnit.Framework;
 
 namespace DraneDex.Tests.RevitData
@@ -43,6 +47,44 @@ namespace DraneDex.Tests.RevitData
             var t1 = (ITraceElement)TraceNetworkController.TraceNetworks.Single().GetElement(Document.T1.Id.IntegerValue);
             var cp2 = Document.CP2.Id.IntegerValue;
             Assert.That(t1.ElectricalCircuitsIds, Is.EqualTo($"#{c1.Id}##{c2.Id}##{cp2}#"));
+        }
+
+        [Test]
+        public void ElementWithoutATrayOfItsServiceTypeTakesTheStraightLineAndIsReported()
+        {
+            // No tray carries D2's service type.
+            var serviceType = new Parameter(new ExternalDefinition("ServiceType", SytaDorSharedParameters.ServiceType.Guid), StorageType.String);
+            serviceType.Set("Data");
+            Document.D2.Parameters.Insert(serviceType);
+            Convert();
+            TraceNetworkConverter.CreateTraceNetworks();
+            FailureManager.RegisterFailureDefinitions();
+
+            new CableRoutingController().CalculateAll();
+
+            var c2 = ElectricalData.GetElectricalCircuit(Document.C2.Id.IntegerValue);
+            Assert.That((c2.CableLength, c2.CableLengthInCableTray), Is.EqualTo((Math.Sqrt(20 * 20 + 2 * 2) * MillimetresPerFoot, 0.0)).Within(1e-6));
+            FailureManager.ShowFailures(Document.Document);
+            Assert.That(Document.Document.PostedFailures.Single().GetFailingElements(), Is.EqualTo(new[] { Document.D2.Id }));
+        }
+
+        [Test]
+        public void TreeCountsTheRunsItsRoutesShareOnceAndStarGivesEachItsCable()
+        {
+            // D4 joins T2 at (15, 3): 19 ft to P1, sharing 15 ft with D2's 24 ft route.
+            Document.AddLoad("D4", new XYZ(15, 2, 0), Document.C2);
+            Convert();
+            TraceNetworkConverter.CreateTraceNetworks();
+            var controller = new CableRoutingController();
+            var c2 = ElectricalData.GetElectricalCircuit(Document.C2.Id.IntegerValue);
+
+            controller.CalculateAll();
+            var tree = (c2.CableLength, c2.CableLengthInCableTray, c2.CableLengthMax);
+            c2.Topology = Topology.Star;
+            controller.CalculateAll();
+
+            Assert.That(new[] { tree, (c2.CableLength, c2.CableLengthInCableTray, c2.CableLengthMax) },
+                Is.EqualTo(new[] { (25 * MillimetresPerFoot, 20 * MillimetresPerFoot, 24 * MillimetresPerFoot), (43 * MillimetresPerFoot, 35 * MillimetresPerFoot, 24 * MillimetresPerFoot) }).Within(1e-6));
         }
 
         [Test]

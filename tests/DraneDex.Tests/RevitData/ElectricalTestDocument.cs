@@ -74,6 +74,18 @@ namespace DraneDex.Tests.RevitData
         public CableTray T1 { get; }
         public CableTray T2 { get; }
 
+        /// <summary>
+        /// One more fixture on the circuit.
+        /// </summary>
+        public FamilyInstance AddLoad(string name, XYZ point, ElectricalSystem circuit)
+        {
+            var load = Instance(name, D1.Symbol, point, new MEPModel());
+            var circuitConnector = Connector(circuit.ConnectorManager, circuit, circuit.ConnectorManager.Connectors.Size, XYZ.Zero);
+            foreach (Connector connector in load.MEPModel.ConnectorManager.Connectors) circuitConnector.ConnectTo(connector);
+            load.MEPModel.ElectricalSystems.Insert(circuit);
+            return load;
+        }
+
         public CableTray Tray(XYZ start, XYZ end, string serviceType = "Power")
         {
             var tray = Document.AddElement(new CableTray
