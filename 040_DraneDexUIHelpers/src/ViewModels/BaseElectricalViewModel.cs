@@ -12,14 +12,12 @@ namespace DraneDex.UI.Helpers.ViewModels
         {
             switch (viewElectricalType)
             {
-                case ElectricalType.Schema:
+                case ElectricalType.ElectricalCircuit:
                     if (instance != null) SytaDorController.SelectionData.SelectedElectricalCircuitChanged -= instance.OnSelectedElectricalCircuitChanged;
                     SytaDorController.SelectionData.SelectedElectricalCircuitChanged += OnSelectedElectricalCircuitChanged;
                     SetElectricalCircuit();
                     break;
-                case ElectricalType.ConstructionPlan:
-                case ElectricalType.ConnectionPlan:
-                case ElectricalType.LightingDesignPlan:
+                case ElectricalType.ElectricalPanel:
                     if (instance != null) SytaDorController.SelectionData.SelectedElectricalPanelChanged -= instance.OnSelectedElectricalPanelChanged;
                     SytaDorController.SelectionData.SelectedElectricalPanelChanged += OnSelectedElectricalPanelChanged;
                     SetElectricalPanel();
@@ -47,7 +45,7 @@ namespace DraneDex.UI.Helpers.ViewModels
             object sender,
             SelectedElectricalCircuitChangedArgs args)
         {
-            if (SytaDorController.ViewController.CurrentViewContent != ViewContent.Model ||
+            if (SytaDorController.ViewController.CurrentViewContent != ViewContent.ElectricalPanelManager ||
                 args.ElectricalCircuit == null) return;
             ElectricalCircuit = args.ElectricalCircuit;
             ElectricalPanel = args.ElectricalCircuit.ElectricalPanel;
@@ -57,7 +55,7 @@ namespace DraneDex.UI.Helpers.ViewModels
             object sender,
             SelectedElectricalPanelChangedArgs args)
         {
-            if (SytaDorController.ViewController.CurrentViewContent != ViewContent.Model ||
+            if (SytaDorController.ViewController.CurrentViewContent != ViewContent.ElectricalPanelManager ||
                 args.ElectricalPanel == null) return;
             ElectricalPanel = args.ElectricalPanel;
             ElectricalCircuit = args.ElectricalPanel.ElectricalCircuit;
