@@ -17,17 +17,17 @@ namespace DraneDex.UI.ValueConverters
         private readonly Dictionary<Rule, string> _ruleText = new Dictionary<Rule, string>
         {
             { Rule.Equals, Resources.Common.UserInterface.Rules.Equals_ },
-            { Rule.NotEquals, Resources.Common.UserInterface.Rules.DoesNotEquals },
-            { Rule.GreaterThan, Resources.Common.UserInterface.Rules.IsGreaterThan },
-            { Rule.GreaterThanOrEqualTo, Resources.Common.UserInterface.Rules.IsGreaterThanOrEqualTo },
-            { Rule.LessThan, Resources.Common.UserInterface.Rules.IsLessThan },
-            { Rule.LessThanOrEqualTo, Resources.Common.UserInterface.Rules.IsLessThanOrEqualTo },
+            { Rule.DoesNotEqual, Resources.Common.UserInterface.Rules.DoesNotEquals },
+            { Rule.IsGreaterThan, Resources.Common.UserInterface.Rules.IsGreaterThan },
+            { Rule.IsGreaterThanOrEqualTo, Resources.Common.UserInterface.Rules.IsGreaterThanOrEqualTo },
+            { Rule.IsLessThan, Resources.Common.UserInterface.Rules.IsLessThan },
+            { Rule.IsLessThanOrEqualTo, Resources.Common.UserInterface.Rules.IsLessThanOrEqualTo },
             { Rule.Contains, Resources.Common.UserInterface.Rules.Contains },
-            { Rule.NotContains, Resources.Common.UserInterface.Rules.DoesNotContain },
-            { Rule.StartsWith, Resources.Common.UserInterface.Rules.BeginsWith },
-            { Rule.NotStartsWith, Resources.Common.UserInterface.Rules.DoesNotBeginWith },
+            { Rule.DoesNotContain, Resources.Common.UserInterface.Rules.DoesNotContain },
+            { Rule.BeginsWith, Resources.Common.UserInterface.Rules.BeginsWith },
+            { Rule.DoesNotBeginWith, Resources.Common.UserInterface.Rules.DoesNotBeginWith },
             { Rule.EndsWith, Resources.Common.UserInterface.Rules.EndsWith },
-            { Rule.NotEndsWith, Resources.Common.UserInterface.Rules.DoesNotEndWith }
+            { Rule.DoesNotEndWith, Resources.Common.UserInterface.Rules.DoesNotEndWith }
         };
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

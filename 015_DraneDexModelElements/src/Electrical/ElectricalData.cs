@@ -18,7 +18,7 @@ namespace DraneDex.Model.Elements.Electrical
         private readonly ObservableCollection<ILoadClassification> _loadClassifications = new ObservableCollection<ILoadClassification>();
         private readonly ObservableCollection<IDemandFactor> _demandFactors = new ObservableCollection<IDemandFactor>();
         private readonly ObservableCollection<INode> _electricalSystemTypes = new ObservableCollection<INode>();
-        private readonly Dictionary<SytaDorElectricalSystemType, ElectricalSystemTypeItem> _electricalSystemTypeItems = new Dictionary<SytaDorElectricalSystemType, ElectricalSystemTypeItem>();
+        private readonly Dictionary<SytaDorElectricalSystemType, SytaDorElectricalSystemTypeItem> _electricalSystemTypeItems = new Dictionary<SytaDorElectricalSystemType, SytaDorElectricalSystemTypeItem>();
 
         public static ElectricalData Instance { get; private set; } = new ElectricalData();
 
@@ -38,13 +38,13 @@ namespace DraneDex.Model.Elements.Electrical
 
         public static ObservableCollection<INode> ElectricalSystemTypes => Instance._electricalSystemTypes;
 
-        public static ElectricalSystemTypeItem GetElectricalSystemTypeItem(SytaDorElectricalSystemType sytaDorElectricalSystemType)
+        public static SytaDorElectricalSystemTypeItem GetElectricalSystemTypeItem(SytaDorElectricalSystemType sytaDorElectricalSystemType)
         {
             var items = Instance._electricalSystemTypeItems;
             if (items.TryGetValue(sytaDorElectricalSystemType, out var item))
                 return item;
 
-            item = new ElectricalSystemTypeItem(sytaDorElectricalSystemType);
+            item = new SytaDorElectricalSystemTypeItem(sytaDorElectricalSystemType);
             items.Add(sytaDorElectricalSystemType, item);
             ElectricalSystemTypes.Add(item.Node);
             return item;

@@ -1,4 +1,5 @@
 using DraneDex.Model.Interfaces.Electrical;
+using Enums = DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.ServicePrograms.Logger;
 using DraneDex.Helpers.Common;
 using System;

@@ -1,4 +1,5 @@
 using DraneDex.Model.Interfaces.Electrical;
+using Enums = DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.ServicePrograms.Logger;
 using DraneDex.Resources.Common;
 using System;
@@ -17,8 +18,8 @@ namespace DraneDex.UI.ValueConverters.Electrical
         private readonly Dictionary<Enums.DemandFactorOptionsComboBox, string> _demandFactorText = new Dictionary<Enums.DemandFactorOptionsComboBox, string>
         {
             { Enums.DemandFactorOptionsComboBox.Constant, global::DraneDex.Resources.Common.DemandFactor.DemandFactorOptions.Constant },
-            { Enums.DemandFactorOptionsComboBox.ByLoad, global::DraneDex.Resources.Common.DemandFactor.DemandFactorOptions.ByLoad },
-            { Enums.DemandFactorOptionsComboBox.StepByStep, global::DraneDex.Resources.Common.DemandFactor.DemandFactorOptions.ByQuality }
+            { Enums.DemandFactorOptionsComboBox.LoadTable, global::DraneDex.Resources.Common.DemandFactor.DemandFactorOptions.ByLoad },
+            { Enums.DemandFactorOptionsComboBox.QuantityTable, global::DraneDex.Resources.Common.DemandFactor.DemandFactorOptions.ByQuality }
         };
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

@@ -49,11 +49,11 @@ namespace DraneDex.UI.ValueConverters.Electrical
                     // The fixed width of 50 keeps these icons lined up, and Stretch.None keeps the
                     // bitmap at its native size.
                     Width = 50,
-                    Height = SytaDorBuiltInCategoryImage.GetBitmapSource(electricalCircuit, ImageSize.Size24).Height,
+                    Height = SytaDorBuiltInCategoryImage.GetBitmapSource(electricalCircuit, ImageSize.Image32x32).Height,
                     Stretch = System.Windows.Media.Stretch.None,
                     HorizontalAlignment = HorizontalAlignment.Center,
                     VerticalAlignment = VerticalAlignment.Center,
-                    Source = SytaDorBuiltInCategoryImage.GetBitmapSource(electricalCircuit, ImageSize.Size24)
+                    Source = SytaDorBuiltInCategoryImage.GetBitmapSource(electricalCircuit, ImageSize.Image32x32)
                 }
             };
         }
@@ -64,7 +64,7 @@ namespace DraneDex.UI.ValueConverters.Electrical
         private static List<object> GetObjectPanel(Model_Electrical_Elements.IElectricalPanel electricalPanel)
         {
             List<object> objects = new List<object>();
-            System.Windows.Media.Imaging.BitmapSource bitmapSource = SytaDorBuiltInCategoryImage.GetBitmapSource(electricalPanel, ImageSize.Size16);
+            System.Windows.Media.Imaging.BitmapSource bitmapSource = SytaDorBuiltInCategoryImage.GetBitmapSource(electricalPanel, ImageSize.Image16x16);
             Image image = new Image { Width = bitmapSource.Width, Height = bitmapSource.Height, Stretch = System.Windows.Media.Stretch.None, HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center, Source = bitmapSource };
             objects.Add(image);
             objects.Add(new TextBlock(new Run(" " + electricalPanel.Name)) { FontWeight = FontWeights.DemiBold });
@@ -80,7 +80,7 @@ namespace DraneDex.UI.ValueConverters.Electrical
             List<Model_Electrical_Enums.SytaDorBuiltInCategory> electricalCoreBuiltInCategories = electricalElements.Select(n => n.SytaDorBuiltInCategory).Distinct().OrderBy(n => n).ToList();
             foreach (Model_Electrical_Enums.SytaDorBuiltInCategory coreBuiltInCategory in electricalCoreBuiltInCategories)
             {
-                System.Windows.Media.Imaging.BitmapSource bitmapSource = SytaDorBuiltInCategoryImage.GetBitmapSource(coreBuiltInCategory, ImageSize.Size16);
+                System.Windows.Media.Imaging.BitmapSource bitmapSource = SytaDorBuiltInCategoryImage.GetBitmapSource(coreBuiltInCategory, ImageSize.Image16x16);
                 Image image = new Image { Width = bitmapSource.Width, Height = bitmapSource.Height, Stretch = System.Windows.Media.Stretch.None, HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center, Source = bitmapSource };
                 objects.Add(image);
 

@@ -12,7 +12,7 @@ namespace DraneDex.UI.ValueConverters.Electrical
     /// </summary>
     public class ElectricalEquipmentImageConverter : IValueConverter
     {
-        public Model.Interfaces.Enums.ImageSize ImageSize { get; set; } = Model.Interfaces.Enums.ImageSize.Size16;
+        public Model.Interfaces.Enums.ImageSize ImageSize { get; set; } = Model.Interfaces.Enums.ImageSize.Image16x16;
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {

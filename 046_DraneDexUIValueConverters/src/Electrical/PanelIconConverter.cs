@@ -19,7 +19,7 @@ namespace DraneDex.UI.ValueConverters.Electrical
 
          switch (electrical.ElectricalType)
          {
-            case ElectricalType.Panel:
+            case ElectricalType.ElectricalPanel:
                if (electrical.PowerElectrical.PhasesNumber == Model.Interfaces.Electrical.Enums.PhasesNumber.Two)
                   return new PanelIconView(ElectricalPanelType.Two_phases);
 
@@ -30,7 +30,7 @@ namespace DraneDex.UI.ValueConverters.Electrical
                // the single-phase icon.
                return new PanelIconView(ElectricalPanelType.Single_phase);
 
-            case ElectricalType.Transformer:
+            case ElectricalType.ElectricalTransformer:
                return new TranfsformerIconView();
          }
 

@@ -7,7 +7,7 @@ using DraneDex.ServicePrograms.Logger;
 namespace DraneDex.UI.ValueConverters.Electrical
 {
    /// <summary>
-   /// Turns a phase into its enum name for display; Undefined and non-phase values show as empty
+   /// Turns a phase into its enum name for display; None and non-phase values show as empty
    /// text.
    /// </summary>
    public class PhaseValueConverter : IValueConverter
@@ -17,7 +17,7 @@ namespace DraneDex.UI.ValueConverters.Electrical
          try
          {
             return value is Phase phase
-               ? phase != Phase.Undefined ? phase.ToString() : string.Empty
+               ? phase != Phase.None ? phase.ToString() : string.Empty
                : string.Empty;
          }
          catch (Exception ex)

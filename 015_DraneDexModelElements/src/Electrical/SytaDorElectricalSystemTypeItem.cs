@@ -7,11 +7,11 @@ namespace DraneDex.Model.Elements.Electrical
     /// <summary>
     /// Root of one electrical system type in the tree; its node holds the first panels.
     /// </summary>
-    public class ElectricalSystemTypeItem : Element
+    public class SytaDorElectricalSystemTypeItem : Element
     {
         private INode _node;
 
-        public ElectricalSystemTypeItem(SytaDorElectricalSystemType sytaDorElectricalSystemType)
+        public SytaDorElectricalSystemTypeItem(SytaDorElectricalSystemType sytaDorElectricalSystemType)
             : base((int)sytaDorElectricalSystemType, sytaDorElectricalSystemType.ToString())
         {
             SytaDorElectricalSystemType = sytaDorElectricalSystemType;
