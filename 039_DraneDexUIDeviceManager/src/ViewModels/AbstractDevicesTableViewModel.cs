@@ -477,9 +477,9 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             CreateTextColumn(headers, nameof(CurveCircuitBreaker.Poles), PolesValue);
             CreateTextColumn(headers, nameof(CurveCircuitBreaker.Curve), CurveValue);
             CreateTextColumn(headers, nameof(CurveCircuitBreaker.RatedCurrent));
-            CreateTextColumn(headers, nameof(CurveCircuitBreaker.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(CurveCircuitBreaker.Name), ProductName);
-            CreateUrlColumn(headers, nameof(CurveCircuitBreaker.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsResidualCurrentCircuitBreaker(
@@ -489,13 +489,13 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.ModelAsString));
             CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.BreakingCapacity));
             CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.Poles), PolesValue);
-            CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.Curve), CurveValue);
+            CreateTextColumn(headers, nameof(ResidualCurrentBreakerOvercurrentProtection.Curve), CurveValue);
             CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.RatedCurrent));
             CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.LeakageCurrent));
             CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.EarthLeakageProtectionClass));
-            CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(ResidualCurrentCircuitBreaker.Name), ProductName);
-            CreateUrlColumn(headers, nameof(ResidualCurrentCircuitBreaker.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsTripUnitCircuitBreaker(ITripUnitCircuitBreaker tripUnitCircuitBreaker)
@@ -514,9 +514,9 @@ namespace DraneDex.UI.DeviceManager.ViewModels
                 CreateTextColumn(headers, nameof(TripUnitCircuitBreaker.TripUnitRating));
             if (device?.ProductModel.Range == "ComPact")
                 CreateTextColumn(headers, nameof(TripUnitCircuitBreaker.TripUnitType));
-            CreateTextColumn(headers, nameof(TripUnitCircuitBreaker.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(TripUnitCircuitBreaker.Name), ProductName);
-            CreateUrlColumn(headers,  nameof(TripUnitCircuitBreaker.Url), ProductUrl);
+            CreateUrlColumn(headers,  nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsSwitchDisconnector(SwitchDisconnector switchDisconnector)
@@ -526,9 +526,9 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             CreateTextColumn(headers, nameof(SwitchDisconnector.BreakingCapacity));
             CreateTextColumn(headers, nameof(SwitchDisconnector.Poles), PolesValue);
             CreateTextColumn(headers, nameof(SwitchDisconnector.RatedCurrent));
-            CreateTextColumn(headers, nameof(SwitchDisconnector.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(SwitchDisconnector.Name), ProductName);
-            CreateUrlColumn(headers, nameof(SwitchDisconnector.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsRemoteControlAuxiliary(RemoteControlDevice remoteControlDevice)
@@ -536,20 +536,20 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             var headers = CreateColumnManager.GetHeaders(remoteControlDevice);
             CreateTextColumn(headers, nameof(RemoteControlDevice.ModelAsString));
             CreateTextColumn(headers, nameof(RemoteControlDevice.PolesListAsString));
-            if (((Device)remoteControlDevice).ProductModel.DeviceSubType == DeviceSubType.Ti24)
+            if (((Device)remoteControlDevice).ProductModel.DeviceSubType == DeviceSubType.RemoteControlAuxiliary)
                 CreateCheckBoxColumn(headers, nameof(RemoteControlDevice.Ti24));
-            CreateTextColumn(headers, nameof(RemoteControlDevice.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(RemoteControlDevice.Name), ProductName);
-            CreateUrlColumn(headers, nameof(RemoteControlDevice.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsAuxiliaryContact(AuxiliaryContact auxiliaryContact)
         {
             var headers = CreateColumnManager.GetHeaders(auxiliaryContact);
             CreateTextColumn(headers, nameof(AuxiliaryContact.ModelAsString));
-            CreateTextColumn(headers, nameof(AuxiliaryContact.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(AuxiliaryContact.Name), ProductName);
-            CreateUrlColumn(headers, nameof(AuxiliaryContact.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsContactor(Contactor contactor)
@@ -560,9 +560,9 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             CreateTextColumn(headers, nameof(Contactor.DbContacts));
             CreateTextColumn(headers, nameof(Contactor.RatedCurrent));
             CreateTextColumn(headers, nameof(Contactor.VoltageControl));
-            CreateTextColumn(headers, nameof(Contactor.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(Contactor.Name), ProductName);
-            CreateUrlColumn(headers, nameof(Contactor.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsEnergyMeter(EnergyMeter energyMeter)
@@ -575,9 +575,9 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             CreateCheckBoxColumn(headers, nameof(EnergyMeter.IsPulseOutput));
             CreateCheckBoxColumn(headers, nameof(EnergyMeter.IsMultiTariff));
             CreateCheckBoxColumn(headers, nameof(EnergyMeter.IsModbus));
-            CreateTextColumn(headers, nameof(EnergyMeter.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(EnergyMeter.Name), ProductName);
-            CreateUrlColumn(headers, nameof(EnergyMeter.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsPowerTag(PowerTag powerTag)
@@ -587,9 +587,9 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             CreateTextColumn(headers, nameof(PowerTag.RatedCurrent));
             CreateTextColumn(headers, nameof(PowerTag.Poles), PolesValue);
             CreateTextColumn(headers, nameof(PowerTag.MountingLocations));
-            CreateTextColumn(headers, nameof(PowerTag.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(PowerTag.Name), ProductName);
-            CreateUrlColumn(headers, nameof(PowerTag.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         private void CreateColumnsCurrentTransformer(CurrentTransformer currentTransformer)
@@ -602,9 +602,9 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             CreateTextColumn(headers, nameof(CurrentTransformer.BusSize1));
             CreateTextColumn(headers, nameof(CurrentTransformer.BusSize2));
             CreateTextColumn(headers, nameof(CurrentTransformer.BusSize3));
-            CreateTextColumn(headers, nameof(CurrentTransformer.PartNr), ProductPartNr);
+            CreateTextColumn(headers, nameof(Product.PartNr), ProductPartNr);
             CreateTextColumn(headers, nameof(CurrentTransformer.Name), ProductName);
-            CreateUrlColumn(headers, nameof(CurrentTransformer.Url), ProductUrl);
+            CreateUrlColumn(headers, nameof(Product.Url), ProductUrl);
         }
 
         #endregion

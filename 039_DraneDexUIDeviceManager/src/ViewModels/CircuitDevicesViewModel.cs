@@ -216,7 +216,7 @@ namespace DraneDex.UI.DeviceManager.ViewModels
 		/// Three-phase circuits need a taller panel, 146 instead of 86. A missing container or
 		/// power electrical falls back to 86.
 		/// </summary>
-		public double Height => ElectricalDeviceContainer?.ReferenceElectrical.PowerElectrical?.PhasesNumber == PhasesNumber.PhasesNumber_3
+		public double Height => ElectricalDeviceContainer?.ReferenceElectrical.PowerElectrical?.PhasesNumber == PhasesNumber.Three
 								? 146
 								: 86;
 
@@ -400,12 +400,12 @@ namespace DraneDex.UI.DeviceManager.ViewModels
 				case SelectMode.DeviceInstance:
 					break;
 				case SelectMode.CircuitBreaker:
-				case SelectMode.LoadDevice:
+				case SelectMode.SwitchDisconnector:
 					IsSelectedCircuitBreaker = CircuitBreaker != null;
 					break;
-				case SelectMode.AuxiliaryDevice:
+				case SelectMode.AuxiliaryDevices:
 					break;
-				case SelectMode.AdditionalDevice:
+				case SelectMode.AdditionalPowerDevice:
 					break;
 				case SelectMode.Point:
 					break;

@@ -19,6 +19,16 @@ namespace DraneDex.Model.Interfaces.Enums.Devices
     AuxiliaryDevices,
     EnergyMeter,
     PowerTag,
-    Contactor
+    Contactor,
+
+    /// <summary>
+    /// Modes in which the circuit's device strip (039 CircuitDevicesViewModel) keeps its selection.
+    /// </summary>
+    Scheme,
+    DeviceInstance,
+    Point,
+    ReaderButton,
+    Section,
+    Surface
   }
 }

@@ -148,13 +148,13 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
                 ? PowerElectrical.ReferenceAsElectricalPanel
                 : PowerElectrical.ReferenceAsElectricalCircuit?.ElectricalPanel;
 
-            IsOnePhase = PowerElectrical.PhasesNumber == PhasesNumber.OnePhase;
+            IsOnePhase = PowerElectrical.PhasesNumber == PhasesNumber.One;
             // The >= comparison relies on the PhasesNumber ordering, so a three-phase object is
             // also flagged as two-phase. For ThreePhases, IsOnePhase is false while IsTwoPhases
             // and IsThreePhases are both true, and IsTwoPhasesCircuit and IsTwoPhasesPanel inherit
             // this.
-            IsTwoPhases = PowerElectrical.PhasesNumber >= PhasesNumber.TwoPhases;
-            IsThreePhases = PowerElectrical.PhasesNumber == PhasesNumber.ThreePhases;
+            IsTwoPhases = PowerElectrical.PhasesNumber >= PhasesNumber.Two;
+            IsThreePhases = PowerElectrical.PhasesNumber == PhasesNumber.Three;
 
             IsOnePhaseCircuit = IsCircuit && IsOnePhase;
             IsTwoPhasesCircuit = IsCircuit && IsTwoPhases;
@@ -216,13 +216,13 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
             var panelPhasesNumber = ElectricalPanel.PowerElectrical.PhasesNumber;
 
             switch (circuitPhasesNumber) {
-                case PhasesNumber.OnePhase:
+                case PhasesNumber.One:
                     SetOnePhaseCircuitLine(panelPhasesNumber, panelPhase, circuitPhase);
                     break;
-                case PhasesNumber.TwoPhases:
+                case PhasesNumber.Two:
                     SetTwoPhasesCircuitLine(panelPhasesNumber, panelPhase, circuitPhase);
                     break;
-                case PhasesNumber.ThreePhases:
+                case PhasesNumber.Three:
                     SetThreePhasesCircuitLine();
                     break;
                 default:
@@ -245,7 +245,7 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
                     // L2 lands in the first column when the panel has only one phase, or when the
                     // panel is L2L3 and its first column is L2; otherwise it goes in the second
                     // column.
-                    if (panelPhasesNumber == PhasesNumber.OnePhase || panelPhase == Phase.L2L3) {
+                    if (panelPhasesNumber == PhasesNumber.One || panelPhase == Phase.L23) {
                         OnePhaseCircuitLineMargin = _l1Margin;
                     }
                     else {
@@ -254,10 +254,10 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
 
                     break;
                 case Phase.L3:
-                    if (panelPhasesNumber == PhasesNumber.OnePhase) {
+                    if (panelPhasesNumber == PhasesNumber.One) {
                         OnePhaseCircuitLineMargin = _l1Margin;
                     }
-                    else if (panelPhasesNumber == PhasesNumber.TwoPhases) {
+                    else if (panelPhasesNumber == PhasesNumber.Two) {
                         OnePhaseCircuitLineMargin = _l2Margin;
                     }
                     else {
@@ -276,27 +276,27 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
         private void SetTwoPhasesCircuitLine(PhasesNumber panelPhasesNumber, Phase panelPhase, Phase circuitPhase)
         {
             switch (circuitPhase) {
-                case Phase.L1L2:
+                case Phase.L12:
                     ThreePhasesCircuitL1LineMargin = _l1Margin;
                     ThreePhasesCircuitL2LineMargin = _l2Margin;
                     break;
-                case Phase.L1L3:
-                    if (panelPhasesNumber == PhasesNumber.TwoPhases) {
+                case Phase.L13:
+                    if (panelPhasesNumber == PhasesNumber.Two) {
                         ThreePhasesCircuitL1LineMargin = _l1Margin;
                         ThreePhasesCircuitL2LineMargin = _l2Margin;
                     }
-                    else if (panelPhasesNumber == PhasesNumber.ThreePhases) {
+                    else if (panelPhasesNumber == PhasesNumber.Three) {
                         ThreePhasesCircuitL1LineMargin = _l1Margin;
                         ThreePhasesCircuitL2LineMargin = _l3Margin;
                     }
 
                     break;
-                case Phase.L2L3:
-                    if (panelPhasesNumber == PhasesNumber.TwoPhases) {
+                case Phase.L23:
+                    if (panelPhasesNumber == PhasesNumber.Two) {
                         ThreePhasesCircuitL1LineMargin = _l1Margin;
                         ThreePhasesCircuitL2LineMargin = _l2Margin;
                     }
-                    else if (panelPhasesNumber == PhasesNumber.ThreePhases) {
+                    else if (panelPhasesNumber == PhasesNumber.Three) {
                         ThreePhasesCircuitL1LineMargin = _l2Margin;
                         ThreePhasesCircuitL2LineMargin = _l3Margin;
                     }
@@ -324,7 +324,7 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
             var powerElectricalThreePhases = PowerElectrical.ThreePhases;
 
             switch (PowerElectrical.PhasesNumber) {
-                case PhasesNumber.OnePhase:
+                case PhasesNumber.One:
                     // A single-phase object shows the total EstimateCurrent rather than a
                     // ThreePhases value; only the brush depends on which phase it is.
                     switch (PowerElectrical.Phase) {
@@ -347,9 +347,9 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
                             throw new ArgumentOutOfRangeException();
                     }
                     break;
-                case PhasesNumber.TwoPhases:
+                case PhasesNumber.Two:
                     switch (PowerElectrical.Phase) {
-                        case Phase.L1L2:
+                        case Phase.L12:
                             Current1 = powerElectricalThreePhases?.EstimateCurrent1 ?? 0;
                             Current2 = powerElectricalThreePhases?.EstimateCurrent2 ?? 0;
                             Asymmetry = powerElectricalThreePhases?.Asymmetry ?? 0;
@@ -357,7 +357,7 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
                             Current1Brush = WireStrokes.L1Brush;
                             Current2Brush = WireStrokes.L2Brush;
                             break;
-                        case Phase.L1L3:
+                        case Phase.L13:
                             Current1 = powerElectricalThreePhases?.EstimateCurrent1 ?? 0;
                             Current2 = powerElectricalThreePhases?.EstimateCurrent3 ?? 0;
                             Asymmetry = powerElectricalThreePhases?.Asymmetry ?? 0;
@@ -365,7 +365,7 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
                             Current1Brush = WireStrokes.L1Brush;
                             Current2Brush = WireStrokes.L3Brush;
                             break;
-                        case Phase.L2L3:
+                        case Phase.L23:
                             Current1 = powerElectricalThreePhases?.EstimateCurrent2 ?? 0;
                             Current2 = powerElectricalThreePhases?.EstimateCurrent3 ?? 0;
                             Asymmetry = powerElectricalThreePhases?.Asymmetry ?? 0;
@@ -378,7 +378,7 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
                     }
                     break;
                 // Three phases fill all slots in L1, L2, L3 order.
-                case PhasesNumber.ThreePhases:
+                case PhasesNumber.Three:
                     Current1 = powerElectricalThreePhases?.EstimateCurrent1 ?? 0;
                     Current2 = powerElectricalThreePhases?.EstimateCurrent2 ?? 0;
                     Current3 = powerElectricalThreePhases?.EstimateCurrent3 ?? 0;

@@ -36,7 +36,7 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.TextLabels {
 
             // Reads the property's new value. A null object makes the comparison false, so
             // IsThreePhases becomes false instead of throwing.
-            view.IsThreePhases = view.PowerElectrical?.PhasesNumber == PhasesNumber.ThreePhases;
+            view.IsThreePhases = view.PowerElectrical?.PhasesNumber == PhasesNumber.Three;
         }
 
 
