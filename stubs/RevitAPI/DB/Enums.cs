@@ -76,7 +76,8 @@ namespace Autodesk.Revit.DB
         OST_CableTrayFitting = -2008126,
         OST_ConduitFitting = -2008128,
         OST_CableTray = -2008130,
-        OST_Conduit = -2008132
+        OST_Conduit = -2008132,
+        OST_Sheets = -2003100
     }
 
     public enum StorageType
