@@ -3,5 +3,8 @@ namespace Autodesk.Revit.DB
 {
     public class BoundingBoxXYZ
     {
+        public XYZ Min { get; set; } = XYZ.Zero;
+
+        public XYZ Max { get; set; } = XYZ.Zero;
     }
 }

@@ -45,5 +45,14 @@ namespace Autodesk.Revit.DB
         public Parameter get_Parameter(Definition definition) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition == definition);
 
         public Parameter LookupParameter(string name) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition.Name == name);
+
+        // Stand-in only: the element's extent in model coordinates, as the host placed it.
+        public BoundingBoxXYZ BoundingBox { get; set; }
+
+        public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox == null ? null : new BoundingBoxXYZ { Min = BoundingBox.Min, Max = BoundingBox.Max };
+
+        public bool CanBeHidden(View view) => !(this is View) && !IsElementType;
+
+        public bool IsHidden(View view) => view.IsHidden(Id);
     }
 }

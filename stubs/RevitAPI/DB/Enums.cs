@@ -46,7 +46,9 @@ namespace Autodesk.Revit.DB
         ELEMENT_IS_CUTTING = -1152361,
         FAMILY_SHARED = -1002055,
         IS_VISIBLE_PARAM = -1012101,
-        FAMILY_CONTENT_PART_TYPE = -1140400
+        FAMILY_CONTENT_PART_TYPE = -1140400,
+        FLOOR_HEIGHTABOVELEVEL_PARAM = -1001254,
+        PANEL_CONFIGURATION = -1140222
     }
 
     public enum BuiltInCategory
@@ -77,7 +79,9 @@ namespace Autodesk.Revit.DB
         OST_ConduitFitting = -2008128,
         OST_CableTray = -2008130,
         OST_Conduit = -2008132,
-        OST_Sheets = -2003100
+        OST_Sheets = -2003100,
+        OST_Grids = -2000220,
+        OST_SectionBox = -2000301
     }
 
     public enum StorageType

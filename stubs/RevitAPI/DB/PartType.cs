@@ -4,6 +4,8 @@ namespace Autodesk.Revit.DB
     public enum PartType
     {
         Undefined = 0,
-        OtherPanel = 17
+        OtherPanel = 17,
+        PanelBoard = 14,
+        SwitchBoard = 16
     }
 }

@@ -18,5 +18,15 @@ namespace Autodesk.Revit.DB
         public OverrideGraphicSettings GetFilterOverrides(ElementId filterElementId) => _filters[filterElementId];
 
         public void SetFilterOverrides(ElementId filterElementId, OverrideGraphicSettings settings) => _filters[filterElementId] = settings;
+
+        private readonly System.Collections.Generic.HashSet<ElementId> _hiddenElements = new System.Collections.Generic.HashSet<ElementId>();
+
+        public virtual ViewType ViewType => ViewType.Undefined;
+
+        public void HideElements(System.Collections.Generic.ICollection<ElementId> elementIds) => _hiddenElements.UnionWith(elementIds);
+
+        public void UnhideElements(System.Collections.Generic.ICollection<ElementId> elementIds) => _hiddenElements.ExceptWith(elementIds);
+
+        internal bool IsHidden(ElementId elementId) => _hiddenElements.Contains(elementId);
     }
 }
