@@ -20,5 +20,7 @@ namespace Autodesk.Revit.DB
         public ForgeTypeId GetUnitTypeId() => _unitTypeId;
 
         public void SetUnitTypeId(ForgeTypeId unitTypeId) => _unitTypeId = unitTypeId;
+
+        public bool UseDefault { get; set; } = true;
     }
 }

@@ -26,5 +26,15 @@ namespace Autodesk.Revit.DB
             var qualifier = options.TextQualifier == ExportTextQualifier.DoubleQuote ? "\"" : options.TextQualifier == ExportTextQualifier.Quote ? "'" : "";
             return string.Join(options.FieldDelimiter, fields.Select(n => qualifier + n + qualifier));
         }
+
+        public ScheduleDefinition Definition { get; private set; }
+
+        public override ViewType ViewType => ViewType.Schedule;
+
+        public static ViewSchedule CreateSchedule(Document document, ElementId categoryId)
+        {
+            var name = categoryId == ElementId.InvalidElementId ? "Multi-Category" : ((BuiltInCategory)categoryId.IntegerValue).ToString().Replace("OST_", "");
+            return document.AddElement(new ViewSchedule { Name = name + " Schedule", Definition = new ScheduleDefinition(categoryId) });
+        }
     }
 }
