@@ -107,11 +107,11 @@ namespace DraneDex.RevitManagers.ElementHosting.Devices
 
             switch (electricalDeviceContainer.ReferenceElectrical.ElectricalType)
             {
-                case ElectricalType.Circuit:
+                case ElectricalType.ElectricalCircuit:
                     SetPowerCircuitDeviceParameters(familyInstance, electricalDeviceContainer, device);
                     break;
 
-                case ElectricalType.Panel:
+                case ElectricalType.ElectricalPanel:
                     SetPowerPanelDeviceParameters(familyInstance, electricalDeviceContainer, device);
                     break;
             }
@@ -151,11 +151,11 @@ namespace DraneDex.RevitManagers.ElementHosting.Devices
             var electrical = electricalDeviceContainer.ReferenceElectrical;
             switch (electricalDeviceContainer.ReferenceElectrical.ElectricalType)
             {
-                case ElectricalType.Circuit:
+                case ElectricalType.ElectricalCircuit:
                     SetPowerElectricalDevicesDesignation(familyInstance, electrical.AsElectricalCircuit, device);
                     break;
 
-                case ElectricalType.Panel:
+                case ElectricalType.ElectricalPanel:
                     SetPowerElectricalDevicesDesignation(familyInstance, electrical.AsElectricalPanel, device);
                     break;
             }
@@ -262,27 +262,27 @@ namespace DraneDex.RevitManagers.ElementHosting.Devices
             if (!(device is null) && !(device is AbstractCable))
             {
                 // Each parameter is looked up by slot name and skipped when the family lacks it.
-                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.IsUsed))?.Set(1);
+                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.IsVisible))?.Set(1);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Designation))?.Set(designation ?? string.Empty);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Name))?.Set(device.Product.Name);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Model))?.Set(device.ModelAsString);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.PartNr))?.Set(device.Product.PartNr);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Manufacturer))?.Set(device.Product.ProductModel.Manufacturer?.Name);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Unit))?.Set(device.Product.ProductModel.Unit);
-                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Weight))?.Set(device.Product.Weight);
+                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Mass))?.Set(device.Product.Weight.ToString());
             }
             else
             {
-                // Clearing sets IsUsed to 0 and every text field, including weight, to an empty
+                // Clearing sets IsVisible to 0 and every text field, including mass, to an empty
                 // string.
-                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.IsUsed))?.Set(0);
+                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.IsVisible))?.Set(0);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Designation))?.Set(string.Empty);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Name))?.Set(string.Empty);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Model))?.Set(string.Empty);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.PartNr))?.Set(string.Empty);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Manufacturer))?.Set(string.Empty);
                 familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Unit))?.Set(string.Empty);
-                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Weight))?.Set(string.Empty);
+                familyInstance.LookupParameter(DeviceInstancesSetFamilyCreator.GetParameterName(index, DeviceInstanceParameter.Mass))?.Set(string.Empty);
             }
         }
 

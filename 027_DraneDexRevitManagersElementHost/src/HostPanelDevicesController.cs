@@ -27,7 +27,7 @@ namespace DraneDex.RevitManagers.ElementHosting.Devices
     {
         private readonly Document _document;
         private readonly IElectricalPanel _electricalPanel;
-        private readonly double _interval = RevitAPIVersions.Resolver.RevitVersionResolver.ConvertToInternalUnitsFromMillimeters(1);
+        private readonly double _interval = global::RevitAPIVersions.Resolver.RevitVersionResolver.ConvertToInternalUnitsFromMillimeters(1);
 
         private AssemblyInstance _assembly;
         private FamilyInstance _panelFamilyInstance;

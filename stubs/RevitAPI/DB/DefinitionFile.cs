@@ -26,9 +26,13 @@ namespace Autodesk.Revit.DB
                 if (values[0] == "GROUP" && values.Length > 2)
                     groupNames[values[1]] = file.Groups.Create(values[2]).Name;
                 else if (values[0] == "PARAM" && values.Length > 6 && groupNames.TryGetValue(values[5], out var groupName))
-                    file.Groups.get_Item(groupName).Definitions.Add(new ExternalDefinition(values[2], new Guid(values[1])) { Visible = values[6] == "1" });
+                    file.Groups.get_Item(groupName).Definitions.Add(new ExternalDefinition(values[2], new Guid(values[1])) { Visible = values[6] == "1", ParameterType = GetParameterType(values[3]) });
             }
             return file;
         }
+
+        private static ParameterType GetParameterType(string dataType) =>
+            dataType == "YESNO" ? ParameterType.YesNo : dataType == "INTEGER" ? ParameterType.Integer : dataType == "LENGTH" ? ParameterType.Length
+            : dataType == "TEXT" ? ParameterType.Text : ParameterType.Number;
     }
 }

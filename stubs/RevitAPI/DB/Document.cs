@@ -111,6 +111,7 @@ namespace Autodesk.Revit.DB
             if (family != null && familyLoadOptions?.OnFamilyFound(true, out _) != true) return family;
             family ??= targetDocument.AddElement(new Family { Name = Title });
             family.FamilyDocument = this;
+            LoadTypes(family);
             return family;
         }
 
@@ -122,6 +123,41 @@ namespace Autodesk.Revit.DB
         {
             _failures.Add(failure);
             return new FailureMessageKey();
+        }
+
+        // The family's types become its symbols in the target document, with the type parameters'
+        // values (a formula that is a quoted text gives that text); a type already loaded is updated.
+        private void LoadTypes(Family family)
+        {
+            var target = family.Document;
+            var types = FamilyManager.Types.OfType<FamilyType>().ToList();
+            if (types.Count == 0) types.Add(FamilyManager.NewType(Title));
+            foreach (var familyType in types)
+            {
+                var symbol = family.GetFamilySymbolIds().Select(target.GetElement).OfType<FamilySymbol>().FirstOrDefault(n => n.Name == familyType.Name);
+                if (symbol == null)
+                {
+                    symbol = target.AddElement(new FamilySymbol { Name = familyType.Name, Category = OwnerFamily.FamilyCategory });
+                    symbol.Family = family;
+                }
+                foreach (var familyParameter in FamilyManager.GetParameters().Where(n => !n.IsInstance))
+                    SetValue(symbol, familyParameter, familyType);
+            }
+            family.FamilyCategory = OwnerFamily.FamilyCategory;
+        }
+
+        // Stand-in only: puts the family parameter on the element with the type's value.
+        internal static void SetValue(Element element, FamilyParameter familyParameter, FamilyType familyType)
+        {
+            var parameter = element.Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition == familyParameter.Definition);
+            if (parameter == null) element.Parameters.Insert(parameter = new Parameter(familyParameter.Definition, familyParameter.StorageType));
+            var formula = familyParameter.Formula;
+            object value = formula != null && formula.Length > 1 && formula.StartsWith("\"") && formula.EndsWith("\"")
+                ? formula.Substring(1, formula.Length - 2)
+                : familyType != null && familyType.Values.TryGetValue(familyParameter, out var typeValue) ? typeValue : null;
+            if (value is string text) parameter.Set(text);
+            else if (value is int integer) parameter.Set(integer);
+            else if (value is double number) parameter.Set(number);
         }
     }
 }

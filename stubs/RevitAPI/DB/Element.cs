@@ -54,5 +54,7 @@ namespace Autodesk.Revit.DB
         public bool CanBeHidden(View view) => !(this is View) && !IsElementType;
 
         public bool IsHidden(View view) => view.IsHidden(Id);
+
+        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
     }
 }

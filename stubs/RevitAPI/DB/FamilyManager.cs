@@ -74,7 +74,7 @@ namespace Autodesk.Revit.DB
             Add(new InternalDefinition(parameterName) { ParameterGroup = parameterGroup, ParameterType = parameterType }, isInstance);
 
         public FamilyParameter AddParameter(string parameterName, ForgeTypeId groupTypeId, ForgeTypeId specTypeId, bool isInstance) =>
-            Add(new InternalDefinition(parameterName), isInstance);
+            Add(new InternalDefinition(parameterName) { ParameterType = GetParameterType(specTypeId) }, isInstance);
 
         public FamilyParameter AddParameter(string parameterName, ForgeTypeId groupTypeId, Category familyCategory, bool isInstance) =>
             Add(new InternalDefinition(parameterName), isInstance);
@@ -120,5 +120,12 @@ namespace Autodesk.Revit.DB
             currentParameter.IsInstance = isInstance;
             return currentParameter;
         }
+
+        private static ParameterType GetParameterType(ForgeTypeId specTypeId) =>
+            specTypeId == SpecTypeId.Boolean.YesNo ? ParameterType.YesNo
+            : specTypeId == SpecTypeId.String.Text ? ParameterType.Text
+            : specTypeId == SpecTypeId.Int.Integer ? ParameterType.Integer
+            : specTypeId == SpecTypeId.Length ? ParameterType.Length
+            : ParameterType.Number;
     }
 }

@@ -19,5 +19,8 @@ namespace Autodesk.Revit.DB
         public bool IsActive { get; private set; }
 
         public void Activate() => IsActive = true;
+
+        // Stand-in only: the type's body, as the host gives it.
+        public System.Collections.Generic.IList<GeometryObject> Geometry { get; } = new System.Collections.Generic.List<GeometryObject>();
     }
 }

@@ -30,5 +30,11 @@ namespace Autodesk.Revit.DB
         public static XYZ operator -(XYZ a, XYZ b) => new XYZ(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
 
         public override string ToString() => $"({X}, {Y}, {Z})";
+
+        public double GetLength() => System.Math.Sqrt(X * X + Y * Y + Z * Z);
+
+        public static XYZ operator *(XYZ a, double value) => new XYZ(a.X * value, a.Y * value, a.Z * value);
+
+        public static XYZ operator /(XYZ a, double value) => new XYZ(a.X / value, a.Y / value, a.Z / value);
     }
 }

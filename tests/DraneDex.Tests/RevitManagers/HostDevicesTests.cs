@@ -1,0 +1,97 @@
+using System.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using DraneDex.Controllers;
+using DraneDex.Controllers.NonRevit;
+using DraneDex.DevicesData.CircuitBreakers;
+using DraneDex.DevicesDataBase.Context;
+using DraneDex.DevicesDataBase.Controller;
+using DraneDex.Helpers.Common;
+using DraneDex.Helpers.Revit.SharedParameters;
+using DraneDex.Model.Elements.Devices;
+using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Interfaces.Devices;
+using DraneDex.Model.Interfaces.Electrical.Enums;
+using DraneDex.RevitData;
+using DraneDex.RevitManagers.ElementHosting.Devices;
+using NUnit.Framework;
+using Point = DraneDex.Model.Elements.Geometry.Point;
+
+namespace DraneDex.Tests.RevitManagers
+{
+    /// <summary>
+    /// 027 on a stand-in document: a circuit's devices written into the slots of its devices-set
+    /// instance (the family 030 builds), kept in the panel's assembly and found again by owner.
+    /// </summary>
+    [TestFixture]
+    public class HostDevicesTests
+    {
+        [Test]
+        public void CircuitDevicesAreHostedInItsDevicesSetAndFoundAgainByOwner()
+        {
+            DevicesSchemeSetting.ConnectionString = DevicesSchemeSetting.DefaultConnectionString;
+            using var devicesController = new DevicesController();
+            StartConfiguration.IsRevitMode = false;
+            SytaDorController.Create(new NonRevitControllersFactory(), devicesController, nameof(HostDevicesTests));
+            using var hostDevicesController = new HostDevicesController();
+            try
+            {
+                var document = new Document(new Application("2022"), "Project");
+                var level = Level.Create(document, 10);
+                var panelFamily = document.AddElement(new Family { Name = "Panel" });
+                var panelSymbol = document.AddElement(new FamilySymbol { Name = "Panel" });
+                panelSymbol.Family = panelFamily;
+                var panelInstance = document.AddElement(new FamilyInstance { Name = "P1", Symbol = panelSymbol, LevelId = level.Id, Location = new LocationPoint(new XYZ(5, 5, 10)) });
+                var panel = ElectricalElementCreator.Create3phPowerPanel(panelInstance.Id.IntegerValue, "P1", new Point(), 400);
+                var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(7, PhasesNumber.One, 230);
+                panel.AddElectricalCircuit(circuit);
+                circuit.CircuitNumber = "3";
+                circuit.CircuitDesignation = "L3";
+                var c16 = devicesController.GetProductModel(new SE_Acti9_iC60().Id).Devices.OfType<ICurveCircuitBreaker>()
+                    .Single(n => n.Product.PartNr == "A9F79116");
+                circuit.Devices.CreateCircuitBreakerInstance(c16);
+                circuit.Devices.CircuitBreakerDesignation = "QF3";
+                DocumentController.Create(document);
+
+                hostDevicesController.HostDevices(circuit.Devices);
+
+                var sets = HostDevicesController.GetDeviceInstancesSets(document, circuit.Id);
+                Assert.That(sets, Has.Count.EqualTo(1));
+                var set = sets[0];
+                string Text(string name) => set.LookupParameter(name).AsString();
+                Assert.That((set.LookupParameter("Device 1").AsInteger(), Text("Device 1 - Designation"), Text("Device 1 - PartNr"), Text("Device 1 - Name")),
+                    Is.EqualTo((1, "QF3", "A9F79116", c16.Product.Name)));
+                Assert.That(Text("Device 1 - Mass"), Is.EqualTo(c16.Product.Weight.ToString()));
+                Assert.That(set.LookupParameter("Device 2").AsInteger(), Is.EqualTo(0));
+                Assert.That((set.get_Parameter(SytaDorSharedParameters.Circuit_Designation.Guid).AsString(), set.get_Parameter(SytaDorSharedParameters.Panel_Name.Guid).AsString()),
+                    Is.EqualTo(("L3", "P1")));
+                Assert.That(set.LevelId, Is.EqualTo(level.Id));
+
+                var assembly = (AssemblyInstance)document.GetElement(panelInstance.AssemblyInstanceId);
+                Assert.That(assembly.Name, Is.EqualTo("P1"));
+                Assert.That(assembly.GetMemberIds(), Is.SupersetOf(new[] { panelInstance.Id }.Concat(set.GetSubComponentIds())));
+                Assert.That(set.GetSubComponentIds(), Has.Count.EqualTo(8));
+
+                // Hosting again reuses the instance; a new breaker designation reaches slot 1.
+                circuit.Devices.CircuitBreakerDesignation = "QF9";
+                hostDevicesController.HostDevices(circuit.Devices);
+                Assert.That(HostDevicesController.GetDeviceInstancesSets(document, circuit.Id), Is.EqualTo(new[] { set }));
+                Assert.That(Text("Device 1 - Designation"), Is.EqualTo("QF9"));
+            }
+            finally
+            {
+                ElectricalData.Destroy();
+            }
+        }
+
+        [TestCase(42, 120, 42.021)]
+        [TestCase(42, 12, 42.21)]
+        [TestCase(7, 5, 7.5)]
+        public void DeviceIdIsTheModelIdWithTheProductIdDigitsReversedAfterThePoint(int modelId, int productId, double expected)
+        {
+            var product = new Product { Id = productId, DbProductModel = new ProductModel { Id = modelId } };
+
+            Assert.That(new HostDevicesController().GetDeviceIdAsDouble(product), Is.EqualTo(expected));
+        }
+    }
+}
