@@ -10,7 +10,7 @@ namespace DraneDex.Model.Elements.Devices
     /// <summary>
     ///     Helper class for devices
     /// </summary>
-    public class DeviceHelper
+    public static class DeviceHelper
     {
         /// <summary>
         ///     Gets the switch neutral of a circuit breaker
@@ -18,7 +18,7 @@ namespace DraneDex.Model.Elements.Devices
         /// <param name="phasesNumber">The phases number of a circuit breaker</param>
         /// <param name="circuitBreaker">The circuit breaker</param>
         /// <returns>True if the circuit breaker has switch neutral</returns>
-        public static bool GetSwitchNeutral(PhasesNumber phasesNumber, AbstractElectricalDevice circuitBreaker)
+        public static bool GetSwitchNeutral(this PhasesNumber phasesNumber, AbstractElectricalDevice circuitBreaker)
         {
             // A missing breaker counts as having no switched neutral.
             if (circuitBreaker == null)
@@ -47,7 +47,7 @@ namespace DraneDex.Model.Elements.Devices
         /// </summary>
         /// <param name="device">The device</param>
         /// <returns>The full description of a device for a diagram view</returns>
-        public static string GetDescriptionForDiagramView(IDevice device)
+        public static string GetDescriptionForDiagramView(this IDevice device)
         {
             string unknownDescription = string.Empty;
 
@@ -108,7 +108,7 @@ namespace DraneDex.Model.Elements.Devices
         /// </summary>
         /// <param name="device">The device</param>
         /// <returns>The full description of a device for a power diagram</returns>
-        public static string GetDescriptionForDiagram(IDevice device)
+        public static string GetDescriptionForDiagram(this IDevice device)
         {
             // A null device gives a null title and then the empty string from the default case.
             var title = device?.Product.Type;
@@ -163,7 +163,7 @@ namespace DraneDex.Model.Elements.Devices
         /// </summary>
         /// <param name="device">The device</param>
         /// <returns>The device type</returns>
-        public static int GetDeviceTypeIndex(IDevice device)
+        public static int GetDeviceTypeIndex(this IDevice device)
         {
             // Case order matters here as well; both curve and trip unit breakers map to the same
             // device type.

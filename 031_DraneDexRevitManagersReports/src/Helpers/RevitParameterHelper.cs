@@ -51,28 +51,28 @@ public static class RevitParameterHelper
     /// These setters do nothing when the parameter is missing or read-only, so callers cannot tell
     /// whether a value was written.
     /// </summary>
-    public static void SetParameter(Element element, string parameterName, double value)
+    public static void SetParameter(this Element element, string parameterName, double value)
     {
         var p = element.LookupParameter(parameterName);
         if (p != null && !p.IsReadOnly)
             p.Set(value);
     }
 
-    public static void SetParameter(Element element, string parameterName, int value)
+    public static void SetParameter(this Element element, string parameterName, int value)
     {
         var p = element.LookupParameter(parameterName);
         if (p != null && !p.IsReadOnly)
             p.Set(value);
     }
 
-    public static void SetParameter(Element element, string parameterName, string value)
+    public static void SetParameter(this Element element, string parameterName, string value)
     {
         var p = element.LookupParameter(parameterName);
         if (p != null && !p.IsReadOnly)
             p.Set(value);
     }
 
-    public static void SetParameter(Element element, string parameterName, ElementId value)
+    public static void SetParameter(this Element element, string parameterName, ElementId value)
     {
         var p = element.LookupParameter(parameterName);
         if (p != null && !p.IsReadOnly)

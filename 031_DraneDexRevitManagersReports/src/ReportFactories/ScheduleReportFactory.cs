@@ -59,12 +59,12 @@ public class ScheduleReportFactory : ReportFactory<ScheduleItem>
 
     private static IRevitFamily GetReportHeaderFamily()
     {
-        return SytaDorElementFilter.GetFirstFilteredElement(SytaDorController.RevitFamiliesData.ScheduleReportHeaderFamilies, FilterMode.ByName, ReportDefinition.SchedulesSpecFilterStrings);
+        return SytaDorElementFilter.GetFirstFilteredElement(SytaDorController.RevitFamiliesData.ScheduleReportHeaderFamilies, FilterMode.And, ReportDefinition.SchedulesSpecFilterStrings);
     }
 
     private static IRevitFamily GetReportDataFamily()
     {
-        return SytaDorElementFilter.GetFirstFilteredElement(SytaDorController.RevitFamiliesData.ScheduleReportDataFamilies, FilterMode.ByName, ReportDefinition.SchedulesSpecFilterStrings);
+        return SytaDorElementFilter.GetFirstFilteredElement(SytaDorController.RevitFamiliesData.ScheduleReportDataFamilies, FilterMode.And, ReportDefinition.SchedulesSpecFilterStrings);
     }
 
     public override void BindHeaderToSource(ReportType reportType, FamilyInstance headerInstance, IElement owner)
@@ -103,13 +103,13 @@ public class ScheduleReportFactory : ReportFactory<ScheduleItem>
             return double.NaN;
         
         var size = bb.Max.Y - bb.Min.Y;
-        var defaultSize = ReportHelper.GetReportItemSize(dataInstance, Direction.Vertical);
+        var defaultSize = ReportHelper.GetReportItemSize(dataInstance, Direction.Down);
         return size > defaultSize ? size : double.NaN;
     }
 
     public override void SetItemSize(FamilyInstance dataInstance, double width)
     {
-        ReportHelper.SetReportItemDataWidth(dataInstance, Direction.Vertical, width);
+        ReportHelper.SetReportItemDataWidth(dataInstance, Direction.Down, width);
     }
 
     /// <summary>

@@ -58,5 +58,14 @@ namespace Autodesk.Revit.Creation
                 DB.Document.SetValue(instance, familyParameter, familyType);
             return instance;
         }
+
+        // A view-specific instance (an annotation or a title block) placed in the view.
+        public FamilyInstance NewFamilyInstance(XYZ origin, FamilySymbol symbol, View specView)
+        {
+            var instance = NewInstance(symbol, origin, null);
+            instance.OwnerViewId = specView.Id;
+            _document.AddBoundParameters(instance);
+            return instance;
+        }
     }
 }

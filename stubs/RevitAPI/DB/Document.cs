@@ -159,5 +159,17 @@ namespace Autodesk.Revit.DB
             else if (value is int integer) parameter.Set(integer);
             else if (value is double number) parameter.Set(number);
         }
+
+        // Stand-in only: an element of a category gets the project parameters bound to it by instance.
+        internal void AddBoundParameters(Element element)
+        {
+            var iterator = ParameterBindings.ForwardIterator();
+            while (iterator.MoveNext())
+            {
+                if (iterator.Current is InstanceBinding binding && binding.Categories.OfType<Category>().Any(n => n.Id == element.Category?.Id) &&
+                    element.Parameters.OfType<Parameter>().All(n => n.Definition != iterator.Key))
+                    element.Parameters.Insert(new Parameter(iterator.Key, new FamilyParameter(iterator.Key, true).StorageType));
+            }
+        }
     }
 }

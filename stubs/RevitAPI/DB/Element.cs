@@ -56,5 +56,7 @@ namespace Autodesk.Revit.DB
         public bool IsHidden(View view) => view.IsHidden(Id);
 
         public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
+
+        public ElementId OwnerViewId { get; internal set; } = ElementId.InvalidElementId;
     }
 }

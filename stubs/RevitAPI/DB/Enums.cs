@@ -50,7 +50,9 @@ namespace Autodesk.Revit.DB
         FLOOR_HEIGHTABOVELEVEL_PARAM = -1001254,
         PANEL_CONFIGURATION = -1140222,
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
-        RBS_ELEC_CIRCUIT_NAME = -1140156
+        RBS_ELEC_CIRCUIT_NAME = -1140156,
+        SHEET_WIDTH = -1005001,
+        SHEET_HEIGHT = -1005002
     }
 
     public enum BuiltInCategory

@@ -21,6 +21,20 @@ namespace DraneDex.Model.Interfaces.Electrical.Enums
     NurseCallDevices,
     SecurityDevices,
     TelephoneDevices,
-    Transformer
+    Transformer,
+    AdministrativeDevice,
+    NeutralBusDevice,
+    ProtectiveGroundBusDevice,
+    FunctionalGroundBusDevice,
+    CircuitBreakerDevice,
+    IndividualLightingDevice,
+    MainProtectiveDevice,
+    CircuitBreakerSignaller,
+    WirelessSensorDevice,
+    WiredSensingDevice,
+    AuxiliaryDevice,
+    AdditionalDevice,
+    CircuitBreakerAdditionalDevice,
+    AdditionalSignallingDevice
   }
 }

@@ -596,11 +596,11 @@ namespace DraneDex.RevitManagers.Reports.ReportFactories.PowerPanelSetters
                 // A missing parent panel or circuit writes 0 for both the three-phase flag and the
                 // phase index.
                 RevitParameterHelper.SetParameter(_headerInstance,
-                    ParametersAnnotation.SupplyPanel_ThreePhase, _parentPanel?.PowerElectrical.Phase == Phase.Symmetric ? 1 : 0);
+                    ParametersAnnotation.SupplyPanel_ThreePhase, _parentPanel?.PowerElectrical.Phase == Phase.L123 ? 1 : 0);
                 RevitParameterHelper.SetParameter(_headerInstance,
                     ParametersAnnotation.SupplyPanel_Phase, (int)(_parentPanel?.PowerElectrical.Phase ?? 0));
                 RevitParameterHelper.SetParameter(_headerInstance,
-                    ParametersAnnotation.ThreePhase, _electricalCircuit?.PowerElectrical.Phase == Phase.Symmetric ? 1 : 0);
+                    ParametersAnnotation.ThreePhase, _electricalCircuit?.PowerElectrical.Phase == Phase.L123 ? 1 : 0);
                 RevitParameterHelper.SetParameter(_headerInstance,
                     ParametersAnnotation.Phase, (int)(_electricalCircuit?.PowerElectrical.Phase ?? 0));
             }
@@ -658,7 +658,7 @@ namespace DraneDex.RevitManagers.Reports.ReportFactories.PowerPanelSetters
                 // Single-phase panels show the voltage rounded up. Otherwise the value is
                 // multiplied by √3 to get line voltage and rounded to the nearest 5: 230 gives
                 // 398.37, which becomes 400.
-                double roundedVoltage = _panelPower.PhasesNumber == PhasesNumber.Single
+                double roundedVoltage = _panelPower.PhasesNumber == PhasesNumber.One
                     ? Math.Ceiling(voltage)
                     : Math.Round(Math.Sqrt(3) * voltage / 5) * 5;
             
