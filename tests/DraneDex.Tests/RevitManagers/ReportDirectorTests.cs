@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
@@ -25,7 +26,7 @@ namespace DraneDex.Tests.RevitManagers
     /// <summary>
     /// 031's ReportDirector on a stand-in document: a panel's report laid out on its own sheets
     /// (header, then one column a circuit, a new sheet when the title block is full), refreshed
-    /// after its circuits change, and deleted.
+    /// after its circuits change, and deleted; a schedule's report, one row a schedule line.
     /// </summary>
     [TestFixture]
     public class ReportDirectorTests
@@ -92,6 +93,44 @@ namespace DraneDex.Tests.RevitManagers
             }
         }
 
+        [Test]
+        public void ScheduleReportShowsTheScheduleLinesRowByRowAndDropsTheRowsThatAreGone()
+        {
+            var document = new Document(new Application("2022"), "Project");
+            DocumentController.Create(document);
+            ElectricalManager.Check(document);
+            var viewSchedule = document.AddElement(new ViewSchedule { Name = "Panels" });
+            viewSchedule.ColumnHeadings.Add("Name");
+            viewSchedule.ColumnHeadings.Add("Count");
+            viewSchedule.Rows.Add(new List<string> { "Level 1", "" });
+            viewSchedule.Rows.Add(new List<string> { "P1", "2" });
+            viewSchedule.Rows.Add(new List<string> { "P2", "1" });
+            var sheetSymbol = AddTitleBlock(document, 0.4, 0.1);
+            var headerSymbol = AddAnnotationFamily(document, "Report_Header", 0.02, "Height");
+            var dataSymbol = AddAnnotationFamily(document, "Report_Data", 0.02, "Height", "Data 1", "Data 2");
+            document.EditFamily(dataSymbol.Family).FamilyManager.AddParameter(ParametersAnnotation.GroupHeader, BuiltInParameterGroup.PG_TEXT, ParameterType.YesNo, true);
+            var definition = new ReportDefinition(new Schedule(viewSchedule.Id.IntegerValue, viewSchedule.Name), ReportType.Schedule, Direction.Down)
+            {
+                HeaderSymbol = Symbol(headerSymbol), DataSymbol = Symbol(dataSymbol), FirstSheetSymbol = Symbol(sheetSymbol), NextSheetSymbol = Symbol(sheetSymbol)
+            };
+            var director = new ReportDirector();
+
+            director.CreateReport(definition);
+
+            var items = definition.Report.AllDataInstanceIds.Select(n => (FamilyInstance)document.GetElement(new ElementId(n))).ToList();
+            Assert.That(definition.Report.SheetInstanceIds, Has.Count.EqualTo(1));
+            Assert.That(items.Select(n => (n.LookupParameter("Data 1").AsString(), n.LookupParameter(ParametersAnnotation.GroupHeader).AsInteger())),
+                Is.EqualTo(new[] { ("Name", 0), ("Level 1", 1), ("P1", 0), ("P2", 0) }));
+            // Rows go down from the header, each as high as its family says.
+            Assert.That(items.Select(n => ((LocationPoint)n.Location).Point.Y), Is.EqualTo(new[] { 0.08, 0.06, 0.04, 0.02 }).Within(1e-9));
+
+            viewSchedule.Rows.RemoveAt(1);
+            director.RefreshReport(definition);
+
+            Assert.That(items[2].LookupParameter("Data 1").AsString(), Is.EqualTo("P2"));
+            Assert.That(document.GetElement(items[3].Id), Is.Null);
+        }
+
         private static RevitSymbol Symbol(FamilySymbol symbol) => new RevitSymbol(null, symbol.Id.IntegerValue, symbol.Name);
 
         private static FamilySymbol AddTitleBlock(Document document, double width, double height)
@@ -108,15 +147,16 @@ namespace DraneDex.Tests.RevitManagers
             return symbol;
         }
 
-        // A generic annotation family with a type width and text parameters, loaded from its family document.
-        private static FamilySymbol AddAnnotationFamily(Document document, string name, double width, params string[] textParameters)
+        // A generic annotation family with a type size (width, or the size parameter named) and text parameters, loaded from its family document.
+        private static FamilySymbol AddAnnotationFamily(Document document, string name, double size, params string[] textParameters)
         {
             var familyDocument = new Document(document.Application, name, true);
             familyDocument.OwnerFamily.FamilyCategory = Category.GetCategory(familyDocument, BuiltInCategory.OST_GenericAnnotation);
             var familyManager = familyDocument.FamilyManager;
             familyManager.NewType(name);
-            familyManager.Set(familyManager.AddParameter("Width", BuiltInParameterGroup.PG_GEOMETRY, ParameterType.Length, false), width);
-            foreach (var textParameter in textParameters)
+            var sizeParameter = textParameters.FirstOrDefault() == "Height" ? "Height" : "Width";
+            familyManager.Set(familyManager.AddParameter(sizeParameter, BuiltInParameterGroup.PG_GEOMETRY, ParameterType.Length, false), size);
+            foreach (var textParameter in textParameters.Where(n => n != sizeParameter))
                 familyManager.AddParameter(textParameter, BuiltInParameterGroup.PG_TEXT, ParameterType.Text, true);
             var family = familyDocument.LoadFamily(document);
             return (FamilySymbol)document.GetElement(family.GetFamilySymbolIds().Single());
