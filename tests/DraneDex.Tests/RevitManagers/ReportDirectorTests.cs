@@ -17,6 +17,7 @@ using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.Common.Families;
 using DraneDex.RevitData;
 using DraneDex.RevitManagers.Reports;
+using DraneDex.RevitManagers.Schedules;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.Engine;
 using NUnit.Framework;
@@ -53,6 +54,13 @@ namespace DraneDex.Tests.RevitManagers
                 };
                 network.C1.CircuitDesignation = "L1";
                 var director = new ReportDirector();
+
+                // Without a next-sheet family nothing is built and the reason is kept for the user.
+                var incomplete = new ReportDefinition(network.P2, ReportType.PowerPanelDistribution, Direction.Right) { HeaderSymbol = Symbol(headerSymbol), DataSymbol = Symbol(dataSymbol), FirstSheetSymbol = Symbol(sheetSymbol) };
+                director.CreateReport(incomplete);
+                Assert.That(incomplete.IsCreated, Is.False);
+                Assert.That(SytaDorController.ReportDirector.ReportErrors[incomplete], Is.EquivalentTo(new[] { ReportError.NotSelectedNextSheet }));
+                Assert.That(new FilteredElementCollector(document).OfClass(typeof(ViewSheet)).ToElements(), Is.Empty);
 
                 director.CreateReport(definition);
 
@@ -123,6 +131,8 @@ namespace DraneDex.Tests.RevitManagers
                 Is.EqualTo(new[] { ("Name", 0), ("Level 1", 1), ("P1", 0), ("P2", 0) }));
             // Rows go down from the header, each as high as its family says.
             Assert.That(items.Select(n => ((LocationPoint)n.Location).Point.Y), Is.EqualTo(new[] { 0.08, 0.06, 0.04, 0.02 }).Within(1e-9));
+
+            Assert.That(new ScheduleController().Schedules.Single().SheetInstanceIds, Is.EqualTo(definition.Report.SheetInstanceIds));
 
             viewSchedule.Rows.RemoveAt(1);
             director.RefreshReport(definition);
