@@ -41,6 +41,8 @@ namespace DraneDex.Tests.RevitManagers
                 var panelFamily = document.AddElement(new Family { Name = "Panel" });
                 var panelSymbol = document.AddElement(new FamilySymbol { Name = "Panel" });
                 panelSymbol.Family = panelFamily;
+                // The panel's body: 1 ft wide, 0.3 ft deep, 2 ft high, its back on the location point.
+                panelSymbol.Geometry.Add(new Solid(new XYZ(-0.5, 0, 0), new XYZ(0.5, 0.3, 2)));
                 var panelInstance = document.AddElement(new FamilyInstance { Name = "P1", Symbol = panelSymbol, LevelId = level.Id, Location = new LocationPoint(new XYZ(5, 5, 10)) });
                 var panel = ElectricalElementCreator.Create3phPowerPanel(panelInstance.Id.IntegerValue, "P1", new Point(), 400);
                 var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(7, PhasesNumber.One, 230);
@@ -66,6 +68,10 @@ namespace DraneDex.Tests.RevitManagers
                 Assert.That((set.get_Parameter(SytaDorSharedParameters.Circuit_Designation.Guid).AsString(), set.get_Parameter(SytaDorSharedParameters.Panel_Name.Guid).AsString()),
                     Is.EqualTo(("L3", "P1")));
                 Assert.That(set.LevelId, Is.EqualTo(level.Id));
+                // In the middle of the body, moved along the panel's width by slot: circuit 3 is
+                // two slots (of 1 mm) to the left.
+                var location = ((LocationPoint)set.Location).Point;
+                Assert.That(new[] { location.X, location.Y, location.Z }, Is.EqualTo(new[] { 5 - 2 / 304.8, 5.15, 11 }).Within(1e-9));
 
                 var assembly = (AssemblyInstance)document.GetElement(panelInstance.AssemblyInstanceId);
                 Assert.That(assembly.Name, Is.EqualTo("P1"));
