@@ -67,7 +67,14 @@ namespace DraneDex.RevitManagers.Reports
                 DeleteReport();
 
             var report = new Report(ReportDefinition);
-            DocumentController.ExecuteTransaction(() => PlaceItems(report, _reportFactory.GetReportItems()), TransactionNames.CreateElement);
+            DocumentController.ExecuteTransaction(() =>
+            {
+                // A report without rows still gets its first sheet and header.
+                var items = _reportFactory.GetReportItems();
+                if (!items.Any())
+                    CreateSheet(report);
+                PlaceItems(report, items);
+            }, TransactionNames.CreateElement);
             ReportDefinition.Report = report;
             return report;
         }
@@ -328,7 +335,7 @@ namespace DraneDex.RevitManagers.Reports
         /// </summary>
         private double GetSize(FamilyInstance familyInstance)
         {
-            var ownSize = familyInstance.LookupParameter(ReportDefinition.Direction == Direction.Down ? "Height" : "Width");
+            var ownSize = familyInstance.LookupParameter(ReportHelper.GetSizeParameterName(ReportDefinition.Direction));
             return ownSize != null && ownSize.AsDouble() > 0 ? ownSize.AsDouble() : ReportHelper.GetReportItemSize(familyInstance, ReportDefinition.Direction);
         }
     }

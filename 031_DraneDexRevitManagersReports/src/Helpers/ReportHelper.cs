@@ -78,7 +78,7 @@ public static class ReportHelper
         RevitParameterHelper.SetParameter(familyInstance, GetSizeParameterName(direction), width);
     }
 
-    private static string GetSizeParameterName(Direction direction)
+    internal static string GetSizeParameterName(Direction direction)
     {
         return direction == Direction.Down || direction == Direction.Up ? HeightParameterName : WidthParameterName;
     }
