@@ -143,7 +143,7 @@ namespace Autodesk.Revit.DB
                 foreach (var familyParameter in FamilyManager.GetParameters().Where(n => !n.IsInstance))
                     SetValue(symbol, familyParameter, familyType);
             }
-            family.FamilyCategory = OwnerFamily.FamilyCategory;
+            family.FamilyCategory = OwnerFamily.FamilyCategory ?? family.FamilyCategory;
         }
 
         // Stand-in only: puts the family parameter on the element with the type's value.
@@ -168,7 +168,7 @@ namespace Autodesk.Revit.DB
             {
                 if (iterator.Current is InstanceBinding binding && binding.Categories.OfType<Category>().Any(n => n.Id == element.Category?.Id) &&
                     element.Parameters.OfType<Parameter>().All(n => n.Definition != iterator.Key))
-                    element.Parameters.Insert(new Parameter(iterator.Key, new FamilyParameter(iterator.Key, true).StorageType));
+                    element.Parameters.Insert(new Parameter(iterator.Key, FamilyParameter.GetStorageType(iterator.Key)));
             }
         }
     }

@@ -22,9 +22,11 @@ namespace Autodesk.Revit.DB
         public Guid GUID => (Definition as ExternalDefinition)?.GUID ?? throw new InvalidOperationException("The parameter is not shared.");
 
         // Stand-in only: how a value of this parameter is stored, from its type (text when the type is not known).
-        internal StorageType StorageType =>
-            Definition.ParameterType == ParameterType.YesNo || Definition.ParameterType == ParameterType.Integer ? StorageType.Integer
-            : Definition.ParameterType == ParameterType.Number || Definition.ParameterType == ParameterType.Length ? StorageType.Double
+        internal StorageType StorageType => GetStorageType(Definition);
+
+        internal static StorageType GetStorageType(Definition definition) =>
+            definition.ParameterType == ParameterType.YesNo || definition.ParameterType == ParameterType.Integer ? StorageType.Integer
+            : definition.ParameterType == ParameterType.Number || definition.ParameterType == ParameterType.Length ? StorageType.Double
             : StorageType.String;
     }
 }

@@ -83,6 +83,13 @@ namespace DraneDex.Tests.RevitManagers
                 hostDevicesController.HostDevices(circuit.Devices);
                 Assert.That(HostDevicesController.GetDeviceInstancesSets(document, circuit.Id), Is.EqualTo(new[] { set }));
                 Assert.That(Text("Device 1 - Designation"), Is.EqualTo("QF9"));
+
+                // Designations and the assembly's name follow the circuit and the panel.
+                circuit.CircuitDesignation = "L7";
+                hostDevicesController.SetElectricalCircuitDesignation(circuit);
+                panel.Name = "P1a";
+                hostDevicesController.RenameAssembly(panel);
+                Assert.That((set.get_Parameter(SytaDorSharedParameters.Circuit_Designation.Guid).AsString(), assembly.Name), Is.EqualTo(("L7", "P1a")));
             }
             finally
             {
