@@ -12,14 +12,11 @@ namespace DraneDex.UI.LoadClassificationsSettings.ViewModel
     using System.Runtime.CompilerServices;
     using System.Windows.Input;
 
-    using DraneDex.ControllerProvider;
     using DraneDex.Model.Interfaces.Devices;
     using DraneDex.Model.Interfaces.Electrical;
-    using DraneDex.ResourceAccess.Common;
     using DraneDex.ServicePrograms.Logger;
     using DraneDex.UI.DeviceManager.Interfaces;
 
-    using DraneDex.Controllers.DeviceManager;
     using DraneDex.Model.Interfaces.Enums.Devices;
 
     /// <summary>
