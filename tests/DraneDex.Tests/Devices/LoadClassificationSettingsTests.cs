@@ -67,7 +67,7 @@ namespace DraneDex.Tests.Devices
             Assert.That(power.NeutralCore, Is.True);
         }
 
-        private static ILoadClassification AddLoadClassification(int id, string name)
+        internal static ILoadClassification AddLoadClassification(int id, string name)
         {
             var loadClassification = ElectricalElementCreator.CreateLoadClassification(id, name, null);
             ElectricalData.LoadClassifications.Add(loadClassification);
