@@ -36,7 +36,7 @@ namespace DraneDex.RevitManager.DataConverters.Common
                     AddAnnotationInstances(n, sheet);
                     
                     return sheet;
-                });
+                }).ToList();
             // Clears the cached annotation list so the next conversion reads the document again.
             _genericAnnotations = null;
             var sheetsData = new SheetsData(sheets);

@@ -4,6 +4,7 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Electrical;
 using DraneDex.Controllers;
+using DraneDex.Controllers.Locker;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Electrical;
@@ -36,18 +37,28 @@ namespace DraneDex.RevitManagers.CableRouting
                 n.ResetTraceConnectors();
             });
 
-            DocumentController.ExecuteTransaction(() =>
+            // The lengths go to Revit now, not into the queue UpdateLock keeps after a conversion.
+            bool updateLocked = UpdateLock.Locked;
+            UpdateLock.Unlock();
+            try
             {
-                foreach (var electricalCircuit in ElectricalData.ElectricalCircuits.Where(n => n.ElectricalPanel != null))
-                    Calculate(electricalCircuit, traceNetworkController);
-
-                foreach (var traceElement in traceElements)
+                DocumentController.ExecuteTransaction(() =>
                 {
-                    SytaDorController.UpdateController?.UpdateTraceElement(traceElement, nameof(ITraceElement.ElectricalCircuitsIds));
-                    SytaDorController.UpdateController?.UpdateTraceElement(traceElement, nameof(ITraceElement.ElectricalCircuitsNames));
-                    SytaDorController.UpdateController?.UpdateTraceElement(traceElement, nameof(ITraceElement.AllCablesSection));
-                }
-            }, TransactionNames.CableRouting);
+                    foreach (var electricalCircuit in ElectricalData.ElectricalCircuits.Where(n => n.ElectricalPanel != null))
+                        Calculate(electricalCircuit, traceNetworkController);
+
+                    foreach (var traceElement in traceElements)
+                    {
+                        SytaDorController.UpdateController?.UpdateTraceElement(traceElement, nameof(ITraceElement.ElectricalCircuitsIds));
+                        SytaDorController.UpdateController?.UpdateTraceElement(traceElement, nameof(ITraceElement.ElectricalCircuitsNames));
+                        SytaDorController.UpdateController?.UpdateTraceElement(traceElement, nameof(ITraceElement.AllCablesSection));
+                    }
+                }, TransactionNames.CableRouting);
+            }
+            finally
+            {
+                UpdateLock.SetLock(updateLocked);
+            }
         }
 
         /// <summary>
