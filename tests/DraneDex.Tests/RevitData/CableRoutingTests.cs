@@ -2,12 +2,14 @@ using System;
 using System.Linq;
 using Autodesk.Revit.DB;
 using DraneDex.Helpers.Revit.SharedParameters;
+using DraneDex.Controllers;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.Revit.Families;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters;
+using DraneDex.RevitManager.DataConverters.Common;
 using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManagers.CableRouting.TraceElements;
 using DraneDex.RevitManagers.Failures;
@@ -132,6 +134,36 @@ namespace DraneDex.Tests.RevitData
                 Is.EqualTo(new[] { TraceElementOrientation.Horizontal, TraceElementOrientation.Vertical, TraceElementOrientation.Inclined }));
             // Unjoined trays are networks of their own.
             Assert.That(TraceNetworkController.TraceNetworks.Count, Is.EqualTo(4));
+        }
+
+        [Test]
+        public void TraysLieInTheRoomsTheirEndsAndRunsAreIn()
+        {
+            // Rooms A, B and C side by side; a tray from A to C passes B, a riser stands in B.
+            AddRoom("A", 0);
+            AddRoom("B", 10);
+            AddRoom("C", 20);
+            SytaDorController.BuildingData = new BuildingDataConverter().Create();
+            var across = Document.Tray(new XYZ(5, 5, 2), new XYZ(25, 5, 2));
+            var inA = Document.Tray(new XYZ(2, 2, 2), new XYZ(4, 2, 2));
+            var riser = Document.Tray(new XYZ(15, 8, 0), new XYZ(15, 8, 3));
+
+            TraceNetworkConverter.CreateTraceNetworks();
+
+            string Rooms(Element tray) => string.Join(" ", TraceNetworkController.TraceNetworks
+                .Select(n => n.GetElement(tray.Id.IntegerValue)).OfType<TraceCableTrayConduit>().Single().Rooms.Select(n => n.Name));
+            Assert.That(new[] { Rooms(across), Rooms(inA), Rooms(riser) }, Is.EqualTo(new[] { "A C B", "A", "B" }));
+        }
+
+        /// <summary>
+        /// A 10 ft square room on level 0 from x = left.
+        /// </summary>
+        private void AddRoom(string name, double left)
+        {
+            var room = Document.Document.Create.NewRoom(Document.Level, new UV(left + 5, 5));
+            room.Name = name;
+            var corners = new[] { new XYZ(left, 0, 0), new XYZ(left + 10, 0, 0), new XYZ(left + 10, 10, 0), new XYZ(left, 10, 0) };
+            room.BoundarySegments.Add(corners.Select((n, i) => new BoundarySegment(Line.CreateBound(n, corners[(i + 1) % 4]))).ToList());
         }
 
         [Test]
