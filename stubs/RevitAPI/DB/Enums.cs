@@ -47,6 +47,7 @@ namespace Autodesk.Revit.DB
         FAMILY_SHARED = -1002055,
         IS_VISIBLE_PARAM = -1012101,
         FAMILY_CONTENT_PART_TYPE = -1140400,
+        SYMBOL_FAMILY_AND_TYPE_NAMES_PARAM = -1002050,
         // Electrical and cable-routing parameters (placeholder values)
         CURVE_ELEM_LENGTH = -1190001,
         RBE_VOLTAGE_VALUE = -1190002,

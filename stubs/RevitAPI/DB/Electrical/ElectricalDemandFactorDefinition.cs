@@ -1,4 +1,4 @@
-// Stand-in for Revit's API: ElectricalDemandFactorDefinition, a demand factor keeping its rule and bands.
+// Stand-in for Revit's API: ElectricalDemandFactorDefinition, a demand factor element keeping its rule, additional load and values.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -6,7 +6,7 @@ namespace Autodesk.Revit.DB.Electrical
 {
     public class ElectricalDemandFactorDefinition : Element
     {
-        private List<ElectricalDemandFactorValue> _values = new List<ElectricalDemandFactorValue>();
+        private IList<ElectricalDemandFactorValue> _values = new List<ElectricalDemandFactorValue>();
 
         public ElectricalDemandFactorRule RuleType { get; set; }
 
@@ -22,7 +22,7 @@ namespace Autodesk.Revit.DB.Electrical
             document.AddElement(new ElectricalDemandFactorDefinition
             {
                 Name = name,
-                Category = new Category(BuiltInCategory.OST_ElectricalDemandFactorDefinitions, "Electrical Demand Factor Definitions")
+                Category = Category.GetCategory(document, BuiltInCategory.OST_ElectricalDemandFactorDefinitions)
             });
     }
 }

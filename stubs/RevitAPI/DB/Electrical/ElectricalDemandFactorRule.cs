@@ -1,4 +1,4 @@
-// Stand-in for Revit's API: ElectricalDemandFactorRule, how a demand factor applies its values.
+// Stand-in for Revit's API: ElectricalDemandFactorRule, how a demand factor definition reads its values, with Revit's values.
 namespace Autodesk.Revit.DB.Electrical
 {
     public enum ElectricalDemandFactorRule

@@ -1,8 +1,12 @@
-// Stand-in for Revit's API: ElectricalDemandFactorValue, one band of a demand factor.
+// Stand-in for Revit's API: ElectricalDemandFactorValue, one row (range and factor) of a demand factor definition.
 namespace Autodesk.Revit.DB.Electrical
 {
     public class ElectricalDemandFactorValue
     {
+        public ElectricalDemandFactorValue()
+        {
+        }
+
         public ElectricalDemandFactorValue(double minRange, double maxRange, double factor)
         {
             MinRange = minRange;
@@ -14,6 +18,6 @@ namespace Autodesk.Revit.DB.Electrical
 
         public double MaxRange { get; set; }
 
-        public double Factor { get; set; }
+        public double Factor { get; set; } = 1;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Revit's API: ElectricalLoadClassification, a load classification naming its demand factor.
+// Stand-in for Revit's API: ElectricalLoadClassification, a load classification element pointing at its demand factor.
 namespace Autodesk.Revit.DB.Electrical
 {
     public class ElectricalLoadClassification : Element
@@ -9,7 +9,7 @@ namespace Autodesk.Revit.DB.Electrical
             document.AddElement(new ElectricalLoadClassification
             {
                 Name = name,
-                Category = new Category(BuiltInCategory.OST_ElectricalLoadClassifications, "Electrical Load Classifications")
+                Category = Category.GetCategory(document, BuiltInCategory.OST_ElectricalLoadClassifications)
             });
     }
 }
