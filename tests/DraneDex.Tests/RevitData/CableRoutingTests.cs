@@ -3,6 +3,8 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Controllers;
+using DraneDex.Controllers.Locker;
+using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
@@ -10,6 +12,7 @@ using DraneDex.Resources.Revit.Families;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters;
 using DraneDex.RevitManager.DataConverters.Common;
+using DraneDex.RevitManager.DataUpdater;
 using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManagers.CableRouting.TraceElements;
 using DraneDex.RevitManagers.Failures;
@@ -28,14 +31,31 @@ namespace DraneDex.Tests.RevitData
         private const double MillimetresPerFoot = 304.8;
 
         [Test]
-        public void CableLengthsOfTwoCircuitsFollowTheTrayRoute()
+        public void CableLengthsOfTwoCircuitsFollowTheTrayRouteAndReachTheDocument()
         {
+            // 025's update controller writes to C1's length parameters and T1's circuit list.
+            SytaDorController.UpdateController = new UpdateController();
+            var length = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length, StorageType.Double);
+            var inCableTray = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length_InCableTray, StorageType.Double);
+            var circuitIds = AddParameter(Document.T1, SytaDorSharedParameters.Ids_Refs, StorageType.String);
             Convert();
             TraceNetworkConverter.CreateTraceNetworks();
             var controller = new CableRoutingController();
             controller.AllServiceTypes();
 
-            controller.CalculateAll();
+            // As after a conversion in the host: updates locked (queued) until released.
+            bool updateLocked = UpdateLock.Locked;
+            StartConfiguration.IsRevitMode = true;
+            UpdateLock.Lock();
+            try
+            {
+                controller.CalculateAll();
+            }
+            finally
+            {
+                StartConfiguration.IsRevitMode = false;
+                UpdateLock.SetLock(updateLocked);
+            }
 
             var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
             var c2 = ElectricalData.GetElectricalCircuit(Document.C2.Id.IntegerValue);
@@ -49,6 +69,15 @@ namespace DraneDex.Tests.RevitData
             var t1 = (ITraceElement)TraceNetworkController.TraceNetworks.Single().GetElement(Document.T1.Id.IntegerValue);
             var cp2 = Document.CP2.Id.IntegerValue;
             Assert.That(t1.ElectricalCircuitsIds, Is.EqualTo($"#{c1.Id}##{c2.Id}##{cp2}#"));
+            Assert.That((length.AsDouble(), inCableTray.AsDouble(), circuitIds.AsString()), Is.EqualTo((14.0, 10.0, t1.ElectricalCircuitsIds)).Within(1e-9));
+        }
+
+        private static Parameter AddParameter(Element element, SharedParameterDefinition definition, StorageType storageType)
+        {
+            var parameter = new Parameter(new ExternalDefinition(definition.Guid.ToString(), definition.Guid), storageType,
+                storageType == StorageType.Double ? UnitTypeId.Millimeters : null);
+            element.Parameters.Insert(parameter);
+            return parameter;
         }
 
         [Test]
