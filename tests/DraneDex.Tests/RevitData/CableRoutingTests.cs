@@ -100,6 +100,25 @@ namespace DraneDex.Tests.RevitData
         }
 
         [Test]
+        public void PanelJoinedStraightToATrayIsReachedThroughThatJoint()
+        {
+            // P1's cable tray connector at (0, 3) is joined to T1's start: no 3 ft drop to P1.
+            var joint = new Connector(Document.P1) { Id = 2, Origin = new XYZ(0, 3, 0), Domain = Domain.DomainCableTrayConduit };
+            Document.P1.MEPModel.ConnectorManager.Connectors.Insert(joint);
+            foreach (Connector connector in Document.T1.ConnectorManager.Connectors)
+                if (connector.Id == 0) joint.ConnectTo(connector);
+            Convert();
+
+            TraceNetworkConverter.CreateTraceNetworks();
+            new CableRoutingController().CalculateAll();
+
+            var p1 = ElectricalData.GetElectricalPanel(Document.P1.Id.IntegerValue);
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+            Assert.That(TraceNetworkController.TraceNetworks.Single().GetElement(p1.Id), Is.SameAs(p1));
+            Assert.That((c1.CableLength, c1.CableLengthInCableTray), Is.EqualTo((11 * MillimetresPerFoot, 10 * MillimetresPerFoot)).Within(1e-6));
+        }
+
+        [Test]
         public void TreeCountsTheRunsItsRoutesShareOnceAndStarGivesEachItsCable()
         {
             // D4 joins T2 at (15, 3): 19 ft to P1, sharing 15 ft with D2's 24 ft route.
