@@ -2,12 +2,17 @@ using System;
 using System.Linq;
 using Autodesk.Revit.DB;
 using DraneDex.Helpers.Revit.SharedParameters;
+using DraneDex.Controllers;
+using DraneDex.Controllers.Locker;
+using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.Revit.Families;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters;
+using DraneDex.RevitManager.DataConverters.Common;
+using DraneDex.RevitManager.DataUpdater;
 using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManagers.CableRouting.TraceElements;
 using DraneDex.RevitManagers.Failures;
@@ -26,14 +31,31 @@ namespace DraneDex.Tests.RevitData
         private const double MillimetresPerFoot = 304.8;
 
         [Test]
-        public void CableLengthsOfTwoCircuitsFollowTheTrayRoute()
+        public void CableLengthsOfTwoCircuitsFollowTheTrayRouteAndReachTheDocument()
         {
+            // 025's update controller writes to C1's length parameters and T1's circuit list.
+            SytaDorController.UpdateController = new UpdateController();
+            var length = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length, StorageType.Double);
+            var inCableTray = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length_InCableTray, StorageType.Double);
+            var circuitIds = AddParameter(Document.T1, SytaDorSharedParameters.Ids_Refs, StorageType.String);
             Convert();
             TraceNetworkConverter.CreateTraceNetworks();
             var controller = new CableRoutingController();
             controller.AllServiceTypes();
 
-            controller.CalculateAll();
+            // As after a conversion in the host: updates locked (queued) until released.
+            bool updateLocked = UpdateLock.Locked;
+            StartConfiguration.IsRevitMode = true;
+            UpdateLock.Lock();
+            try
+            {
+                controller.CalculateAll();
+            }
+            finally
+            {
+                StartConfiguration.IsRevitMode = false;
+                UpdateLock.SetLock(updateLocked);
+            }
 
             var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
             var c2 = ElectricalData.GetElectricalCircuit(Document.C2.Id.IntegerValue);
@@ -47,6 +69,15 @@ namespace DraneDex.Tests.RevitData
             var t1 = (ITraceElement)TraceNetworkController.TraceNetworks.Single().GetElement(Document.T1.Id.IntegerValue);
             var cp2 = Document.CP2.Id.IntegerValue;
             Assert.That(t1.ElectricalCircuitsIds, Is.EqualTo($"#{c1.Id}##{c2.Id}##{cp2}#"));
+            Assert.That((length.AsDouble(), inCableTray.AsDouble(), circuitIds.AsString()), Is.EqualTo((14.0, 10.0, t1.ElectricalCircuitsIds)).Within(1e-9));
+        }
+
+        private static Parameter AddParameter(Element element, SharedParameterDefinition definition, StorageType storageType)
+        {
+            var parameter = new Parameter(new ExternalDefinition(definition.Guid.ToString(), definition.Guid), storageType,
+                storageType == StorageType.Double ? UnitTypeId.Millimeters : null);
+            element.Parameters.Insert(parameter);
+            return parameter;
         }
 
         [Test]
@@ -66,6 +97,25 @@ namespace DraneDex.Tests.RevitData
             Assert.That((c2.CableLength, c2.CableLengthInCableTray), Is.EqualTo((Math.Sqrt(20 * 20 + 2 * 2) * MillimetresPerFoot, 0.0)).Within(1e-6));
             FailureManager.ShowFailures(Document.Document);
             Assert.That(Document.Document.PostedFailures.Single().GetFailingElements(), Is.EqualTo(new[] { Document.D2.Id }));
+        }
+
+        [Test]
+        public void PanelJoinedStraightToATrayIsReachedThroughThatJoint()
+        {
+            // P1's cable tray connector at (0, 3) is joined to T1's start: no 3 ft drop to P1.
+            var joint = new Connector(Document.P1) { Id = 2, Origin = new XYZ(0, 3, 0), Domain = Domain.DomainCableTrayConduit };
+            Document.P1.MEPModel.ConnectorManager.Connectors.Insert(joint);
+            foreach (Connector connector in Document.T1.ConnectorManager.Connectors)
+                if (connector.Id == 0) joint.ConnectTo(connector);
+            Convert();
+
+            TraceNetworkConverter.CreateTraceNetworks();
+            new CableRoutingController().CalculateAll();
+
+            var p1 = ElectricalData.GetElectricalPanel(Document.P1.Id.IntegerValue);
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+            Assert.That(TraceNetworkController.TraceNetworks.Single().GetElement(p1.Id), Is.SameAs(p1));
+            Assert.That((c1.CableLength, c1.CableLengthInCableTray), Is.EqualTo((11 * MillimetresPerFoot, 10 * MillimetresPerFoot)).Within(1e-6));
         }
 
         [Test]
@@ -132,6 +182,36 @@ namespace DraneDex.Tests.RevitData
                 Is.EqualTo(new[] { TraceElementOrientation.Horizontal, TraceElementOrientation.Vertical, TraceElementOrientation.Inclined }));
             // Unjoined trays are networks of their own.
             Assert.That(TraceNetworkController.TraceNetworks.Count, Is.EqualTo(4));
+        }
+
+        [Test]
+        public void TraysLieInTheRoomsTheirEndsAndRunsAreIn()
+        {
+            // Rooms A, B and C side by side; a tray from A to C passes B, a riser stands in B.
+            AddRoom("A", 0);
+            AddRoom("B", 10);
+            AddRoom("C", 20);
+            SytaDorController.BuildingData = new BuildingDataConverter().Create();
+            var across = Document.Tray(new XYZ(5, 5, 2), new XYZ(25, 5, 2));
+            var inA = Document.Tray(new XYZ(2, 2, 2), new XYZ(4, 2, 2));
+            var riser = Document.Tray(new XYZ(15, 8, 0), new XYZ(15, 8, 3));
+
+            TraceNetworkConverter.CreateTraceNetworks();
+
+            string Rooms(Element tray) => string.Join(" ", TraceNetworkController.TraceNetworks
+                .Select(n => n.GetElement(tray.Id.IntegerValue)).OfType<TraceCableTrayConduit>().Single().Rooms.Select(n => n.Name));
+            Assert.That(new[] { Rooms(across), Rooms(inA), Rooms(riser) }, Is.EqualTo(new[] { "A C B", "A", "B" }));
+        }
+
+        /// <summary>
+        /// A 10 ft square room on level 0 from x = left.
+        /// </summary>
+        private void AddRoom(string name, double left)
+        {
+            var room = Document.Document.Create.NewRoom(Document.Level, new UV(left + 5, 5));
+            room.Name = name;
+            var corners = new[] { new XYZ(left, 0, 0), new XYZ(left + 10, 0, 0), new XYZ(left + 10, 10, 0), new XYZ(left, 10, 0) };
+            room.BoundarySegments.Add(corners.Select((n, i) => new BoundarySegment(Line.CreateBound(n, corners[(i + 1) % 4]))).ToList());
         }
 
         [Test]
