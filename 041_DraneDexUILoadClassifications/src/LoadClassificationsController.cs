@@ -174,7 +174,7 @@ namespace DraneDex.UI.LoadClassifications
 
         private static string GetInputName(IList<string> existNames, string newNameTemplate)
         {
-            var window = new EditStringWindow(EditStringWindowMode.Creating, newNameTemplate, existNames);
+            var window = new EditStringWindow(EditStringWindowMode.Name, newNameTemplate, existNames);
             window.ShowDialog();
             // A cancelled dialog gives an empty string, which callers treat as cancel.
             if (!window.Result)
@@ -276,7 +276,7 @@ namespace DraneDex.UI.LoadClassifications
                 // Unlike Create and Copy, this does not check the dialog result. It relies on the
                 // returned value equalling the current name or an existing name for the change to
                 // be refused.
-                var window = new EditStringWindow(EditStringWindowMode.Renaming, element.Name, elementNames);
+                var window = new EditStringWindow(EditStringWindowMode.Rename, element.Name, elementNames);
                 window.ShowDialog();
 
                 string newName = window.Value;

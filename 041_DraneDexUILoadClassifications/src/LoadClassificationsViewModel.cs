@@ -16,7 +16,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using DraneDex.Controllers.SytaDorController;
+using static DraneDex.Controllers.SytaDorController;
 using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
@@ -266,22 +266,22 @@ namespace DraneDex.UI.LoadClassifications
         /// </summary>
         private void RefreshDemandFactorOptionsComboBox(DemandFactorOptions value)
         {
-            // Two calculation options share each combobox entry, so Table and SpecialValue both
-            // show as SpecialValueTable, and Equation and Graphic both show as EquationGraphic.
+            // Two calculation options share each combobox entry, so QuantityTable and its per-portion
+            // form both show as QuantityTable, and LoadTable and its per-portion form both show as LoadTable.
             switch (value)
             {
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.NotDefined:
-                    DemandFactorOptionsComboBox = Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.NotDefined;
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Constant:
+                    DemandFactorOptionsComboBox = Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.Constant;
                     break;
 
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.SpecialValue:
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Table:
-                    DemandFactorOptionsComboBox = Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.SpecialValueTable;
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.QuantityTable:
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.QuantityTablePerPortion:
+                    DemandFactorOptionsComboBox = Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.QuantityTable;
                     break;
 
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Equation:
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Graphic:
-                    DemandFactorOptionsComboBox = Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.EquationGraphic;
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.LoadTable:
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.LoadTablePerPortion:
+                    DemandFactorOptionsComboBox = Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.LoadTable;
                     break;
             }
         }
@@ -345,20 +345,20 @@ namespace DraneDex.UI.LoadClassifications
             // Intern
             switch (SelectedDemandFactor.CalculateOptions)
             {
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.NotDefined:
-                    if (value != Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.NotDefined)
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Constant:
+                    if (value != Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.Constant)
                         SetDemandFactorOptions(value);
                     break;
 
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.SpecialValue:
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Table:
-                    if (value != Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.SpecialValueTable)
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.QuantityTable:
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.QuantityTablePerPortion:
+                    if (value != Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.QuantityTable)
                         SetDemandFactorOptions(value);
                     break;
 
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Equation:
-                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.Graphic:
-                    if (value != Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.EquationGraphic)
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.LoadTable:
+                case Model.Interfaces.Electrical.Enums.DemandFactorOptions.LoadTablePerPortion:
+                    if (value != Model.Interfaces.Electrical.Enums.DemandFactorOptionsComboBox.LoadTable)
                         SetDemandFactorOptions(value);
                     break;
             }
@@ -371,8 +371,8 @@ namespace DraneDex.UI.LoadClassifications
         /// </summary>
         private void SetDemandFactorOptions(DemandFactorOptionsComboBox value)
         {
-            SelectedDemandFactor.CalculateOptions = value;
-            DemandFactorOptions = value;
+            SelectedDemandFactor.CalculateOptions = (DemandFactorOptions)value;
+            DemandFactorOptions = (DemandFactorOptions)value;
 
             // Set global changes
             ElementChangesController.AddChangedElement(SelectedDemandFactor.Id, typeof(SytaDorDemandFactor));

@@ -27,8 +27,8 @@ namespace DraneDex.UI.LoadClassifications.Views
 
             // Headers follow the option at construction only; later mode switches update the bound
             // view-model headers, not this dictionary.
-            var commonValueQuantity = demandFactor.CalculateOptions == DemandFactorOptions.ByLoadTotalAtOnePercentage ||
-                          demandFactor.CalculateOptions == DemandFactorOptions.ByLoadIncrementallyForEachRange;
+            var commonValueQuantity = demandFactor.CalculateOptions == DemandFactorOptions.LoadTable ||
+                          demandFactor.CalculateOptions == DemandFactorOptions.LoadTablePerPortion;
 
             _headers = new Dictionary<string, string>
             {

@@ -4,6 +4,7 @@ using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.Common.UserInterface;
 using DraneDex.Resources.Common.DemandFactor;
+using DemandFactorOptions = DraneDex.Model.Interfaces.Electrical.Enums.DemandFactorOptions;
 using DraneDex.Resources.View.Base.ViewModels;
 using DraneDex.RevitData;
 
@@ -33,8 +34,8 @@ namespace DraneDex.UI.LoadClassifications.Views
 
             // Only the two incremental options count as per-range; every other option, including
             // unknown ones, starts as total-at-one-percentage.
-            PerPortion = demandFactor.CalculateOptions == DemandFactorOptions.ByLoadIncrementallyForEachRange ||
-                         demandFactor.CalculateOptions == DemandFactorOptions.ByQuantityIncrementallyForEachRange;
+            PerPortion = demandFactor.CalculateOptions == DemandFactorOptions.LoadTablePerPortion ||
+                         demandFactor.CalculateOptions == DemandFactorOptions.QuantityTablePerPortion;
             TotalAtOnePercentage = !PerPortion;
 
             // Description and headers are set straight from the stored option because the
@@ -159,17 +160,17 @@ namespace DraneDex.UI.LoadClassifications.Views
                 OnPropertyChanged(nameof(PerPortion));
                 if (value)
                 {
-                    if (_demandFactor.CalculateOptions == DemandFactorOptions.ByLoadTotalAtOnePercentage)
-                        DemandFactorOptions = DemandFactorOptions.ByLoadIncrementallyForEachRange;
-                    else if (_demandFactor.CalculateOptions == DemandFactorOptions.ByQuantityTotalAtOnePercentage)
-                        DemandFactorOptions = DemandFactorOptions.ByQuantityIncrementallyForEachRange;
+                    if (_demandFactor.CalculateOptions == DemandFactorOptions.LoadTable)
+                        DemandFactorOptions = DemandFactorOptions.LoadTablePerPortion;
+                    else if (_demandFactor.CalculateOptions == DemandFactorOptions.QuantityTable)
+                        DemandFactorOptions = DemandFactorOptions.QuantityTablePerPortion;
                 }
                 else
                 {
-                    if (_demandFactor.CalculateOptions == DemandFactorOptions.ByLoadIncrementallyForEachRange)
-                        DemandFactorOptions = DemandFactorOptions.ByLoadTotalAtOnePercentage;
-                    else if (_demandFactor.CalculateOptions == DemandFactorOptions.ByQuantityIncrementallyForEachRange)
-                        DemandFactorOptions = DemandFactorOptions.ByQuantityTotalAtOnePercentage;
+                    if (_demandFactor.CalculateOptions == DemandFactorOptions.LoadTablePerPortion)
+                        DemandFactorOptions = DemandFactorOptions.LoadTable;
+                    else if (_demandFactor.CalculateOptions == DemandFactorOptions.QuantityTablePerPortion)
+                        DemandFactorOptions = DemandFactorOptions.QuantityTable;
                 }
 
                 // Keeps the two radio-style flags mutually exclusive.
@@ -207,16 +208,16 @@ namespace DraneDex.UI.LoadClassifications.Views
         {
             switch (value)
             {
-                case DemandFactorOptions.ByQuantityTotalAtOnePercentage:
+                case DemandFactorOptions.QuantityTable:
                     Description = DemandFactorDescriptions.ExampleByQuantityTotalAtOnePercentage;
                     break;
-                case DemandFactorOptions.ByLoadTotalAtOnePercentage:
+                case DemandFactorOptions.LoadTable:
                     Description = DemandFactorDescriptions.ExampleByLoadTotalAtOnePercentage;
                     break;
-                case DemandFactorOptions.ByQuantityIncrementallyForEachRange:
+                case DemandFactorOptions.QuantityTablePerPortion:
                     Description = DemandFactorDescriptions.ExampleByQuantityIncrementallyForEachRange;
                     break;
-                case DemandFactorOptions.ByLoadIncrementallyForEachRange:
+                case DemandFactorOptions.LoadTablePerPortion:
                     Description = DemandFactorDescriptions.ExampleByLoadIncrementallyForEachRange;
                     break;
                 default:
@@ -233,8 +234,8 @@ namespace DraneDex.UI.LoadClassifications.Views
         {
             switch (value)
             {
-                case DemandFactorOptions.ByQuantityTotalAtOnePercentage:
-                case DemandFactorOptions.ByQuantityIncrementallyForEachRange:
+                case DemandFactorOptions.QuantityTable:
+                case DemandFactorOptions.QuantityTablePerPortion:
                     ColumnMinRange = ColumnNames.QuantityGreaterThen;
                     ColumnMaxRange = ColumnNames.QuantityLessThen;
                     break;
