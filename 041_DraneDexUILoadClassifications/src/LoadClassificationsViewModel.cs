@@ -212,7 +212,7 @@ namespace DraneDex.UI.LoadClassifications
             _idsChangedLoadClassifications.Add(SelectedLoadClassification.Id);
 
             // Set global changes
-            ElementChangesController.AddChangedElement(SelectedLoadClassification.Id, typeof(SytaDorLoadClassification));
+            ElementChangesController.AddChangedElement(SelectedLoadClassification.Id, typeof(ILoadClassification));
 
             // Reset colors before update
             ResetColors();
@@ -367,7 +367,7 @@ namespace DraneDex.UI.LoadClassifications
         /// <summary>
         /// Stores the combobox value as the factor's calculation option. It then mirrors it into
         /// DemandFactorOptions, which switches the content area, and records the factor as changed
-        /// under SytaDorDemandFactor.
+        /// as an IDemandFactor.
         /// </summary>
         private void SetDemandFactorOptions(DemandFactorOptionsComboBox value)
         {
@@ -375,7 +375,7 @@ namespace DraneDex.UI.LoadClassifications
             DemandFactorOptions = (DemandFactorOptions)value;
 
             // Set global changes
-            ElementChangesController.AddChangedElement(SelectedDemandFactor.Id, typeof(SytaDorDemandFactor));
+            ElementChangesController.AddChangedElement(SelectedDemandFactor.Id, typeof(IDemandFactor));
         }
 
         public bool IsEnabledButtonDeleteLoadClassification

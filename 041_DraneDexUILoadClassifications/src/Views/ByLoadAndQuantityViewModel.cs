@@ -189,8 +189,9 @@ namespace DraneDex.UI.LoadClassifications.Views
         }
 
         /// <summary>
-        /// Setting this writes through to the model and refreshes description and headers; the
-        /// constructor never sets it, so the getter stays at the default until the mode is toggled.
+        /// Setting this writes through to the model, records the factor as changed and refreshes
+        /// description and headers; the constructor never sets it, so the getter stays at the
+        /// default until the mode is toggled.
         /// </summary>
         public DemandFactorOptions DemandFactorOptions
         {
@@ -199,6 +200,7 @@ namespace DraneDex.UI.LoadClassifications.Views
             {
                 _demandFactorOptions = value;
                 _demandFactor.CalculateOptions = value;
+                ElementChangesController.AddChangedElement(_demandFactor.Id, typeof(IDemandFactor));
                 SetDescription(value);
                 SetColumnNames(value);
             }
