@@ -24,9 +24,8 @@ namespace ServicePrograms.NetworkRequests
             get
             {
                 var assembly = Assembly.GetExecutingAssembly();
-                // CodeBase is a file URI; removing the scheme prefix leaves a plain path for
-                // Path.GetDirectoryName.
-                string codeBase = assembly.CodeBase.Replace("file:///", string.Empty);
+                // CodeBase is a file URI; its local path is a plain path for Path.GetDirectoryName.
+                string codeBase = new Uri(assembly.CodeBase).LocalPath;
 
                 return Path.GetDirectoryName(codeBase);
             }
@@ -55,6 +54,7 @@ namespace ServicePrograms.NetworkRequests
             var oldFilePath = Path.Combine(ExecutingAssemblyDirectory, "proxy.json");
             if (File.Exists(oldFilePath))
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(SytaDorController.ProxySettingPath));
                 File.Move(oldFilePath, SytaDorController.ProxySettingPath);
             }
             var filePath = SytaDorController.ProxySettingPath;
@@ -146,6 +146,7 @@ namespace ServicePrograms.NetworkRequests
                     EncryptedPassword = encryptedPassword
                 };
                 var jsonContent = JsonConvert.SerializeObject(proxySettings);
+                Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                 File.WriteAllText(filePath, jsonContent, Encoding.UTF8);
                 // Saved values are not applied to the running session until SetProxy runs again,
                 // so a restart is flagged.
