@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -12,8 +13,13 @@ namespace DraneDex.Curves.Api
 {
     public class CurveClient
     {
-        private const string RequestUrl =
+        private const string DefaultRequestUrl =
             "https://ect.se.com/CBT/Services/CoordinationCurveService.svc/GetCurves";
+
+        /// <summary>
+        /// The curve service's address: appSettings "CurveServiceUrl", else the service's own.
+        /// </summary>
+        private static string RequestUrl => ConfigurationManager.AppSettings["CurveServiceUrl"] ?? DefaultRequestUrl;
         
         public static async Task<CurveResponse> GetCurveResult(CurveRequest curveRequest)
         {

@@ -1,6 +1,5 @@
 using System;
 using DraneDex.Model.Interfaces.Devices;
-using DraneDex.Plugins.Common.PlotUtils;
 
 namespace DraneDex.Curves.Plot
 {

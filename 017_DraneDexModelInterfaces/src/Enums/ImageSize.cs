@@ -10,6 +10,11 @@ namespace DraneDex.Model.Interfaces.Enums
     /// </summary>
     Image16x16,
 
-    Image32x32
+    Image32x32,
+
+    /// <summary>
+    /// Tree and list items; drawn from the 32x32 images.
+    /// </summary>
+    Medium
   }
 }

@@ -1,5 +1,4 @@
 using DraneDex.Model.Interfaces.Devices;
-using DraneDex.Plugins.Common.PlotUtils;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading.Tasks;
+using DraneDex.Curves.Api;
+using DraneDex.Curves.Plot.Requests;
+using DraneDex.Model.Interfaces.Devices;
+using DraneDex.Model.Interfaces.Electrical;
+using DraneDex.ServicePrograms.Logger;
+using OxyPlot;
+using OxyPlot.Axes;
+using OxyPlot.Series;
+
+namespace DraneDex.Curves.Plot.ViewModel
+{
+    /// <summary>
+    /// Trip curves of the breakers below a power electrical: for a panel, the breakers of its
+    /// circuits; otherwise its own breaker. The curves come from the curve service and fill
+    /// PlotModel with one series per breaker (current in A against time in s, both logarithmic).
+    /// </summary>
+    public class CurvesViewModel
+    {
+        public CurvesViewModel(IPowerElectrical powerElectrical)
+        {
+            var panel = powerElectrical.ReferenceAsElectricalPanel;
+            PowerElectricals = new ObservableCollection<IPowerElectrical>(panel != null
+                ? panel.ElectricalCircuits.Select(n => n.PowerElectrical).Where(n => n != null)
+                : new[] { powerElectrical });
+
+            PlotModel = new PlotModel { Title = powerElectrical.Name };
+            PlotModel.Axes.Add(new LogarithmicAxis { Position = AxisPosition.Bottom, Title = "I, A", MajorGridlineStyle = LineStyle.Solid });
+            PlotModel.Axes.Add(new LogarithmicAxis { Position = AxisPosition.Left, Title = "t, s", MajorGridlineStyle = LineStyle.Solid });
+
+            CurvesPlotController.RefreshCurves = () => CurvesLoading = RefreshCurves();
+            // A trip unit setting moved on a slider is kept in its container's devices.
+            CurvesPlotController.RefreshTripUnitSettings = electricalDeviceContainer => electricalDeviceContainer.RefreshDevicesAsJson();
+            CurvesLoading = RefreshCurves();
+        }
+
+        public ObservableCollection<IPowerElectrical> PowerElectricals { get; }
+
+        public PlotModel PlotModel { get; }
+
+        /// <summary>
+        /// The latest request for curves; it completes once PlotModel holds its answer.
+        /// </summary>
+        public Task CurvesLoading { get; private set; }
+
+        private IEnumerable<ISwitchDisconnectorInstance> GetCircuitBreakerInstances() =>
+            PowerElectricals
+                .Select(n => n.ReferenceElectrical?.Devices?.CircuitBreakerInstance)
+                .Where(n => n != null);
+
+        /// <summary>
+        /// Requests the curves of the current breaker settings and replaces the plotted series.
+        /// Service errors are logged and leave the plot as it was.
+        /// </summary>
+        private async Task RefreshCurves()
+        {
+            CurvesPlotController.AllowRefresh = false;
+            try
+            {
+                var request = CircuitBreakersRequest.GetCircuitBreakerRequest(GetCircuitBreakerInstances().ToList());
+                if (!request.Cbs.Any()) return;
+
+                var response = await CurveClient.GetCurveResult(request);
+                var results = response?.GetCurvesResult ?? new List<Api.Response.CurvesResult>();
+
+                lock (PlotModel.SyncRoot)
+                {
+                    PlotModel.Series.Clear();
+                    foreach (var cb in request.Cbs)
+                    {
+                        var result = results.FirstOrDefault(n => n.Id == cb.Id);
+                        if (result?.Points == null) continue;
+
+                        var series = new LineSeries
+                        {
+                            Title = $"{cb.Range} {cb.ProtectionDesignation}{cb.Rating}",
+                            Tag = cb.Owner
+                        };
+                        series.Points.AddRange(result.Points.Select(n => new DataPoint(n.X, n.Y)));
+                        PlotModel.Series.Add(series);
+                    }
+                }
+                PlotModel.InvalidatePlot(true);
+            }
+            catch (Exception exception)
+            {
+                Logger.Error(exception);
+            }
+            finally
+            {
+                CurvesPlotController.AllowRefresh = true;
+            }
+        }
+    }
+}
