@@ -54,8 +54,16 @@ public class WebInstallerViewModel : INotifyPropertyChanged
             var distribFilePatch = Task.Run(this.GetUpdateDistrib);
             distribFilePatch.GetAwaiter().OnCompleted(() =>
             {
-                this._installFile = distribFilePatch.Result;
-                this.StartInstall();
+                // A failed download surfaces here, when its result is read.
+                try
+                {
+                    this._installFile = distribFilePatch.Result;
+                    this.StartInstall();
+                }
+                catch (Exception e)
+                {
+                    MessageBox.Show(e.InnerException?.Message ?? e.Message);
+                }
             });
         }
         catch (Exception e)
@@ -113,9 +121,9 @@ public class WebInstallerViewModel : INotifyPropertyChanged
 
     private string _installFile;
 
-    private const string UpdateUrl = "https://updates.example/api/v1/update";
+    private static string UpdateUrl => CheckVersion.UpdateServerUrl + "update";
 
-    private const string UpdateBetaUrl = "https://updates.example/api/v1/update/beta";
+    private static string UpdateBetaUrl => CheckVersion.UpdateServerUrl + "update/beta";
 
     private string _message;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -9,7 +10,12 @@ namespace DraneDex.ServicePrograms.About.Versions
 {
     public static class CheckVersion
     {
-        private const string CheckVersionUrl = "https://updates.example/api/v1/getversion";
+        private const string DefaultUpdateServerUrl = "https://updates.example/api/v1/";
+
+        /// <summary>
+        /// The update server's address: appSettings "UpdateServerUrl", else the server's own.
+        /// </summary>
+        private static string CheckVersionUrl => (ConfigurationManager.AppSettings["UpdateServerUrl"] ?? DefaultUpdateServerUrl) + "getversion";
 
         public static async Task<IList<VersionDto>> GetNewerVersions(Version version)
         {
