@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using DraneDex.Curves.Api;
 using DraneDex.Curves.Plot.Requests;
-using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.ServicePrograms.Logger;
 using OxyPlot;
@@ -23,14 +22,8 @@ namespace DraneDex.Curves.Plot.ViewModel
     {
         public CurvesViewModel(IPowerElectrical powerElectrical)
         {
-            var panel = powerElectrical.ReferenceAsElectricalPanel;
-            PowerElectricals = new ObservableCollection<IPowerElectrical>(panel != null
-                ? panel.ElectricalCircuits.Select(n => n.PowerElectrical).Where(n => n != null)
-                : new[] { powerElectrical });
-
-            PlotModel = new PlotModel { Title = powerElectrical.Name };
-            PlotModel.Axes.Add(new LogarithmicAxis { Position = AxisPosition.Bottom, Title = "I, A", MajorGridlineStyle = LineStyle.Solid });
-            PlotModel.Axes.Add(new LogarithmicAxis { Position = AxisPosition.Left, Title = "t, s", MajorGridlineStyle = LineStyle.Solid });
+            PowerElectricals = GetPowerElectricals(powerElectrical);
+            PlotModel = CreatePlotModel(powerElectrical);
 
             CurvesPlotController.RefreshCurves = () => CurvesLoading = RefreshCurves();
             // A trip unit setting moved on a slider is kept in its container's devices.
@@ -47,13 +40,58 @@ namespace DraneDex.Curves.Plot.ViewModel
         /// </summary>
         public Task CurvesLoading { get; private set; }
 
-        private IEnumerable<ISwitchDisconnectorInstance> GetCircuitBreakerInstances() =>
-            PowerElectricals
-                .Select(n => n.ReferenceElectrical?.Devices?.CircuitBreakerInstance)
-                .Where(n => n != null);
+        internal static ObservableCollection<IPowerElectrical> GetPowerElectricals(IPowerElectrical powerElectrical)
+        {
+            var panel = powerElectrical.ReferenceAsElectricalPanel;
+            return new ObservableCollection<IPowerElectrical>(panel != null
+                ? panel.ElectricalCircuits.Select(n => n.PowerElectrical).Where(n => n != null)
+                : new[] { powerElectrical });
+        }
+
+        internal static PlotModel CreatePlotModel(IPowerElectrical powerElectrical)
+        {
+            var plotModel = new PlotModel { Title = powerElectrical.Name };
+            plotModel.Axes.Add(new LogarithmicAxis { Position = AxisPosition.Bottom, Title = "I, A", MajorGridlineStyle = LineStyle.Solid });
+            plotModel.Axes.Add(new LogarithmicAxis { Position = AxisPosition.Left, Title = "t, s", MajorGridlineStyle = LineStyle.Solid });
+            return plotModel;
+        }
 
         /// <summary>
-        /// Requests the curves of the current breaker settings and replaces the plotted series.
+        /// Requests the curves of the breakers' current settings and replaces the plotted series.
+        /// </summary>
+        internal static async Task LoadCurves(PlotModel plotModel, IEnumerable<IPowerElectrical> powerElectricals)
+        {
+            var circuitBreakerInstances = powerElectricals
+                .Select(n => n.ReferenceElectrical?.Devices?.CircuitBreakerInstance)
+                .Where(n => n != null)
+                .ToList();
+            var request = CircuitBreakersRequest.GetCircuitBreakerRequest(circuitBreakerInstances);
+            if (!request.Cbs.Any()) return;
+
+            var response = await CurveClient.GetCurveResult(request).ConfigureAwait(false);
+            var results = response?.GetCurvesResult ?? new List<Api.Response.CurvesResult>();
+
+            lock (plotModel.SyncRoot)
+            {
+                plotModel.Series.Clear();
+                foreach (var cb in request.Cbs)
+                {
+                    var result = results.FirstOrDefault(n => n.Id == cb.Id);
+                    if (result?.Points == null) continue;
+
+                    var series = new LineSeries
+                    {
+                        Title = $"{cb.Range} {cb.ProtectionDesignation}{cb.Rating}",
+                        Tag = cb.Owner
+                    };
+                    series.Points.AddRange(result.Points.Select(n => new DataPoint(n.X, n.Y)));
+                    plotModel.Series.Add(series);
+                }
+            }
+            plotModel.InvalidatePlot(true);
+        }
+
+        /// <summary>
         /// Service errors are logged and leave the plot as it was.
         /// </summary>
         private async Task RefreshCurves()
@@ -61,30 +99,7 @@ namespace DraneDex.Curves.Plot.ViewModel
             CurvesPlotController.AllowRefresh = false;
             try
             {
-                var request = CircuitBreakersRequest.GetCircuitBreakerRequest(GetCircuitBreakerInstances().ToList());
-                if (!request.Cbs.Any()) return;
-
-                var response = await CurveClient.GetCurveResult(request);
-                var results = response?.GetCurvesResult ?? new List<Api.Response.CurvesResult>();
-
-                lock (PlotModel.SyncRoot)
-                {
-                    PlotModel.Series.Clear();
-                    foreach (var cb in request.Cbs)
-                    {
-                        var result = results.FirstOrDefault(n => n.Id == cb.Id);
-                        if (result?.Points == null) continue;
-
-                        var series = new LineSeries
-                        {
-                            Title = $"{cb.Range} {cb.ProtectionDesignation}{cb.Rating}",
-                            Tag = cb.Owner
-                        };
-                        series.Points.AddRange(result.Points.Select(n => new DataPoint(n.X, n.Y)));
-                        PlotModel.Series.Add(series);
-                    }
-                }
-                PlotModel.InvalidatePlot(true);
+                await LoadCurves(PlotModel, PowerElectricals);
             }
             catch (Exception exception)
             {
