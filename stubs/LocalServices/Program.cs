@@ -47,7 +47,8 @@ namespace LocalServices
             Console.WriteLine($"  <add key=\"UpdateServerUrl\" value=\"{server.UpdateServerUrl}\" />");
             Console.WriteLine($"  <add key=\"StatsUrl\" value=\"{server.StatsUrl}\" />");
             Console.WriteLine("Press Enter to stop.");
-            Console.ReadLine();
+            // Without a console to read (input closed), it runs until the process is ended.
+            if (Console.ReadLine() == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             server.Dispose();
             return 0;
         }

@@ -47,6 +47,50 @@ namespace DraneDex.Tests.Curves
             Assert.That(series.Select(n => n.Points.Where(p => p.Y < 0.1).Min(p => p.X)), Is.EqualTo(new[] { 5 * 16, 5 * 63 }).Within(0.01));
         }
 
+        [Test]
+        public void ATripUnitBreakerIsDrawnFromItsSettingsWithListMaximaForTheUnsetOnes()
+        {
+            var panel = ElectricalElementCreator.Create3phPowerPanel(9002, "P10", new Point(), 400);
+            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(9201, PhasesNumber.Three, 400);
+            panel.AddElectricalCircuit(circuit);
+            using (new RefreshDevicesLock())
+            {
+                circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
+                {
+                    DbProduct = new Product(),
+                    DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
+                    DbPoles = new Poles { Name = Poles.P3 },
+                    PolesProtected = "3t,3d",
+                    TripUnitType = "Micrologic 2.2",
+                    RatedCurrent = 250,
+                    DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
+                    DbTripUnit = new TripUnit
+                    {
+                        Rating = 250,
+                        IrAsString = "0.4,0.5,0.63,0.8,1 x In",
+                        IsdAsString = "1.5,2,4,6,10 x Ir",
+                        TrAsString = "4,8,16",
+                        IiAsString = "15 x In"
+                    }
+                });
+            }
+            var tripUnit = circuit.Devices.CircuitBreakerInstance.TripUnitInstance;
+            tripUnit.Ir = 200;
+            tripUnit.Tr = 0;
+
+            var viewModel = new CurvesViewModel(panel.PowerElectrical);
+            viewModel.CurvesLoading.Wait();
+
+            var points = viewModel.PlotModel.Series.Cast<LineSeries>().Single().Points;
+            // Long time: no trip below 1.05 Ir; at 1.2 Ir the slowest trip is tr (16 s, the list's
+            // largest, as tr was unset) x 36 / 1.2² = 400 s.
+            Assert.That(points.Min(p => p.X), Is.EqualTo(1.05 * 200).Within(0.01));
+            Assert.That(points.Any(p => p.X == 1.2 * 200 && System.Math.Abs(p.Y - 400) < 0.01), Is.True);
+            // Short time from 0.9 Isd (Isd kept at 10 Ir), instantaneous from 0.9 Ii (15 In).
+            Assert.That(points.Where(p => p.Y < 1).Min(p => p.X), Is.EqualTo(0.9 * 2000).Within(0.01));
+            Assert.That(points.Where(p => p.Y <= 0.01).Min(p => p.X), Is.EqualTo(0.9 * 3750).Within(0.01));
+        }
+
         private static void Circuit(IElectricalPanel panel, int id, PhasesNumber phasesNumber, string poles, double ratedCurrent)
         {
             var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(id, phasesNumber, 400);
