@@ -1,0 +1,109 @@
+using System.Linq;
+using DraneDex.Controllers;
+using DraneDex.Controllers.NonRevit;
+using DraneDex.Helpers.Common;
+using DraneDex.Controllers.Locker;
+using DraneDex.Curves.Plot.ViewModel;
+using DraneDex.Model.Elements.Devices;
+using DraneDex.Model.Elements.Devices.ConcreteDevices;
+using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Elements.Geometry;
+using DraneDex.Model.Interfaces.Electrical;
+using DraneDex.Model.Interfaces.Electrical.Enums;
+using NUnit.Framework;
+using OxyPlot.Series;
+
+namespace DraneDex.Tests.Curves
+{
+    [TestFixture]
+    public class CurvesPlotTests
+    {
+        [SetUp]
+        public void SetUp()
+        {
+            StartConfiguration.IsRevitMode = false;
+            SytaDorController.Create(new NonRevitControllersFactory(), null, nameof(CurvesPlotTests));
+        }
+
+        [TearDown]
+        public void TearDown() => ElectricalData.Destroy();
+
+        [Test]
+        public void ThePanelsBreakersGetOneSeriesEachWithTheirCurvesFromTheService()
+        {
+            var panel = ElectricalElementCreator.Create3phPowerPanel(9001, "P9", new Point(), 400);
+            Circuit(panel, 9101, PhasesNumber.One, Poles.P1, 16);
+            Circuit(panel, 9102, PhasesNumber.Three, Poles.P3, 63);
+
+            var viewModel = new CurvesViewModel(panel.PowerElectrical);
+            viewModel.CurvesLoading.Wait();
+
+            var series = viewModel.PlotModel.Series.Cast<LineSeries>().ToList();
+            Assert.That(series.Select(n => n.Tag), Is.EqualTo(panel.ElectricalCircuits.Select(n => n.Devices)));
+            Assert.That(series.Select(n => n.Title), Is.EqualTo(new[] { "Acti9 iC60N C16", "Acti9 iC60N C63" }));
+            // The C curve's band starts at the current that must not trip within an hour (1.13 In)
+            // and falls to the instantaneous band at 5 to 10 In.
+            Assert.That(series.Select(n => n.Points.Min(p => p.X)), Is.EqualTo(new[] { 1.13 * 16, 1.13 * 63 }).Within(0.01));
+            Assert.That(series.Select(n => n.Points.Where(p => p.Y < 0.1).Min(p => p.X)), Is.EqualTo(new[] { 5 * 16, 5 * 63 }).Within(0.01));
+        }
+
+        [Test]
+        public void ATripUnitBreakerIsDrawnFromItsSettingsWithListMaximaForTheUnsetOnes()
+        {
+            var panel = ElectricalElementCreator.Create3phPowerPanel(9002, "P10", new Point(), 400);
+            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(9201, PhasesNumber.Three, 400);
+            panel.AddElectricalCircuit(circuit);
+            using (new RefreshDevicesLock())
+            {
+                circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
+                {
+                    DbProduct = new Product(),
+                    DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
+                    DbPoles = new Poles { Name = Poles.P3 },
+                    PolesProtected = "3t,3d",
+                    TripUnitType = "Micrologic 2.2",
+                    RatedCurrent = 250,
+                    DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
+                    DbTripUnit = new TripUnit
+                    {
+                        Rating = 250,
+                        IrAsString = "0.4,0.5,0.63,0.8,1 x In",
+                        IsdAsString = "1.5,2,4,6,10 x Ir",
+                        TrAsString = "4,8,16",
+                        IiAsString = "15 x In"
+                    }
+                });
+            }
+            var tripUnit = circuit.Devices.CircuitBreakerInstance.TripUnitInstance;
+            tripUnit.Ir = 200;
+            tripUnit.Tr = 0;
+
+            var viewModel = new CurvesViewModel(panel.PowerElectrical);
+            viewModel.CurvesLoading.Wait();
+
+            var points = viewModel.PlotModel.Series.Cast<LineSeries>().Single().Points;
+            // Long time: no trip below 1.05 Ir; at 1.2 Ir the slowest trip is tr (16 s, the list's
+            // largest, as tr was unset) x 36 / 1.2² = 400 s.
+            Assert.That(points.Min(p => p.X), Is.EqualTo(1.05 * 200).Within(0.01));
+            Assert.That(points.Any(p => p.X == 1.2 * 200 && System.Math.Abs(p.Y - 400) < 0.01), Is.True);
+            // Short time from 0.9 Isd (Isd kept at 10 Ir), instantaneous from 0.9 Ii (15 In).
+            Assert.That(points.Where(p => p.Y < 1).Min(p => p.X), Is.EqualTo(0.9 * 2000).Within(0.01));
+            Assert.That(points.Where(p => p.Y <= 0.01).Min(p => p.X), Is.EqualTo(0.9 * 3750).Within(0.01));
+        }
+
+        private static void Circuit(IElectricalPanel panel, int id, PhasesNumber phasesNumber, string poles, double ratedCurrent)
+        {
+            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(id, phasesNumber, 400);
+            panel.AddElectricalCircuit(circuit);
+            using var refreshDevicesLock = new RefreshDevicesLock();
+            circuit.Devices.CreateCircuitBreakerInstance(new CurveCircuitBreaker
+            {
+                DbProduct = new Product(),
+                DbProductModel = new ProductModel { Range = "Acti9", Name = "iC60N" },
+                DbPoles = new Poles { Name = poles },
+                DbCurve = new Curve { Name = Curve.C },
+                RatedCurrent = ratedCurrent
+            });
+        }
+    }
+}
