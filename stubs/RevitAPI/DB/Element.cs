@@ -1,5 +1,6 @@
 // Stand-in for Revit's API: Element, keeping what is set on it and its parameters.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Autodesk.Revit.DB
@@ -45,5 +46,22 @@ namespace Autodesk.Revit.DB
         public Parameter get_Parameter(Definition definition) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition == definition);
 
         public Parameter LookupParameter(string name) => Parameters.OfType<Parameter>().FirstOrDefault(n => n.Definition.Name == name);
+
+        // Elements drawn in a view (annotations on a sheet) name it; GetDependentElements lists them.
+        public ElementId OwnerViewId { get; set; } = ElementId.InvalidElementId;
+
+        public IList<ElementId> GetDependentElements(ElementFilter filter) =>
+            Document.Elements.Where(n => n.OwnerViewId == Id && (filter == null || filter.PassesFilter(n))).Select(n => n.Id).ToList();
+
+        // Stand-in only: the element's extent in model coordinates, as the host placed it.
+        public BoundingBoxXYZ BoundingBox { get; set; }
+
+        public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox == null ? null : new BoundingBoxXYZ { Min = BoundingBox.Min, Max = BoundingBox.Max };
+
+        public bool CanBeHidden(View view) => !(this is View) && !IsElementType;
+
+        public bool IsHidden(View view) => view.IsHidden(Id);
+
+        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
     }
 }

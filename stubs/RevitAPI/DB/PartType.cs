@@ -4,6 +4,9 @@ namespace Autodesk.Revit.DB
     public enum PartType
     {
         Undefined = 0,
-        OtherPanel = 17
+        Transformer = 15,
+        OtherPanel = 17,
+        PanelBoard = 14,
+        SwitchBoard = 16
     }
 }
