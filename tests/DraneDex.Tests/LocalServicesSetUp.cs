@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Net;
 using System.Reflection;
 using LocalServices;
 using NUnit.Framework;
@@ -21,8 +22,20 @@ namespace DraneDex.Tests
         [OneTimeSetUp]
         public void StartServer()
         {
-            Server = new LocalServer(LocalServer.GetFreePort());
-            Server.Start();
+            // The free port may be taken again before the server opens it: then another is tried.
+            for (var attempt = 1; ; attempt++)
+            {
+                Server = new LocalServer(LocalServer.GetFreePort());
+                try
+                {
+                    Server.Start();
+                    break;
+                }
+                catch (HttpListenerException) when (attempt < 5)
+                {
+                    Server.Dispose();
+                }
+            }
             SetSettings(Server.CurveServiceUrl, Server.UpdateServerUrl, Server.StatsUrl);
         }
 
