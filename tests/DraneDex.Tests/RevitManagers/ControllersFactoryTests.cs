@@ -1,0 +1,110 @@
+using System.Linq;
+using Autodesk.Revit.DB;
+using DraneDex.Controllers;
+using DraneDex.Controllers.ElectricalCalculations;
+using DraneDex.Controllers.Locker;
+using DraneDex.DevicesDataBase.Context;
+using DraneDex.DevicesDataBase.Controller;
+using DraneDex.Helpers.Common;
+using DraneDex.Helpers.Revit.Settings;
+using DraneDex.Helpers.Revit.SharedParameters;
+using DraneDex.Model.Elements.Electrical;
+using DraneDex.RevitData;
+using DraneDex.RevitData.Building;
+using DraneDex.RevitManager.DataConverters;
+using DraneDex.RevitManager.DataConverters.Electrical;
+using DraneDex.RevitManager.DataConverters.Electrical.Builders;
+using DraneDex.RevitManager.DataUpdater;
+using DraneDex.RevitManagers.CableRouting;
+using DraneDex.RevitManagers.Controllers;
+using DraneDex.RevitManagers.ElementHosting.Devices;
+using DraneDex.RevitManagers.Reports;
+using DraneDex.RevitManagers.Schedules;
+using DraneDex.Tests.RevitData;
+using NUnit.Framework;
+
+namespace DraneDex.Tests.RevitManagers
+{
+    /// <summary>
+    /// 026's ControllersFactory handed to SytaDorController.Create inside the document and device
+    /// database scopes, as 001's commands open them, on the stand-in document.
+    /// </summary>
+    [TestFixture]
+    public class ControllersFactoryTests
+    {
+        private DevicesController _devicesController;
+        private ElectricalTestDocument _document;
+        private bool _updateLocked;
+
+        [SetUp]
+        public void SetUp()
+        {
+            _updateLocked = UpdateLock.Locked;
+            DevicesSchemeSetting.ConnectionString = DevicesSchemeSetting.DefaultConnectionString;
+            StartConfiguration.IsRevitMode = false;
+            _document = new ElectricalTestDocument();
+            DocumentController.Create(_document.Document);
+            _devicesController = new DevicesController();
+            SytaDorController.Create(new ControllersFactory(), _devicesController, nameof(ControllersFactoryTests));
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            StartConfiguration.IsRevitMode = false;
+            UpdateLock.SetLock(_updateLocked);
+            SytaDorController.SettingStorage = null;
+            SytaDorController.ElectricalSettings = null;
+            ElectricalData.Destroy();
+            RevitBuildingElements.Destroy();
+            _devicesController.Dispose();
+        }
+
+        [Test]
+        public void CableRoutingCommandRunsThroughTheServicesOfTheFactory()
+        {
+            var length = new Parameter(new ExternalDefinition("Cable_Length", SytaDorSharedParameters.Cable_Length.Guid), StorageType.Double, UnitTypeId.Millimeters);
+            _document.C1.Parameters.Insert(length);
+
+            // CalculateCableRoutingCommand: the GetCableLengthCalculateData conversion beneath its
+            // progress bar, then the route calculation, in the host with updates locked.
+            StartConfiguration.IsRevitMode = true;
+            var initialData = new ElectricalInitialData(ElectricalConverterMode.GetCableLengthCalculateData);
+            SytaDorController.UpdateController.ClearModifyParameters();
+            SytaDorController.CableRoutingController.AllServiceTypes();
+            UpdateLock.Lock();
+            ElectricalData.DemandFactors.AddRange(ElectricalConverter.CreateDemandFactors());
+            ElectricalData.LoadClassifications.AddRange(ElectricalConverter.CreateLoadClassifications());
+            SytaDorController.LoadClassificationSaveController.Load();
+            foreach (var electricalSystem in initialData.ElectricalSystems)
+                ElectricalConverter.CreateElectricalCircuit(electricalSystem);
+            new PanelsBuilder(initialData).CreatePanels();
+            SytaDorController.ElectricalCalculator.CalculateAllLoads();
+            TraceNetworkConverter.CreateTraceNetworks();
+            SytaDorController.CableRoutingController.CalculateAll();
+
+            // C1 runs 1 ft to tray T1, 10 ft in it and 3 ft to P1 (see CableRoutingTests).
+            Assert.That(length.AsDouble(), Is.EqualTo(14).Within(1e-9));
+            Assert.That(ElectricalData.GetElectricalCircuit(_document.C1.Id.IntegerValue).PowerElectrical.TrueLoad, Is.GreaterThan(0));
+            Assert.That(new object[]
+            {
+                SytaDorController.UpdateController, SytaDorController.CableRoutingController, SytaDorController.ElectricalCalculator,
+                SytaDorController.SettingStorage, SytaDorController.ReportDirector, SytaDorController.HostDevicesController,
+                SytaDorController.ScheduleController
+            }.Select(n => n.GetType()), Is.EqualTo(new[]
+            {
+                typeof(UpdateController), typeof(CableRoutingController), typeof(ElectricalCalculator), typeof(SettingStorage),
+                typeof(ReportDirector), typeof(HostDevicesController), typeof(ScheduleController)
+            }));
+        }
+
+        private class PanelsBuilder : AllElectricalDataBuilder
+        {
+            public PanelsBuilder(ElectricalInitialData initialData) : base(initialData)
+            {
+            }
+
+            public void CreatePanels() => CreateAndStructurePanels();
+        }
+    }
+}
