@@ -1,6 +1,6 @@
 /*
  * Extends the WPF DataGrid so its selection can be bound. Each row-selection change writes the
- * grid's SelectedItems into BindingSelectedItems. Each cell-selection change writes a list of the
+ * grid's SelectedItems (a copy) into BindingSelectedItems. Each cell-selection change writes a list of the
  * distinct row items behind the selected cells into SelectedCellsItems. Both properties bind
  * two-way by default, but values only flow out of the grid: nothing here reads them back into the
  * selection.
@@ -48,9 +48,10 @@ namespace DraneDex.Resources.View.Controls
 
         private void CustomControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Runs after every row-selection change and hands the grid's own SelectedItems
-            // collection to the bound property.
-            BindingSelectedItems = SelectedItems;
+            // Runs after every row-selection change and hands a copy of the grid's SelectedItems
+            // to the bound property: the grid's own collection is one object, and setting it
+            // again would not reach the binding.
+            BindingSelectedItems = new ArrayList(SelectedItems);
         }
 
         private void CustomControl_SelectedCellsChanged(object sender, SelectedCellsChangedEventArgs e)

@@ -29,8 +29,9 @@ namespace DraneDex.Resources.View.Controls
         private void CustomControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Values only flow out of the control; a list that a binding puts into
-            // BindingSelectedItems is never applied to the box's selection.
-            BindingSelectedItems = SelectedItems;
+            // BindingSelectedItems is never applied to the box's selection. A copy is handed on, as
+            // the box's own collection is one object and setting it again would not reach the binding.
+            BindingSelectedItems = new ArrayList(SelectedItems);
         }
     }
 }

@@ -541,7 +541,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 				// strings, or whatever the filter returns when none match.
 				reportDefinitionViewModel.FirstSheetFamily = SytaDorElementFilter.GetFirstFilteredElement(
 					SheetFamilies,
-					FilterMode.AllFiltersHaveToMatch,
+					FilterMode.And,
 					ReportDefinition.FirstA3FilterStrings);
 			}
 
@@ -549,7 +549,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 			{
 				reportDefinitionViewModel.NextSheetFamily = SytaDorElementFilter.GetFirstFilteredElement(
 					SheetFamilies,
-					FilterMode.AllFiltersHaveToMatch,
+					FilterMode.And,
 					ReportDefinition.NextA3FilterStrings);
 			}
 		}
@@ -883,12 +883,12 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 						ProgressBarController.Title = ProgressBarDescriptions.TitleCreatingReports;
 						// The step count equals the number of selected reports; NextStep is called
 						// once per report.
-						ProgressBarController.ShowProgressBar(SelectedReportDefinitionViewModels.Count);
+						ProgressBarController.ShowProgressBar1(SelectedReportDefinitionViewModels.Count);
 
 						foreach (var reportDefinition in SelectedReportDefinitionViewModels.Select(n =>
 							n.ReportDefinition))
 						{
-							ProgressBarController.NextStep(reportDefinition.Title);
+							ProgressBarController.NextStep1(reportDefinition.Title);
 							SytaDorController.ReportDirector.CreateReport(reportDefinition);
 						}
 					}
@@ -913,11 +913,11 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 					try
 					{
 						ProgressBarController.Title = ProgressBarDescriptions.TitleUpdatingReports;
-						ProgressBarController.ShowProgressBar(SelectedReportDefinitionViewModels.Count);
+						ProgressBarController.ShowProgressBar1(SelectedReportDefinitionViewModels.Count);
 
 						foreach (var reportDefinition in SelectedReportDefinitionViewModels.Select(n => n.ReportDefinition))
 						{
-							ProgressBarController.NextStep(reportDefinition.Title);
+							ProgressBarController.NextStep1(reportDefinition.Title);
 							SytaDorController.ReportDirector.RefreshReport(reportDefinition);
 						}
 
@@ -982,11 +982,11 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 
 						SytaDorController.PreviewController.Dispose();
 						ProgressBarController.Title = ProgressBarDescriptions.TitleDeletingReports;
-						ProgressBarController.ShowProgressBar(SelectedReportDefinitionViewModels.Count);
+						ProgressBarController.ShowProgressBar1(SelectedReportDefinitionViewModels.Count);
 
 						foreach (var reportDefinition in SelectedReportDefinitionViewModels.Select(n => n.ReportDefinition))
 						{
-							ProgressBarController.NextStep(reportDefinition.Title);
+							ProgressBarController.NextStep1(reportDefinition.Title);
 							SytaDorController.ReportDirector.DeleteReport(reportDefinition);
 						}
 					}

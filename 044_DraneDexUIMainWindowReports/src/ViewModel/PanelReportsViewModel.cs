@@ -59,7 +59,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
                 .Distinct(new ObjectComparer<IRevitFamily>())
                 .Where(n => n != null)
                 .ToDictionary(n => n, n => "1.3.0");
-            ReportVersionController.CheckFamilyVersion(revitFamilies, ReportType.PowerPanel);
+            ReportVersionController.CheckFamilyVersion(revitFamilies, ReportType.PowerPanelDistribution);
         }
 
         protected override void SetHeaderFamily(ReportDefinitionViewModel reportDefinitionViewModel)

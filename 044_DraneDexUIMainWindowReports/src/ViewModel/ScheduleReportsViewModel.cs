@@ -57,7 +57,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
                 .Where(n => n != null)
                 .ToDictionary(n => n, n => version);
 
-            ReportVersionController.CheckFamilyVersion(headerAndDataFamilies, ReportType.ScheduleReport);
+            ReportVersionController.CheckFamilyVersion(headerAndDataFamilies, ReportType.Schedule);
         }
 
         protected override void SetHeaderFamily(ReportDefinitionViewModel reportDefinitionViewModel)
@@ -70,7 +70,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
             // Picks the first header family whose name matches the schedule specification filter
             // strings.
             reportDefinitionViewModel.HeaderFamily = this.HeaderFamilies.GetFirstFilteredElement<IRevitFamily>(
-                FilterMode.Names,
+                FilterMode.And,
                 ReportDefinition.SchedulesSpecFilterStrings);
         }
 
@@ -81,7 +81,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
                 return;
 
             reportDefinitionViewModel.DataFamily = this.DataFamilies.GetFirstFilteredElement<IRevitFamily>(
-                FilterMode.Names,
+                FilterMode.And,
                 ReportDefinition.SchedulesSpecFilterStrings);
         }
 
