@@ -6,7 +6,8 @@ using DraneDex.Model.Interfaces.Common;
 namespace DraneDex.Controllers.Helpers
 {
     /// <summary>
-    /// Builds detached copies of families holding only the symbols whose function code matches.
+    /// Builds detached copies of families (with their version) holding only the symbols whose
+    /// function code matches.
     /// </summary>
     public class RevitFamilyHelper
     {
@@ -30,7 +31,7 @@ namespace DraneDex.Controllers.Helpers
                 }
                 else
                 {
-                    newFamily = new RevitFamily(family.Id, family.Name);
+                    newFamily = new RevitFamily(family.Id, family.Name) { FamilyVersion = family.FamilyVersion };
                     var newSymbol = new RevitSymbol(newFamily, revitSymbol.Id, revitSymbol.Name);
                     newFamily.RevitSymbols.Add(newSymbol);
                     revitFamiliesWithFunctionalSymbols.Add(newFamily);

@@ -134,8 +134,9 @@ namespace Autodesk.Revit.DB
             return true;
         }
 
-        // The family's types become its symbols in the target document, with the type parameters'
-        // values (a formula that is a quoted text gives that text); a type already loaded is updated.
+        // The family's types become its symbols in the target document (annotation symbol types for a
+        // generic annotation family), with the type parameters' values (a formula that is a quoted
+        // text gives that text); a type already loaded is updated.
         private void LoadTypes(Family family)
         {
             var target = family.Document;
@@ -146,7 +147,9 @@ namespace Autodesk.Revit.DB
                 var symbol = family.GetFamilySymbolIds().Select(target.GetElement).OfType<FamilySymbol>().FirstOrDefault(n => n.Name == familyType.Name);
                 if (symbol == null)
                 {
-                    symbol = target.AddElement(new FamilySymbol { Name = familyType.Name, Category = OwnerFamily.FamilyCategory });
+                    symbol = target.AddElement(OwnerFamily.FamilyCategory?.Id == new ElementId(BuiltInCategory.OST_GenericAnnotation)
+                        ? new AnnotationSymbolType { Name = familyType.Name, Category = OwnerFamily.FamilyCategory }
+                        : new FamilySymbol { Name = familyType.Name, Category = OwnerFamily.FamilyCategory });
                     symbol.Family = family;
                 }
                 foreach (var familyParameter in FamilyManager.GetParameters().Where(n => !n.IsInstance))

@@ -141,9 +141,9 @@ namespace DraneDex.Tests.RevitManagers
             Assert.That(document.GetElement(items[3].Id), Is.Null);
         }
 
-        private static RevitSymbol Symbol(FamilySymbol symbol) => new RevitSymbol(null, symbol.Id.IntegerValue, symbol.Name);
+        internal static RevitSymbol Symbol(FamilySymbol symbol) => new RevitSymbol(null, symbol.Id.IntegerValue, symbol.Name);
 
-        private static FamilySymbol AddTitleBlock(Document document, double width, double height)
+        internal static FamilySymbol AddTitleBlock(Document document, double width, double height)
         {
             var family = document.AddElement(new Family { Name = "A3", FamilyCategory = Category.GetCategory(document, BuiltInCategory.OST_TitleBlocks) });
             var symbol = document.AddElement(new FamilySymbol { Name = "A3 First" });
@@ -158,7 +158,7 @@ namespace DraneDex.Tests.RevitManagers
         }
 
         // A generic annotation family with a type size (width, or the size parameter named) and text parameters, loaded from its family document.
-        private static FamilySymbol AddAnnotationFamily(Document document, string name, double size, params string[] textParameters)
+        internal static FamilySymbol AddAnnotationFamily(Document document, string name, double size, params string[] textParameters)
         {
             var familyDocument = new Document(document.Application, name, true);
             familyDocument.OwnerFamily.FamilyCategory = Category.GetCategory(familyDocument, BuiltInCategory.OST_GenericAnnotation);
