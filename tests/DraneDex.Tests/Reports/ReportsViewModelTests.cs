@@ -18,6 +18,7 @@ using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters.Common;
 using DraneDex.RevitManagers.Families;
 using DraneDex.RevitManagers.Reports;
+using DraneDex.RevitManagers.Schedules;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.Engine;
 using DraneDex.Tests.RevitManagers;
@@ -29,21 +30,23 @@ namespace DraneDex.Tests.Reports
     /// <summary>
     /// 044's reports view models on a stand-in document with 031's report director: a panel's
     /// report chosen, created, refreshed, previewed and opened; old-format report sheets listed and
-    /// deleted. The create and refresh commands show 048's progress window (WPF) around each
+    /// deleted; schedules' reports listed, a new specification's among them, and the chosen
+    /// schedule opened. The create and refresh commands show 048's progress window (WPF) around each
     /// director call, so those calls are made here on the definitions the view model selected.
     /// </summary>
     [TestFixture]
     public class ReportsViewModelTests
     {
         /// <summary>
-        /// The non-host services with the report director, report families and sheets that 026's
-        /// ControllersFactory gives.
+        /// The non-host services with the report director, report families, sheets and schedules
+        /// that 026's ControllersFactory gives.
         /// </summary>
         private class ReportsControllersFactory : NonRevitControllersFactory, IControllersFactory
         {
             public new IReportDirector CreateReportDirector() => new ReportDirector();
             public new IRevitFamiliesData CreateRevitFamiliesData() => new RevitFamiliesData(new RevitFamiliesFactory());
             public new ISheetsData CreateSheetsData() => new SheetsDataConverter().Create();
+            public new IScheduleController CreateScheduleController() => new ScheduleController();
         }
 
         private Document _document;
@@ -144,6 +147,33 @@ namespace DraneDex.Tests.Reports
             Assert.That((viewModel.OldReportSheetIds, viewModel.OldReportSheetsExist), Is.EqualTo((new int[0], false)));
             panelReports.CloseDeleteOldReportSheetsCommand.Execute(null);
             Assert.That((panelReports.DeleteOldReportSheetsIsOpen, panelReports.OldReportSheetsExist), Is.EqualTo((false, false)));
+        }
+
+        [Test]
+        public void ScheduleReportsListTheSchedulesAndGoToTheChosenOne()
+        {
+            var viewSchedule = _document.AddElement(new ViewSchedule { Name = "Panels" });
+            AddReportFamily("Report_Spec_Header", CodeFunction.ReportScheduleHeader, "Height");
+            AddReportFamily("Report_Spec_Data", CodeFunction.ReportScheduleData, "Height");
+            foreach (var definition in SytaDorSharedParameters.SpecificationParameters)
+                SharedParameterElement.Create(_document, new ExternalDefinition(definition.Guid.ToString(), definition.Guid));
+            var viewModel = new ScheduleReportsViewModel();
+            Assert.That(viewModel.ReportDefinitionViewModels.Select(n => n.ReportDefinition.Owner.Id), Is.EqualTo(new[] { viewSchedule.Id.IntegerValue }));
+
+            // A new specification schedule gets its report and becomes the selected element.
+            viewModel.CreateDefaultSpecificationCommand.Execute(null);
+            var specificationId = SytaDorController.SelectedElementsIds.Single();
+            Assert.That(_document.GetElement(new ElementId(specificationId)), Is.InstanceOf<ViewSchedule>());
+            Assert.That(viewModel.ReportDefinitionViewModels.Select(n => n.ReportDefinition.Owner.Id), Is.EquivalentTo(new[] { viewSchedule.Id.IntegerValue, specificationId }));
+
+            // Going to the chosen schedule makes it the active view and closes the window.
+            var panels = viewModel.ReportDefinitionViewModels.Single(n => n.ReportDefinition.Owner.Id == viewSchedule.Id.IntegerValue);
+            viewModel.SelectedItems = new List<object> { panels };
+            viewModel.CurrentReportDefinitionViewModel = panels;
+            var closed = false;
+            SytaDorController.CloseMainWindowAction = () => closed = true;
+            viewModel.GoToScheduleCommand.Execute(null);
+            Assert.That((_document.ActiveView, closed), Is.EqualTo((viewSchedule, true)));
         }
 
         // 031 tests' annotation family, its type marked with the report's code function and the version the reports need.
