@@ -33,6 +33,12 @@ namespace RevitHost
         private static int Main(string[] args)
         {
             var manifestPath = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DraneDex.addin"));
+            if (!File.Exists(manifestPath))
+            {
+                Console.Error.WriteLine($"No manifest at {manifestPath}. Usage: RevitHost.exe [path/to/DraneDex.addin]");
+                return 1;
+            }
+
             Console.WriteLine($"Manifest: {manifestPath}");
 
             var session = new Application(RevitVersion);
@@ -81,7 +87,8 @@ namespace RevitHost
 
         /// <summary>
         /// Runs a step and prints its result; when it fails or throws, also the exceptions raised during
-        /// it (the add-in catches and logs most of them itself).
+        /// it and the assemblies that could not be loaded (the add-in catches and logs most failures
+        /// itself).
         /// </summary>
         private static void Run(string step, Func<Result?> action)
         {
@@ -91,7 +98,17 @@ namespace RevitHost
                 if (!thrown.Contains(e.Exception))
                     thrown.Add(e.Exception);
             };
+            // Under Mono a missing assembly (WPF) found while compiling a method raises no
+            // first-chance exception, but asks the host to resolve it.
+            var missing = new List<string>();
+            ResolveEventHandler resolve = (sender, e) =>
+            {
+                if (!e.Name.Split(',')[0].EndsWith(".resources") && !missing.Contains(e.Name))
+                    missing.Add(e.Name);
+                return null;
+            };
             AppDomain.CurrentDomain.FirstChanceException += record;
+            AppDomain.CurrentDomain.AssemblyResolve += resolve;
             Result? result = null;
             Exception stopped = null;
             try
@@ -105,6 +122,7 @@ namespace RevitHost
             finally
             {
                 AppDomain.CurrentDomain.FirstChanceException -= record;
+                AppDomain.CurrentDomain.AssemblyResolve -= resolve;
             }
 
             Console.WriteLine($"{step}: {(stopped != null ? $"stopped by {Describe(stopped)}" : result?.ToString() ?? "done")}");
@@ -112,6 +130,8 @@ namespace RevitHost
                 return;
             foreach (var exception in thrown.Where(n => n != stopped && !(n is TargetInvocationException)))
                 Console.WriteLine($"  thrown: {Describe(exception)}");
+            foreach (var name in missing)
+                Console.WriteLine($"  could not load: {name}");
         }
 
         private static string Describe(Exception exception)
