@@ -52,5 +52,16 @@ namespace Autodesk.Revit.DB
 
         public IList<ElementId> GetDependentElements(ElementFilter filter) =>
             Document.Elements.Where(n => n.OwnerViewId == Id && (filter == null || filter.PassesFilter(n))).Select(n => n.Id).ToList();
+
+        // Stand-in only: the element's extent in model coordinates, as the host placed it.
+        public BoundingBoxXYZ BoundingBox { get; set; }
+
+        public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBox == null ? null : new BoundingBoxXYZ { Min = BoundingBox.Min, Max = BoundingBox.Max };
+
+        public bool CanBeHidden(View view) => !(this is View) && !IsElementType;
+
+        public bool IsHidden(View view) => view.IsHidden(Id);
+
+        public ElementId AssemblyInstanceId { get; internal set; } = ElementId.InvalidElementId;
     }
 }

@@ -64,7 +64,13 @@ namespace Autodesk.Revit.DB
         RBS_ELEC_NUMBER_OF_POLES = -1190013,
         RBS_ELEC_POWER_FACTOR = -1190014,
         RBS_ELEC_SECONDARY_DIST_SYS = -1190015,
-        RBS_VOLTAGE_VALUE = RBE_VOLTAGE_VALUE
+        RBS_VOLTAGE_VALUE = RBE_VOLTAGE_VALUE,
+        FLOOR_HEIGHTABOVELEVEL_PARAM = -1001254,
+        PANEL_CONFIGURATION = -1140222,
+        ALL_MODEL_INSTANCE_COMMENTS = -1010106,
+        RBS_ELEC_CIRCUIT_NAME = -1140156,
+        SHEET_WIDTH = -1005001,
+        SHEET_HEIGHT = -1005002
     }
 
     public enum BuiltInCategory
@@ -96,7 +102,10 @@ namespace Autodesk.Revit.DB
         OST_CableTray = -2008130,
         OST_Conduit = -2008132,
         OST_ElectricalLoadClassifications = -2008184,
-        OST_ElectricalDemandFactorDefinitions = -2008186
+        OST_ElectricalDemandFactorDefinitions = -2008186,
+        OST_Sheets = -2003100,
+        OST_Grids = -2000220,
+        OST_SectionBox = -2000301
     }
 
     public enum StorageType

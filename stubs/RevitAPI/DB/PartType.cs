@@ -5,6 +5,8 @@ namespace Autodesk.Revit.DB
     {
         Undefined = 0,
         Transformer = 15,
-        OtherPanel = 17
+        OtherPanel = 17,
+        PanelBoard = 14,
+        SwitchBoard = 16
     }
 }
