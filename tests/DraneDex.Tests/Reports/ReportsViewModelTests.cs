@@ -29,7 +29,8 @@ namespace DraneDex.Tests.Reports
 {
     /// <summary>
     /// 044's reports view models on a stand-in document with 031's report director: a panel's
-    /// report chosen, created, refreshed, previewed and opened; old-format report sheets listed and
+    /// report chosen, created, refreshed, previewed and opened; its settings copied to another;
+    /// old-format report sheets listed and
     /// deleted; schedules' reports listed, a new specification's among them, and the chosen
     /// schedule opened. The create and refresh commands show 048's progress window (WPF) around each
     /// director call, so those calls are made here on the definitions the view model selected.
@@ -118,6 +119,26 @@ namespace DraneDex.Tests.Reports
             Assert.That((_document.ActiveView?.Id.IntegerValue, closed), Is.EqualTo((report.SheetInstanceIds[1], true)));
 
             FamilyInstance Instance(int id) => (FamilyInstance)_document.GetElement(new ElementId(id));
+        }
+
+        [Test]
+        public void ReportSettingsCopiedFromOneReportArePastedIntoTheSelectedOnes()
+        {
+            var otherHeader = AddReportFamily("Report_Header_2", CodeFunction.ReportPanelScheduleHeader, ParametersAnnotation.PanelName);
+            var viewModel = new PanelReportsViewModel();
+            var (p1, p2) = (viewModel.ReportDefinitionViewModels[0], viewModel.ReportDefinitionViewModels[1]);
+
+            // A family chosen for P2's header gives its type to P2's report.
+            p2.HeaderFamily = viewModel.HeaderFamilies.Single(n => n.Name == "Report_Header_2");
+            Assert.That(p2.ReportDefinition.HeaderSymbol.Id, Is.EqualTo(otherHeader.Id.IntegerValue));
+            viewModel.SelectedItems = new List<object> { p2 };
+            viewModel.CurrentReportDefinitionViewModel = p2;
+            viewModel.CopyReportSettingsCommand.Execute(null);
+
+            viewModel.SelectedItems = new List<object> { p1 };
+            viewModel.PasteReportSettingsCommand.Execute(null);
+            Assert.That((p1.HeaderFamily.Name, p1.ReportDefinition.HeaderSymbol.Id, p1.ReportDefinition.DataSymbol.Id),
+                Is.EqualTo(("Report_Header_2", otherHeader.Id.IntegerValue, _dataSymbol.Id.IntegerValue)));
         }
 
         [Test]
