@@ -15,7 +15,6 @@ using DraneDex.AddIn.Events.Updaters;
 using DraneDex.Controllers;
 using DraneDex.Controllers.Settings;
 using DraneDex.Helpers.Common;
-using DraneDex.Helpers.Revit.Updaters;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.RevitData;
 using DraneDex.RevitManagers.CableRouting;

@@ -15,7 +15,7 @@ using DraneDex.Helpers.Revit.UI.Ribbon;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 using DraneDex.Model.Elements;
 using DraneDex.RevitData;
-using DraneDex.RevitManager.DataConverters.CableRouting;
+using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
 using DraneDex.RevitManagers.Failures;

@@ -5,9 +5,7 @@
  */
 using DraneDex.Controllers;
 using DraneDex.Helpers.Revit;
-using DraneDex.Helpers.Revit.UI.Arguments;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.RevitData;
 using DraneDex.ServicePrograms.Logger;
 using Autodesk.Revit.Attributes;
@@ -15,7 +13,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
 using System.Reflection;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Constructors
 {

@@ -7,7 +7,6 @@ using DraneDex.Controllers;
 using DraneDex.Helpers.Revit;
 using DraneDex.Helpers.Revit.Electrical;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
@@ -21,7 +20,6 @@ using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 using System;
 using System.Reflection;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Electrical
 {

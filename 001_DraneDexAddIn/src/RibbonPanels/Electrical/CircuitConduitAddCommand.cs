@@ -8,7 +8,6 @@ using DraneDex.Controllers;
 using DraneDex.Helpers.Revit;
 using DraneDex.Helpers.Revit.Electrical;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.Model.Elements;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters.Electrical;
@@ -24,7 +23,6 @@ using System;
 using System.Reflection;
 using Autodesk.Revit.DB.Electrical;
 using DraneDex.Helpers.Revit.UI;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 using DraneDex.Resources.Common.UserInterface;
 using DraneDex.UI.MainWindow.ElectricalDataView.ViewModel;
 

@@ -7,7 +7,6 @@ using DraneDex.Controllers;
 using DraneDex.Helpers.Revit;
 using DraneDex.Helpers.Revit.Electrical;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
@@ -20,7 +19,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
 using System.Reflection;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Electrical
 {

@@ -8,14 +8,12 @@ using DraneDex.Helpers.Revit;
 using DraneDex.Helpers.Revit.Electrical;
 using DraneDex.Helpers.Revit.UI;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.RevitData;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 using System.Reflection;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Electrical
 {

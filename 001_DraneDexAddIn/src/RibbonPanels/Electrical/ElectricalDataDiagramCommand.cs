@@ -10,7 +10,6 @@ using DraneDex.Controllers;
 using DraneDex.DevicesDataBase.Controller;
 using DraneDex.Helpers.Revit.UI;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.Model.Elements;
 using DraneDex.Model.Interfaces.Enums;
 using DraneDex.Resources.Common.UserInterface;
@@ -18,14 +17,11 @@ using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
 using DraneDex.RevitManagers.Elements;
-using DraneDex.RevitManagers.Elements.Arguments;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.ServicePrograms.Logger;
 using DraneDex.UI.MainWindow;
 using DraneDex.UI.MainWindow.Reports.ViewModel;
 using DraneDex.UI.MainWindow.ElectricalDataView.ViewModel;
-using DraneDex.UI.MainWindow.GeneralInformationView.ViewModel;
-using DraneDex.UI.MainWindow.SchemeView.ViewModel;
 using DraneDex.Views.ProgressBar;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
@@ -33,7 +29,6 @@ using Autodesk.Revit.UI;
 using System;
 using System.Reflection;
 using DraneDex.Helpers.Revit.Electrical;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Electrical
 {

@@ -10,7 +10,6 @@ using DraneDex.AddIn.Heplers;
 using DraneDex.Helpers.Revit;
 using DraneDex.Helpers.Revit.UI;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.Model.Interfaces.Enums;
 using DraneDex.Resources.Common.UserInterface;
 using DraneDex.RevitData;
@@ -34,10 +33,6 @@ using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.RevitManagers.Elements;
 using DraneDex.Helpers.Common.Comparer;
 using DraneDex.Model.Elements.Electrical;
-using DraneDex.Helpers.Revit.UI.Ribbon.Category;
-using DraneDex.Helpers.Revit.UI.Ribbon.Panel;
-using DraneDex.Helpers.Revit.UI.Ribbon.PushButton;
-using DraneDex.Helpers.Revit.UI.Ribbon.SplitButton;
 
 
 namespace DraneDex.AddIn.RibbonPanels.Electrical

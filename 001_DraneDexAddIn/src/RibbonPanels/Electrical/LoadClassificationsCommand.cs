@@ -5,7 +5,6 @@
  * controller or view-model controller is involved.
  */
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
@@ -21,11 +20,9 @@ using DraneDex.RevitManagers.Failures;
 using System;
 using System.Reflection;
 using Autodesk.Revit.DB.Electrical;
-using DraneDex.Model.Interfaces.Elements.Electrical;
 using DraneDex.RevitManagers.Electrical;
 using DraneDex.RevitManagers.ElementHosting;
 using DraneDex.UI.MainWindow;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Electrical
 {

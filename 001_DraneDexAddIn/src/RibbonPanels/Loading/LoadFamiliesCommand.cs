@@ -6,7 +6,6 @@
 using DraneDex.Controllers;
 using DraneDex.Helpers.Revit;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.RevitData;
 using DraneDex.ServicePrograms.Logger;
 using DraneDex.Views.LoadFamilies;
@@ -15,7 +14,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
 using System.Reflection;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Loading
 {

@@ -7,7 +7,6 @@
 using DraneDex.Controllers;
 using DraneDex.Helpers.Revit;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
-using DraneDex.Helpers.Revit.UI.Ribbon.Model.Commands;
 using DraneDex.RevitData;
 using DraneDex.ServicePrograms.Logger;
 using Autodesk.Revit.Attributes;
@@ -18,7 +17,6 @@ using System.Reflection;
 using DraneDex.Model.Elements;
 using DraneDex.RevitManagers.Controllers;
 using DraneDex.RevitManagers.Elements;
-using DraneDex.RevitManagers.Elements.Arguments;
 using DraneDex.Model.Interfaces.Enums;
 using DraneDex.Resources.Common.UserInterface;
 using DraneDex.Helpers.Common;
@@ -26,7 +24,6 @@ using DraneDex.Helpers.Revit.UI;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.UI.MainWindow;
 using DraneDex.Views.ProgressBar;
-using DraneDex.Helpers.Revit.UI.Ribbon.Arguments;
 
 namespace DraneDex.AddIn.RibbonPanels.Parameters
 {

@@ -8,7 +8,7 @@ using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 
 namespace DraneDex.AddIn.RibbonPanels.View
 {
-    class PathDefinition : IDefinitionExternalCommand
+    class PathDefinition : PulldownHeadDefinition, IDefinitionExternalCommand
     {
         public ExternalCommandDefinition Definition =>
             new ExternalCommandDefinition(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);

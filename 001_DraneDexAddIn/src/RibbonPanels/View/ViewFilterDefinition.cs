@@ -8,7 +8,7 @@ using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 
 namespace DraneDex.AddIn.RibbonPanels.View
 {
-    class ViewFilterDefinition : IDefinitionExternalCommand
+    class ViewFilterDefinition : PulldownHeadDefinition, IDefinitionExternalCommand
     {
         public ExternalCommandDefinition Definition =>
             new ExternalCommandDefinition(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
