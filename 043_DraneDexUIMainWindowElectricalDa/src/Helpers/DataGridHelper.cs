@@ -9,10 +9,10 @@ using System.Windows.Data;
 
 namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
 {
-    public class DataGridHelper
+    public static class DataGridHelper
     {
         public static string GetBindingPropertyName(
-          DataGridCellInfo cellInfo,
+          this DataGridCellInfo cellInfo,
           bool getFullName = false)
         {
             var binding = GetBinding(cellInfo.Column);
@@ -25,7 +25,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
         }
 
         public static string GetBindingPropertyName(
-          DataGridColumn column,
+          this DataGridColumn column,
           bool getFullName = false)
         {
             var binding = GetBinding(column);
@@ -42,7 +42,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
         /// yields null.
         /// </summary>
         public static Type GetBindingPropertyType(
-          DataGridColumn column,
+          this DataGridColumn column,
           object item) =>
             GetBinding(column) is null
               ? null
@@ -65,7 +65,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
             return null;
         }
 
-        public static void PasteFromClipboard(DataGrid dataGrid)
+        public static void PasteFromClipboard(this DataGrid dataGrid)
         {
             GetClipboardData(
                 dataGrid,

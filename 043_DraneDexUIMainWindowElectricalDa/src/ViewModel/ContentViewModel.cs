@@ -13,13 +13,11 @@ using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Enums.Devices;
 using DraneDex.Resources.View.Base.ViewModels;
-using DraneDex.Resources.View.Controls.ZallanexElectric;
 using DraneDex.UI.DeviceManager.Views;
 using DraneDex.UI.LoadClassifications;
 using DraneDex.UI.LoadClassificationsSettings;
 using DraneDex.UI.MainWindow.ElectricalDataView.Views;
 using DraneDex.ServicePrograms.Logger;
-using Helpers.PowerElectricalDataExporter;
 
 namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 {

@@ -15,7 +15,6 @@ using DraneDex.ServicePrograms.Logger;
 using DraneDex.UI.Helpers.Controls.EditString;
 using DraneDex.UI.MainWindow.ElectricalDataView.Helpers;
 using DraneDex.UI.MainWindow.ElectricalDataView.Views;
-using DraneDex.UI.MainWindow.Reports.MergeableDataExporters;
 using DraneDex.Views.ProgressBar;
 using DraneDex.Views.ViewController;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using DraneDex.Controllers;
 using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
-using DraneDex.Model.Elements.Interiors;
 using DraneDex.Model.Interfaces.Common;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Devices;

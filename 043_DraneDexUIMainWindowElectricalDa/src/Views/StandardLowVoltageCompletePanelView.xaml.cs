@@ -1,5 +1,4 @@
 using DraneDex.Model.Interfaces.Electrical;
-using DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.PanelDiagram;
 using System.Windows.Controls;
 
 namespace DraneDex.UI.MainWindow.ElectricalDataView.Views

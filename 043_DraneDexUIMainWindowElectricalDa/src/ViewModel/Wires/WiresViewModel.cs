@@ -1,6 +1,5 @@
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
-using DraneDex.Model.Interfaces.Electrical.Assemblies;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.View.Base;
 using DraneDex.UI.Helpers.ViewModels;
