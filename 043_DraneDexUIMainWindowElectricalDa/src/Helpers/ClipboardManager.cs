@@ -267,28 +267,28 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
 
             switch (panelPhase)
             {
-                case Phase.L1_L2:
+                case Phase.L12:
                     if (circuitPhasesNumber == PhasesNumber.One &&
                         (newCircuitPhase == Phase.L1 || newCircuitPhase == Phase.L2))
                         return true;
                     break;
-                case Phase.L2_L3:
+                case Phase.L23:
                     if (circuitPhasesNumber == PhasesNumber.One &&
                         (newCircuitPhase == Phase.L2 || newCircuitPhase == Phase.L3))
                         return true;
                     break;
-                case Phase.L3_L1:
+                case Phase.L13:
                     if (circuitPhasesNumber == PhasesNumber.One &&
                         (newCircuitPhase == Phase.L3 || newCircuitPhase == Phase.L1))
                         return true;
                     break;
-                case Phase.L1_L2_L3:
+                case Phase.L123:
                     if (circuitPhasesNumber == PhasesNumber.One &&
                         (newCircuitPhase == Phase.L1 || newCircuitPhase == Phase.L2 || newCircuitPhase == Phase.L3))
                         return true;
-                    if (circuitPhasesNumber == PhasesNumber.Two && (newCircuitPhase == Phase.L1_L2 ||
-                                                                    newCircuitPhase == Phase.L2_L3 ||
-                                                                    newCircuitPhase == Phase.L3_L1))
+                    if (circuitPhasesNumber == PhasesNumber.Two && (newCircuitPhase == Phase.L12 ||
+                                                                    newCircuitPhase == Phase.L23 ||
+                                                                    newCircuitPhase == Phase.L13))
                         return true;
                     break;
             }

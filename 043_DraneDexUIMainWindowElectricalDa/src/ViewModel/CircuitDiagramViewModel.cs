@@ -76,11 +76,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                 case IElectricalPanel electricalPanel:
                     ElectricalPanel = electricalPanel;
                     ElectricalCircuit = ElectricalPanel?.ElectricalCircuit;
-                    Mode = DevicesManagerMode.Panel;
+                    Mode = DevicesManagerMode.PowerElectricalPanel;
                     break;
                 case IElectricalCircuit electricalCircuit:
                     ElectricalCircuit = electricalCircuit;
-                    Mode = DevicesManagerMode.Circuit;
+                    Mode = DevicesManagerMode.PowerElectricalCircuit;
                     break;
                 case null:
                     break;
@@ -113,9 +113,9 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 
             switch (Mode)
             {
-                case DevicesManagerMode.Circuit:
+                case DevicesManagerMode.PowerElectricalCircuit:
                     break;
-                case DevicesManagerMode.Panel:
+                case DevicesManagerMode.PowerElectricalPanel:
                     break;
 
                 default:
@@ -133,9 +133,9 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             {
                 switch (Mode)
                 {
-                    case DevicesManagerMode.Circuit:
+                    case DevicesManagerMode.PowerElectricalCircuit:
                         return ViewModelController.CircuitDevicesViewModel;
-                    case DevicesManagerMode.Panel:
+                    case DevicesManagerMode.PowerElectricalPanel:
                         return ViewModelController.PanelDevicesViewModel;
 
                     default:
@@ -160,7 +160,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         /// Falls back to single phase when no power element is set, which also fixes the
         /// single-phase button sizes below.
         /// </summary>
-        public PhasesNumber PhasesNumber => PowerElectrical?.PhasesNumber ?? PhasesNumber.Single;
+        public PhasesNumber PhasesNumber => PowerElectrical?.PhasesNumber ?? PhasesNumber.One;
 
         public ObservableCollection<int> CablesNumbers =>
             ViewModelController.ElectricalDataViewModel.CablesNumbers;
@@ -257,7 +257,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                 // Only in Panel mode is the circuit's breaker a separate upstream breaker; in
                 // Circuit mode it is the same device as CircuitBreakerInstance, so it is not
                 // written back here.
-                if (Mode == DevicesManagerMode.Panel && ElectricalCircuit != null)
+                if (Mode == DevicesManagerMode.PowerElectricalPanel && ElectricalCircuit != null)
                     ElectricalCircuit.Devices.CircuitBreakerInstance = ParentCircuitBreakerInstance as ISwitchDisconnectorInstance;
 
                 OnPropertyChanged(nameof(ParentCircuitBreakerInstance));
@@ -581,11 +581,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             // få refresha toppen och botten i diagrammet.
             switch (Mode)
             {
-                case DevicesManagerMode.Circuit:
+                case DevicesManagerMode.PowerElectricalCircuit:
                     ContentViewModel.SetCircuitView(ElectricalCircuit);
                     break;
 
-                case DevicesManagerMode.Panel:
+                case DevicesManagerMode.PowerElectricalPanel:
                     ContentViewModel.ResetTopBlockView();
                         break;
 
@@ -653,7 +653,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             {
                 return new CommandHandler
                 {
-                    CanExecuteFunc = () => ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.LowVoltageHousing,
+                    CanExecuteFunc = () => ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.Reserved,
 
                     CommandAction = () =>
                     {
@@ -679,7 +679,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             {
                 return new CommandHandler
                 {
-                    CanExecuteFunc = () => ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.LowVoltageHousing,
+                    CanExecuteFunc = () => ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.Reserved,
 
                     CommandAction = () =>
                     {
@@ -837,7 +837,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         {
             // Subdistribution boards take breakers from the short additional-device list;
             // everything else from the circuit breaker list.
-            DeviceController.SelectMode = ElectricalDeviceContainer.ReferenceElectrical.ElectricalType == ElectricalType.SubdistributionBoard ? SelectMode.NewAdditionalDevicesShort : SelectMode.Circuit;
+            DeviceController.SelectMode = ElectricalDeviceContainer.ReferenceElectrical.ElectricalType == ElectricalType.ElectricalSectionPanel ? SelectMode.NewAdditionalDevicesShort : SelectMode.Circuit;
             ContentViewModel.SetDevicesTableView(SetNewDevice, GetValidDevices);
             ViewModelController.DevicesTableViewModel.SetProductModels(DeviceController.SelectMode,
                 PowerElectrical, null);
@@ -1275,7 +1275,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                 case ISwitchDisconnector _:
                     // In Circuit mode a breaker is picked from the circuit list; in Panel mode
                     // from the short additional-device list.
-                    DeviceController.SelectMode = Mode == DevicesManagerMode.Circuit ? SelectMode.Circuit : SelectMode.NewAdditionalDevicesShort;
+                    DeviceController.SelectMode = Mode == DevicesManagerMode.PowerElectricalCircuit ? SelectMode.Circuit : SelectMode.NewAdditionalDevicesShort;
                     break;
 
                 case IPowerCable _:

@@ -35,7 +35,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         /// The previous Instance is passed to the base before this constructor body replaces it, so
         /// the base sees the outgoing view model.
         /// </summary>
-        public ElectricalCircuitsViewModel() : base(ElectricalType.PowerAndLighting, Instance)
+        public ElectricalCircuitsViewModel() : base(ElectricalType.ElectricalPanel, Instance)
         {
             // Detaches the outgoing instance's handler so that a replaced view model no longer
             // rebuilds its list when its column mode changes.
@@ -143,7 +143,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         /// Spare and Reserve circuits both count as spare. An empty selection gives true, because
         /// All over no items is true; a null list gives false.
         /// </summary>
-        public bool SelectedCircuitsIsSpare => SelectedElectricalCircuits?.All(n => n.CircuitType == CircuitType.Spare || n.CircuitType == CircuitType.Reserve) ?? false;
+        public bool SelectedCircuitsIsSpare => SelectedElectricalCircuits?.All(n => n.CircuitType == CircuitType.Spare || n.CircuitType == CircuitType.Space) ?? false;
 
         public bool IsPossibleCreateSpare => SytaDorController.RevitVersion > 2017;
 
@@ -233,25 +233,25 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                                                                       case "AdditionalDevicesAsString":
                                                                           // Additional devices can be edited only on power
                                                                           // circuits that are not Reserve.
-                                                                          if (!SelectedElectricalCircuit.IsPower || SelectedElectricalCircuit.CircuitType == CircuitType.Reserve) break;
+                                                                          if (!SelectedElectricalCircuit.IsPower || SelectedElectricalCircuit.CircuitType == CircuitType.Space) break;
                                                                           var mode = GetAdditionalDevicesSelectedMode();
                                                                           ContentViewModel.SetCircuitView(SelectedElectricalCircuit, mode);
                                                                           break;
                                                                       case "Cable":
                                                                           // Cables can be edited only when the circuit type is
                                                                           // Power.
-                                                                          if (!SelectedElectricalCircuit.IsPower || SelectedElectricalCircuit.CircuitType != CircuitType.Power) break;
+                                                                          if (!SelectedElectricalCircuit.IsPower || SelectedElectricalCircuit.CircuitType != CircuitType.Circuit) break;
                                                                           ContentViewModel.SetCircuitView(SelectedElectricalCircuit, SelectMode.Cable);
                                                                           break;
                                                                       case "CircuitNumber":
                                                                           ContentViewModel.SetCircuitView(SelectedElectricalCircuit, SelectMode.CircuitNumbers);
                                                                           break;
                                                                       case "CircuitBreaker":
-                                                                          if (SelectedElectricalCircuit.CircuitType == CircuitType.Reserve) break;
+                                                                          if (SelectedElectricalCircuit.CircuitType == CircuitType.Space) break;
                                                                           ContentViewModel.SetCircuitView(SelectedElectricalCircuit, SelectMode.CircuitBreakers);
                                                                           break;
                                                                       case "DemandFactor":
-                                                                          if (SelectedElectricalCircuit.CircuitType != CircuitType.Power) break;
+                                                                          if (SelectedElectricalCircuit.CircuitType != CircuitType.Circuit) break;
                                                                           ContentViewModel.SetDemandFactorView(SelectedElectricalCircuit.PowerElectrical);
                                                                           break;
                                                                       case "LockCableLength":

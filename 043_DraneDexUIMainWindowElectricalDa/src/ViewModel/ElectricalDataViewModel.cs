@@ -202,7 +202,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				try
 				{
 					Logger.Info("ElectricalDataViewModel.RebalanceLoadAllPanelsCommand");
-					SytaDorController.ElectricalCalculator.RebalanceLoad(RebalanceLoadMode.AllPanels,
+					SytaDorController.ElectricalCalculator.RebalanceLoad(RebalanceLoadMode.ByLoad,
 						SytaDorController.ElectricalSettings.RebalanceLoadDeviation);
 				}
 				catch (System.OperationCanceledException)
@@ -265,7 +265,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				if (SelectedElectricalPanel == null)
 					return;
 
-				var editNameWindow = new EditStringWindow(EditStringWindowMode.ElectricalPanel, SelectedElectricalPanel.Name);
+				var editNameWindow = new EditStringWindow(EditStringWindowMode.Rename, SelectedElectricalPanel.Name);
 				editNameWindow.ShowDialog();
 				// A cancelled dialog leaves the name and the host assembly unchanged.
 				if (!editNameWindow.Result)

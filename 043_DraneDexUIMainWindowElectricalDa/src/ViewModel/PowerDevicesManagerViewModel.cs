@@ -85,11 +85,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				case IElectricalPanel electricalPanel:
 					ElectricalPanel = electricalPanel;
 					ElectricalCircuit = ElectricalPanel?.ElectricalCircuit;
-					Mode = DevicesManagerMode.PanelDevicesManager;
+					Mode = DevicesManagerMode.PowerElectricalPanel;
 					break;
 				case IElectricalCircuit electricalCircuit:
 					ElectricalCircuit = electricalCircuit;
-					Mode = DevicesManagerMode.CircuitDevicesManager;
+					Mode = DevicesManagerMode.PowerElectricalCircuit;
 					break;
 				case null:
 					break;
@@ -127,9 +127,9 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 			{
 				switch (Mode)
 				{
-					case DevicesManagerMode.CircuitDevicesManager:
+					case DevicesManagerMode.PowerElectricalCircuit:
 						return ViewModelController.CircuitDevicesViewModel;
-					case DevicesManagerMode.PanelDevicesManager:
+					case DevicesManagerMode.PowerElectricalPanel:
 						return ViewModelController.PanelDevicesViewModel;
 					default:
 						throw new ArgumentOutOfRangeException();
@@ -197,7 +197,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 		/// <summary>
 		/// One phase is the fallback when there is no power data. It drives the button sizes below.
 		/// </summary>
-		public PhasesNumber PhasesNumber => PowerElectrical?.PhasesNumber ?? PhasesNumber.OnePhase;
+		public PhasesNumber PhasesNumber => PowerElectrical?.PhasesNumber ?? PhasesNumber.One;
 		public ObservableCollection<int> CablesNumbers => ViewModelController.ElectricalDataViewModel.CablesNumbers;
 
 		public ObservableCollection<IDeviceInstance> AdditionalPowerDevices =>
@@ -209,8 +209,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 		/// These are fixed layout offsets. Three phases need more room; for example the button
 		/// height is 146 instead of 86.
 		/// </summary>
-		public double AddAuxiliaryDeviceButtonPosition => PhasesNumber == PhasesNumber.ThreePhases ? 260 : 200;
-		public double AddPowerDeviceButtonHeight => PhasesNumber == PhasesNumber.ThreePhases ? 146 : 86;
+		public double AddAuxiliaryDeviceButtonPosition => PhasesNumber == PhasesNumber.Three ? 260 : 200;
+		public double AddPowerDeviceButtonHeight => PhasesNumber == PhasesNumber.Three ? 146 : 86;
 
 		/// <summary>
 		/// Unless the classification was set by hand, the circuit's classification wins and the
@@ -274,7 +274,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				_parentCircuitBreakerInstance = value;
 				// The parent breaker is written back only in panel mode. In circuit mode it would
 				// overwrite the circuit's own breaker through a second path.
-				if (Mode == DevicesManagerMode.PanelDevicesManager && ElectricalCircuit != null) ElectricalCircuit.Devices.CircuitBreakerInstance = ParentCircuitBreakerInstance as ISwitchDisconnectorInstance;
+				if (Mode == DevicesManagerMode.PowerElectricalPanel && ElectricalCircuit != null) ElectricalCircuit.Devices.CircuitBreakerInstance = ParentCircuitBreakerInstance as ISwitchDisconnectorInstance;
 				OnPropertyChanged("ParentCircuitBreakerInstance");
 				OnPropertyChanged("ParentCircuitBreaker");
 			}
@@ -371,8 +371,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 		}
 
 		public bool IsNotSpaceCircuit => ElectricalCircuit.CircuitType != CircuitType.Space;
-		public bool IsNotSpaceOrSpareCircuit => ElectricalCircuit.CircuitType == CircuitType.Regular;
-		public bool IsSpaceOrSpareCircuit => ElectricalCircuit.CircuitType != CircuitType.Regular;
+		public bool IsNotSpaceOrSpareCircuit => ElectricalCircuit.CircuitType == CircuitType.Circuit;
+		public bool IsSpaceOrSpareCircuit => ElectricalCircuit.CircuitType != CircuitType.Circuit;
 		public void RefreshElectricalCircuit() => OnPropertyChanged("ElectricalCircuit");
 
 		/// <summary>
@@ -520,10 +520,10 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 
 			switch (Mode)
 			{
-				case DevicesManagerMode.CircuitDevicesManager:
+				case DevicesManagerMode.PowerElectricalCircuit:
 					ContentViewModel.SetCircuitView(ElectricalCircuit, SelectMode.SelectCircuit);
 					break;
-				case DevicesManagerMode.PanelDevicesManager:
+				case DevicesManagerMode.PowerElectricalPanel:
 					ContentViewModel.ResetTopBlockView();
 					break;
 				default:
@@ -569,7 +569,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 
 		public ICommand LoadClassificationCommand => new CommandHandler
 		{
-			CanExecuteFunc = () => (ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.Space) || ElectricalCircuit != null,
+			CanExecuteFunc = () => (ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.Reserved) || ElectricalCircuit != null,
 			CommandAction = () =>
 			{
 				try
@@ -586,7 +586,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 
 		public ICommand OpenSelectionStandardLowVoltageCompletePanelCommand => new CommandHandler
 		{
-			CanExecuteFunc = () => ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.Space,
+			CanExecuteFunc = () => ElectricalPanel != null && ElectricalPanel.ElectricalType != ElectricalType.Reserved,
 			CommandAction = () =>
 			{
 				try
@@ -706,7 +706,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 		{
 			// An ASTS element selects a breaker; every other type picks one.
 			DeviceController.SelectMode =
-				ElectricalDeviceContainer.ReferenceElectrical.ElectricalType == ElectricalType.ASTS
+				ElectricalDeviceContainer.ReferenceElectrical.ElectricalType == ElectricalType.ElectricalSectionPanel
 				? SelectMode.SelectCircuitBreaker
 				: SelectMode.PickCircuitBreaker;
 
@@ -913,7 +913,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				// If no transformer fits, the meter is left without any.
 				if (currentTransformer == null) return;
 				newDeviceInstance.AddAuxiliaryDevice(currentTransformer.CreateDeviceInstance(1));
-				if (PhasesNumber == PhasesNumber.ThreePhases)
+				if (PhasesNumber == PhasesNumber.Three)
 				{
 					newDeviceInstance.AddAuxiliaryDevice(currentTransformer.CreateDeviceInstance(2));
 					newDeviceInstance.AddAuxiliaryDevice(currentTransformer.CreateDeviceInstance(3));
@@ -1072,7 +1072,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 					break;
 				case ISwitchDisconnector _:
 					// A breaker is selected in panel mode and picked in circuit mode.
-					DeviceController.SelectMode = Mode == DevicesManagerMode.PanelDevicesManager ? SelectMode.SelectCircuitBreaker : SelectMode.PickCircuitBreaker;
+					DeviceController.SelectMode = Mode == DevicesManagerMode.PowerElectricalPanel ? SelectMode.SelectCircuitBreaker : SelectMode.PickCircuitBreaker;
 					break;
 				case IPowerCable _:
 					DeviceController.SelectMode = SelectMode.SelectCable;

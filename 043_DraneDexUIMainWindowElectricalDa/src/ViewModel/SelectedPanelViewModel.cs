@@ -181,7 +181,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                         // this instance.
                         SytaDorController.ElectricalCalculator.RebalanceLoad(
                             ElectricalPanel,
-                            RebalanceLoadMode.ChangeFhaseWhenRebalancing,
+                            RebalanceLoadMode.ByLoad,
                             SytaDorController.ElectricalSettings.RebalanceLoadDeviation);
                     }
                     finally

@@ -27,7 +27,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
         /// The base receives the previously created instance, which is still null for the first
         /// one; only then is this one stored for the next.
         /// </summary>
-        public CircuitWiresViewModel() : base(ElectricalType.Electrical, _instance)
+        public CircuitWiresViewModel() : base(ElectricalType.ElectricalCircuit, _instance)
         {
             _instance = this;
             // Raising the selection event right away lets a circuit that is already selected reach
@@ -127,8 +127,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                         SetWire12Brush(_panelPhase);
                         // A panel on L23 has L2 as its first wire and L3 as its second, so L2
                         // lights the first button here; L12 and L31 start with L1.
-                        PhaseL1 = ((_panelPhase == Phase.L12 || _panelPhase == Phase.L31) && CircuitPhase == Phase.L1) || (_panelPhase == Phase.L23 && CircuitPhase == Phase.L2);
-                        PhaseL2 = ((_panelPhase == Phase.L31 || _panelPhase == Phase.L23) && CircuitPhase == Phase.L3) || (_panelPhase == Phase.L12 && CircuitPhase == Phase.L2);
+                        PhaseL1 = ((_panelPhase == Phase.L12 || _panelPhase == Phase.L13) && CircuitPhase == Phase.L1) || (_panelPhase == Phase.L23 && CircuitPhase == Phase.L2);
+                        PhaseL2 = ((_panelPhase == Phase.L13 || _panelPhase == Phase.L23) && CircuitPhase == Phase.L3) || (_panelPhase == Phase.L12 && CircuitPhase == Phase.L2);
                         Wire3 = coresCount > 1;
                         Wire4 = coresCount > 2;
                         Wire5 = false;
@@ -144,8 +144,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                     if (CircuitPhasesNumber == PhasesNumber.One)
                     {
                         SetWire12Brush(_panelPhase);
-                        PhaseL1 = ((_panelPhase == Phase.L12 || _panelPhase == Phase.L31) && CircuitPhase == Phase.L1) || (_panelPhase == Phase.L23 && CircuitPhase == Phase.L2);
-                        PhaseL2 = ((_panelPhase == Phase.L31 || _panelPhase == Phase.L23) && CircuitPhase == Phase.L3) || (_panelPhase == Phase.L12 && CircuitPhase == Phase.L2);
+                        PhaseL1 = ((_panelPhase == Phase.L12 || _panelPhase == Phase.L13) && CircuitPhase == Phase.L1) || (_panelPhase == Phase.L23 && CircuitPhase == Phase.L2);
+                        PhaseL2 = ((_panelPhase == Phase.L13 || _panelPhase == Phase.L23) && CircuitPhase == Phase.L3) || (_panelPhase == Phase.L12 && CircuitPhase == Phase.L2);
                         Wire3 = cable == null || coresCount > 1;
                         Wire4 = cable == null || coresCount > 2;
                         Wire5 = false;
@@ -197,10 +197,10 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                     if (CircuitPhasesNumber == PhasesNumber.Two && cable != null && coresCount < 4)
                     {
                         SetWire12Brush(_panelPhase);
-                        PhaseL1 = CircuitPhase == Phase.L12 || CircuitPhase == Phase.L31;
+                        PhaseL1 = CircuitPhase == Phase.L12 || CircuitPhase == Phase.L13;
                         PhaseL2 = CircuitPhase == Phase.L12;
                         PhaseL21 = CircuitPhase == Phase.L23;
-                        PhaseL3 = CircuitPhase == Phase.L31 || CircuitPhase == Phase.L23;
+                        PhaseL3 = CircuitPhase == Phase.L13 || CircuitPhase == Phase.L23;
                         Wire2 = coresCount > 1;
                         Wire3 = coresCount > 2;
                         Wire4 = coresCount > 3;
@@ -214,10 +214,10 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                     if (CircuitPhasesNumber == PhasesNumber.Two)
                     {
                         SetWire12Brush(_panelPhase);
-                        PhaseL1 = CircuitPhase == Phase.L12 || CircuitPhase == Phase.L31;
+                        PhaseL1 = CircuitPhase == Phase.L12 || CircuitPhase == Phase.L13;
                         PhaseL2 = CircuitPhase == Phase.L12;
                         PhaseL21 = CircuitPhase == Phase.L23;
-                        PhaseL3 = CircuitPhase == Phase.L31 || CircuitPhase == Phase.L23;
+                        PhaseL3 = CircuitPhase == Phase.L13 || CircuitPhase == Phase.L23;
                         Wire3 = cable == null || coresCount > 2;
                         Wire4 = cable == null || coresCount > 3;
                         Wire5 = false;
@@ -274,7 +274,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
             }
 
             // Any circuit type other than Normal counts as space or spare.
-            IsSpaceOrSpareCircuit = ElectricalCircuit.CircuitType != CircuitType.Normal;
+            IsSpaceOrSpareCircuit = ElectricalCircuit.CircuitType != CircuitType.Circuit;
             // These plain auto-properties raise no change on set, so the view is notified by hand
             // after every branch; the button brushes depend on them.
             OnPropertyChanged(nameof(PhaseL1));
@@ -335,7 +335,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                                 break;
                             }
 
-                            if (_panelPhase == Phase.L12 || _panelPhase == Phase.L31)
+                            if (_panelPhase == Phase.L12 || _panelPhase == Phase.L13)
                             {
                                 ElectricalCircuit.PowerElectrical.Phase = Phase.L1;
                                 break;
@@ -381,7 +381,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                         case PhasesNumber.Two:
                             // The second button on a two-phase panel means its second phase: L3
                             // for L31 and L23, L2 for L12.
-                            if (_panelPhase == Phase.L31 || _panelPhase == Phase.L23)
+                            if (_panelPhase == Phase.L13 || _panelPhase == Phase.L23)
                             {
                                 ElectricalCircuit.PowerElectrical.Phase = Phase.L3;
                                 break;
@@ -466,11 +466,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                 case Phase.L12:
                     powerElectrical.Phase = Phase.L23;
                     break;
-                case Phase.L31:
+                case Phase.L13:
                     powerElectrical.Phase = Phase.L12;
                     break;
                 case Phase.L23:
-                    powerElectrical.Phase = Phase.L31;
+                    powerElectrical.Phase = Phase.L13;
                     break;
             }
         }

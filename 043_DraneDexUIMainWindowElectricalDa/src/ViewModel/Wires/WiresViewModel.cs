@@ -266,15 +266,15 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
         {
             switch (phase)
             {
-                case (Phase.L1L2):
+                case (Phase.L12):
                     Wire1Brush = WireStrokes.L1Brush;
                     Wire2Brush = WireStrokes.L2Brush;
                     break;
-                case Phase.L2L3:
+                case Phase.L23:
                     Wire1Brush = WireStrokes.L2Brush;
                     Wire2Brush = WireStrokes.L3Brush;
                     break;
-                case Phase.L1L3:
+                case Phase.L13:
                     Wire1Brush = WireStrokes.L1Brush;
                     Wire2Brush = WireStrokes.L3Brush;
                     break;

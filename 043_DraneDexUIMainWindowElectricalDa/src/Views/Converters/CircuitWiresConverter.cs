@@ -45,13 +45,13 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Views.Converters
             // the equal-phases view rather than failing.
             return panel.PowerElectrical.PhasesNumber switch
             {
-                PhasesNumber._2 when circuit.PowerElectrical.PhasesNumber ==
-                                     PhasesNumber._1
+                PhasesNumber.Two when circuit.PowerElectrical.PhasesNumber ==
+                                     PhasesNumber.One
                     => new Panel2Circuit1WiresView(),
-                PhasesNumber._3 => circuit.PowerElectrical.PhasesNumber switch
+                PhasesNumber.Three => circuit.PowerElectrical.PhasesNumber switch
                 {
-                    PhasesNumber._1 => new Panel3Circuit1WiresView(),
-                    PhasesNumber._2 => new Panel3Circuit2WiresView(),
+                    PhasesNumber.One => new Panel3Circuit1WiresView(),
+                    PhasesNumber.Two => new Panel3Circuit2WiresView(),
                     _ => new PanelCircuitEqualPhasesWiresView()
                 },
                 _ => (object)new PanelCircuitEqualPhasesWiresView()
