@@ -41,17 +41,17 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
             {
                 // The "when" guards send items of another type to the generic reset below instead
                 // of the device removal.
-                case nameof(IElectricalCircuit.CircuitBreaker) when item is IElectricalDeviceContainer container:
+                case nameof(IElectricalDeviceContainer.CircuitBreaker) when item is IElectricalDeviceContainer container:
                     container.DeleteCircuitBreaker();
                     return;
 
-                case nameof(IElectricalCircuit.Cable) when item is IElectricalCircuit circuit:
+                case nameof(IElectricalDeviceContainer.Cable) when item is IElectricalCircuit circuit:
                     circuit.Devices.DeleteCable();
                     return;
 
                 // This branch clears the lists unconditionally and always re-hosts. The breaker
                 // instance is null-checked here, unlike in ElectricalCircuitCellsEditor.
-                case nameof(IElectricalCircuit.AdditionalDevicesAsString) when item is IDeviceContainer container:
+                case nameof(IDeviceContainer.AdditionalDevicesAsString) when item is IDeviceContainer container:
                     container.AdditionalDevices.Clear();
                     container.AuxiliaryDevices.Clear();
                     

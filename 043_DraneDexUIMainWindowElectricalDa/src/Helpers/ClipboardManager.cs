@@ -106,7 +106,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
         {
             switch (propertyName)
             {
-                case nameof(IElectricalCircuit.Cable):
+                case nameof(IElectricalDeviceContainer.Cable):
                     _deviceClipboard.Add(electricalCircuit.Devices.Cable);
                     break;
 
@@ -120,15 +120,15 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
         {
             switch (propertyName)
             {
-                case nameof(IElectricalCircuit.CircuitBreaker):
+                case nameof(IElectricalDeviceContainer.CircuitBreaker):
                     _deviceClipboard.Add(electricalCircuit.Devices.CircuitBreaker);
                     break;
 
-                case nameof(IElectricalCircuit.LockCalculateCircuit):
+                case nameof(IPowerElectricalCircuit.LockCalculateCircuit):
                     _lockCalculateCircuitClipboard.Add(electricalCircuit.PowerElectricalCircuit.LockCalculateCircuit);
                     break;
 
-                case nameof(IElectricalCircuit.Phase):
+                case nameof(IPowerElectrical.Phase):
                     _phaseClipboard.Add(electricalCircuit.PowerElectrical.Phase);
                     break;
             }
@@ -210,7 +210,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
         {
             switch (propertyName)
             {
-                case nameof(IElectricalCircuit.Cable):
+                case nameof(IElectricalDeviceContainer.Cable):
                     // Cables and breakers share one device list, so each column takes back only
                     // the matching device type.
                     var cableDevices = _deviceClipboard.Where(n => n is ICable).ToList();
@@ -227,18 +227,55 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
         {
             switch (propertyName)
             {
-                case nameof(IElectricalCircuit.CircuitBreaker):
+                case nameof(IElectricalDeviceContainer.CircuitBreaker):
                     var circuitBreakerDevices = _deviceClipboard.Where(n => n is ISwitchDisconnector).ToList();
                     SetFromClipboard(powerCircuits, circuitBreakerDevices, propertyName);
                     break;
 
-                case nameof(IElectricalCircuit.LockCalculateCircuit):
+                case nameof(IPowerElectricalCircuit.LockCalculateCircuit):
                     SetFromClipboard(powerCircuits, _lockCalculateCircuitClipboard, propertyName);
                     break;
 
-                case nameof(IElectricalCircuit.Phase):
+                case nameof(IPowerElectrical.Phase):
                     SetFromClipboard(powerCircuits, _phaseClipboard, propertyName);
                     break;
+            }
+        }
+
+        /// <summary>
+        /// Writes the kept values into the circuits, one a circuit in order, starting again from
+        /// the first value when there are more circuits than values. An empty list changes
+        /// nothing; a phase that does not fit the circuit and its panel is skipped.
+        /// </summary>
+        private static void SetFromClipboard<T>(IEnumerable<IElectricalCircuit> circuits, IList<T> values, string propertyName)
+        {
+            if (values == null || !values.Any())
+                return;
+
+            var index = 0;
+            foreach (var circuit in circuits)
+            {
+                object value = values[index++ % values.Count];
+
+                switch (propertyName)
+                {
+                    case nameof(IElectricalDeviceContainer.Cable):
+                        circuit.Devices.CreateCableInstance((ICable)value);
+                        break;
+                    case nameof(IElectricalCircuit.LockCableLength):
+                        circuit.LockCableLength = (bool)value;
+                        break;
+                    case nameof(IElectricalDeviceContainer.CircuitBreaker):
+                        circuit.Devices.CreateCircuitBreakerInstance((ISwitchDisconnector)value);
+                        break;
+                    case nameof(IPowerElectricalCircuit.LockCalculateCircuit):
+                        circuit.PowerElectricalCircuit.LockCalculateCircuit = (bool)value;
+                        break;
+                    case nameof(IPowerElectrical.Phase):
+                        if (IsValidCircuitPhase(circuit, value))
+                            circuit.PowerElectrical.Phase = (Phase)value;
+                        break;
+                }
             }
         }
 

@@ -19,13 +19,13 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
 
             switch (propertyName)
             {
-                case nameof(IElectricalCircuit.CircuitBreaker):
+                case nameof(IElectricalDeviceContainer.CircuitBreaker):
                     electricalCircuits.ForEach(n => n.Devices.DeleteCircuitBreaker());
                     break;
-                case nameof(IElectricalCircuit.Cable):
+                case nameof(IElectricalDeviceContainer.Cable):
                     electricalCircuits.ForEach(n => n.Devices.DeleteCable());
                     break;
-                case nameof(IElectricalCircuit.AdditionalDevicesAsString):
+                case nameof(IDeviceContainer.AdditionalDevicesAsString):
                     DeleteAdditionalDevices(electricalCircuits);
                     break;
 

@@ -73,7 +73,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
                 case nameof(IElectricalCircuit.CableDesignation):
                     NumberingCableDesignation(selectedCircuits);
                     break;
-                case nameof(IElectricalCircuit.CircuitBreakerDesignation):
+                case nameof(Model.Interfaces.Devices.IElectricalDeviceContainer.CircuitBreakerDesignation):
                     NumberingCircuitBreakerDesignation(selectedCircuits);
                     break;
             }

@@ -114,7 +114,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                     AdditionalDevices = true;
                     CableCalculation = IsPower;
                     break;
-                case CircuitsColumnMode.Project:
+                case CircuitsColumnMode.PowerCalculation:
                     CalculationParameters = IsPower;
                     Current = IsPower;
                     Cable = false;
@@ -125,7 +125,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                     AdditionalDevices = false;
                     CableCalculation = IsPower;
                     break;
-                case CircuitsColumnMode.Approved:
+                case CircuitsColumnMode.Cable:
                     CalculationParameters = false;
                     Current = IsPower;
                     Cable = true;
@@ -136,7 +136,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                     AdditionalDevices = false;
                     CableCalculation = IsPower;
                     break;
-                case CircuitsColumnMode.CableCircuitProtection:
+                case CircuitsColumnMode.CircuitBreaker:
                     CalculationParameters = false;
                     Current = IsPower;
                     Cable = false;
@@ -147,7 +147,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                     AdditionalDevices = false;
                     CableCalculation = IsPower;
                     break;
-                case CircuitsColumnMode.AllCable:
+                case CircuitsColumnMode.CircuitParameters:
                     CalculationParameters = false;
                     Current = IsPower;
                     Cable = false;

@@ -191,7 +191,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 			CommandAction = () =>
 			{
 				Logger.Info("ElectricalDataViewModel.LoadClassificationsCommand");
-				ContentViewModel.SetLoadClassificationsView();
+				ContentViewModel.SetLoadClassificationsView(null);
 			}
 		};
 		public ICommand RebalanceLoadAllPanelsCommand => new CommandHandler

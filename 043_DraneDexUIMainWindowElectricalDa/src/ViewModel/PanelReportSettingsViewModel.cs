@@ -53,11 +53,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             // Picks the first sheet family whose name contains one of the A3 filter strings.
             if (ReportDefinition.FirstSheetSymbol == null)
                 FirstSheetFamily = SytaDorElementFilter.GetFirstFilteredElement(SheetFamilies,
-                    FilterMode.Containing, Model.Elements.Reports.ReportDefinition.FirstA3FilterStrings);
+                    FilterMode.And, Model.Elements.Reports.ReportDefinition.FirstA3FilterStrings);
 
             if (ReportDefinition.NextSheetSymbol == null)
                 NextSheetFamily = SytaDorElementFilter.GetFirstFilteredElement(SheetFamilies,
-                    FilterMode.Containing, Model.Elements.Reports.ReportDefinition.NextA3FilterStrings);
+                    FilterMode.And, Model.Elements.Reports.ReportDefinition.NextA3FilterStrings);
         }
 
         private void ValidateReportDefinitionSymbols()

@@ -194,7 +194,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         /// Модули 250 A (3 модуля)
         /// </summary>
         public bool IsModulesAmp250 =>
-            ElectricalPanel.CabinetSettings.PowerCabinetMode.PowerElectricalPanelType is PowerElectricalPanelType.Spn or PowerElectricalPanelType.Himel;
+            ElectricalPanel.CabinetSettings.PowerCabinetMode.PowerElectricalPanelType is PowerElectricalPanelType.InputDistributionPanel or PowerElectricalPanelType.DistributionPanel;
 
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         /// </summary>
         public int ModulesMm18 => (int)Math.Ceiling
         (
-            (1 + ModulesMm18Reserve) * (ElectricalPanel.Devices.GetAllModulesNumber(ModuleType.Amp16) / 2d)
+            (1 + ModulesMm18Reserve) * (ElectricalPanel.Devices.GetAllModulesNumber(ModuleType.Mm9) / 2d)
         );
 
 
@@ -328,7 +328,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             // dropped. Remove ignores a null result.
             if (ModulesAmp250 + ModulesAmp630 > 0)
             {
-                var cabinetMode = cabinetModes.FirstOrDefault(n => n.PowerElectricalPanelType == PowerElectricalPanelType.Butler);
+                var cabinetMode = cabinetModes.FirstOrDefault(n => n.PowerElectricalPanelType == PowerElectricalPanelType.MainDistributionPanel);
                 cabinetModes.Remove(cabinetMode);
             }
 

@@ -29,6 +29,31 @@ namespace DraneDex.Model.Interfaces.Enums.Devices
     Point,
     ReaderButton,
     Section,
-    Surface
+    Surface,
+
+    /// <summary>
+    /// Modes of the electrical manager's device picker (043): an existing device of the circuit
+    /// or panel is selected, or a new one is picked from the catalogue.
+    /// </summary>
+    SelectCircuit,
+    SelectCable,
+    PickCable,
+    SelectCircuitBreaker,
+    PickCircuitBreaker,
+    SelectAdditionalPowerDevice,
+    PickAdditionalPowerDevice,
+    SelectAuxiliaryDevice,
+    SelectPowerTag,
+    SelectCurrentTransformer,
+    SelectCurrentTransformerForAdditionalDevice,
+
+    /// <summary>
+    /// Device columns of the circuits grid (043) whose cells open the device picker.
+    /// </summary>
+    Cable,
+    CircuitNumbers,
+    CircuitBreakers,
+    AdditionalDevices,
+    FaultCurrentProtectiveDevices
   }
 }

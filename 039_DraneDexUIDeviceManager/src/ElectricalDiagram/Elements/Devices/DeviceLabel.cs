@@ -11,5 +11,11 @@ public enum DeviceLabel
     DeviceTypeAndDescriptionVisibility,
 
     [Description("Gerätemodellname anzeigen")]
-    ProductModelName
+    ProductModelName,
+
+    /// <summary>
+    /// No label (the electrical manager's device strips, 043).
+    /// </summary>
+    [Description("Keine Beschriftung")]
+    NoLabel
 }
