@@ -8,27 +8,22 @@ using DraneDex.Views.ViewController;
 namespace DraneDex.UI.MainWindow
 {
     /// <summary>
-    /// The shell that the electrical commands open. It shows the view model that
-    /// ViewModelController gives for the content, and lets the managers close it through
-    /// SytaDorController.CloseMainWindowAction.
+    /// The shell that the electrical commands open (inside their ViewModelController). It shows
+    /// the view model that ViewModelController gives for the content, and lets the managers close
+    /// it through SytaDorController.CloseMainWindowAction.
     /// </summary>
     public partial class MainWindow : Window
     {
-        private readonly ViewModelController _viewModelController;
-
         public MainWindow(ViewContent content, string title)
         {
             InitializeComponent();
             Title = title;
 
-            _viewModelController = ViewModelController.Create();
             SytaDorController.ViewController.CurrentViewContent = content;
             SytaDorController.CloseMainWindowAction = Close;
 
             // The panel manager and the data diagram both show the electrical data page.
             DataContext = ViewModelController.ElectricalDataViewModel;
-
-            Closed += (sender, args) => _viewModelController.Dispose();
         }
 
         /// <summary>
