@@ -42,6 +42,7 @@ using Newtonsoft.Json;
 using NkuSelector.Context;
 using ServicePrograms.NetworkRequests;
 using Assembly = System.Reflection.Assembly;
+using Revit = DraneDex.Resources.Common.Revit;
 
 namespace DraneDex.AddIn
 {

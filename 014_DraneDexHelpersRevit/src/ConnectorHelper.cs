@@ -16,6 +16,13 @@ namespace DraneDex.Helpers.Revit
             ?? Enumerable.Empty<Connector>();
 
         /// <summary>
+        /// The element joined to this connector: the owner of the first connector it refers to
+        /// that is not its own owner; null when nothing is joined.
+        /// </summary>
+        public static Element GetRefElement(this Connector connector) =>
+            connector.AllRefs.OfType<Connector>().Select(n => n.Owner).FirstOrDefault(n => n.Id != connector.Owner.Id);
+
+        /// <summary>
         /// The primary electrical connector of the element, else its first electrical connector;
         /// null for an element without any.
         /// </summary>

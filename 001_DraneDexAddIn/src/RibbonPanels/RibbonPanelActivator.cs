@@ -105,7 +105,7 @@ namespace DraneDex.AddIn.RibbonPanels
             // locked. If no such tab exists, the null-conditional chain falls back to an empty
             // list and nothing changes.
             var panels = ComponentManager.Ribbon.Tabs.Where(x => x.GetType() == typeof(RibbonTab))
-                            .FirstOrDefault(n => n.Name == Resources.RibbonTabName)?.Panels.Where(
+                            .FirstOrDefault(n => n.Name == Properties.Resources.RibbonTabName)?.Panels.Where(
                                 n => n.Source.Name != AboutRibbonPanel.Name).ToList() ??
                         new System.Collections.Generic.List<Autodesk.Windows.RibbonPanel>();
             panels.ForEach(n => n.IsEnabled = state);

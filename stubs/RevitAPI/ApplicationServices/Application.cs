@@ -26,5 +26,8 @@ namespace Autodesk.Revit.ApplicationServices
             System.IO.File.Exists(fileName)
                 ? new Document(this, System.IO.Path.GetFileNameWithoutExtension(fileName), true) { PathName = fileName }
                 : throw new System.IO.FileNotFoundException(fileName);
+
+        // The add-in whose code is running (set by the host around an add-in's calls).
+        public AddInId ActiveAddInId { get; set; }
     }
 }

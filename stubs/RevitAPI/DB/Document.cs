@@ -183,5 +183,7 @@ namespace Autodesk.Revit.DB
                     element.Parameters.Insert(new Parameter(iterator.Key, FamilyParameter.GetStorageType(iterator.Key)));
             }
         }
+
+        public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
     }
 }

@@ -70,7 +70,11 @@ namespace Autodesk.Revit.DB
         ALL_MODEL_INSTANCE_COMMENTS = -1010106,
         RBS_ELEC_CIRCUIT_NAME = -1140156,
         SHEET_WIDTH = -1005001,
-        SHEET_HEIGHT = -1005002
+        SHEET_HEIGHT = -1005002,
+        // Used by the add-in's updaters and room copying (placeholder values)
+        INSTANCE_FREE_HOST_OFFSET_PARAM = -1190101,
+        ROOM_NAME = -1190102,
+        LEVEL_IS_BUILDING_STORY = -1190103
     }
 
     public enum BuiltInCategory

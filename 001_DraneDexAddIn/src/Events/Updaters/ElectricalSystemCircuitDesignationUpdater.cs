@@ -63,7 +63,7 @@ namespace DraneDex.AddIn.Events.Updaters
             }
             catch (Exception e)
             {
-                SytaDor.ServicePrograms.Logger.Logger.Error(e);
+                Logger.Error(e);
             }
         }
 

@@ -20,6 +20,8 @@ using DraneDex.Controllers;
 using DraneDex.Resources.Common;
 using System;
 using System.Reflection;
+using UserInterface = DraneDex.Resources.Common.UserInterface;
+using SharedParametersChecking = DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 
 namespace DraneDex.AddIn.RibbonPanels.Calculations
 {

@@ -25,6 +25,8 @@ using DraneDex.Resources.Common;
 using DraneDex.Views.ProgressBar;
 using System;
 using System.Reflection;
+using UserInterface = DraneDex.Resources.Common.UserInterface;
+using SharedParametersChecking = DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 
 namespace DraneDex.AddIn.RibbonPanels.Calculations
 {

@@ -24,6 +24,9 @@ using DraneDex.Resources.Common;
 using DraneDex.Views.ProgressBar;
 using System;
 using System.Reflection;
+using Revit = DraneDex.Resources.Common.Revit;
+using UserInterface = DraneDex.Resources.Common.UserInterface;
+using SharedParametersChecking = DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 
 namespace DraneDex.AddIn.RibbonPanels.Calculations
 {

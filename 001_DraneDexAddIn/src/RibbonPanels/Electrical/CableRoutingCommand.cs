@@ -44,7 +44,7 @@ namespace DraneDex.AddIn.RibbonPanels.Electrical
                 var doc = AddIn.Heplers.DocumentHelper.GetDocument(commandData);
 
                 using (DocumentController.Create(doc))
-                using (SytaDorController.Create(new ControllersFactory(), log: GetType().Name))
+                using (SytaDorController.Create(new ControllersFactory(), null, GetType().Name))
                 {
                     try
                     {

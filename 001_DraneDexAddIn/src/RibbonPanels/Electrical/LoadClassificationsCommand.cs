@@ -43,9 +43,9 @@ namespace DraneDex.AddIn.RibbonPanels.Electrical
                 var doc = AddIn.Heplers.DocumentHelper.GetDocument(commandData);
 
                 // The factory is passed, but no devices controller is given; only the class name
-                // is supplied, through the named argument log.
+                // is supplied, as the command name.
                 using (DocumentController.Create(doc))
-                using (SytaDorController.Create(new ControllersFactory(), log: GetType().Name))
+                using (SytaDorController.Create(new ControllersFactory(), null, GetType().Name))
                 {
                     try
                     {

@@ -28,7 +28,7 @@ namespace DraneDex.AddIn.RibbonPanels.Reports
                 Document document = DocumentHelper.GetDocument(commandData);
                 UIDocument uiDocument = DocumentHelper.GetUIDocument(commandData);
 
-                View view = uiDocument.ActiveView;
+                Autodesk.Revit.DB.View view = uiDocument.ActiveView;
 
                 if (!(view is ViewSchedule))
                     return Result.Cancelled;

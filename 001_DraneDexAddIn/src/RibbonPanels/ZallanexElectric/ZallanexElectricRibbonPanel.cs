@@ -49,7 +49,7 @@ namespace DraneDex.AddIn.RibbonPanels.ZallanexElectric
 
             ImageBrush imageBrush = new ImageBrush
             {
-                ImageSource = Resources.ZallanexElectric_LifeIsOn_205x94.Bitmap2BitmapSource(),
+                ImageSource = Properties.Resources.ZallanexElectric_LifeIsOn_205x94.Bitmap2BitmapSource(),
                 AlignmentX = AlignmentX.Left,
                 AlignmentY = AlignmentY.Top,
                 Stretch = Stretch.None

@@ -4,5 +4,10 @@ namespace Autodesk.Revit.DB.Electrical
     public class CableTrayConduitBase : Element
     {
         public ConnectorManager ConnectorManager { get; } = new ConnectorManager();
+
+        // The size of the tray's cross-section (MEPCurve.Width and Height in Revit).
+        public double Width { get; set; }
+
+        public double Height { get; set; }
     }
 }
