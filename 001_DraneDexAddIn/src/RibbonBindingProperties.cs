@@ -47,6 +47,18 @@ namespace DraneDex.AddIn
         internal static RibbonBindingProperties Instance => _instance ?? (_instance = new RibbonBindingProperties());      
 
         /// <summary>
+        /// Text the user commits in a ribbon box is set on the matching property.
+        /// </summary>
+        static RibbonBindingProperties()
+        {
+            RibbonItemDefinitions.CableLengthReserveTextBoxDefinition.TextValueChanged = n => Instance.CableReservePercent = n;
+            RibbonItemDefinitions.CircuitBreakerDeviationTextBoxDefinition.TextValueChanged = n => Instance.CircuitBreakerDeviation = n;
+            RibbonItemDefinitions.RebalanceLoadDeviationTextBoxDefinition.TextValueChanged = n => Instance.RebalanceLoadDeviation = n;
+            RibbonItemDefinitions.DesignTemperatureTextBoxDefinition.TextValueChanged = n => Instance.DesignTemperature = n;
+            RibbonItemDefinitions.VoltageDropAllowableTextBoxDefinition.TextValueChanged = n => Instance.VoltageDrop = n;
+        }
+
+        /// <summary>
         /// Must run after SytaDorController.ElectricalSettings exists; every call adds another
         /// PropertyChanged subscription.
         /// </summary>

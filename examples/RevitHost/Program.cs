@@ -41,6 +41,15 @@ namespace RevitHost
 
             Console.WriteLine($"Manifest: {manifestPath}");
 
+            // The add-in's own dependencies are found beside it, whatever version it names (as Revit's
+            // loading of an add-in from its folder does; Mono does not look there by itself).
+            var addInDirectory = Path.GetDirectoryName(manifestPath);
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                var path = Path.Combine(addInDirectory, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(path) ? Assembly.LoadFrom(path) : null;
+            };
+
             var session = new Application(RevitVersion);
             var controlledApplication = new ControlledApplication(session);
 

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
 using DraneDex.Helpers.Revit.Families;
+using DraneDex.Model.Interfaces.Settings;
 using DraneDex.Resources.Common.Revit;
 
 namespace DraneDex.Helpers.Revit.Settings
@@ -30,15 +32,24 @@ namespace DraneDex.Helpers.Revit.Settings
                 ? FamilySizeTableManager.GetFamilySizeTableManager(_document, _family.Id)
                 : null);
 
+        /// <summary>
+        /// A table the setting family does not carry yet (a fresh document) is created empty on
+        /// first use, so that its settings read as defaults and can be saved.
+        /// </summary>
         public Table GetTable(string tableName)
         {
-            var sizeTable = TableManager?.GetSizeTable(tableName);
+            var tableManager = TableManager;
+            if (tableManager != null && tableManager.GetSizeTable(tableName) == null)
+                ImportTable(StorageCsvManager.CreateTable(tableName, new List<ISettingItem>()));
+            var sizeTable = tableManager?.GetSizeTable(tableName);
             return sizeTable == null ? null : new Table(tableName, sizeTable);
         }
 
-        public void OverwriteTable(string tableName, Table table)
+        public void OverwriteTable(string tableName, Table table) =>
+            ImportTable(StorageCsvManager.CreateTable(tableName, table));
+
+        private void ImportTable(string fileTable)
         {
-            var fileTable = StorageCsvManager.CreateTable(tableName, table);
             try
             {
                 Modify(TransactionNames.CreateDataStorage,
