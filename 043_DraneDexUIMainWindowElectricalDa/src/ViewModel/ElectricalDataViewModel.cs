@@ -15,7 +15,6 @@ using DraneDex.ServicePrograms.Logger;
 using DraneDex.UI.Helpers.Controls.EditString;
 using DraneDex.UI.MainWindow.ElectricalDataView.Helpers;
 using DraneDex.UI.MainWindow.ElectricalDataView.Views;
-using DraneDex.UI.MainWindow.Reports.MergeableDataExporters;
 using DraneDex.Views.ProgressBar;
 using DraneDex.Views.ViewController;
 using System.Collections.Generic;
@@ -192,7 +191,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 			CommandAction = () =>
 			{
 				Logger.Info("ElectricalDataViewModel.LoadClassificationsCommand");
-				ContentViewModel.SetLoadClassificationsView();
+				ContentViewModel.SetLoadClassificationsView(null);
 			}
 		};
 		public ICommand RebalanceLoadAllPanelsCommand => new CommandHandler
@@ -203,7 +202,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				try
 				{
 					Logger.Info("ElectricalDataViewModel.RebalanceLoadAllPanelsCommand");
-					SytaDorController.ElectricalCalculator.RebalanceLoad(RebalanceLoadMode.AllPanels,
+					SytaDorController.ElectricalCalculator.RebalanceLoad(RebalanceLoadMode.ByLoad,
 						SytaDorController.ElectricalSettings.RebalanceLoadDeviation);
 				}
 				catch (System.OperationCanceledException)
@@ -266,7 +265,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				if (SelectedElectricalPanel == null)
 					return;
 
-				var editNameWindow = new EditStringWindow(EditStringWindowMode.ElectricalPanel, SelectedElectricalPanel.Name);
+				var editNameWindow = new EditStringWindow(EditStringWindowMode.Rename, SelectedElectricalPanel.Name);
 				editNameWindow.ShowDialog();
 				// A cancelled dialog leaves the name and the host assembly unchanged.
 				if (!editNameWindow.Result)
