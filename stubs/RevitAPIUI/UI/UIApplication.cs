@@ -21,5 +21,9 @@ namespace Autodesk.Revit.UI
 
         public UIDocument OpenAndActivateDocument(string fileName) =>
             ActiveUIDocument = new UIDocument(Application.OpenDocumentFile(fileName));
+
+        // Stand-in only: the host makes an open document the active one (Revit does it when the
+        // user brings its window to the front).
+        public void ActivateDocument(Autodesk.Revit.DB.Document document) => ActiveUIDocument = new UIDocument(document);
     }
 }

@@ -1,0 +1,233 @@
+using System;
+using System.Linq;
+using Autodesk.Revit.ApplicationServices;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Electrical;
+using Autodesk.Revit.UI;
+using Autodesk.Revit.UI.Events;
+using Autodesk.Windows;
+using DraneDex.AddIn;
+using DraneDex.AddIn.Events;
+using DraneDex.AddIn.Events.Updaters;
+using DraneDex.AddIn.RibbonPanels.Reports;
+using DraneDex.Controllers;
+using DraneDex.Helpers.Common;
+using DraneDex.Helpers.Revit.SharedParameters;
+using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
+using DraneDex.Resources.Common.Revit;
+using DraneDex.Tests.RevitData;
+using NUnit.Framework;
+using View = Autodesk.Revit.DB.View;
+
+namespace DraneDex.Tests.AddIn
+{
+    /// <summary>
+    /// 001's ribbon application as Revit starts it, as far as Mono goes: the ribbon stops at its
+    /// first image (a WPF BitmapSource), after the tab and its first panel.
+    /// </summary>
+    [TestFixture]
+    public class AddRibbonsTests
+    {
+        [Test]
+        public void StartupSwitchesToRevitModeAndBuildsTheTabAndItsFirstPanel()
+        {
+            var application = new UIControlledApplication(new ControlledApplication(new Application("2022")), new AddInId(Guid.NewGuid()));
+            try
+            {
+                new AddRibbons().OnStartup(application);
+
+                Assert.That(StartConfiguration.IsRevitMode, Is.True);
+                var tabName = DraneDex.AddIn.Properties.Resources.RibbonTabName;
+                Assert.That(ComponentManager.Ribbon.Tabs.Count(n => n.Name == tabName), Is.EqualTo(1));
+                Assert.That(application.GetRibbonPanels(tabName).First().Name, Is.EqualTo("BIM Electrical Design"));
+            }
+            finally
+            {
+                StartConfiguration.IsRevitMode = false;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 001's events application as Revit starts it (updaters, a project's view activated, the ribbon
+    /// boxes of the electrical settings and their external event).
+    /// </summary>
+    [TestFixture]
+    public class EventsRegisterTests
+    {
+        private static readonly string[] UpdaterGuids =
+        {
+            "C6178590-1E79-4FE0-8325-1AF9EA1A8B96", "93E2F2FF-1499-400C-A34F-541C7B1AE03C", "2750FAA5-CB74-40CB-A45C-8AEC9BA4DFD2",
+            "7B47A2E6-3813-40DC-B3F3-F77DE617F032", "9501E81E-20CB-4DCB-80D2-E33041D610AF"
+        };
+
+        // The boxes are kept by the definitions for the whole run, as the ribbon keeps them.
+        private static readonly RibbonTextBox CableReserveBox =
+            (RibbonTextBox)RibbonItemDefinitions.CableLengthReserveTextBoxDefinition.CreateRibbonItem();
+        private static readonly RibbonTextBox VoltageDropBox =
+            (RibbonTextBox)RibbonItemDefinitions.VoltageDropAllowableTextBoxDefinition.CreateRibbonItem();
+
+        private Application _session;
+        private ControlledApplication _controlledApplication;
+        private UIControlledApplication _application;
+        private EventsRegister _eventsRegister;
+        private Document _document;
+
+        [SetUp]
+        public void SetUp()
+        {
+            _session = new Application("2022");
+            _controlledApplication = new ControlledApplication(_session);
+            _application = new UIControlledApplication(_controlledApplication, new AddInId(Guid.NewGuid()));
+            _eventsRegister = new EventsRegister();
+            Assert.That(_eventsRegister.OnStartup(_application), Is.EqualTo(Result.Succeeded));
+            _document = new Document(_session, "Project");
+            var view = _document.AddElement(new View { Name = "Level 1" });
+            _document.ActiveView = view;
+            _controlledApplication.OnDocumentOpened(_document);
+            _application.OnViewActivated(new ViewActivatedEventArgs(_document, null, view));
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            _controlledApplication.OnDocumentClosing(_document);
+            _eventsRegister.OnShutdown(_application);
+        }
+
+        [Test]
+        public void StartupRegistersTheUpdatersAndAProjectViewShowsItsSettingsInTheRibbon()
+        {
+            Assert.That(UpdaterGuids.All(n => UpdaterRegistry.IsUpdaterRegistered(new UpdaterId(_application.ActiveAddInId, new Guid(n)))));
+            Assert.That(SytaDorController.ElectricalSettings, Is.Not.Null);
+            // A fresh document holds no settings yet: the defaults (10 %, 5 %) are shown.
+            Assert.That(CableReserveBox.TextValue, Is.EqualTo("10 %"));
+            Assert.That(VoltageDropBox.TextValue, Is.EqualTo("5.0 %"));
+        }
+
+        [Test]
+        public void TextTypedInARibbonBoxIsWrittenToTheDocumentSettingsThroughTheExternalEvent()
+        {
+            CableReserveBox.TextValue = "12";
+            RibbonItemDefinitions.CableLengthReserveTextBoxDefinition.Execute(CableReserveBox);
+            ExternalEvent.ExecutePending(new UIApplication(_session));
+
+            Assert.That(CableReserveBox.TextValue, Is.EqualTo("12 %"));
+            Assert.That(SytaDorController.ElectricalSettings.CableReservePercent, Is.EqualTo(0.12).Within(1e-9));
+            // Saved in the document's setting family: settings read again from it hold the value.
+            Assert.That(new ElectricalSettings(SytaDorController.SettingStorage).CableReservePercent, Is.EqualTo(0.12).Within(1e-9));
+        }
+    }
+
+    /// <summary>
+    /// The rules of 001's updaters, run on the stand-in document as Revit runs them on a change.
+    /// </summary>
+    [TestFixture]
+    public class UpdatersTests
+    {
+        private static readonly AddInId AddInId = new AddInId(Guid.NewGuid());
+        private ElectricalTestDocument _test;
+
+        [SetUp]
+        public void SetUp() => _test = new ElectricalTestDocument();
+
+        [Test]
+        public void CableTrayFillingGivesItsPercentToTheTrayAndTheLargerFillingToItsFitting()
+        {
+            var fitting = new FilteredElementCollector(_test.Document).OfCategory(BuiltInCategory.OST_CableTrayFitting).FirstElement();
+            _test.T1.Width = 0.5;
+            _test.T1.Height = 0.3;
+            AddFilling(_test.T1, 0.05);
+            AddFilling(fitting, 0.02);
+
+            new CableTrayFillingUpdater(AddInId).Execute(new UpdaterData(_test.Document, new ElementId[0], new[] { _test.T1.Id }, new ElementId[0]));
+
+            Assert.That(Get(_test.T1, SytaDorSharedParameters.CableTray_FillingPercent.Guid).AsDouble(), Is.EqualTo(0.333));
+            Assert.That(Get(fitting, SytaDorSharedParameters.CableTray_Filling.Guid).AsDouble(), Is.EqualTo(0.05));
+            Assert.That(Get(fitting, SytaDorSharedParameters.CableTray_FillingPercent.Guid).AsDouble(), Is.EqualTo(0.333));
+        }
+
+        [Test]
+        public void ChangedCircuitCopiesItsDesignationAndIdToItsElements()
+        {
+            _test.C1.Elements.Insert(_test.D1);
+            _test.D1.Parameters.Insert(new Parameter(new ExternalDefinition("Circuit_Designation", SytaDorSharedParameters.Circuit_Designation.Guid), StorageType.String));
+            _test.D1.Parameters.Insert(new Parameter(new ExternalDefinition("Id_ElectricalSystem", SytaDorSharedParameters.Id_ElectricalSystem.Guid), StorageType.Integer));
+
+            new ElectricalSystemElementUpdater(AddInId).Execute(new UpdaterData(_test.Document, new ElementId[0], new[] { _test.C1.Id }, new ElementId[0]));
+
+            Assert.That(Get(_test.D1, SytaDorSharedParameters.Circuit_Designation.Guid).AsString(), Is.EqualTo("Gr1"));
+            Assert.That(Get(_test.D1, SytaDorSharedParameters.Id_ElectricalSystem.Guid).AsInteger(), Is.EqualTo(_test.C1.Id.IntegerValue));
+        }
+
+        [Test]
+        public void AddedDeviceSetIsDeletedOnlyWhenCopiedWithItsOwner()
+        {
+            var family = _test.Document.AddElement(new Family { Name = "Set" });
+            var symbol = _test.Document.AddElement(new FamilySymbol { Name = "Set", Family = family });
+            var code = new Parameter(new ExternalDefinition("Code_Function", SytaDorSharedParameters.Code_Function.Guid), StorageType.String);
+            code.Set(CodeFunction.DeviceInstancesSet);
+            symbol.Parameters.Insert(code);
+            var copied = DeviceSet(symbol, "12");
+            var placed = DeviceSet(symbol, null);
+
+            new DeleteNewDevicesSetInstanceUpdater(AddInId).Execute(new UpdaterData(_test.Document, new[] { copied.Id, placed.Id }, new ElementId[0], new ElementId[0]));
+
+            Assert.That(_test.Document.GetElement(copied.Id), Is.Null);
+            Assert.That(_test.Document.GetElement(placed.Id), Is.SameAs(placed));
+        }
+
+        private FamilyInstance DeviceSet(FamilySymbol symbol, string owner)
+        {
+            var instance = _test.Document.AddElement(new FamilyInstance { Name = "Set", Symbol = symbol });
+            var idOwner = new Parameter(new ExternalDefinition("Id_Owner", SytaDorSharedParameters.Id_Owner.Guid), StorageType.String);
+            if (owner != null)
+                idOwner.Set(owner);
+            instance.Parameters.Insert(idOwner);
+            return instance;
+        }
+
+        private static void AddFilling(Element element, double filling)
+        {
+            var parameter = new Parameter(new ExternalDefinition("CableTray_Filling", SytaDorSharedParameters.CableTray_Filling.Guid), StorageType.Double);
+            parameter.Set(filling);
+            element.Parameters.Insert(parameter);
+            element.Parameters.Insert(new Parameter(new ExternalDefinition("CableTray_FillingPercent", SytaDorSharedParameters.CableTray_FillingPercent.Guid), StorageType.Double));
+        }
+
+        private static Parameter Get(Element element, Guid guid) => element.get_Parameter(guid);
+    }
+
+    [TestFixture]
+    public class OpenReportCommandTests
+    {
+        [Test]
+        public void TheScheduleOpensItsReportSheet()
+        {
+            var session = new Application("2022");
+            var document = new Document(session, "Project");
+            var schedule = ViewSchedule.CreateSchedule(document, new ElementId(BuiltInCategory.OST_ElectricalEquipment));
+            var otherSheet = Sheet(document, "1");
+            var reportSheet = Sheet(document, schedule.Id.ToString());
+            document.ActiveView = schedule;
+            var application = new UIApplication(session);
+            application.ActivateDocument(document);
+            var message = "";
+
+            var result = new OpenReportCommand().Execute(new ExternalCommandData { Application = application }, ref message, new ElementSet());
+
+            Assert.That(result, Is.EqualTo(Result.Succeeded));
+            Assert.That(document.ActiveView, Is.SameAs(reportSheet));
+            Assert.That(document.ActiveView, Is.Not.SameAs(otherSheet));
+        }
+
+        private static ViewSheet Sheet(Document document, string owner)
+        {
+            var sheet = ViewSheet.Create(document, ElementId.InvalidElementId);
+            var idOwner = new Parameter(new ExternalDefinition("Id_Owner", SytaDorSharedParameters.Id_Owner.Guid), StorageType.String);
+            idOwner.Set(owner);
+            sheet.Parameters.Insert(idOwner);
+            return sheet;
+        }
+    }
+}
