@@ -245,12 +245,16 @@ namespace DraneDex.Controllers.DevicesManager {
                     return new List<IProductModel>();
 
                 case SelectMode.PowerCable:
+                case SelectMode.SelectCable:
+                case SelectMode.PickCable:
                     return AllPowerCableProductModels;
 
                 case SelectMode.Contactor:
                     throw new ArgumentOutOfRangeException($"{selectMode}");
 
                 case SelectMode.CircuitBreaker:
+                case SelectMode.SelectCircuitBreaker:
+                case SelectMode.PickCircuitBreaker:
                     return AllCircuitBreakerProductModels;
 
                 case SelectMode.SwitchDisconnector:

@@ -40,7 +40,7 @@ namespace DraneDex.Helpers.Revit.Settings
                 .OfClass(typeof(Family)).FirstOrDefault(n => n.Name == AppInfo.SettingFamilyName);
 
         public List<ISettingItem> LoadSettings(string tableName)
-            => TableController.GetTable(tableName).Items ?? new List<ISettingItem>();
+            => TableController.GetTable(tableName)?.Items ?? new List<ISettingItem>();
 
         /// <summary>
         /// Saving rewrites the whole table even when only one value changes.

@@ -51,7 +51,7 @@ namespace DraneDex.Tests.RevitData
             T2 = Tray(new XYZ(10, 3, 0), new XYZ(20, 3, 0));
             var fitting = Document.AddElement(new FamilyInstance
             {
-                Name = "Union", MEPModel = new MEPModel(), LevelId = Level.Id,
+                Name = "Union", Symbol = Symbol("Union", BuiltInCategory.OST_CableTrayFitting, PartType.Undefined), MEPModel = new MEPModel(), LevelId = Level.Id,
                 Category = new Category(BuiltInCategory.OST_CableTrayFitting, "Cable Tray Fittings"),
                 Location = new LocationPoint(new XYZ(10, 3, 0))
             });
