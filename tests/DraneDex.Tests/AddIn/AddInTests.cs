@@ -134,7 +134,7 @@ namespace DraneDex.Tests.AddIn
         [Test]
         public void CableTrayFillingGivesItsPercentToTheTrayAndTheLargerFillingToItsFitting()
         {
-            var fitting = new FilteredElementCollector(_test.Document).OfCategory(BuiltInCategory.OST_CableTrayFitting).FirstElement();
+            var fitting = new FilteredElementCollector(_test.Document).OfClass(typeof(FamilyInstance)).OfCategory(BuiltInCategory.OST_CableTrayFitting).FirstElement();
             _test.T1.Width = 0.5;
             _test.T1.Height = 0.3;
             AddFilling(_test.T1, 0.05);
