@@ -15,7 +15,7 @@ using DraneDex.Helpers.Revit.UI.Ribbon;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 using DraneDex.Model.Elements;
 using DraneDex.RevitData;
-using DraneDex.RevitManager.DataConverters.CableRouting;
+using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
 using DraneDex.RevitManagers.Failures;
@@ -25,6 +25,8 @@ using DraneDex.Resources.Common;
 using DraneDex.Views.ProgressBar;
 using System;
 using System.Reflection;
+using UserInterface = DraneDex.Resources.Common.UserInterface;
+using SharedParametersChecking = DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 
 namespace DraneDex.AddIn.RibbonPanels.Calculations
 {
