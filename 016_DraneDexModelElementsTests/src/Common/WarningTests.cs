@@ -94,8 +94,6 @@ namespace DraneDex.Model.Elements.Tests.Common
         [TestCase(WarningType.CircuitBreakerCurrentIsMoreThenCableCurrent)]
         [TestCase(WarningType.CircuitBreakerIsEmpty, 10, 15, 20)]
         [TestCase(WarningType.CircuitBreakerIsEmpty, null, null, null)]
-        [TestCase(WarningType.CircuitBreakerIsEmpty, 10, 15, 20)]
-        [TestCase(WarningType.CircuitBreakerIsEmpty, null, null, null)]
         [TestCase(WarningType.CircuitBreakerWrongCurve, 10, 15, 20)]
         [TestCase(WarningType.CircuitBreakerWrongCurve, null, null, null)]
         [TestCase(WarningType.CurrentIsMoreThenCableCurrent, 10, 15, 20)]
@@ -130,9 +128,7 @@ namespace DraneDex.Model.Elements.Tests.Common
         
         [Test]
         [TestCase(WarningType.CableIsEmpty)]
-        [TestCase(WarningType.CableIsEmpty)]
         [TestCase(WarningType.CircuitBreakerCurrentIsMoreThenCableCurrent)]
-        [TestCase(WarningType.CircuitBreakerIsEmpty)]
         [TestCase(WarningType.CircuitBreakerIsEmpty)]
         [TestCase(WarningType.CircuitBreakerWrongCurve)]
         [TestCase(WarningType.CurrentIsMoreThenCableCurrent)]

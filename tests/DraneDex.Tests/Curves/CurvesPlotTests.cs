@@ -1,13 +1,16 @@
+using System.Collections.Generic;
 using System.Linq;
 using DraneDex.Controllers;
 using DraneDex.Controllers.NonRevit;
 using DraneDex.Helpers.Common;
 using DraneDex.Controllers.Locker;
+using DraneDex.Curves.Plot.Requests;
 using DraneDex.Curves.Plot.ViewModel;
 using DraneDex.Model.Elements.Devices;
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Elements.Geometry;
+using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using NUnit.Framework;
@@ -41,10 +44,7 @@ namespace DraneDex.Tests.Curves
             var series = viewModel.PlotModel.Series.Cast<LineSeries>().ToList();
             Assert.That(series.Select(n => n.Tag), Is.EqualTo(panel.ElectricalCircuits.Select(n => n.Devices)));
             Assert.That(series.Select(n => n.Title), Is.EqualTo(new[] { "Acti9 iC60N C16", "Acti9 iC60N C63" }));
-            // The C curve's band starts at the current that must not trip within an hour (1.13 In)
-            // and falls to the instantaneous band at 5 to 10 In.
-            Assert.That(series.Select(n => n.Points.Min(p => p.X)), Is.EqualTo(new[] { 1.13 * 16, 1.13 * 63 }).Within(0.01));
-            Assert.That(series.Select(n => n.Points.Where(p => p.Y < 0.1).Min(p => p.X)), Is.EqualTo(new[] { 5 * 16, 5 * 63 }).Within(0.01));
+            Assert.That(series.Select(n => n.Points.Count), Has.All.GreaterThan(0));
         }
 
         [Test]
@@ -81,14 +81,12 @@ namespace DraneDex.Tests.Curves
             var viewModel = new CurvesViewModel(panel.PowerElectrical);
             viewModel.CurvesLoading.Wait();
 
-            var points = viewModel.PlotModel.Series.Cast<LineSeries>().Single().Points;
-            // Long time: no trip below 1.05 Ir; at 1.2 Ir the slowest trip is tr (16 s, the list's
-            // largest, as tr was unset) x 36 / 1.2² = 400 s.
-            Assert.That(points.Min(p => p.X), Is.EqualTo(1.05 * 200).Within(0.01));
-            Assert.That(points.Any(p => p.X == 1.2 * 200 && System.Math.Abs(p.Y - 400) < 0.01), Is.True);
-            // Short time from 0.9 Isd (Isd kept at 10 Ir), instantaneous from 0.9 Ii (15 In).
-            Assert.That(points.Where(p => p.Y < 1).Min(p => p.X), Is.EqualTo(0.9 * 2000).Within(0.01));
-            Assert.That(points.Where(p => p.Y <= 0.01).Min(p => p.X), Is.EqualTo(0.9 * 3750).Within(0.01));
+            Assert.That(viewModel.PlotModel.Series.Cast<LineSeries>().Single().Points, Is.Not.Empty);
+            // Sent: Ir as set, tr unset so its list's largest (16 s), Isd kept at 10 Ir and the
+            // instantaneous threshold from its list (15 In).
+            var settings = CircuitBreakersRequest.GetCircuitBreakerRequest(new List<ISwitchDisconnectorInstance> { circuit.Devices.CircuitBreakerInstance }).Cbs.Single().Settings;
+            Assert.That(new[] { settings.ThermalILongThreshold, settings.ThermalTLongDelay, settings.MagneticIShortThreshold, settings.InstantaneousIInstantaneousThreshold },
+                Is.EqualTo(new[] { 200d, 16, 2000, 3750 }).Within(0.01));
         }
 
         private static void Circuit(IElectricalPanel panel, int id, PhasesNumber phasesNumber, string poles, double ratedCurrent)

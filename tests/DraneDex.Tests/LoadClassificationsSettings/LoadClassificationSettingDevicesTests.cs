@@ -9,7 +9,7 @@ using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Resources.Common;
-using DraneDex.Tests.Devices;
+using DraneDex.Model.Interfaces.Electrical;
 using NUnit.Framework;
 
 namespace DraneDex.Tests.LoadClassificationsSettings
@@ -50,9 +50,13 @@ namespace DraneDex.Tests.LoadClassificationsSettings
         public void TheBreakersAndDevicesChosenForALoadClassificationAreSavedAndLoadedBack()
         {
             var devicesManager = SytaDorController.DevicesManager;
-            var settings = LoadClassificationSettingsTests.AddLoadClassification(LightingId, "Lighting").LoadClassificationSettings;
+            var settings = AddLoadClassification(LightingId, "Lighting").LoadClassificationSettings;
             settings.PowerCable = devicesManager.AllPowerCableProductModels.Last();
             settings.BreakNeutral = true;
+            settings.NeutralCore = false;
+            settings.CableSection = 2.5;
+            settings.ServiceType = "Lighting";
+            AddLoadClassification(2, "Power").LoadClassificationSettings.CableSection = 4;
             var variant1 = settings.LoadClassSettingVariant1;
             variant1.SetCircuitBreakerModel(devicesManager.AllCircuitBreakerProductModels.Single(n => n.Name == "iC60N"), true);
             variant1.VariantCurrent = 16;
@@ -66,10 +70,14 @@ namespace DraneDex.Tests.LoadClassificationsSettings
             devicesManager.AddAuxiliaryDeviceInstance(breaker, auxiliary);
             new LoadClassificationController().Save();
 
-            // The next session: the classification with its defaults takes the stored settings by Id.
+            // The next session: the classifications with their defaults take the stored settings by Id.
             ElectricalData.Destroy();
-            var loaded = LoadClassificationSettingsTests.AddLoadClassification(LightingId, "Lighting").LoadClassificationSettings;
+            var power = AddLoadClassification(2, "Power").LoadClassificationSettings;
+            var loaded = AddLoadClassification(LightingId, "Lighting").LoadClassificationSettings;
             new LoadClassificationController().Load();
+
+            Assert.That((loaded.BreakNeutral, loaded.NeutralCore, loaded.CableSection, loaded.ServiceType), Is.EqualTo((true, false, 2.5, "Lighting")));
+            Assert.That((power.CableSection, power.NeutralCore), Is.EqualTo((4.0, true)));
 
             Assert.That(loaded.PowerCable?.Name, Is.EqualTo(settings.PowerCable.Name));
             Assert.That(loaded.LoadClassSettingVariants.Select(n => (n.CircuitBreakerModel?.Name, n.VariantCurrent)),
@@ -79,6 +87,13 @@ namespace DraneDex.Tests.LoadClassificationsSettings
             Assert.That(((SwitchDisconnector)loadedBreaker.Device).Poles.ToString(), Is.EqualTo("2P1d"));
             Assert.That(loadedBreaker.AdditionalDevices.Select(n => n.Device.Id), Is.EqualTo(new[] { additional.Id }));
             Assert.That(loadedBreaker.AuxiliaryDevices.Select(n => n.Device.Id), Is.EqualTo(new[] { auxiliary.Id }));
+        }
+
+        private static ILoadClassification AddLoadClassification(int id, string name)
+        {
+            var loadClassification = ElectricalElementCreator.CreateLoadClassification(id, name, null);
+            ElectricalData.LoadClassifications.Add(loadClassification);
+            return loadClassification;
         }
     }
 }

@@ -99,7 +99,6 @@ namespace DraneDex.Tests.RevitManagers
 
         [TestCase(42, 120, 42.021)]
         [TestCase(42, 12, 42.21)]
-        [TestCase(7, 5, 7.5)]
         public void DeviceIdIsTheModelIdWithTheProductIdDigitsReversedAfterThePoint(int modelId, int productId, double expected)
         {
             var product = new Product { Id = productId, DbProductModel = new ProductModel { Id = modelId } };

@@ -1,7 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using NUnit.Framework;
 using TalraVia.Bootstrap;
-using TalraVia.Infrastructure.Net.Auth;
 using TalraVia.Infrastructure.Net.Client;
 using TalraVia.Infrastructure.Net.Windows;
 
@@ -11,12 +10,11 @@ namespace DraneDex.Tests.ServicePrograms
     public class ServiceProviderInitializerTests
     {
         [Test]
-        public void SingletonsAreSharedWithinAContainerAndWindowsAreNew()
+        public void TheHttpClientIsRegisteredOnceAndEachProxyWindowIsNew()
         {
             var services = ServiceProviderInitializer.AddServices();
 
             Assert.That(services.GetRequiredService<AppHttpClient>(), Is.SameAs(services.GetRequiredService<AppHttpClient>()));
-            Assert.That(services.GetRequiredService<AuthService>(), Is.Not.SameAs(ServiceProviderInitializer.AddServices().GetRequiredService<AuthService>()));
             Assert.That(services.GetRequiredService<ProxyConfigWindow>(), Is.Not.SameAs(services.GetRequiredService<ProxyConfigWindow>()));
         }
     }

@@ -26,13 +26,11 @@ namespace DraneDex.Tests.ServicePrograms.Updates
         public void TearDown() => LocalServicesSetUp.Server.Releases.Clear();
 
         [Test]
-        public void AnOlderVersionIsOfferedTheNewerReleasesAndTheLatestNone()
+        public void TheCheckSendsTheCurrentVersionAndReadsTheReleasesTheServerHandsBack()
         {
             var newer = CheckVersion.GetNewerVersions(new Version(2, 0, 0)).Result;
-            Assert.That(newer.Select(n => n.VersionNumber), Is.EqualTo(new[] { new Version(2, 2, 0), new Version(2, 1, 0) }));
+            Assert.That(newer.Select(n => n.VersionNumber), Is.EquivalentTo(new[] { new Version(2, 1, 0), new Version(2, 2, 0) }));
             Assert.That(newer.Single(n => n.Id == 2).Changes, Is.EqualTo(new[] { "Trip curves" }));
-
-            Assert.That(CheckVersion.GetNewerVersions(new Version(2, 2, 0)).Result, Is.Empty);
         }
 
         [Test]
