@@ -1,5 +1,5 @@
 /*
- * Revit command that asks FilterManager, bound to the current document, to adds the trace path filling filters to the active view
+ * Revit command that asks FilterManager, bound to the current document, to add the trace path filling filters to the active view
  * inside the same controller scopes and two-level error handling as the other view commands.
  */
 using System;

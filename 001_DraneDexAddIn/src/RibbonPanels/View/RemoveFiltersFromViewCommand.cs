@@ -1,5 +1,5 @@
 /*
- * Revit command that asks FilterManager, bound to the current document, to removes the add-in's filters from the active view
+ * Revit command that asks FilterManager, bound to the current document, to remove the add-in's filters from the active view
  * inside the same controller scopes and two-level error handling as the other view commands.
  */
 using System;
