@@ -1,3 +1,7 @@
+/*
+ * Local stand-in for the trip-curve service that 009's CurveClient calls (served by LocalServer):
+ * computes each requested breaker's tripping band from the request.
+ */
 using System;
 using System.Collections.Generic;
 using System.Linq;
