@@ -53,6 +53,22 @@ namespace DraneDex.Tests.LoadFamilies
         }
 
         [Test]
+        public void InRevitEveryBundledFamilyHasANameAndLoadsFromItsFile()
+        {
+            StartConfiguration.IsRevitMode = true;
+            var document = new Document(new Application("2022"), "Project");
+            using (DocumentController.Create(document))
+            {
+                var families = new LoadingViewModel().FamilyGroupLoadings.SelectMany(n => n.Families).ToList();
+                Assert.That(families.Select(n => n.Name), Is.All.Not.Null.And.Not.Empty);
+
+                families.ForEach(n => n.Load());
+
+                Assert.That(families.Where(n => !n.IsLoaded).Select(n => n.Name), Is.Empty);
+            }
+        }
+
+        [Test]
         public void InRevitAFamilyLoadsIntoTheDocumentAndAnOlderLoadedVersionCanBeUpdated()
         {
             StartConfiguration.IsRevitMode = true;
