@@ -1,7 +1,7 @@
 /*
  * Shows the window that lists the report sheets made in the old format and deletes the chosen ones,
  * modally for the active document, and returns Succeeded once the window closes. The window runs
- * inside a SytaDor controller built from the class name alone and a document controller opened
+ * inside a SytaDor controller built with the controllers factory and a document controller opened
  * after it, which its view model reads the sheets from and deletes them through.
  */
 using System;
@@ -12,6 +12,7 @@ using Autodesk.Revit.UI;
 using DraneDex.Controllers;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 using DraneDex.RevitData;
+using DraneDex.RevitManagers.Controllers;
 using DraneDex.ServicePrograms.Logger;
 using DraneDex.UI.MainWindow.Reports.Views;
 
@@ -29,7 +30,7 @@ namespace DraneDex.AddIn.RibbonPanels.Reports
             {
                 var doc = AddIn.Heplers.DocumentHelper.GetDocument(commandData);
 
-                using (SytaDorController.Create(GetType().Name))
+                using (SytaDorController.Create(new ControllersFactory(), null, GetType().Name))
                 using (DocumentController.Create(doc))
                 {
                     try
