@@ -421,6 +421,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                                                                              {
                                                                                  try
                                                                                  {
+                                                                                     foreach (var electricalCircuit in SelectedElectricalCircuits)
+                                                                                         SytaDorController.ElectricalEquipmentSelector.SelectCircuitEquipment(electricalCircuit);
                                                                                  }
                                                                                  catch (System.Exception e)
                                                                                  {
