@@ -15,8 +15,8 @@ using DraneDex.Model.Interfaces.Enums.Devices;
 namespace DraneDex.Controllers.ElectricalCalculations
 {
     /// <summary>
-    /// The calculation engine. Loads in VA and W, voltages in V (phase voltage for one-phase
-    /// items, line voltage for two- and three-phase ones), cable lengths in mm, resistances in Ohm.
+    /// The calculation engine. Loads in VA and W, voltages in V (the phase voltage, line to
+    /// ground, for every phase count), cable lengths in mm, resistances in Ohm.
     /// Estimate loads apply the demand factor of each load classification to the elements of that
     /// classification below the item, then the item's additional demand factor.
     /// </summary>
@@ -413,13 +413,13 @@ namespace DraneDex.Controllers.ElectricalCalculations
             SinglePhases.Max(n => GetPhaseEstimateCurrent(threePhases, n));
 
         /// <summary>
-        /// I = P_phase / (cos φ × U / √3); example: 3000 W on a phase of a 400 V item at cos 1
-        /// gives 3000 / 230.94 = 12.99 A.
+        /// I = P_phase / (cos φ × U); example: 3000 W on a phase of a 230/400 V item at cos 1
+        /// gives 3000 / 230 = 13.04 A.
         /// </summary>
         public double GetPhaseEstimateCurrent(IElectricalThreePhases threePhases, Phase phase)
         {
             var powerElectrical = threePhases.PowerElectrical;
-            var phaseVoltage = powerElectrical.Voltage / Math.Sqrt(3);
+            var phaseVoltage = powerElectrical.Voltage;
             var powerFactor = powerElectrical.PowerFactor > 0 ? powerElectrical.PowerFactor : 1;
             if (phaseVoltage <= 0)
                 return 0;
@@ -630,7 +630,7 @@ namespace DraneDex.Controllers.ElectricalCalculations
         public void CalculateShortCurrent(IPowerElectrical powerElectrical)
         {
             var resistanceReactance = powerElectrical.ResistanceReactance;
-            var phaseVoltage = GetPhaseVoltage(powerElectrical);
+            var phaseVoltage = powerElectrical.Voltage;
             var r1 = resistanceReactance.TotalR1;
             var x1 = resistanceReactance.TotalX1;
             var z1 = Math.Sqrt(r1 * r1 + x1 * x1);
@@ -645,14 +645,11 @@ namespace DraneDex.Controllers.ElectricalCalculations
             powerElectrical.ShockShortCurrent3 = kappa * Math.Sqrt(2) * shortCurrent3;
         }
 
-        private static double GetPhaseVoltage(IPowerElectrical powerElectrical) =>
-            powerElectrical.IsOnePhase ? powerElectrical.Voltage : powerElectrical.Voltage / Math.Sqrt(3);
-
         /// <summary>
-        /// Own drop of a circuit: ΔU = k·I·(R·cos φ + X·sin φ), k = 2 for one phase (phase and
-        /// neutral), √3 for several; added to the share of its voltage already lost up to its
-        /// panel. A panel takes the share of its feeding circuit. Example: 10 A, 0.2016 Ohm,
-        /// cos 1, one phase: 4.03 V.
+        /// Own drop of a circuit against its phase voltage: ΔU = k·I·(R·cos φ + X·sin φ), k = 2
+        /// for one phase (phase and neutral), 1 for several; added to the share of its voltage
+        /// already lost up to its panel. A panel takes the share of its feeding circuit. Example:
+        /// 10 A, 0.2016 Ohm, cos 1, one phase: 4.03 V.
         /// </summary>
         public void CalculateVoltageDrop(IPowerElectrical powerElectrical)
         {
@@ -670,7 +667,7 @@ namespace DraneDex.Controllers.ElectricalCalculations
             var resistanceReactance = powerElectrical.ResistanceReactance;
             var cos = powerElectrical.PowerFactor > 0 ? powerElectrical.PowerFactor : 1;
             var sin = Math.Sqrt(Math.Max(0, 1 - cos * cos));
-            var factor = powerElectrical.IsOnePhase ? 2 : Math.Sqrt(3);
+            var factor = powerElectrical.IsOnePhase ? 2 : 1;
             var ownDrop = factor * powerElectrical.EstimateCurrent * (resistanceReactance.InternalR1 * cos + resistanceReactance.InternalX1 * sin);
             var panelShare = electrical.AsElectricalCircuit.ElectricalPanel?.PowerElectrical?.VoltageDropPercent ?? 0;
 

@@ -62,7 +62,7 @@ namespace DraneDex.Tests.Devices
             // C1: 5 / 0.8 = 6.25 → 10 A → 15.4 A: 3×1.5 (19 A) → ≤ 12.35 A: 1P B10 (curve B set).
             Select(_network.C1);
             AssertSelection(_network.C1, "A9F78110", 3, 1.5);
-            // C3: 8.66 / 0.8 = 10.8 → 16 A → 24.6 A: 5×2.5 (25 A) → ≤ 16.25 A: 3P C16 (without the
+            // C3: 8.70 / 0.8 = 10.9 → 16 A → 24.6 A: 5×2.5 (25 A) → ≤ 16.25 A: 3P C16 (without the
             // deviation 10 A → 5×1.5 → 3P C10).
             Select(_network.C3);
             AssertSelection(_network.C3, "A9F79316", 5, 2.5);
@@ -85,7 +85,7 @@ namespace DraneDex.Tests.Devices
         [Test]
         public void ACircuitOneCableCannotFeedGetsTwoParallelCablesAndABreaker()
         {
-            // 75 kVA on three phases: 108.3 A, no deviation → C120 125 A → 125 / 0.65 = 192.3 A,
+            // 75 kVA on three phases: 108.7 A, no deviation → C120 125 A → 125 / 0.65 = 192.3 A,
             // more than any one 5-core cable: two of 96.2 A each.
             SytaDorController.ElectricalSettings.CircuitBreakerDeviation = 0;
             SetMotorLoad(75000);
@@ -101,7 +101,7 @@ namespace DraneDex.Tests.Devices
         [Test]
         public void ACircuitOf160AOrMoreGetsAnNsxBreakerWithItsTripUnit()
         {
-            // 100 kVA on three phases: 144.3 / 0.8 = 180.4 A, above C120's 125 A and NSX160:
+            // 100 kVA on three phases: 144.9 / 0.8 = 181.2 A, above C120's 125 A and NSX160:
             // NSX250 → 250 / 0.65 = 384.6 A, three parallel cables.
             SetMotorLoad(100000);
             Calculate();

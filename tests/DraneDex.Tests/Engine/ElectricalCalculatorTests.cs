@@ -13,7 +13,7 @@ namespace DraneDex.Tests.Engine
 {
     /// <summary>
     /// The engine as the add-in runs it without the host: SytaDorController built with
-    /// NonRevitControllersFactory, on TestNetwork. Phase voltage of the 400 V items: 400 / √3 = 230.94 V.
+    /// NonRevitControllersFactory, on TestNetwork. Every item's voltage is its phase voltage, 230 V.
     /// </summary>
     [TestFixture]
     public class ElectricalCalculatorTests
@@ -61,13 +61,13 @@ namespace DraneDex.Tests.Engine
             // One phase: I = P / U: C1 1150 / 230 = 5 A, C2 4600 / 230 = 20 A.
             Assert.AreEqual(5, _network.C1.PowerElectrical.EstimateCurrent, Tolerance);
             Assert.AreEqual(20, _network.C2.PowerElectrical.EstimateCurrent, Tolerance);
-            // Three phases, per phase I = P_phase / 230.94: C3 2000 → 8.660 A; P2 L1 7750 →
-            // 33.558 A, L2 = L3 8.660 A; the item's current is the largest.
-            Assert.AreEqual(8.660, _network.C3.PowerElectrical.EstimateCurrent, Tolerance);
+            // Three phases (230/400 V), I = P / (3 × 230 × cos): C3 6000 / 690 → 8.696 A; P2 per
+            // phase L1 7750 / 230 → 33.696 A, L2 = L3 8.696 A; the item's current is the largest.
+            Assert.AreEqual(8.696, _network.C3.PowerElectrical.EstimateCurrent, Tolerance);
             var threePhases = _network.P2.PowerElectrical.ThreePhases;
-            Assert.AreEqual(33.558, threePhases.EstimateCurrent1, Tolerance);
-            Assert.AreEqual(8.660, threePhases.EstimateCurrent2, Tolerance);
-            Assert.AreEqual(33.558, _network.P2.PowerElectrical.EstimateCurrent, Tolerance);
+            Assert.AreEqual(33.696, threePhases.EstimateCurrent1, Tolerance);
+            Assert.AreEqual(8.696, threePhases.EstimateCurrent2, Tolerance);
+            Assert.AreEqual(33.696, _network.P2.PowerElectrical.EstimateCurrent, Tolerance);
             // Asymmetry (max − min) / max = (7750 − 2000) / 7750 = 0.742.
             Assert.AreEqual(0.742, Calculator.GetAsymmetry(threePhases), Tolerance);
         }
@@ -75,22 +75,23 @@ namespace DraneDex.Tests.Engine
         [Test]
         public void VoltageDropAddsUpAlongTheChain()
         {
-            // F1: √3 × 33.558 A × 0.1 Ohm = 5.8125 V = 1.453 % of 400 V, which P2 takes over.
-            Assert.AreEqual(5.8125, _network.F1.PowerElectrical.VoltageDrop, Tolerance);
-            Assert.AreEqual(5.8125, _network.P2.PowerElectrical.VoltageDrop, Tolerance);
-            // C1 (far end): 2 × 5 A × 0.2 Ohm = 2 V, plus 1.453 % of 230 V = 3.342 V → 5.342 V.
-            Assert.AreEqual(5.342, _network.C1.PowerElectrical.VoltageDrop, Tolerance);
-            // C3: √3 × 8.660 A × 0.2 Ohm = 3 V, plus 1.453 % of 400 V = 5.8125 V → 8.8125 V.
-            Assert.AreEqual(8.8125, _network.C3.PowerElectrical.VoltageDrop, Tolerance);
+            // F1, of the phase voltage: 33.696 A × 0.1 Ohm = 3.370 V = 1.465 % of 230 V, which P2
+            // takes over.
+            Assert.AreEqual(3.370, _network.F1.PowerElectrical.VoltageDrop, Tolerance);
+            Assert.AreEqual(3.370, _network.P2.PowerElectrical.VoltageDrop, Tolerance);
+            // C1 (far end): 2 × 5 A × 0.2 Ohm = 2 V, plus 1.465 % of 230 V = 3.370 V → 5.370 V.
+            Assert.AreEqual(5.370, _network.C1.PowerElectrical.VoltageDrop, Tolerance);
+            // C3: 8.696 A × 0.2 Ohm = 1.739 V, plus 3.370 V → 5.109 V.
+            Assert.AreEqual(5.109, _network.C3.PowerElectrical.VoltageDrop, Tolerance);
         }
 
         [Test]
         public void ShortCircuitCurrentsFollowTheLoopImpedance()
         {
-            // F1: R1 = 50 m × 2 mOhm = 0.1 Ohm, R0 = 0.4 Ohm; Ik3 = 230.94 / 0.1 = 2309.4 A,
-            // Ik1 = 3 × 230.94 / (2 × 0.1 + 0.4) = 1154.7 A.
-            Assert.AreEqual(2309.401, _network.F1.PowerElectrical.ShortCurrent3, Tolerance);
-            Assert.AreEqual(1154.701, _network.F1.PowerElectrical.ShortCurrent1, Tolerance);
+            // F1: R1 = 50 m × 2 mOhm = 0.1 Ohm, R0 = 0.4 Ohm; Ik3 = 230 / 0.1 = 2300 A,
+            // Ik1 = 3 × 230 / (2 × 0.1 + 0.4) = 1150 A.
+            Assert.AreEqual(2300, _network.F1.PowerElectrical.ShortCurrent3, Tolerance);
+            Assert.AreEqual(1150, _network.F1.PowerElectrical.ShortCurrent1, Tolerance);
             // C2 adds 15 m × 10 mOhm: R1 = 0.25, R0 = 1.0; Ik3 = 230 / 0.25 = 920 A,
             // Ik1 = 3 × 230 / 1.5 = 460 A.
             Assert.AreEqual(920, _network.C2.PowerElectrical.ShortCurrent3, Tolerance);
@@ -100,12 +101,12 @@ namespace DraneDex.Tests.Engine
         [Test]
         public void DesignTemperatureOfTheSettingsRaisesCableResistance()
         {
-            // R × (1 + 0.004 × (70 − 20)) = 1.2 R: F1 0.12 Ohm, Ik3 = 230.94 / 0.12 = 1924.5 A.
+            // R × (1 + 0.004 × (70 − 20)) = 1.2 R: F1 0.12 Ohm, Ik3 = 230 / 0.12 = 1916.7 A.
             SytaDorController.ElectricalSettings.DesignTemperature = 70;
             try
             {
                 Assert.AreEqual(0.12, _network.F1.PowerElectrical.ResistanceReactance.TotalR1, Tolerance);
-                Assert.AreEqual(1924.501, _network.F1.PowerElectrical.ShortCurrent3, Tolerance);
+                Assert.AreEqual(1916.667, _network.F1.PowerElectrical.ShortCurrent3, Tolerance);
 
                 // The next command's calculator takes the temperature from the settings.
                 SetUp();
@@ -146,10 +147,10 @@ namespace DraneDex.Tests.Engine
             Assert.IsEmpty(SytaDorController.WarningsController.Warnings);
 
             // Sockets 6900 VA: C2 30 A > cable 0.65 × 40 = 26 A and > breaker 25 A. P2 L1 =
-            // 10050 W → 43.518 A, F1 drop √3 × 43.518 × 0.1 = 7.538 V = 1.884 %; C2 drop
-            // 2 × 30 × 0.15 = 9 V + 1.884 % of 230 = 4.334 V → 13.33 V = 5.8 % > 5 %.
+            // 10050 W → 43.696 A, F1 drop 43.696 × 0.1 = 4.370 V = 1.900 %; C2 drop
+            // 2 × 30 × 0.15 = 9 V + 4.370 V → 13.370 V = 5.8 % > 5 %.
             SetSocketsLoad(6900);
-            Assert.AreEqual(13.334, _network.C2.PowerElectrical.VoltageDrop, Tolerance);
+            Assert.AreEqual(13.370, _network.C2.PowerElectrical.VoltageDrop, Tolerance);
             CollectionAssert.AreEquivalent(
                 new[] { WarningType.CurrentIsMoreThenCableCurrent, WarningType.CurrentIsMoreThenCircuitBreakerCurrent, WarningType.VoltageDropIsHigh },
                 SytaDorController.WarningsController.Warnings.Where(n => n.Id == _network.C2.Id).Select(n => n.WarningType));

@@ -10,7 +10,7 @@ using DraneDex.Model.Interfaces.Electrical.Enums;
 namespace DraneDex.Tests.Engine
 {
     /// <summary>
-    /// P1 (3 ph, 400 V, the source) feeds P2 (3 ph, 400 V) through F1 (50 m, r 2 mOhm/m, C50).
+    /// P1 (3 ph, 230/400 V, the source) feeds P2 (3 ph, 230/400 V) through F1 (50 m, r 2 mOhm/m, C50).
     /// P2 feeds C1 (1 ph, L1, two lights of 1150 VA, 20 m, C16), C2 (1 ph, L1, sockets 4600 VA,
     /// 15 m, C25) and C3 (3 ph, motor 6000 VA, 20 m, C16); final cables r 10 mOhm/m. cos 1, x 0,
     /// r0 = 4 r. Lighting: 1 lamp 1.0, 2 to 10 lamps 0.5; sockets and motor: 1.0.
@@ -37,7 +37,7 @@ namespace DraneDex.Tests.Engine
 
             P1 = Panel(1, "P1");
             P2 = Panel(2, "P2");
-            F1 = Circuit(P1, 101, PhasesNumber.Three, 400, 50, 0.002, 100, 50);
+            F1 = Circuit(P1, 101, PhasesNumber.Three, 230, 50, 0.002, 100, 50);
             F1.AddElectricalElement(P2);
             P1.Node.AddChild(P2.Node);
 
@@ -46,13 +46,13 @@ namespace DraneDex.Tests.Engine
             Element(C1, 20102, PhasesNumber.One, 1150, lighting);
             C2 = Circuit(P2, 202, PhasesNumber.One, 230, 15, 0.01, 40, 25);
             Sockets = Element(C2, 20201, PhasesNumber.One, 4600, power);
-            C3 = Circuit(P2, 203, PhasesNumber.Three, 400, 20, 0.01, 27, 16);
+            C3 = Circuit(P2, 203, PhasesNumber.Three, 230, 20, 0.01, 27, 16);
             Element(C3, 20301, PhasesNumber.Three, 6000, power);
         }
 
         private static IElectricalPanel Panel(int id, string name)
         {
-            var panel = ElectricalElementCreator.Create3phPowerPanel(id, name, new Point(), 400);
+            var panel = ElectricalElementCreator.Create3phPowerPanel(id, name, new Point(), 230);
             ElectricalData.AddElectricalPanel(panel);
             return panel;
         }
