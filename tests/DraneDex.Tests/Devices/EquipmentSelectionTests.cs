@@ -127,7 +127,7 @@ namespace DraneDex.Tests.Devices
             SytaDorController.ElectricalCalculator.CalculateAllCircuitsParameters();
         }
 
-        private static void Select(IElectricalCircuit circuit)
+        internal static void Select(IElectricalCircuit circuit)
         {
             typeof(ElectricalEquipmentSelector).Assembly.GetType("DraneDex.Controllers.DevicesManager.Selectors.CircuitDeviceSelector")
                 .GetMethod("SelectAndHostDevicesOfPowerElectricalCircuit", BindingFlags.NonPublic | BindingFlags.Static)

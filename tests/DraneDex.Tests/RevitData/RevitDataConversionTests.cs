@@ -1,9 +1,12 @@
 using System.Linq;
+using DraneDex.Controllers;
 using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.RevitManager.DataConverters.Electrical;
+using DraneDex.Tests.Devices;
 using NUnit.Framework;
 
 namespace DraneDex.Tests.RevitData
@@ -39,6 +42,23 @@ namespace DraneDex.Tests.RevitData
             Assert.That(p1.Node.Children, Is.EqualTo(new[] { p2.Node }));
             // A single-phase circuit without a phase in the document reports L1; C2 keeps its L3.
             Assert.That(circuits.Select(n => n.PowerElectrical.Phase), Is.EqualTo(new[] { Phase.L1, Phase.L3, Phase.L123, Phase.L1 }));
+        }
+
+        [Test]
+        public void ConvertedCircuitsTakeTheClassOfTheirElementsAndGetABreakerAndCable()
+        {
+            Convert();
+            SytaDorController.ElectricalCalculator.CalculateAllLoads();
+            SytaDorController.ElectricalCalculator.CalculateAllCircuitsParameters();
+
+            // C1 feeds D1, the feeder CP2 feeds D3 below P2: all lighting.
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+            var cp2 = ElectricalData.GetElectricalCircuit(Document.CP2.Id.IntegerValue);
+            Assert.That((c1.PowerElectrical.LoadClassification?.Name, cp2.PowerElectrical.LoadClassification?.Name), Is.EqualTo(("Lighting", "Lighting")));
+            // 1000 VA at cos 0.9 on 230 V: 4.35 A → 1P C10 and 3×1.5.
+            EquipmentSelectionTests.Select(c1);
+            var cable = (IPowerCable)c1.Devices.Cable;
+            Assert.That((c1.Devices.CircuitBreaker?.Product.PartNr, cable?.Cores, cable?.SectionCore), Is.EqualTo(("A9F79110", 3, 1.5)));
         }
 
         [Test]

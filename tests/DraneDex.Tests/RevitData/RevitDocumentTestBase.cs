@@ -56,6 +56,7 @@ namespace DraneDex.Tests.RevitData
             foreach (var electricalSystem in initialData.ElectricalSystems)
                 ElectricalConverter.CreateElectricalCircuit(electricalSystem);
             new PanelsBuilder(initialData).CreatePanels();
+            ElectricalDataBuilder.SetLoadClassifications();
         }
 
         private class PanelsBuilder : AllElectricalDataBuilder

@@ -210,28 +210,37 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             }
             else
             {
-                ILoadClassification loadClassification = null;
-                var maxApparentLoad = 0d;
-                foreach (var classification in electricalCircuit.PowerElectrical.LoadClassifications)
-                {
-                    var electricalElements = electricalCircuit.AllChildElectricalElements.Where(n => object.Equals(n.PowerElectrical.LoadClassification, classification)).ToList();
-                    var apparentLoad = electricalElements.Sum(n => n.PowerElectrical.ElementApparentLoad);
-
-                    // Because only a strictly smaller load is skipped, a later classification with
-                    // an equal load replaces an earlier one. This includes a load of zero. With no
-                    // classifications, the result is null.
-                    if (apparentLoad < maxApparentLoad)
-                        continue;
-
-                    maxApparentLoad = apparentLoad;
-                    loadClassification = classification;
-                }
-
                 // Otherwise the classification with the largest summed apparent load among all
                 // child elements wins, and it is marked as not manual.
-                electricalCircuit.PowerElectrical.LoadClassification = loadClassification;
-                electricalCircuit.PowerElectrical.IsManualSetupLoadClassification = false;
+                SetLoadClassification(electricalCircuit);
             }
+        }
+
+        /// <summary>
+        /// The classifications competing are those of all child elements, at any depth, so a
+        /// feeder takes the one of the elements below its panel.
+        /// </summary>
+        public static void SetLoadClassification(IElectricalCircuit electricalCircuit)
+        {
+            ILoadClassification loadClassification = null;
+            var maxApparentLoad = 0d;
+            foreach (var classification in electricalCircuit.AllChildElectricalElements.Select(n => n.PowerElectrical.LoadClassification).Where(n => n != null).Distinct())
+            {
+                var electricalElements = electricalCircuit.AllChildElectricalElements.Where(n => object.Equals(n.PowerElectrical.LoadClassification, classification)).ToList();
+                var apparentLoad = electricalElements.Sum(n => n.PowerElectrical.ElementApparentLoad);
+
+                // Because only a strictly smaller load is skipped, a later classification with
+                // an equal load replaces an earlier one. This includes a load of zero. With no
+                // classifications, the result is null.
+                if (apparentLoad < maxApparentLoad)
+                    continue;
+
+                maxApparentLoad = apparentLoad;
+                loadClassification = classification;
+            }
+
+            electricalCircuit.PowerElectrical.LoadClassification = loadClassification;
+            electricalCircuit.PowerElectrical.IsManualSetupLoadClassification = false;
         }
 
         public static void SetTotalDemandFactor(IPowerElectrical powerElectrical, double value, double oldValue)

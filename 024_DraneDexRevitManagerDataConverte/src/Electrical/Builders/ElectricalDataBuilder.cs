@@ -1,3 +1,4 @@
+using System.Linq;
 using DraneDex.Controllers;
 using DraneDex.Model.Elements;
 using DraneDex.Views.ProgressBar;
@@ -8,6 +9,7 @@ using DraneDex.Resources.Common.UserInterface;
 using DraneDex.ServicePrograms.Logger;
 using Autodesk.Revit.DB;
 using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Elements.Electrical.Helpers;
 using DraneDex.Controllers.Locker;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.RevitData;
@@ -50,6 +52,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
 
                 ProgressBarController.NextStep2(ProgressBarDescriptions.CreatingElectricalPanels);
                 CreateAndStructurePanels();
+                SetLoadClassifications();
             }
 
             ProgressBarController.NextStep2(ProgressBarDescriptions.ElectricalCalculation);
@@ -93,6 +96,16 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
             ProgressBarController.HideProgressBar3();
 
             executeTimeLogger.StopAndWriteLog("\t\t\t ConvertLoadClassification");
+        }
+
+        /// <summary>
+        /// Each power circuit whose classification was not set by hand takes the one of its
+        /// elements, which selects its devices.
+        /// </summary>
+        public static void SetLoadClassifications()
+        {
+            foreach (var electricalCircuit in ElectricalData.ElectricalCircuits.Where(n => n.IsPower && !n.PowerElectrical.IsManualSetupLoadClassification))
+                PowerElectricalHelper.SetLoadClassification(electricalCircuit);
         }
 
         private void CalculateElectricalData()
