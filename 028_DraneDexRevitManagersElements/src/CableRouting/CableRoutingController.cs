@@ -18,8 +18,9 @@ namespace DraneDex.RevitManagers.CableRouting
     /// <summary>
     /// Cable lengths of the circuits along the trace networks: each element's route to its panel
     /// over trays and conduits, summed per element for the star topology and with the shared
-    /// runs counted once for the tree topology, plus the elements' cable reserves. The lengths
-    /// go to the circuits in millimetres, the routed circuits to the trays and conduits.
+    /// runs counted once for the tree topology, lengthened by the project's cable reserve percent,
+    /// plus the elements' cable reserves. The lengths go to the circuits in millimetres, the
+    /// routed circuits to the trays and conduits.
     /// </summary>
     public class CableRoutingController : ICableRoutingController
     {
@@ -94,6 +95,7 @@ namespace DraneDex.RevitManagers.CableRouting
             (double length, double inCableTray) = electricalCircuit.Topology == Topology.Star
                 ? (tracePaths.Sum(n => n.Distance), tracePaths.Sum(n => n.DistanceInCableTray))
                 : GetSharedLength(tracePaths);
+            length *= 1 + SytaDorController.ElectricalSettings.CableReservePercent;
             double reserve = electricalCircuit.ElectricalElements.Sum(n => n.CableReserve);
 
             electricalCircuit.CableLengthMax = tracePaths.Max(n => n.Distance).ConvertFromInternalUnitsToMillimeters();

@@ -30,6 +30,16 @@ namespace DraneDex.Tests.RevitData
     {
         private const double MillimetresPerFoot = 304.8;
 
+        /// <summary>
+        /// Settings kept in no document, with no project reserve unless a test sets one, so the
+        /// routes are measured as they run.
+        /// </summary>
+        [SetUp]
+        public void WithoutReservePercent() => SytaDorController.ElectricalSettings = new ElectricalSettings(null) { CableReservePercent = 0 };
+
+        [TearDown]
+        public void DefaultSettings() => SytaDorController.ElectricalSettings = null;
+
         [Test]
         public void CableLengthsOfTwoCircuitsFollowTheTrayRouteAndReachTheDocument()
         {
@@ -70,6 +80,22 @@ namespace DraneDex.Tests.RevitData
             var cp2 = Document.CP2.Id.IntegerValue;
             Assert.That(t1.ElectricalCircuitsIds, Is.EqualTo($"#{c1.Id}##{c2.Id}##{cp2}#"));
             Assert.That((length.AsDouble(), inCableTray.AsDouble(), circuitIds.AsString()), Is.EqualTo((14.0, 10.0, t1.ElectricalCircuitsIds)).Within(1e-9));
+        }
+
+        [Test]
+        public void ReservePercentOfTheProjectLengthensTheRouteAndTheElementsOwnReserveIsAdded()
+        {
+            // C1's 14 ft route × 1.25 = 17.5 ft, 10 ft of it in trays, plus D1's own 2 ft.
+            SytaDorController.ElectricalSettings.CableReservePercent = 0.25;
+            AddParameter(Document.D1, SytaDorSharedParameters.Cable_Length_Reserve, StorageType.Double).Set(2.0);
+            Convert();
+            TraceNetworkConverter.CreateTraceNetworks();
+
+            new CableRoutingController().CalculateAll();
+
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+            Assert.That(new[] { c1.CableLength, c1.CableLengthInCableTray, c1.CableLengthOutsideCableTray },
+                Is.EqualTo(new[] { 19.5, 10, 9.5 }.Select(n => n * MillimetresPerFoot)).Within(1e-6));
         }
 
         private static Parameter AddParameter(Element element, SharedParameterDefinition definition, StorageType storageType)

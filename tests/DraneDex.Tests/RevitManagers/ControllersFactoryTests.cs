@@ -83,8 +83,9 @@ namespace DraneDex.Tests.RevitManagers
             TraceNetworkConverter.CreateTraceNetworks();
             SytaDorController.CableRoutingController.CalculateAll();
 
-            // C1 runs 1 ft to tray T1, 10 ft in it and 3 ft to P1 (see CableRoutingTests).
-            Assert.That(length.AsDouble(), Is.EqualTo(14).Within(1e-9));
+            // C1 runs 1 ft to tray T1, 10 ft in it and 3 ft to P1 (see CableRoutingTests), with the
+            // document's default reserve of 10 %: 15.4 ft.
+            Assert.That(length.AsDouble(), Is.EqualTo(15.4).Within(1e-9));
             Assert.That(ElectricalData.GetElectricalCircuit(_document.C1.Id.IntegerValue).PowerElectrical.TrueLoad, Is.GreaterThan(0));
             Assert.That(new object[]
             {
