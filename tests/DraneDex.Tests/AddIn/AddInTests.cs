@@ -15,6 +15,7 @@ using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 using DraneDex.Resources.Common.Revit;
+using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.RevitData;
 using NUnit.Framework;
 using View = Autodesk.Revit.DB.View;
@@ -152,7 +153,11 @@ namespace DraneDex.Tests.AddIn
         {
             _test.C1.Elements.Insert(_test.D1);
             _test.D1.Parameters.Insert(new Parameter(new ExternalDefinition("Circuit_Designation", SytaDorSharedParameters.Circuit_Designation.Guid), StorageType.String));
-            _test.D1.Parameters.Insert(new Parameter(new ExternalDefinition("Id_ElectricalSystem", SytaDorSharedParameters.Id_ElectricalSystem.Guid), StorageType.Integer));
+            // Id_ElectricalSystem as 033's check binds it from the add-in's shared-parameter file; the
+            // host gives the device the bound parameter, stored as its data type says.
+            ElectricalManager.Check(_test.Document);
+            var idElectricalSystem = BoundDefinition(SytaDorSharedParameters.Id_ElectricalSystem.Guid);
+            _test.D1.Parameters.Insert(new Parameter(idElectricalSystem, idElectricalSystem.ParameterType == ParameterType.Integer ? StorageType.Integer : StorageType.String));
 
             new ElectricalSystemElementUpdater(AddInId).Execute(new UpdaterData(_test.Document, new ElementId[0], new[] { _test.C1.Id }, new ElementId[0]));
 
@@ -196,6 +201,14 @@ namespace DraneDex.Tests.AddIn
         }
 
         private static Parameter Get(Element element, Guid guid) => element.get_Parameter(guid);
+
+        private ExternalDefinition BoundDefinition(Guid guid)
+        {
+            var iterator = _test.Document.ParameterBindings.ForwardIterator();
+            while (iterator.MoveNext())
+                if (iterator.Key is ExternalDefinition definition && definition.GUID == guid) return definition;
+            return null;
+        }
     }
 
     [TestFixture]
