@@ -1,6 +1,8 @@
 using System.IO;
+using System.Linq;
 using System.Net;
 using DraneDex.Controllers;
+using DraneDex.ServicePrograms.Net;
 using MihaZupan;
 using NUnit.Framework;
 using ServicePrograms.NetworkRequests;
@@ -44,16 +46,22 @@ namespace DraneDex.Tests.ServicePrograms.Net
         }
 
         [Test]
-        public void SavedSocks5ProxyWithoutUserIsAppliedWithoutCredentials()
+        public void SavedSocks5ProxyCarriesAnAppHttpClientRequestThroughTheSocks5ServerWithItsLogin()
         {
-            GlobalProxySettings.SaveProxySettingsToFile(ProxyType.Socks5, "socks.lan", 1080, null, null);
+            using (var socks5Server = new Socks5TestServer())
+            {
+                GlobalProxySettings.SaveProxySettingsToFile(ProxyType.Socks5, "127.0.0.1", socks5Server.Port, "user", Encryption.Encrypt("secret"));
+                GlobalProxySettings.SetProxy(GlobalProxySettings.ReadProxySettingsFromFile());
+                Assert.That(GlobalProxySettings.GetDefaultWebProxy(), Is.TypeOf<HttpToSocks5Proxy>());
+                var appKey = "Socks5" + System.Guid.NewGuid().ToString("N");
 
-            GlobalProxySettings.SetProxy(GlobalProxySettings.ReadProxySettingsFromFile());
+                var accepted = new AppHttpClient().PostJsonAsync(LocalServicesSetUp.Server.StatsUrl, "{\"AppKey\":\"" + appKey + "\",\"Stats\":[]}").Result;
 
-            var proxy = GlobalProxySettings.GetDefaultWebProxy();
-            Assert.That(proxy, Is.TypeOf<HttpToSocks5Proxy>());
-            Assert.That(proxy.GetProxy(new System.Uri("https://updates.example/")), Is.EqualTo(new System.Uri("socks5://socks.lan:1080")));
-            Assert.That(proxy.Credentials, Is.Null);
+                Assert.That(accepted, Is.True);
+                Assert.That(LocalServicesSetUp.Server.ReceivedStats.Select(n => (string)n["AppKey"]), Contains.Item(appKey));
+                var server = new System.Uri(LocalServicesSetUp.Server.StatsUrl);
+                Assert.That(socks5Server.Connections, Is.EqualTo(new[] { $"user:secret@{server.Host}:{server.Port}" }));
+            }
         }
 
         [Test]
