@@ -68,7 +68,6 @@ namespace Autodesk.Revit.Creation
         {
             var instance = NewInstance(symbol, origin, null);
             instance.OwnerViewId = specView.Id;
-            _document.AddBoundParameters(instance);
             return instance;
         }
     }

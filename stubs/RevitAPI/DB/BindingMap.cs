@@ -1,4 +1,5 @@
-// Stand-in for Revit's API: BindingMap, the document's parameter bindings keyed by definition.
+// Stand-in for Revit's API: BindingMap, the document's parameter bindings keyed by definition; binding a parameter puts it
+// on the elements of its categories (Document.Bind).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -7,6 +8,12 @@ namespace Autodesk.Revit.DB
     public class BindingMap
     {
         private readonly Dictionary<Definition, ElementBinding> _bindings = new Dictionary<Definition, ElementBinding>();
+        private readonly Document _document;
+
+        internal BindingMap(Document document)
+        {
+            _document = document;
+        }
 
         public int Size => _bindings.Count;
 
@@ -19,6 +26,7 @@ namespace Autodesk.Revit.DB
             if (_bindings.ContainsKey(key)) return false;
             key.ParameterGroup = parameterGroup;
             _bindings.Add(key, item);
+            _document.Bind(key, item);
             return true;
         }
 
@@ -26,6 +34,7 @@ namespace Autodesk.Revit.DB
         {
             if (!_bindings.ContainsKey(key)) return false;
             _bindings[key] = item;
+            _document.Bind(key, item);
             return true;
         }
 

@@ -33,6 +33,9 @@ namespace Autodesk.Revit.DB
 
         private static ParameterType GetParameterType(string dataType) =>
             dataType == "YESNO" ? ParameterType.YesNo : dataType == "INTEGER" ? ParameterType.Integer : dataType == "LENGTH" ? ParameterType.Length
-            : dataType == "TEXT" ? ParameterType.Text : ParameterType.Number;
+            : dataType == "TEXT" ? ParameterType.Text : dataType == "ANGLE" ? ParameterType.Angle
+            : dataType == "ELECTRICAL_CURRENT" ? ParameterType.ElectricalCurrent : dataType == "ELECTRICAL_POTENTIAL" ? ParameterType.ElectricalPotential
+            : dataType == "ELECTRICAL_POWER" ? ParameterType.ElectricalPower : dataType == "ELECTRICAL_APPARENT_POWER" ? ParameterType.ElectricalApparentPower
+            : ParameterType.Number;
     }
 }

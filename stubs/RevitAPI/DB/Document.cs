@@ -17,6 +17,7 @@ namespace Autodesk.Revit.DB
             Title = title;
             IsFamilyDocument = isFamilyDocument;
             Create = new Creation.Document(this);
+            ParameterBindings = new BindingMap(this);
             if (!isFamilyDocument) return;
             FamilyManager = new FamilyManager();
             OwnerFamily = new Family { Name = title };
@@ -51,7 +52,7 @@ namespace Autodesk.Revit.DB
 
         public Settings Settings { get; } = new Settings();
 
-        public BindingMap ParameterBindings { get; } = new BindingMap();
+        public BindingMap ParameterBindings { get; }
 
         public IList<FailureMessage> PostedFailures => _failures;
 
@@ -59,26 +60,43 @@ namespace Autodesk.Revit.DB
 
         internal IEnumerable<Element> Elements => _elements.Values;
 
+        // Stand-in only: the unit lengths are shown in (a metric project's millimetres).
+        internal ForgeTypeId LengthUnitTypeId => UnitTypeId.Millimeters;
+
+        // Stand-in only: what the open transaction changed, for the updaters its commit runs.
+        internal TransactionChanges Changes { get; } = new TransactionChanges();
+
         // Stand-in only: how the host puts an element into the model; the element gets the next id.
         public T AddElement<T>(T element) where T : Element
         {
             element.Id = new ElementId(++_lastId);
             element.Document = this;
             _elements[element.Id] = element;
+            if (IsModifiable) Changes.Added.Add(element.Id);
+            AddBoundParameters(element);
             return element;
         }
 
         public Element GetElement(ElementId id) => id != null && _elements.TryGetValue(id, out var element) ? element : null;
 
-        public ICollection<ElementId> Delete(ElementId elementId)
+        // Stand-in only: an element changed in the open transaction (not one it added), with the parameter set.
+        internal void NoteModified(Element element, Parameter parameter)
         {
-            _elements.Remove(elementId);
-            return new List<ElementId> { elementId };
+            if (!IsModifiable || GetElement(element.Id) != element || Changes.Added.Contains(element.Id)) return;
+            if (!Changes.Modified.TryGetValue(element.Id, out var parameters)) Changes.Modified[element.Id] = parameters = new List<Parameter>();
+            if (parameter != null && !parameters.Contains(parameter)) parameters.Add(parameter);
         }
+
+        public ICollection<ElementId> Delete(ElementId elementId) => Delete(new List<ElementId> { elementId });
 
         public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
         {
-            foreach (var elementId in elementIds) _elements.Remove(elementId);
+            foreach (var elementId in elementIds)
+            {
+                if (IsModifiable && _elements.TryGetValue(elementId, out var element) && !Changes.Added.Remove(elementId))
+                    Changes.Deleted[elementId] = element;
+                _elements.Remove(elementId);
+            }
             return elementIds;
         }
 
@@ -94,8 +112,16 @@ namespace Autodesk.Revit.DB
                 room.BoundarySegments.SelectMany(n => n).Count(n => ray.Intersect(n.GetCurve()) == SetComparisonResult.Overlap) % 2 == 1);
         }
 
-        // Loads the family file as a family named after the file; a family of that name already loaded is kept.
+        // Loads the family file as a family named after the file; a family of that name already loaded is kept. The
+        // file holds no types, so the family gets one named after it, as Revit gives every loaded family one.
         public bool LoadFamily(string filename, out Family family)
+        {
+            if (!LoadFamilyFile(filename, out family)) return false;
+            AddElement(new FamilySymbol { Name = family.Name }).Family = family;
+            return true;
+        }
+
+        private bool LoadFamilyFile(string filename, out Family family)
         {
             var name = System.IO.Path.GetFileNameWithoutExtension(filename);
             family = new FilteredElementCollector(this).OfClass(typeof(Family)).FirstOrDefault(n => n.Name == name) as Family;
@@ -128,7 +154,7 @@ namespace Autodesk.Revit.DB
         // Loads one type of the family file: the family named after the file is loaded when missing, and the type added to it.
         public bool LoadFamilySymbol(string filename, string name)
         {
-            if (!LoadFamily(filename, out var family) && family == null) return false;
+            if (!LoadFamilyFile(filename, out var family) && family == null) return false;
             if (family.GetFamilySymbolIds().Select(GetElement).Any(n => n.Name == name)) return false;
             AddElement(new FamilySymbol { Name = name }).Family = family;
             return true;
@@ -173,16 +199,36 @@ namespace Autodesk.Revit.DB
         }
 
         // Stand-in only: an element of a category gets the project parameters bound to it by instance.
-        internal void AddBoundParameters(Element element)
+        private void AddBoundParameters(Element element)
         {
             var iterator = ParameterBindings.ForwardIterator();
-            while (iterator.MoveNext())
-            {
-                if (iterator.Current is InstanceBinding binding && binding.Categories.OfType<Category>().Any(n => n.Id == element.Category?.Id) &&
-                    element.Parameters.OfType<Parameter>().All(n => n.Definition != iterator.Key))
-                    element.Parameters.Insert(new Parameter(iterator.Key, FamilyParameter.GetStorageType(iterator.Key)));
-            }
+            while (iterator.MoveNext()) AddBoundParameter(element, iterator.Key, iterator.Current as ElementBinding);
         }
+
+        // Stand-in only: a parameter bound to categories reaches the elements of those categories there are (the
+        // instances, or the types of a type binding), with the unit of its type; a shared one gets its element.
+        internal void Bind(Definition definition, ElementBinding binding)
+        {
+            if (definition is ExternalDefinition external && Elements.OfType<SharedParameterElement>().All(n => n.GuidValue != external.GUID))
+                SharedParameterElement.Create(this, external);
+            foreach (var element in Elements.ToList()) AddBoundParameter(element, definition, binding);
+        }
+
+        private void AddBoundParameter(Element element, Definition definition, ElementBinding binding)
+        {
+            if (binding == null || element.IsElementType != (binding is TypeBinding) || binding.Categories.OfType<Category>().All(n => n.Id != element.Category?.Id) ||
+                element.Parameters.OfType<Parameter>().Any(n => n.Definition == definition || definition is ExternalDefinition external && n.IsShared && n.GUID == external.GUID))
+                return;
+            element.Parameters.Insert(new Parameter(definition, FamilyParameter.GetStorageType(definition), GetUnitTypeId(definition.ParameterType)));
+        }
+
+        private ForgeTypeId GetUnitTypeId(ParameterType parameterType) =>
+            parameterType == ParameterType.Length ? LengthUnitTypeId
+            : parameterType == ParameterType.ElectricalPotential ? UnitTypeId.Volts
+            : parameterType == ParameterType.ElectricalPower ? UnitTypeId.Watts
+            : parameterType == ParameterType.ElectricalApparentPower ? UnitTypeId.VoltAmperes
+            : parameterType == ParameterType.ElectricalCurrent ? UnitTypeId.Amperes
+            : null;
 
         public Element GetElement(Reference reference) => GetElement(reference?.ElementId);
     }

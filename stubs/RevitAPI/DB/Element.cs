@@ -23,7 +23,9 @@ namespace Autodesk.Revit.DB
 
         public bool IsValidObject => Document?.GetElement(Id) == this;
 
-        public ParameterSet Parameters { get; } = new ParameterSet();
+        private ParameterSet _parameters;
+
+        public ParameterSet Parameters => _parameters ??= new ParameterSet(this);
 
         // Elements that are types (symbols) answer WhereElementIsElementType.
         internal virtual bool IsElementType => false;

@@ -19,7 +19,12 @@ namespace Autodesk.Revit.DB
         Integer = 2,
         Number = 3,
         Length = 4,
-        YesNo = 10
+        Angle = 7,
+        YesNo = 10,
+        ElectricalCurrent = 33,
+        ElectricalPotential = 34,
+        ElectricalPower = 38,
+        ElectricalApparentPower = 40
     }
 
     public enum BuiltInParameterGroup

@@ -26,7 +26,7 @@ namespace Autodesk.Revit.DB
 
         internal static StorageType GetStorageType(Definition definition) =>
             definition.ParameterType == ParameterType.YesNo || definition.ParameterType == ParameterType.Integer ? StorageType.Integer
-            : definition.ParameterType == ParameterType.Number || definition.ParameterType == ParameterType.Length ? StorageType.Double
-            : StorageType.String;
+            : definition.ParameterType == ParameterType.Text || definition.ParameterType == ParameterType.Invalid ? StorageType.String
+            : StorageType.Double;
     }
 }

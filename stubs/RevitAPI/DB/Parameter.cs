@@ -58,10 +58,15 @@ namespace Autodesk.Revit.DB
 
         public bool Set(ElementId value) => Store(StorageType.ElementId, value);
 
+        // Stand-in only: the element whose parameter this is (ParameterSet.Insert sets it).
+        internal Element Element { get; set; }
+
+        // A value set while the element's document has a transaction open is a change of that transaction.
         private bool Store(StorageType storageType, object value)
         {
             if (IsReadOnly || storageType != StorageType) return false;
             _value = value;
+            Element?.Document?.NoteModified(Element, this);
             return true;
         }
 

@@ -1,4 +1,5 @@
-// Stand-in for Revit's API: Transaction, keeping its status; a started transaction makes the document modifiable.
+// Stand-in for Revit's API: Transaction, keeping its status; a started transaction makes the document modifiable, and
+// its commit runs the registered updaters that its changes trigger.
 using System;
 
 namespace Autodesk.Revit.DB
@@ -31,8 +32,10 @@ namespace Autodesk.Revit.DB
             return Status = TransactionStatus.Started;
         }
 
+        // Revit runs the updaters whose triggers match what the transaction changed before the failures are processed.
         public TransactionStatus Commit()
         {
+            if (HasStarted()) UpdaterRegistry.Run(_document);
             var result = _failureHandlingOptions.FailuresPreprocessor?.PreprocessFailures(new FailuresAccessor(_document, _firstFailure));
             return End(result == FailureProcessingResult.ProceedWithRollBack ? TransactionStatus.RolledBack : TransactionStatus.Committed);
         }
@@ -54,6 +57,7 @@ namespace Autodesk.Revit.DB
         {
             if (!HasStarted()) throw new Exceptions.InvalidOperationException("The transaction has not been started.");
             _document.OpenTransactions--;
+            _document.Changes.Clear();
             return Status = status;
         }
     }

@@ -12,7 +12,6 @@ namespace Autodesk.Revit.DB
         {
             var number = new FilteredElementCollector(document).OfClass(typeof(ViewSheet)).ToElements().Count + 1;
             var sheet = document.AddElement(new ViewSheet { Name = "Sheet " + number, SheetNumber = number.ToString(), Category = document.Settings.Categories.get_Item(BuiltInCategory.OST_Sheets) });
-            document.AddBoundParameters(sheet);
             if (document.GetElement(titleBlockTypeId) is FamilySymbol titleBlockType)
                 document.Create.NewFamilyInstance(XYZ.Zero, titleBlockType, sheet);
             return sheet;

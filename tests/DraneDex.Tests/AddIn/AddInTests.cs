@@ -15,6 +15,7 @@ using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 using DraneDex.Resources.Common.Revit;
+using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.RevitData;
 using NUnit.Framework;
 using View = Autodesk.Revit.DB.View;
@@ -120,16 +121,29 @@ namespace DraneDex.Tests.AddIn
     }
 
     /// <summary>
-    /// The rules of 001's updaters, run on the stand-in document as Revit runs them on a change.
+    /// The rules of 001's updaters, registered by its events application and run by Revit when a
+    /// transaction that changes their elements is committed, on a project whose shared parameters
+    /// 033's check bound.
     /// </summary>
     [TestFixture]
     public class UpdatersTests
     {
-        private static readonly AddInId AddInId = new AddInId(Guid.NewGuid());
+        private UIControlledApplication _application;
+        private EventsRegister _eventsRegister;
         private ElectricalTestDocument _test;
 
         [SetUp]
-        public void SetUp() => _test = new ElectricalTestDocument();
+        public void SetUp()
+        {
+            _application = new UIControlledApplication(new ControlledApplication(new Application("2022")), new AddInId(Guid.NewGuid()));
+            _eventsRegister = new EventsRegister();
+            _eventsRegister.OnStartup(_application);
+            _test = new ElectricalTestDocument();
+            Assert.That(ElectricalManager.Check(_test.Document), Is.True);
+        }
+
+        [TearDown]
+        public void TearDown() => _eventsRegister.OnShutdown(_application);
 
         [Test]
         public void CableTrayFillingGivesItsPercentToTheTrayAndTheLargerFillingToItsFitting()
@@ -137,10 +151,12 @@ namespace DraneDex.Tests.AddIn
             var fitting = new FilteredElementCollector(_test.Document).OfClass(typeof(FamilyInstance)).OfCategory(BuiltInCategory.OST_CableTrayFitting).FirstElement();
             _test.T1.Width = 0.5;
             _test.T1.Height = 0.3;
-            AddFilling(_test.T1, 0.05);
-            AddFilling(fitting, 0.02);
 
-            new CableTrayFillingUpdater(AddInId).Execute(new UpdaterData(_test.Document, new ElementId[0], new[] { _test.T1.Id }, new ElementId[0]));
+            Commit(() =>
+            {
+                Get(fitting, SytaDorSharedParameters.CableTray_Filling.Guid).Set(0.02);
+                Get(_test.T1, SytaDorSharedParameters.CableTray_Filling.Guid).Set(0.05);
+            });
 
             Assert.That(Get(_test.T1, SytaDorSharedParameters.CableTray_FillingPercent.Guid).AsDouble(), Is.EqualTo(0.333));
             Assert.That(Get(fitting, SytaDorSharedParameters.CableTray_Filling.Guid).AsDouble(), Is.EqualTo(0.05));
@@ -151,12 +167,10 @@ namespace DraneDex.Tests.AddIn
         public void ChangedCircuitCopiesItsDesignationAndIdToItsElements()
         {
             _test.C1.Elements.Insert(_test.D1);
-            _test.D1.Parameters.Insert(new Parameter(new ExternalDefinition("Circuit_Designation", SytaDorSharedParameters.Circuit_Designation.Guid), StorageType.String));
-            _test.D1.Parameters.Insert(new Parameter(new ExternalDefinition("Id_ElectricalSystem", SytaDorSharedParameters.Id_ElectricalSystem.Guid), StorageType.Integer));
 
-            new ElectricalSystemElementUpdater(AddInId).Execute(new UpdaterData(_test.Document, new ElementId[0], new[] { _test.C1.Id }, new ElementId[0]));
+            Commit(() => Get(_test.C1, SytaDorSharedParameters.Circuit_Designation.Guid).Set("Gr1.1"));
 
-            Assert.That(Get(_test.D1, SytaDorSharedParameters.Circuit_Designation.Guid).AsString(), Is.EqualTo("Gr1"));
+            Assert.That(Get(_test.D1, SytaDorSharedParameters.Circuit_Designation.Guid).AsString(), Is.EqualTo("Gr1.1"));
             Assert.That(Get(_test.D1, SytaDorSharedParameters.Id_ElectricalSystem.Guid).AsInteger(), Is.EqualTo(_test.C1.Id.IntegerValue));
         }
 
@@ -168,13 +182,26 @@ namespace DraneDex.Tests.AddIn
             var code = new Parameter(new ExternalDefinition("Code_Function", SytaDorSharedParameters.Code_Function.Guid), StorageType.String);
             code.Set(CodeFunction.DeviceInstancesSet);
             symbol.Parameters.Insert(code);
-            var copied = DeviceSet(symbol, "12");
-            var placed = DeviceSet(symbol, null);
+            FamilyInstance copied = null, placed = null;
 
-            new DeleteNewDevicesSetInstanceUpdater(AddInId).Execute(new UpdaterData(_test.Document, new[] { copied.Id, placed.Id }, new ElementId[0], new ElementId[0]));
+            Commit(() =>
+            {
+                copied = DeviceSet(symbol, "12");
+                placed = DeviceSet(symbol, null);
+            });
 
             Assert.That(_test.Document.GetElement(copied.Id), Is.Null);
             Assert.That(_test.Document.GetElement(placed.Id), Is.SameAs(placed));
+        }
+
+        private void Commit(Action change)
+        {
+            using (var transaction = new Transaction(_test.Document, "Change"))
+            {
+                transaction.Start();
+                change();
+                transaction.Commit();
+            }
         }
 
         private FamilyInstance DeviceSet(FamilySymbol symbol, string owner)
@@ -185,14 +212,6 @@ namespace DraneDex.Tests.AddIn
                 idOwner.Set(owner);
             instance.Parameters.Insert(idOwner);
             return instance;
-        }
-
-        private static void AddFilling(Element element, double filling)
-        {
-            var parameter = new Parameter(new ExternalDefinition("CableTray_Filling", SytaDorSharedParameters.CableTray_Filling.Guid), StorageType.Double);
-            parameter.Set(filling);
-            element.Parameters.Insert(parameter);
-            element.Parameters.Insert(new Parameter(new ExternalDefinition("CableTray_FillingPercent", SytaDorSharedParameters.CableTray_FillingPercent.Guid), StorageType.Double));
         }
 
         private static Parameter Get(Element element, Guid guid) => element.get_Parameter(guid);

@@ -70,9 +70,8 @@ namespace DraneDex.Tests.LoadFamilies
                 Assert.That((family.LoadCommand.CanExecute(null), reports.IsAnyLoaded, reports.IsLoaded), Is.EqualTo((false, true, false)));
 
                 // The bundled file carries no version parameter, so it has the default version;
-                // a loaded type of version 0.9 is older.
-                var symbol = document.AddElement(new FamilySymbol { Name = "A3" });
-                symbol.Family = loaded;
+                // its type (named after the family) at version 0.9 is older.
+                var symbol = (FamilySymbol)document.GetElement(loaded.GetFamilySymbolIds().Single());
                 var version = new Parameter(new ExternalDefinition("ADSK_Версия семейства", AdskCommonOptional.ADSK_Family_Version.Guid), StorageType.String);
                 symbol.Parameters.Insert(version);
                 version.Set("0.9");

@@ -5,6 +5,12 @@ namespace Autodesk.Revit.DB.Electrical
 {
     public class ElectricalSystem : Element
     {
+        // A circuit is an element of the Electrical Circuits category.
+        public ElectricalSystem()
+        {
+            Category = new Category(BuiltInCategory.OST_ElectricalCircuit, "Electrical Circuits");
+        }
+
         public ElectricalSystemType SystemType { get; set; }
 
         public FamilyInstance BaseEquipment { get; set; }
