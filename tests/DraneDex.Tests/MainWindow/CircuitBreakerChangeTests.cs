@@ -16,6 +16,7 @@ using DraneDex.RevitManager.DataConverters;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManager.DataConverters.Electrical.Builders;
 using DraneDex.RevitManagers.Controllers;
+using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.RevitData;
 using NUnit.Framework;
 
@@ -63,8 +64,9 @@ namespace DraneDex.Tests.MainWindow
         [Test]
         public void ABreakerPickedForACircuitIsWrittenToItsDevicesParameterAndReadBack()
         {
-            var idsDevices = new Parameter(new ExternalDefinition("Ids_Devices", SytaDorSharedParameters.Ids_Devices.Guid), StorageType.String);
-            _document.C1.Parameters.Insert(idsDevices);
+            // The electrical manager's check binds the circuit's devices parameter.
+            Assert.That(ElectricalManager.Check(_document.Document), Is.True);
+            var idsDevices = _document.C1.get_Parameter(SytaDorSharedParameters.Ids_Devices.Guid);
             var devices = Convert().Devices;
             Assert.That(devices.CircuitBreaker, Is.Null);
             UpdateLock.Unlock();

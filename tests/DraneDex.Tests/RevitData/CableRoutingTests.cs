@@ -5,6 +5,7 @@ using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Controllers;
 using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
+using DraneDex.Helpers.Revit.Families;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
@@ -17,6 +18,7 @@ using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManagers.CableRouting.TraceElements;
 using DraneDex.RevitManagers.Failures;
 using NUnit.Framework;
+using SharedParametersChecking = DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 
 namespace DraneDex.Tests.RevitData
 {
@@ -33,11 +35,13 @@ namespace DraneDex.Tests.RevitData
         [Test]
         public void CableLengthsOfTwoCircuitsFollowTheTrayRouteAndReachTheDocument()
         {
-            // 025's update controller writes to C1's length parameters and T1's circuit list.
+            // 025's update controller writes to C1's length parameters and T1's circuit list, which
+            // the cable routing commands' check binds.
             SytaDorController.UpdateController = new UpdateController();
-            var length = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length, StorageType.Double);
-            var inCableTray = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length_InCableTray, StorageType.Double);
-            var circuitIds = AddParameter(Document.T1, SytaDorSharedParameters.Ids_Refs, StorageType.String);
+            Assert.That(SharedParametersChecking.CableRouting.Check(Document.Document), Is.True);
+            var length = Document.C1.get_Parameter(SytaDorSharedParameters.Cable_Length.Guid);
+            var inCableTray = Document.C1.get_Parameter(SytaDorSharedParameters.Cable_Length_InCableTray.Guid);
+            var circuitIds = Document.T1.get_Parameter(SytaDorSharedParameters.Ids_Refs.Guid);
             Convert();
             TraceNetworkConverter.CreateTraceNetworks();
             var controller = new CableRoutingController();
@@ -70,14 +74,6 @@ namespace DraneDex.Tests.RevitData
             var cp2 = Document.CP2.Id.IntegerValue;
             Assert.That(t1.ElectricalCircuitsIds, Is.EqualTo($"#{c1.Id}##{c2.Id}##{cp2}#"));
             Assert.That((length.AsDouble(), inCableTray.AsDouble(), circuitIds.AsString()), Is.EqualTo((14.0, 10.0, t1.ElectricalCircuitsIds)).Within(1e-9));
-        }
-
-        private static Parameter AddParameter(Element element, SharedParameterDefinition definition, StorageType storageType)
-        {
-            var parameter = new Parameter(new ExternalDefinition(definition.Guid.ToString(), definition.Guid), storageType,
-                storageType == StorageType.Double ? UnitTypeId.Millimeters : null);
-            element.Parameters.Insert(parameter);
-            return parameter;
         }
 
         [Test]
@@ -142,16 +138,15 @@ namespace DraneDex.Tests.RevitData
         {
             Convert();
             TraceNetworkConverter.CreateTraceNetworks();
-            // The project holds the bundled trace path family with its type.
             var document = Document.Document;
-            var family = document.AddElement(new Family { Name = FamiliesElectrical.TracePathVisibility });
-            document.AddElement(new FamilySymbol { Name = "Path" }).Family = family;
             var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
             new TraceNetworkController().SetLinksElements(c1.ElectricalPanel);
             var visibilityController = new TracePathVisibilityController();
 
             visibilityController.ShowPath(c1);
 
+            // Drawn with the bundled trace path family, loaded with its type.
+            var family = document.GetFamilyByName(FamiliesElectrical.TracePathVisibility);
             var lines = new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>()
                 .Where(n => n.Symbol?.Family == family)
                 .Select(n => ((LocationCurve)n.Location).Curve)

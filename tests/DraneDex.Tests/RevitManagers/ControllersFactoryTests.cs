@@ -22,6 +22,7 @@ using DraneDex.RevitManagers.Reports;
 using DraneDex.RevitManagers.Schedules;
 using DraneDex.Tests.RevitData;
 using NUnit.Framework;
+using SharedParametersChecking = DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 
 namespace DraneDex.Tests.RevitManagers
 {
@@ -63,11 +64,11 @@ namespace DraneDex.Tests.RevitManagers
         [Test]
         public void CableRoutingCommandRunsThroughTheServicesOfTheFactory()
         {
-            var length = new Parameter(new ExternalDefinition("Cable_Length", SytaDorSharedParameters.Cable_Length.Guid), StorageType.Double, UnitTypeId.Millimeters);
-            _document.C1.Parameters.Insert(length);
-
-            // CalculateCableRoutingCommand: the GetCableLengthCalculateData conversion beneath its
-            // progress bar, then the route calculation, in the host with updates locked.
+            // CalculateCableRoutingCommand: its shared-parameter check, the GetCableLengthCalculateData
+            // conversion beneath its progress bar, then the route calculation, in the host with
+            // updates locked.
+            Assert.That(SharedParametersChecking.CableRouting.Check(_document.Document), Is.True);
+            var length = _document.C1.get_Parameter(SytaDorSharedParameters.Cable_Length.Guid);
             StartConfiguration.IsRevitMode = true;
             var initialData = new ElectricalInitialData(ElectricalConverterMode.GetCableLengthCalculateData);
             SytaDorController.UpdateController.ClearModifyParameters();
