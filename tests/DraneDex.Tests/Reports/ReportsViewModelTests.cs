@@ -176,8 +176,7 @@ namespace DraneDex.Tests.Reports
             var viewSchedule = _document.AddElement(new ViewSchedule { Name = "Panels" });
             AddReportFamily("Report_Spec_Header", CodeFunction.ReportScheduleHeader, "Height");
             AddReportFamily("Report_Spec_Data", CodeFunction.ReportScheduleData, "Height");
-            foreach (var definition in SytaDorSharedParameters.SpecificationParameters)
-                SharedParameterElement.Create(_document, new ExternalDefinition(definition.Guid.ToString(), definition.Guid));
+            Assert.That(ElectricalManager.Check(_document), Is.True);
             var viewModel = new ScheduleReportsViewModel();
             Assert.That(viewModel.ReportDefinitionViewModels.Select(n => n.ReportDefinition.Owner.Id), Is.EqualTo(new[] { viewSchedule.Id.IntegerValue }));
 

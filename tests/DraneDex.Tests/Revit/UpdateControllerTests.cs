@@ -14,6 +14,7 @@ using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.RevitData;
 using DraneDex.RevitManager.DataUpdater;
+using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using NUnit.Framework;
 using Point = DraneDex.Model.Elements.Geometry.Point;
 
@@ -69,9 +70,9 @@ namespace DraneDex.Tests.Revit
         public void EngineResultsOfACircuitAreWrittenToItsParameters()
         {
             var (system, circuit) = CircuitWithTwoLamps();
-            var trueLoad = AddParameter(system, SytaDorSharedParameters.LoadTrue, UnitTypeId.Watts);
-            var estimateTrueLoad = AddParameter(system, SytaDorSharedParameters.LoadTrue_Estimate, UnitTypeId.Watts);
-            var estimateCurrent = AddParameter(system, SytaDorSharedParameters.Current_Estimate);
+            var trueLoad = system.get_Parameter(SytaDorSharedParameters.LoadTrue.Guid);
+            var estimateTrueLoad = system.get_Parameter(SytaDorSharedParameters.LoadTrue_Estimate.Guid);
+            var estimateCurrent = system.get_Parameter(SytaDorSharedParameters.Current_Estimate.Guid);
             UpdateLock.Unlock();
 
             SytaDorController.ElectricalCalculator.CalculateAllLoads();
@@ -106,7 +107,7 @@ namespace DraneDex.Tests.Revit
         public void ChangesUnderTheUpdateLockAreQueuedInsteadOfWritten()
         {
             var (system, circuit) = CircuitWithTwoLamps();
-            var trueLoad = AddParameter(system, SytaDorSharedParameters.LoadTrue, UnitTypeId.Watts);
+            var trueLoad = system.get_Parameter(SytaDorSharedParameters.LoadTrue.Guid);
             UpdateLock.Lock();
 
             SytaDorController.ElectricalCalculator.CalculateAllLoads();
@@ -176,8 +177,12 @@ namespace DraneDex.Tests.Revit
             Assert.That(ElectricalData.DemandFactors.Single(), Is.SameAs(appMotors.DemandFactor));
         }
 
+        /// <summary>
+        /// A circuit of the project whose shared parameters the electrical manager's check bound.
+        /// </summary>
         private (ElectricalSystem, IElectricalCircuit) CircuitWithTwoLamps()
         {
+            Assert.That(ElectricalManager.Check(_document), Is.True);
             var panelInstance = _document.AddElement(new FamilyInstance { Name = "P1" });
             var system = _document.AddElement(new ElectricalSystem { SystemType = ElectricalSystemType.PowerCircuit, BaseEquipment = panelInstance });
             var panel = ElectricalElementCreator.Create3phPowerPanel(panelInstance.Id.IntegerValue, "P1", new Point(), 400);

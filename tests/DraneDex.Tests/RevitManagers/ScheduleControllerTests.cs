@@ -4,6 +4,7 @@ using Autodesk.Revit.DB;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.RevitData;
 using DraneDex.RevitManagers.Schedules;
+using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using NUnit.Framework;
 
 namespace DraneDex.Tests.RevitManagers
@@ -27,6 +28,7 @@ namespace DraneDex.Tests.RevitManagers
         [Test]
         public void SchedulesAreListedWithTheSheetsThatTheyOwn()
         {
+            Assert.That(ElectricalManager.Check(_document), Is.True);
             var cables = _document.AddElement(new ViewSchedule { Name = "Cables" });
             var devices = _document.AddElement(new ViewSchedule { Name = "Devices" });
             _document.AddElement(new ViewSchedule { Name = "Template", IsTemplate = true });
@@ -45,20 +47,19 @@ namespace DraneDex.Tests.RevitManagers
         [Test]
         public void SpecificationScheduleGroupsByManufacturerTypeAndName()
         {
-            foreach (var definition in SytaDorSharedParameters.SpecificationParameters)
-                SharedParameterElement.Create(_document, new ExternalDefinition(definition.Guid.ToString(), definition.Guid));
+            Assert.That(ElectricalManager.Check(_document), Is.True);
             var controller = new ScheduleController();
 
             var schedule = controller.CreateDefaultSpecificationSchedule();
 
             var viewSchedule = (ViewSchedule)_document.GetElement(new ElementId(schedule.Id));
             var fields = Enumerable.Range(0, viewSchedule.Definition.GetFieldCount()).Select(viewSchedule.Definition.GetField).ToList();
-            string NameOf(ScheduleFieldId id) => _document.GetElement(fields.Single(n => n.FieldId.Equals(id)).ParameterId).Name;
-            Assert.That(viewSchedule.Definition.GetSortGroupFields().Select(n => NameOf(n.FieldId)), Is.EqualTo(new[]
+            System.Guid GuidOf(ScheduleFieldId id) => ((SharedParameterElement)_document.GetElement(fields.Single(n => n.FieldId.Equals(id)).ParameterId)).GuidValue;
+            Assert.That(viewSchedule.Definition.GetSortGroupFields().Select(n => GuidOf(n.FieldId)), Is.EqualTo(new[]
             {
-                SytaDorSharedParameters.Identity_Manufacturer.Guid.ToString(),
-                SytaDorSharedParameters.Identity_Type.Guid.ToString(),
-                SytaDorSharedParameters.Identity_Name.Guid.ToString()
+                SytaDorSharedParameters.Identity_Manufacturer.Guid,
+                SytaDorSharedParameters.Identity_Type.Guid,
+                SytaDorSharedParameters.Identity_Name.Guid
             }));
             Assert.That(viewSchedule.Definition.IsItemized, Is.False);
             Assert.That(fields.Count(n => n.FieldType == ScheduleFieldType.Count), Is.EqualTo(1));
@@ -67,10 +68,8 @@ namespace DraneDex.Tests.RevitManagers
 
         private ViewSheet AddSheet(string idOwner)
         {
-            var sheet = _document.AddElement(new ViewSheet { Name = "Sheet " + idOwner });
-            var parameter = new Parameter(new ExternalDefinition("Id_Owner", SytaDorSharedParameters.Id_Owner.Guid), StorageType.String);
-            parameter.Set(idOwner);
-            sheet.Parameters.Insert(parameter);
+            var sheet = ViewSheet.Create(_document, ElementId.InvalidElementId);
+            sheet.get_Parameter(SytaDorSharedParameters.Id_Owner.Guid).Set(idOwner);
             return sheet;
         }
     }
