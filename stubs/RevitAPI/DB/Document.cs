@@ -198,7 +198,7 @@ namespace Autodesk.Revit.DB
             else if (value is double number) parameter.Set(number);
         }
 
-        // Stand-in only: an element of a category gets the project parameters bound to it by instance.
+        // Stand-in only: a new element gets the parameters bound to its category.
         private void AddBoundParameters(Element element)
         {
             var iterator = ParameterBindings.ForwardIterator();
