@@ -5,6 +5,7 @@ using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Controllers;
 using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
+using DraneDex.Helpers.Revit.Families;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
@@ -17,6 +18,7 @@ using DraneDex.RevitManagers.CableRouting;
 using DraneDex.RevitManagers.CableRouting.TraceElements;
 using DraneDex.RevitManagers.Failures;
 using NUnit.Framework;
+using SharedParametersChecking = DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 
 namespace DraneDex.Tests.RevitData
 {
@@ -30,14 +32,26 @@ namespace DraneDex.Tests.RevitData
     {
         private const double MillimetresPerFoot = 304.8;
 
+        /// <summary>
+        /// Settings kept in no document, with no project reserve unless a test sets one, so the
+        /// routes are measured as they run.
+        /// </summary>
+        [SetUp]
+        public void WithoutReservePercent() => SytaDorController.ElectricalSettings = new ElectricalSettings(null) { CableReservePercent = 0 };
+
+        [TearDown]
+        public void DefaultSettings() => SytaDorController.ElectricalSettings = null;
+
         [Test]
         public void CableLengthsOfTwoCircuitsFollowTheTrayRouteAndReachTheDocument()
         {
-            // 025's update controller writes to C1's length parameters and T1's circuit list.
+            // 025's update controller writes to C1's length parameters and T1's circuit list, which
+            // the cable routing commands' check binds.
             SytaDorController.UpdateController = new UpdateController();
-            var length = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length, StorageType.Double);
-            var inCableTray = AddParameter(Document.C1, SytaDorSharedParameters.Cable_Length_InCableTray, StorageType.Double);
-            var circuitIds = AddParameter(Document.T1, SytaDorSharedParameters.Ids_Refs, StorageType.String);
+            Assert.That(SharedParametersChecking.CableRouting.Check(Document.Document), Is.True);
+            var length = Document.C1.get_Parameter(SytaDorSharedParameters.Cable_Length.Guid);
+            var inCableTray = Document.C1.get_Parameter(SytaDorSharedParameters.Cable_Length_InCableTray.Guid);
+            var circuitIds = Document.T1.get_Parameter(SytaDorSharedParameters.Ids_Refs.Guid);
             Convert();
             TraceNetworkConverter.CreateTraceNetworks();
             var controller = new CableRoutingController();
@@ -72,12 +86,21 @@ namespace DraneDex.Tests.RevitData
             Assert.That((length.AsDouble(), inCableTray.AsDouble(), circuitIds.AsString()), Is.EqualTo((14.0, 10.0, t1.ElectricalCircuitsIds)).Within(1e-9));
         }
 
-        private static Parameter AddParameter(Element element, SharedParameterDefinition definition, StorageType storageType)
+        [Test]
+        public void ReservePercentOfTheProjectLengthensTheRouteAndTheElementsOwnReserveIsAdded()
         {
-            var parameter = new Parameter(new ExternalDefinition(definition.Guid.ToString(), definition.Guid), storageType,
-                storageType == StorageType.Double ? UnitTypeId.Millimeters : null);
-            element.Parameters.Insert(parameter);
-            return parameter;
+            // C1's 14 ft route × 1.25 = 17.5 ft, 10 ft of it in trays, plus D1's own 2 ft.
+            SytaDorController.ElectricalSettings.CableReservePercent = 0.25;
+            Assert.That(SharedParametersChecking.CableRouting.Check(Document.Document), Is.True);
+            Document.D1.get_Parameter(SytaDorSharedParameters.Cable_Length_Reserve.Guid).Set(2.0);
+            Convert();
+            TraceNetworkConverter.CreateTraceNetworks();
+
+            new CableRoutingController().CalculateAll();
+
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+            Assert.That(new[] { c1.CableLength, c1.CableLengthInCableTray, c1.CableLengthOutsideCableTray },
+                Is.EqualTo(new[] { 19.5, 10, 9.5 }.Select(n => n * MillimetresPerFoot)).Within(1e-6));
         }
 
         [Test]
@@ -142,16 +165,15 @@ namespace DraneDex.Tests.RevitData
         {
             Convert();
             TraceNetworkConverter.CreateTraceNetworks();
-            // The project holds the bundled trace path family with its type.
             var document = Document.Document;
-            var family = document.AddElement(new Family { Name = FamiliesElectrical.TracePathVisibility });
-            document.AddElement(new FamilySymbol { Name = "Path" }).Family = family;
             var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
             new TraceNetworkController().SetLinksElements(c1.ElectricalPanel);
             var visibilityController = new TracePathVisibilityController();
 
             visibilityController.ShowPath(c1);
 
+            // Drawn with the bundled trace path family, loaded with its type.
+            var family = document.GetFamilyByName(FamiliesElectrical.TracePathVisibility);
             var lines = new FilteredElementCollector(document).OfClass(typeof(FamilyInstance)).Cast<FamilyInstance>()
                 .Where(n => n.Symbol?.Family == family)
                 .Select(n => ((LocationCurve)n.Location).Curve)
