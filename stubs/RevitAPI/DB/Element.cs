@@ -13,8 +13,6 @@ namespace Autodesk.Revit.DB
 
         public virtual string Name { get; set; } = "";
 
-        public string UniqueId => Id.ToString();
-
         public Category Category { get; set; }
 
         public ElementId LevelId { get; set; } = ElementId.InvalidElementId;

@@ -15,8 +15,6 @@ namespace Autodesk.Revit.DB
 
         private FailureDefinition Definition { get; }
 
-        public FailureDefinitionId GetFailureDefinitionId() => Definition.Id;
-
         public FailureSeverity GetSeverity() => Definition.Severity;
 
         public string GetDescriptionText() => Definition.MessageString;

@@ -6,7 +6,5 @@ namespace Autodesk.Revit.DB
         private FillPattern _fillPattern = new FillPattern();
 
         public FillPattern GetFillPattern() => _fillPattern;
-
-        public void SetFillPattern(FillPattern fillPattern) => _fillPattern = fillPattern;
     }
 }

@@ -16,8 +16,6 @@ namespace Autodesk.Revit.DB
             _test = test;
         }
 
-        public ElementId GetRuleParameter() => _parameterId;
-
         public override bool ElementPasses(Element element)
         {
             var parameter = element.Document?.GetElement(_parameterId) is SharedParameterElement shared

@@ -24,8 +24,6 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfCategory(BuiltInCategory category) => WherePasses(new ElementCategoryFilter(category));
 
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Where(n => n.Category?.Id == categoryId);
-
         public FilteredElementCollector WhereElementIsElementType() => Where(n => n.IsElementType);
 
         public FilteredElementCollector WhereElementIsNotElementType() => Where(n => !n.IsElementType);

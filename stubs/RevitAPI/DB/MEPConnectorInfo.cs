@@ -4,7 +4,5 @@ namespace Autodesk.Revit.DB
     public class MEPConnectorInfo
     {
         public bool IsPrimary { get; set; }
-
-        public bool IsSecondary { get; set; }
     }
 }

@@ -32,8 +32,6 @@ namespace Autodesk.Revit.DB
 
         public ScheduleField GetField(int index) => _fields[index];
 
-        public IList<ScheduleFieldId> GetFieldOrder() => _fields.Select(n => n.FieldId).ToList();
-
         public void SetFilters(IList<ScheduleFilter> filters) => _filters = filters.ToList();
 
         public IList<ScheduleFilter> GetFilters() => _filters.ToList();

@@ -15,7 +15,5 @@ namespace Autodesk.Revit.DB
         public ScheduleFilterType FilterType { get; set; }
 
         public string Value { get; }
-
-        public string GetStringValue() => Value;
     }
 }

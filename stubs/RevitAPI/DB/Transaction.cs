@@ -22,8 +22,6 @@ namespace Autodesk.Revit.DB
 
         public bool HasStarted() => Status == TransactionStatus.Started;
 
-        public bool HasEnded() => Status == TransactionStatus.Committed || Status == TransactionStatus.RolledBack;
-
         public TransactionStatus Start()
         {
             if (HasStarted()) throw new Exceptions.InvalidOperationException("The transaction has already started.");

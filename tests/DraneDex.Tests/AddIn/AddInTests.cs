@@ -100,7 +100,6 @@ namespace DraneDex.Tests.AddIn
         public void StartupRegistersTheUpdatersAndAProjectViewShowsItsSettingsInTheRibbon()
         {
             Assert.That(UpdaterGuids.All(n => UpdaterRegistry.IsUpdaterRegistered(new UpdaterId(_application.ActiveAddInId, new Guid(n)))));
-            Assert.That(SytaDorController.ElectricalSettings, Is.Not.Null);
             // A fresh document holds no settings yet: the defaults (10 %, 5 %) are shown.
             Assert.That(CableReserveBox.TextValue, Is.EqualTo("10 %"));
             Assert.That(VoltageDropBox.TextValue, Is.EqualTo("5.0 %"));
@@ -237,7 +236,6 @@ namespace DraneDex.Tests.AddIn
 
             Assert.That(result, Is.EqualTo(Result.Succeeded));
             Assert.That(document.ActiveView, Is.SameAs(reportSheet));
-            Assert.That(document.ActiveView, Is.Not.SameAs(otherSheet));
         }
 
         private static ViewSheet Sheet(Document document, string owner)

@@ -2,19 +2,14 @@ using System.Linq;
 using Autodesk.Revit.DB;
 using DraneDex.Controllers;
 using DraneDex.Controllers.Locker;
-using DraneDex.DevicesDataBase.Context;
-using DraneDex.DevicesDataBase.Controller;
 using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Enums.Devices;
-using DraneDex.RevitData;
 using DraneDex.RevitData.Building;
-using DraneDex.RevitManager.DataConverters;
-using DraneDex.RevitManager.DataConverters.Electrical;
-using DraneDex.RevitManager.DataConverters.Electrical.Builders;
 using DraneDex.RevitManagers.Controllers;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.RevitData;
@@ -29,45 +24,23 @@ namespace DraneDex.Tests.MainWindow
     /// ControllersFactory services, written back by 025 and read again by 024.
     /// </summary>
     [TestFixture]
-    public class CircuitBreakerChangeTests
+    public class CircuitBreakerChangeTests : RevitDocumentTestBase
     {
-        private DevicesController _devicesController;
-        private ElectricalTestDocument _document;
-        private bool _updateLocked;
+        protected override IControllersFactory ControllersFactory => new ControllersFactory();
 
-        [SetUp]
-        public void SetUp()
-        {
-            _updateLocked = UpdateLock.Locked;
-            DevicesSchemeSetting.ConnectionString = DevicesSchemeSetting.DefaultConnectionString;
-            StartConfiguration.IsRevitMode = false;
-            _document = new ElectricalTestDocument();
-            DocumentController.Create(_document.Document);
-            _devicesController = new DevicesController();
-            SytaDorController.Create(new ControllersFactory(), _devicesController, nameof(CircuitBreakerChangeTests));
-        }
-
+        /// <summary>
+        /// The devices-set controllers 027 keeps per panel.
+        /// </summary>
         [TearDown]
-        public void TearDown()
-        {
-            StartConfiguration.IsRevitMode = false;
-            UpdateLock.SetLock(_updateLocked);
-            // The devices-set controllers 027 keeps per panel.
-            SytaDorController.HostDevicesController.Dispose();
-            SytaDorController.SettingStorage = null;
-            SytaDorController.ElectricalSettings = null;
-            ElectricalData.Destroy();
-            RevitBuildingElements.Destroy();
-            _devicesController.Dispose();
-        }
+        public void DisposeHostDevices() => SytaDorController.HostDevicesController.Dispose();
 
         [Test]
         public void ABreakerPickedForACircuitIsWrittenToItsDevicesParameterAndReadBack()
         {
             // The electrical manager's check binds the circuit's devices parameter.
-            Assert.That(ElectricalManager.Check(_document.Document), Is.True);
-            var idsDevices = _document.C1.get_Parameter(SytaDorSharedParameters.Ids_Devices.Guid);
-            var devices = Convert().Devices;
+            Assert.That(ElectricalManager.Check(Document.Document), Is.True);
+            var idsDevices = Document.C1.get_Parameter(SytaDorSharedParameters.Ids_Devices.Guid);
+            var devices = ConvertC1().Devices;
             Assert.That(devices.CircuitBreaker, Is.Null);
             UpdateLock.Unlock();
             StartConfiguration.IsRevitMode = true;
@@ -86,33 +59,18 @@ namespace DraneDex.Tests.MainWindow
             StartConfiguration.IsRevitMode = false;
             ElectricalData.Destroy();
             RevitBuildingElements.Destroy();
-            var readBack = Convert().Devices.CircuitBreaker;
+            var readBack = ConvertC1().Devices.CircuitBreaker;
             Assert.That((readBack?.Product.Id, readBack?.ActualCurrent), Is.EqualTo((breaker.Product.Id, breaker.ActualCurrent)));
         }
 
         /// <summary>
-        /// The conversion as AllElectricalDataBuilder runs it below its progress bar, updates
-        /// locked; gives C1.
+        /// The conversion with updates locked; gives C1.
         /// </summary>
-        private IElectricalCircuit Convert()
+        private IElectricalCircuit ConvertC1()
         {
             UpdateLock.Lock();
-            ElectricalData.DemandFactors.AddRange(ElectricalConverter.CreateDemandFactors());
-            ElectricalData.LoadClassifications.AddRange(ElectricalConverter.CreateLoadClassifications());
-            var initialData = new ElectricalInitialData(ElectricalConverterMode.GetAllData);
-            foreach (var electricalSystem in initialData.ElectricalSystems)
-                ElectricalConverter.CreateElectricalCircuit(electricalSystem);
-            new PanelsBuilder(initialData).CreatePanels();
-            return ElectricalData.GetElectricalCircuit(_document.C1.Id.IntegerValue);
-        }
-
-        private class PanelsBuilder : AllElectricalDataBuilder
-        {
-            public PanelsBuilder(ElectricalInitialData initialData) : base(initialData)
-            {
-            }
-
-            public void CreatePanels() => CreateAndStructurePanels();
+            Convert();
+            return ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
         }
     }
 }

@@ -39,9 +39,6 @@ namespace DraneDex.Tests.RevitData
         [SetUp]
         public void WithoutReservePercent() => SytaDorController.ElectricalSettings = new ElectricalSettings(null) { CableReservePercent = 0 };
 
-        [TearDown]
-        public void DefaultSettings() => SytaDorController.ElectricalSettings = null;
-
         [Test]
         public void CableLengthsOfTwoCircuitsFollowTheTrayRouteAndReachTheDocument()
         {

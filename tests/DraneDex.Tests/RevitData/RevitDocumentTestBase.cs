@@ -1,9 +1,11 @@
 using DraneDex.Controllers;
+using DraneDex.Controllers.Locker;
 using DraneDex.Controllers.NonRevit;
 using DraneDex.DevicesDataBase.Context;
 using DraneDex.DevicesDataBase.Controller;
 using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Electrical;
+using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.RevitData;
 using DraneDex.RevitData.Building;
 using DraneDex.RevitManager.DataConverters.Common;
@@ -19,30 +21,42 @@ namespace DraneDex.Tests.RevitData
     /// </summary>
     public abstract class RevitDocumentTestBase
     {
-        private DevicesController _devicesController;
         private System.IDisposable _sytaDor;
+        private bool _updateLocked;
 
         internal ElectricalTestDocument Document { get; private set; }
+
+        protected DevicesController DevicesController { get; private set; }
+
+        /// <summary>
+        /// 008's controllers; a test of the host's services takes 026's ControllersFactory.
+        /// </summary>
+        protected virtual IControllersFactory ControllersFactory => new NonRevitControllersFactory();
 
         [SetUp]
         public void SetUp()
         {
+            _updateLocked = UpdateLock.Locked;
             DevicesSchemeSetting.ConnectionString = DevicesSchemeSetting.DefaultConnectionString;
             StartConfiguration.IsRevitMode = false;
-            _devicesController = new DevicesController();
-            _sytaDor = SytaDorController.Create(new NonRevitControllersFactory(), _devicesController, GetType().Name);
             Document = new ElectricalTestDocument();
             DocumentController.Create(Document.Document);
+            DevicesController = new DevicesController();
+            _sytaDor = SytaDorController.Create(ControllersFactory, DevicesController, GetType().Name);
             SytaDorController.BuildingData = new BuildingDataConverter().Create();
         }
 
         [TearDown]
         public void TearDown()
         {
+            StartConfiguration.IsRevitMode = false;
+            UpdateLock.SetLock(_updateLocked);
+            SytaDorController.SettingStorage = null;
+            SytaDorController.ElectricalSettings = null;
             ElectricalData.Destroy();
             RevitBuildingElements.Destroy();
             _sytaDor.Dispose();
-            _devicesController.Dispose();
+            DevicesController.Dispose();
         }
 
         /// <summary>
@@ -59,7 +73,7 @@ namespace DraneDex.Tests.RevitData
             ElectricalDataBuilder.SetLoadClassifications();
         }
 
-        private class PanelsBuilder : AllElectricalDataBuilder
+        protected class PanelsBuilder : AllElectricalDataBuilder
         {
             public PanelsBuilder(ElectricalInitialData initialData) : base(initialData)
             {

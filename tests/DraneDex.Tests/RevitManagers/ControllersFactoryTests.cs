@@ -3,14 +3,11 @@ using Autodesk.Revit.DB;
 using DraneDex.Controllers;
 using DraneDex.Controllers.ElectricalCalculations;
 using DraneDex.Controllers.Locker;
-using DraneDex.DevicesDataBase.Context;
-using DraneDex.DevicesDataBase.Controller;
 using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.Settings;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Model.Elements.Electrical;
-using DraneDex.RevitData;
-using DraneDex.RevitData.Building;
+using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.RevitManager.DataConverters;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManager.DataConverters.Electrical.Builders;
@@ -31,35 +28,9 @@ namespace DraneDex.Tests.RevitManagers
     /// database scopes, as 001's commands open them, on the stand-in document.
     /// </summary>
     [TestFixture]
-    public class ControllersFactoryTests
+    public class ControllersFactoryTests : RevitDocumentTestBase
     {
-        private DevicesController _devicesController;
-        private ElectricalTestDocument _document;
-        private bool _updateLocked;
-
-        [SetUp]
-        public void SetUp()
-        {
-            _updateLocked = UpdateLock.Locked;
-            DevicesSchemeSetting.ConnectionString = DevicesSchemeSetting.DefaultConnectionString;
-            StartConfiguration.IsRevitMode = false;
-            _document = new ElectricalTestDocument();
-            DocumentController.Create(_document.Document);
-            _devicesController = new DevicesController();
-            SytaDorController.Create(new ControllersFactory(), _devicesController, nameof(ControllersFactoryTests));
-        }
-
-        [TearDown]
-        public void TearDown()
-        {
-            StartConfiguration.IsRevitMode = false;
-            UpdateLock.SetLock(_updateLocked);
-            SytaDorController.SettingStorage = null;
-            SytaDorController.ElectricalSettings = null;
-            ElectricalData.Destroy();
-            RevitBuildingElements.Destroy();
-            _devicesController.Dispose();
-        }
+        protected override IControllersFactory ControllersFactory => new ControllersFactory();
 
         [Test]
         public void CableRoutingCommandRunsThroughTheServicesOfTheFactory()
@@ -67,8 +38,8 @@ namespace DraneDex.Tests.RevitManagers
             // CalculateCableRoutingCommand: its shared-parameter check, the GetCableLengthCalculateData
             // conversion beneath its progress bar, then the route calculation, in the host with
             // updates locked.
-            Assert.That(SharedParametersChecking.CableRouting.Check(_document.Document), Is.True);
-            var length = _document.C1.get_Parameter(SytaDorSharedParameters.Cable_Length.Guid);
+            Assert.That(SharedParametersChecking.CableRouting.Check(Document.Document), Is.True);
+            var length = Document.C1.get_Parameter(SytaDorSharedParameters.Cable_Length.Guid);
             StartConfiguration.IsRevitMode = true;
             var initialData = new ElectricalInitialData(ElectricalConverterMode.GetCableLengthCalculateData);
             SytaDorController.UpdateController.ClearModifyParameters();
@@ -87,7 +58,7 @@ namespace DraneDex.Tests.RevitManagers
             // C1 runs 1 ft to tray T1, 10 ft in it and 3 ft to P1 (see CableRoutingTests), with the
             // document's default reserve of 10 %: 15.4 ft.
             Assert.That(length.AsDouble(), Is.EqualTo(15.4).Within(1e-9));
-            Assert.That(ElectricalData.GetElectricalCircuit(_document.C1.Id.IntegerValue).PowerElectrical.TrueLoad, Is.GreaterThan(0));
+            Assert.That(ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue).PowerElectrical.TrueLoad, Is.GreaterThan(0));
             Assert.That(new object[]
             {
                 SytaDorController.UpdateController, SytaDorController.CableRoutingController, SytaDorController.ElectricalCalculator,
@@ -98,15 +69,6 @@ namespace DraneDex.Tests.RevitManagers
                 typeof(UpdateController), typeof(CableRoutingController), typeof(ElectricalCalculator), typeof(SettingStorage),
                 typeof(ReportDirector), typeof(HostDevicesController), typeof(ScheduleController)
             }));
-        }
-
-        private class PanelsBuilder : AllElectricalDataBuilder
-        {
-            public PanelsBuilder(ElectricalInitialData initialData) : base(initialData)
-            {
-            }
-
-            public void CreatePanels() => CreateAndStructurePanels();
         }
     }
 }

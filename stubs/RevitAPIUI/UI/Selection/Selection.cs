@@ -17,8 +17,6 @@ namespace Autodesk.Revit.UI.Selection
 
         public ICollection<ElementId> GetElementIds() => new List<ElementId>(_elementIds);
 
-        public void SetElementIds(ICollection<ElementId> elementIds) => _elementIds = new List<ElementId>(elementIds);
-
         // A pick waits for the user to click an element; this host has no user, so every pick
         // ends as if the user pressed Esc.
         public Reference PickObject(ObjectType objectType) => PickObject(objectType, "");
