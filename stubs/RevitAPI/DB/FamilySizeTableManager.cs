@@ -1,4 +1,4 @@
-// Stand-in for Revit's API: FamilySizeTableManager, the size tables of one family; ImportSizeTable reads a CSV file
+// Stand-in for Revit's API: FamilySizeTableManager, the size tables of one family of a document; ImportSizeTable reads a CSV file
 // (first line the header, fields split by ';' when the header has one, else by ',', quotes removed) into a table named after the file.
 using System.Collections.Generic;
 using System.IO;
@@ -8,17 +8,17 @@ namespace Autodesk.Revit.DB
 {
     public class FamilySizeTableManager
     {
-        private static readonly Dictionary<ElementId, FamilySizeTableManager> Managers = new Dictionary<ElementId, FamilySizeTableManager>();
+        private static readonly Dictionary<(Document, ElementId), FamilySizeTableManager> Managers = new Dictionary<(Document, ElementId), FamilySizeTableManager>();
         private readonly Dictionary<string, FamilySizeTable> _tables = new Dictionary<string, FamilySizeTable>();
 
         public bool IsValidObject => true;
 
         public static FamilySizeTableManager GetFamilySizeTableManager(Document document, ElementId familyId) =>
-            Managers.TryGetValue(familyId, out var manager) ? manager : null;
+            Managers.TryGetValue((document, familyId), out var manager) ? manager : null;
 
         public static bool CreateFamilySizeTableManager(Document document, ElementId familyId)
         {
-            if (!Managers.ContainsKey(familyId)) Managers[familyId] = new FamilySizeTableManager();
+            if (!Managers.ContainsKey((document, familyId))) Managers[(document, familyId)] = new FamilySizeTableManager();
             return true;
         }
 
