@@ -1,11 +1,16 @@
 using System.Linq;
 using DraneDex.Controllers;
+using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
+using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
+using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.RevitManager.DataConverters.Electrical;
+using DraneDex.RevitManagers.Controllers;
+using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.Devices;
 using NUnit.Framework;
 
@@ -20,6 +25,8 @@ namespace DraneDex.Tests.RevitData
     [TestFixture]
     public class RevitDataConversionTests : RevitDocumentTestBase
     {
+        protected override IControllersFactory ControllersFactory => new ControllersFactory();
+
         [Test]
         public void CircuitsAndPanelsAreReadWithTheirParametersTheirTreeAndPhases()
         {
@@ -42,6 +49,30 @@ namespace DraneDex.Tests.RevitData
             Assert.That(p1.Node.Children, Is.EqualTo(new[] { p2.Node }));
             // A single-phase circuit without a phase in the document reports L1; C2 keeps its L3.
             Assert.That(circuits.Select(n => n.PowerElectrical.Phase), Is.EqualTo(new[] { Phase.L1, Phase.L3, Phase.L123, Phase.L1 }));
+        }
+
+        [Test]
+        public void APhaseEnteredOnACircuitIsReadAndKeptWhenTheResultsAreWrittenBack()
+        {
+            // The electrical manager's check binds the circuit's phase parameter from the shared
+            // parameter file; the user enters L2 (code 2) on C1.
+            Assert.That(ElectricalManager.Check(Document.Document), Is.True);
+            var phase = Document.C1.get_Parameter(SytaDorSharedParameters.Circuit_Phase.Guid);
+            phase.Set(2);
+            UpdateLock.Lock();
+            Convert();
+            UpdateLock.Unlock();
+            StartConfiguration.IsRevitMode = true;
+
+            SytaDorController.ElectricalCalculator.CalculateAllLoads();
+
+            // D1's 900 W land on P1's L2 beside D2 on L3 and D3 (through P2) on L1, and the
+            // parameter still holds 2.
+            var p1 = ElectricalData.GetElectricalPanel(Document.P1.Id.IntegerValue);
+            Assert.That(ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue).PowerElectrical.Phase, Is.EqualTo(Phase.L2));
+            var phases = p1.PowerElectrical.ThreePhases;
+            Assert.That(new[] { phases.EstimateTrueLoad1, phases.EstimateTrueLoad2, phases.EstimateTrueLoad3 }, Is.EqualTo(new[] { 900.0, 900.0, 900.0 }).Within(1e-6));
+            Assert.That(phase.AsInteger(), Is.EqualTo(2));
         }
 
         [Test]
