@@ -875,7 +875,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 			new CommandHandler
 			{
 				CanExecuteFunc = () =>
-					SelectedReportDefinitionViewModels?.All(n => n.ReportDefinition?.IsCreated == false) ?? false,
+					SelectedReportDefinitionViewModels?.Count > 0 && SelectedReportDefinitionViewModels.All(n => n.ReportDefinition?.IsCreated == false),
 				CommandAction = () =>
 				{
 					try
@@ -907,7 +907,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 			new CommandHandler
 			{
 				CanExecuteFunc = () =>
-					SelectedReportDefinitionViewModels?.All(n => n.ReportDefinition?.IsCreated ?? false) ?? false,
+					SelectedReportDefinitionViewModels?.Count > 0 && SelectedReportDefinitionViewModels.All(n => n.ReportDefinition?.IsCreated ?? false),
 				CommandAction = () =>
 				{
 					try
@@ -968,7 +968,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 			new CommandHandler
 			{
 				CanExecuteFunc = () =>
-					SelectedReportDefinitionViewModels?.All(n => n.ReportDefinition?.IsCreated ?? false) ?? false,
+					SelectedReportDefinitionViewModels?.Count > 0 && SelectedReportDefinitionViewModels.All(n => n.ReportDefinition?.IsCreated ?? false),
 				CommandAction = () =>
 				{
 					try

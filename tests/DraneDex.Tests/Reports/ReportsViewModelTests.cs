@@ -29,8 +29,9 @@ namespace DraneDex.Tests.Reports
 {
     /// <summary>
     /// 044's reports view models on a stand-in document with 031's report director: a panel's
-    /// report chosen, created, refreshed, previewed and opened; its settings copied to another;
-    /// old-format report sheets listed and deleted; schedules' reports listed, a new
+    /// report chosen, created, refreshed, previewed and opened; with none chosen, none to refresh;
+    /// its settings copied to another; old-format report sheets listed and deleted; schedules'
+    /// reports listed, a new
     /// specification's among them, and the chosen schedule opened. The create and refresh commands
     /// show 048's progress window (WPF) around each director call, so those calls are made here on
     /// the definitions the view model selected.
@@ -119,6 +120,15 @@ namespace DraneDex.Tests.Reports
             Assert.That((_document.ActiveView?.Id.IntegerValue, closed), Is.EqualTo((report.SheetInstanceIds[1], true)));
 
             FamilyInstance Instance(int id) => (FamilyInstance)_document.GetElement(new ElementId(id));
+        }
+
+        [Test]
+        public void AnEmptyReportSelectionLeavesRefreshDisabled()
+        {
+            var viewModel = new PanelReportsViewModel();
+            viewModel.SelectedItems = new List<object>();
+
+            Assert.That(viewModel.RefreshReportCommand.CanExecute(null), Is.False);
         }
 
         [Test]
