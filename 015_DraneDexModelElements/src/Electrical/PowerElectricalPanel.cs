@@ -3,6 +3,7 @@ using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Helpers;
 using DraneDex.Model.Interfaces.Common;
 using DraneDex.Model.Interfaces.Electrical;
+using DraneDex.Model.Interfaces.Electrical.Enums;
 
 namespace DraneDex.Model.Elements.Electrical
 {
@@ -17,8 +18,8 @@ namespace DraneDex.Model.Elements.Electrical
         {
             ReferenceElement = electricalPanel;
             ElectricalPanel = electricalPanel;
-            // New panels start with a 0.2 module reserve in the cabinet settings.
-            PowerCabinetSettings = new PowerCabinetSettings { ModulesMm9Reserve = 0.2 };
+            // New panels start fed by cable, with a 0.2 module reserve in the cabinet settings.
+            PowerCabinetSettings = new PowerCabinetSettings { CabinetPowerConnection = CabinetPowerConnection.Cable, ModulesMm9Reserve = 0.2 };
 
             PropertyHelper.SubscribeUpdateProperties(this);
         }

@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
-using DraneDex.Controllers;
 using DraneDex.Controllers.Cabinets;
 using DraneDex.Controllers.Locker;
-using DraneDex.Controllers.NonRevit;
 using DraneDex.Helpers.Common;
 using DraneDex.Model.Elements.Devices;
 using DraneDex.Model.Elements.Devices.ConcreteDevices;
@@ -14,27 +12,28 @@ using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Electrical.Enums;
 using DraneDex.Resources.Common;
 using DraneDex.Resources.Common.NkuSelector;
+using DraneDex.Tests.RevitData;
 using NkuSelector.Context;
 using NUnit.Framework;
 
 namespace DraneDex.Tests.Cabinets
 {
+    /// <summary>
+    /// 003's cabinet selection on the shared base, whose engine the panels' circuits check their
+    /// breakers with, as in a run without the host.
+    /// </summary>
     [TestFixture]
-    public class CabinetManagerTests
+    public class CabinetManagerTests : RevitDocumentTestBase
     {
         private static int _id;
 
         [OneTimeSetUp]
-        public void SeedCatalogueAndStartEngine()
+        public void SeedCatalogue()
         {
             // As the add-in's start sets it; the first context seeds the catalogue for the run.
             NkuSchemeSetting.ConnectionString = Path.Combine(AssemblyHelper.ExecutingAssemblyDirectory, AppInfo.NkuSchemeName);
             using (var context = new NkuContext())
                 context.Database.Initialize(false);
-
-            // Circuits check their breakers with the engine, as in a run without the host.
-            StartConfiguration.IsRevitMode = false;
-            SytaDorController.Create(new NonRevitControllersFactory(), null, nameof(CabinetManagerTests));
         }
 
         [Test]
@@ -90,6 +89,19 @@ namespace DraneDex.Tests.Cabinets
             Select(panel);
 
             Assert.That(PartNrs(panel), Is.EqualTo(new[] { "ШЭ-ЩО-11-63-УХЛ3.1" }));
+        }
+
+        [Test]
+        public void ConvertedPanelTakesACabinet()
+        {
+            // P1 as 024 reads it, with no setting of its supply: fed by cable, and with no
+            // breakers yet in the 63 A group mode, so the smallest Pragma (1 x 13) as by hand.
+            Convert();
+            var panel = ElectricalData.GetElectricalPanel(Document.P1.Id.IntegerValue);
+
+            Select(panel);
+
+            Assert.That(PartNrs(panel), Is.EqualTo(new[] { "ШЭ-ЩО-1-63-УХЛ3.1" }));
         }
 
         [Test]
