@@ -347,7 +347,7 @@ namespace DraneDex.RevitManagers.ElementHosting.Devices
                 // Each instance with the wrong symbol is removed from the list and then deleted
                 // from the document in its own transaction.
                 familyInstances.Remove(familyInstance);
-                DocumentController.ExecuteTransaction(() =>
+                DocumentController.ExecuteTransaction(document, () =>
                     {
                         familyInstance.Document.Delete(familyInstance.Id);
                     },

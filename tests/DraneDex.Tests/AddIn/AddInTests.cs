@@ -15,6 +15,7 @@ using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Helpers.Revit.UI.Ribbon.Definitions;
 using DraneDex.Resources.Common.Revit;
+using DraneDex.RevitData;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.RevitData;
 using NUnit.Framework;
@@ -176,11 +177,7 @@ namespace DraneDex.Tests.AddIn
         [Test]
         public void AddedDeviceSetIsDeletedOnlyWhenCopiedWithItsOwner()
         {
-            var family = _test.Document.AddElement(new Family { Name = "Set" });
-            var symbol = _test.Document.AddElement(new FamilySymbol { Name = "Set", Family = family });
-            var code = new Parameter(new ExternalDefinition("Code_Function", SytaDorSharedParameters.Code_Function.Guid), StorageType.String);
-            code.Set(CodeFunction.DeviceInstancesSet);
-            symbol.Parameters.Insert(code);
+            var symbol = DeviceSetSymbol();
             FamilyInstance copied = null, placed = null;
 
             Commit(() =>
@@ -193,6 +190,20 @@ namespace DraneDex.Tests.AddIn
             Assert.That(_test.Document.GetElement(placed.Id), Is.SameAs(placed));
         }
 
+        [Test]
+        public void DeletedCircuitTakesItsDeviceSetAlongAfterACommandEnded()
+        {
+            // C1's set, of a type other than the devices-set type 027 last resolved (as after a restart),
+            // so 027 deletes it itself.
+            var set = DeviceSet(DeviceSetSymbol(), _test.C1.Id.IntegerValue.ToString());
+            // A command's DocumentController, disposed when the command ends.
+            DocumentController.Create(_test.Document).Dispose();
+
+            Commit(() => _test.Document.Delete(_test.C1.Id));
+
+            Assert.That(_test.Document.GetElement(set.Id), Is.Null);
+        }
+
         private void Commit(Action change)
         {
             using (var transaction = new Transaction(_test.Document, "Change"))
@@ -201,6 +212,16 @@ namespace DraneDex.Tests.AddIn
                 change();
                 transaction.Commit();
             }
+        }
+
+        private FamilySymbol DeviceSetSymbol()
+        {
+            var family = _test.Document.AddElement(new Family { Name = "Set" });
+            var symbol = _test.Document.AddElement(new FamilySymbol { Name = "Set", Family = family });
+            var code = new Parameter(new ExternalDefinition("Code_Function", SytaDorSharedParameters.Code_Function.Guid), StorageType.String);
+            code.Set(CodeFunction.DeviceInstancesSet);
+            symbol.Parameters.Insert(code);
+            return symbol;
         }
 
         private FamilyInstance DeviceSet(FamilySymbol symbol, string owner)
