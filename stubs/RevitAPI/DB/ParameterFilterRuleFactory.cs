@@ -14,7 +14,7 @@ namespace Autodesk.Revit.DB
 
         public static FilterRule CreateEqualsRule(ElementId parameter, string value, bool caseSensitive) => Rule(parameter, value, caseSensitive, c => c == 0);
 
-        public static FilterRule CreateNotEqualsRule(ElementId parameter, string value, bool caseSensitive) => Rule(parameter, value, caseSensitive, c => c != 0);
+        public static FilterRule CreateNotEqualsRule(ElementId parameter, string value, bool caseSensitive) => Rule(parameter, value, caseSensitive, c => c != 0, true);
 
         public static FilterRule CreateGreaterRule(ElementId parameter, string value, bool caseSensitive) => Rule(parameter, value, caseSensitive, c => c > 0);
 
@@ -26,7 +26,7 @@ namespace Autodesk.Revit.DB
 
         public static FilterRule CreateEqualsRule(ElementId parameter, double value, double epsilon) => Rule(parameter, value, epsilon, c => c == 0);
 
-        public static FilterRule CreateNotEqualsRule(ElementId parameter, double value, double epsilon) => Rule(parameter, value, epsilon, c => c != 0);
+        public static FilterRule CreateNotEqualsRule(ElementId parameter, double value, double epsilon) => Rule(parameter, value, epsilon, c => c != 0, true);
 
         public static FilterRule CreateGreaterRule(ElementId parameter, double value, double epsilon) => Rule(parameter, value, epsilon, c => c > 0);
 
@@ -38,7 +38,7 @@ namespace Autodesk.Revit.DB
 
         public static FilterRule CreateEqualsRule(ElementId parameter, int value) => new FilterValueRule(parameter, n => n.AsInteger() == value);
 
-        public static FilterRule CreateNotEqualsRule(ElementId parameter, int value) => new FilterValueRule(parameter, n => n.AsInteger() != value);
+        public static FilterRule CreateNotEqualsRule(ElementId parameter, int value) => new FilterValueRule(parameter, n => n.AsInteger() != value, true);
 
         public static FilterRule CreateGreaterRule(ElementId parameter, int value) => new FilterValueRule(parameter, n => n.AsInteger() > value);
 
@@ -50,7 +50,7 @@ namespace Autodesk.Revit.DB
 
         public static FilterRule CreateEqualsRule(ElementId parameter, ElementId value) => new FilterValueRule(parameter, n => n.AsElementId().CompareTo(value) == 0);
 
-        public static FilterRule CreateNotEqualsRule(ElementId parameter, ElementId value) => new FilterValueRule(parameter, n => n.AsElementId().CompareTo(value) != 0);
+        public static FilterRule CreateNotEqualsRule(ElementId parameter, ElementId value) => new FilterValueRule(parameter, n => n.AsElementId().CompareTo(value) != 0, true);
 
         public static FilterRule CreateGreaterRule(ElementId parameter, ElementId value) => new FilterValueRule(parameter, n => n.AsElementId().CompareTo(value) > 0);
 
@@ -62,10 +62,10 @@ namespace Autodesk.Revit.DB
 
         private static StringComparison Comparison(bool caseSensitive) => caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
 
-        private static FilterRule Rule(ElementId parameter, string value, bool caseSensitive, Func<int, bool> test) =>
-            new FilterValueRule(parameter, n => test(string.Compare(n.AsString() ?? "", value, Comparison(caseSensitive))));
+        private static FilterRule Rule(ElementId parameter, string value, bool caseSensitive, Func<int, bool> test, bool passesWithoutValue = false) =>
+            new FilterValueRule(parameter, n => test(string.Compare(n.AsString() ?? "", value, Comparison(caseSensitive))), passesWithoutValue);
 
-        private static FilterRule Rule(ElementId parameter, double value, double epsilon, Func<int, bool> test) =>
-            new FilterValueRule(parameter, n => test(Math.Abs(n.AsDouble() - value) <= epsilon ? 0 : n.AsDouble().CompareTo(value)));
+        private static FilterRule Rule(ElementId parameter, double value, double epsilon, Func<int, bool> test, bool passesWithoutValue = false) =>
+            new FilterValueRule(parameter, n => test(Math.Abs(n.AsDouble() - value) <= epsilon ? 0 : n.AsDouble().CompareTo(value)), passesWithoutValue);
     }
 }

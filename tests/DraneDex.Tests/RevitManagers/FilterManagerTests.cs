@@ -1,0 +1,40 @@
+using System.Linq;
+using Autodesk.Revit.DB;
+using DraneDex.Helpers.Revit.SharedParameters;
+using DraneDex.Model.Elements.Electrical;
+using DraneDex.RevitManagers.Elements.Filters;
+using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
+using DraneDex.Tests.RevitData;
+using NUnit.Framework;
+
+namespace DraneDex.Tests.RevitManagers
+{
+    /// <summary>
+    /// 028's view filters of a circuit on the active view of the stand-in document, its shared
+    /// parameters bound by 033's check.
+    /// </summary>
+    [TestFixture]
+    public class FilterManagerTests : RevitDocumentTestBase
+    {
+        [Test]
+        public void CircuitFilterDimsADeviceOfAnotherCircuit()
+        {
+            var document = Document.Document;
+            Assert.That(ElectricalManager.Check(document), Is.True);
+            document.ActiveView = document.AddElement(new View { Name = "Level 0" });
+            // Each device's circuit id, as 001's updater writes it.
+            Document.D1.get_Parameter(SytaDorSharedParameters.Id_ElectricalSystem.Guid).Set(Document.C1.Id.IntegerValue);
+            Document.D2.get_Parameter(SytaDorSharedParameters.Id_ElectricalSystem.Guid).Set(Document.C2.Id.IntegerValue);
+            Convert();
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+
+            new FilterManager(document).CreateElectricalCircuitFilter(c1);
+
+            // The devices hold no Id (only panels get one): D1 of C1 stays, D2 of C2 is dimmed.
+            var filter = new FilteredElementCollector(document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>()
+                .Single(n => n.Name == $"### !(Electrical Circuit ({c1.Id}) - Elements) ###");
+            Assert.That(document.ActiveView.GetFilterOverrides(filter.Id).Halftone, Is.True);
+            Assert.That((filter.ElementFilter.PassesFilter(Document.D1), filter.ElementFilter.PassesFilter(Document.D2)), Is.EqualTo((false, true)));
+        }
+    }
+}
