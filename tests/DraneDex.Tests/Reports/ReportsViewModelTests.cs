@@ -31,10 +31,9 @@ namespace DraneDex.Tests.Reports
     /// 044's reports view models on a stand-in document with 031's report director: a panel's
     /// report chosen, created, refreshed, previewed and opened; with none chosen, none to refresh;
     /// its settings copied to another; old-format report sheets listed and deleted; schedules'
-    /// reports listed, a new
-    /// specification's among them, and the chosen schedule opened. The create and refresh commands
-    /// show 048's progress window (WPF) around each director call, so those calls are made here on
-    /// the definitions the view model selected.
+    /// reports listed, a new specification's among them, and the chosen schedule opened. The
+    /// create and refresh commands show 048's progress window (WPF) around each director call, so
+    /// those calls are made here on the definitions the view model selected.
     /// </summary>
     [TestFixture]
     public class ReportsViewModelTests
