@@ -54,7 +54,14 @@ namespace DraneDex.AddIn.CheckLoadedFamilies
             {
                 trans.Start();
                 success = CheckCablePower(doc);
-                trans.Commit();
+                if (success)
+                {
+                    trans.Commit();
+                }
+                else
+                {
+                    trans.RollBack();
+                }
             }
 
             return success;
