@@ -164,6 +164,25 @@ namespace DraneDex.Tests.AddIn
         }
 
         [Test]
+        public void CableTrayFillingPassesAFittingWithoutTheParameterAndReachesTheNextFitting()
+        {
+            var fitting = new FilteredElementCollector(_test.Document).OfClass(typeof(FamilyInstance)).OfCategory(BuiltInCategory.OST_CableTrayFitting).FirstElement();
+            // A cap without the filling parameter on T1's start, the connector scanned first.
+            var cap = _test.Document.AddElement(new FamilyInstance
+                { Name = "Cap", MEPModel = new MEPModel(), Category = new Category(BuiltInCategory.OST_CableTrayFitting, "Cable Tray Fittings") });
+            cap.Parameters.Clear();
+            var capConnector = new Connector(cap) { Id = 0, Domain = Domain.DomainCableTrayConduit };
+            cap.MEPModel.ConnectorManager.Connectors.Insert(capConnector);
+            capConnector.ConnectTo(_test.T1.ConnectorManager.Connectors.OfType<Connector>().First(n => n.Id == 0));
+            _test.T1.Width = 0.5;
+            _test.T1.Height = 0.3;
+
+            Commit(() => Get(_test.T1, SytaDorSharedParameters.CableTray_Filling.Guid).Set(0.05));
+
+            Assert.That(Get(fitting, SytaDorSharedParameters.CableTray_Filling.Guid).AsDouble(), Is.EqualTo(0.05));
+        }
+
+        [Test]
         public void ChangedCircuitCopiesItsDesignationAndIdToItsElements()
         {
             _test.C1.Elements.Insert(_test.D1);

@@ -75,10 +75,10 @@ namespace DraneDex.AddIn.Events.Updaters
                     continue;
 
                 var fittingFillingParameter = fitting.get_Parameter(SytaDorSharedParameters.CableTray_Filling.Guid);
-                // A fitting without the filling parameter ends the scan of this tray's remaining
-                // connectors, not just this one.
+                // A fitting without the filling parameter is skipped, and the scan goes on with
+                // this tray's remaining connectors.
                 if (fittingFillingParameter == null)
-                    return;
+                    continue;
 
                 var cableTrayFittingFilling = fittingFillingParameter.AsDouble();
                 // A fitting is only overwritten when this tray's filling is at least its current
