@@ -77,9 +77,15 @@ namespace DraneDex.AddIn.Events.Updaters
 
             // The offset is copied as a raw double in internal units with no conversion, so a host
             // offset of 0.5 is written as 0.5.
-            var hostOffset = familyInstance.get_Parameter(RvtDb.BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM).AsDouble();
+            var hostOffsetParameter = familyInstance.get_Parameter(RvtDb.BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM);
 
             var outParameter = familyInstance.get_Parameter(SytaDorSharedParameters.Offset.Guid);
+            if (hostOffsetParameter == null || outParameter == null)
+            {
+                return;
+            }
+
+            var hostOffset = hostOffsetParameter.AsDouble();
             outParameter.Set(hostOffset);
         }
 
