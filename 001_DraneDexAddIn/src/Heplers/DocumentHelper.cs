@@ -122,7 +122,7 @@ namespace DraneDex.AddIn.Heplers
                 let familyInstance = document.GetElement(elementAssemblies) as RvtDb.FamilyInstance
                 where familyInstance?.MEPModel is RvtDb.Electrical.ElectricalEquipment
                     && RevitVersionResolver.GetElectricalSystems(familyInstance)?.Any(system =>
-                        system.BaseEquipment.Id == familyInstance.Id) == true
+                        system.BaseEquipment != null && system.BaseEquipment.Id == familyInstance.Id) == true
                 select familyInstance.Id.IntegerValue;
 
             return ids.ToList();
