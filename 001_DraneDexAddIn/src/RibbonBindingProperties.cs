@@ -20,8 +20,8 @@ namespace DraneDex.AddIn
     public class RibbonBindingProperties
     {
         /// <summary>
-        /// Holds the pending settings write for the external event handler; each setter overwrites
-        /// it just before Raise, so a later assignment replaces one that has not run yet.
+        /// Holds the pending settings writes for the external event handler; each setter adds its
+        /// write just before Raise, so writes that have not run yet are kept and run together.
         /// </summary>
         public static Action UpdateSettingAction;
 
@@ -100,32 +100,32 @@ namespace DraneDex.AddIn
 
         private static void UpdateCableReservePercent()
         {
-            // Formats the stored fraction for the setter, which parses it back: 0.15 becomes "15
-            // %", is trimmed to 15 and divided to 0.15 again. A value such as 0.126 comes back as
-            // 0.13, so the setter then writes 0.13 to the settings.
-            Instance.CableReservePercent = SytaDorController.ElectricalSettings.CableReservePercent.ToString("P0", System.Globalization.CultureInfo.InvariantCulture);
+            // Passes the stored fraction unrounded as a percentage number for the setter, which
+            // parses it back: 0.15 becomes "15" and is divided to 0.15 again. A value such as
+            // 0.126 comes back as 0.126, so no rounded value is written to the settings.
+            Instance.CableReservePercent = (SytaDorController.ElectricalSettings.CableReservePercent * 100).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private static void UpdateCircuitBreakerDeviation()
         {
-            Instance.CircuitBreakerDeviation = SytaDorController.ElectricalSettings.CircuitBreakerDeviation.ToString("P0", System.Globalization.CultureInfo.InvariantCulture);
+            Instance.CircuitBreakerDeviation = (SytaDorController.ElectricalSettings.CircuitBreakerDeviation * 100).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private static void UpdateDesignTemperature()
         {
             // No unit here; the setter parses the bare number and appends " °C" itself.
-            Instance.DesignTemperature = SytaDorController.ElectricalSettings.DesignTemperature.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
+            Instance.DesignTemperature = SytaDorController.ElectricalSettings.DesignTemperature.ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private static void UpdateRebalanceLoadDeviation()
         {
-            Instance.RebalanceLoadDeviation = SytaDorController.ElectricalSettings.RebalanceLoadDeviation.ToString("P0", System.Globalization.CultureInfo.InvariantCulture);
+            Instance.RebalanceLoadDeviation = (SytaDorController.ElectricalSettings.RebalanceLoadDeviation * 100).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private static void UpdateVoltageDrop()
         {
-            // One decimal place, unlike the other percentages: 0.025 shows as "2.5 %".
-            Instance.VoltageDrop = SytaDorController.ElectricalSettings.VoltageDrop.ToString("P1", System.Globalization.CultureInfo.InvariantCulture);
+            // The setter shows one decimal place, unlike the other percentages: 0.025 shows as "2.5 %".
+            Instance.VoltageDrop = (SytaDorController.ElectricalSettings.VoltageDrop * 100).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public string CableReservePercent
@@ -167,11 +167,11 @@ namespace DraneDex.AddIn
                     // 0.124 while the box shows "12 %".
                     if (!SytaDorController.ElectricalSettings.CableReservePercent.Equals(validValue))
                     {
-                        UpdateSettingAction =
+                        QueueSettingUpdate(
                             delegate
                             {
                                 SytaDorController.ElectricalSettings.CableReservePercent = validValue;
-                            };
+                            });
 
                         UpdateSettingExternalEvent.Raise();
                     }
@@ -210,11 +210,11 @@ namespace DraneDex.AddIn
 
                     if (!SytaDorController.ElectricalSettings.CircuitBreakerDeviation.Equals(validValue))
                     {
-                        UpdateSettingAction =
+                        QueueSettingUpdate(
                             delegate
                             {
                                 SytaDorController.ElectricalSettings.CircuitBreakerDeviation = validValue;
-                            };
+                            });
 
                         UpdateSettingExternalEvent.Raise();
                     }
@@ -253,11 +253,11 @@ namespace DraneDex.AddIn
 
                     if (!SytaDorController.ElectricalSettings.DesignTemperature.Equals(validValue))
                     {
-                        UpdateSettingAction =
+                        QueueSettingUpdate(
                             delegate
                             {
                                 SytaDorController.ElectricalSettings.DesignTemperature = validValue;
-                            };
+                            });
 
                         UpdateSettingExternalEvent.Raise();
                     }
@@ -294,11 +294,11 @@ namespace DraneDex.AddIn
 
                     if (!SytaDorController.ElectricalSettings.RebalanceLoadDeviation.Equals(validValue))
                     {
-                        UpdateSettingAction =
+                        QueueSettingUpdate(
                             delegate
                             {
                                 SytaDorController.ElectricalSettings.RebalanceLoadDeviation = validValue;
-                            };
+                            });
 
                         UpdateSettingExternalEvent.Raise();
                     }
@@ -336,11 +336,11 @@ namespace DraneDex.AddIn
 
                     if (!SytaDorController.ElectricalSettings.VoltageDrop.Equals(validValue))
                     {
-                        UpdateSettingAction =
+                        QueueSettingUpdate(
                             delegate
                             {
                                 SytaDorController.ElectricalSettings.VoltageDrop = validValue;
-                            };
+                            });
 
                         UpdateSettingExternalEvent.Raise();
                     }
@@ -348,6 +348,17 @@ namespace DraneDex.AddIn
                     UpdateTextBoxes(RibbonItemDefinitions.VoltageDropAllowableTextBoxDefinition, VoltageDrop);
                 }
             }
+        }
+
+        private static void QueueSettingUpdate(Action update)
+        {
+            var pending = UpdateSettingAction;
+            UpdateSettingAction = delegate
+            {
+                UpdateSettingAction = null;
+                pending?.Invoke();
+                update();
+            };
         }
 
         private static double DoubleParse(string value)

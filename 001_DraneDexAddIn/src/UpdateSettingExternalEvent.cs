@@ -1,7 +1,7 @@
 /*
  * The external event handler that RibbonBindingProperties raises when a ribbon text box changes an
  * electrical setting. Revit calls Execute in its API context after Raise, and the handler runs the
- * settings write that RibbonBindingProperties stored last in UpdateSettingAction.
+ * settings writes that RibbonBindingProperties queued in UpdateSettingAction.
  */
 using System;
 using Autodesk.Revit.UI;

@@ -118,6 +118,29 @@ namespace DraneDex.Tests.AddIn
             // Saved in the document's setting family: settings read again from it hold the value.
             Assert.That(new ElectricalSettings(SytaDorController.SettingStorage).CableReservePercent, Is.EqualTo(0.12).Within(1e-9));
         }
+
+        [Test]
+        public void TextTypedInTwoRibbonBoxesBeforeTheExternalEventRunsWritesBothSettings()
+        {
+            CableReserveBox.TextValue = "12";
+            RibbonItemDefinitions.CableLengthReserveTextBoxDefinition.Execute(CableReserveBox);
+            VoltageDropBox.TextValue = "3";
+            RibbonItemDefinitions.VoltageDropAllowableTextBoxDefinition.Execute(VoltageDropBox);
+            ExternalEvent.ExecutePending(new UIApplication(_session));
+
+            Assert.That(SytaDorController.ElectricalSettings.CableReservePercent, Is.EqualTo(0.12).Within(1e-9));
+            Assert.That(SytaDorController.ElectricalSettings.VoltageDrop, Is.EqualTo(0.03).Within(1e-9));
+        }
+
+        [Test]
+        public void ASettingFinerThanItsRibbonBoxKeepsItsValue()
+        {
+            SytaDorController.ElectricalSettings.CableReservePercent = 0.126;
+            ExternalEvent.ExecutePending(new UIApplication(_session));
+
+            Assert.That(CableReserveBox.TextValue, Is.EqualTo("13 %"));
+            Assert.That(SytaDorController.ElectricalSettings.CableReservePercent, Is.EqualTo(0.126).Within(1e-9));
+        }
     }
 
     /// <summary>
