@@ -66,9 +66,9 @@ namespace DraneDex.AddIn.RibbonPanels.Reports
                         SytaDorController.ReportDirector.Load();
 
                         ProgressBarController.Title = ProgressBarDescriptions.TitleDeletingReports;
-                        // The count covers all definitions, created or not, while only created
-                        // ones call NextStep1 below.
-                        ProgressBarController.ShowProgressBar1(reportDefinitions.Count, true);
+                        // The count covers only created definitions, the ones that call
+                        // NextStep1 below.
+                        ProgressBarController.ShowProgressBar1(reportDefinitions.Count(n => n.IsCreated), true);
 
                         // All refreshes run under one group named TransactionNames.ReportRefresh.
                         // A definition whose report was never created is skipped rather than

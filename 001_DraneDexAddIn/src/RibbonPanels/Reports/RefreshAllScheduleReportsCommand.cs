@@ -57,7 +57,7 @@ namespace DraneDex.AddIn.RibbonPanels.Reports
                         SytaDorController.ReportDirector.Load();
 
                         ProgressBarController.Title = ProgressBarDescriptions.TitleUpdatingReports;
-                        ProgressBarController.ShowProgressBar1(reportDefinitions.Count, true);
+                        ProgressBarController.ShowProgressBar1(reportDefinitions.Count(n => n.IsCreated), true);
 
                         DocumentController.ExecuteTransactionGroup(() =>
                         {
