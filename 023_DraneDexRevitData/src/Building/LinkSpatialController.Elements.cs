@@ -6,8 +6,8 @@ namespace DraneDex.RevitData.Building
     public partial class LinkSpatialController
     {
         /// <summary>
-        /// Places the new room or space at the link element's point moved by the link origin, on
-        /// its mapped level, and copies the link element's parameter values by name. Gives null
+        /// Places the new room or space at the link element's point placed by the link's transform,
+        /// on its mapped level, and copies the link element's parameter values by name. Gives null
         /// when the element has no mapped level or no point.
         /// </summary>
         private SpatialElement CreateSpatialElement(SpatialElementType targetSpatialElementType, SpatialElement linkSpatialElement,
@@ -17,7 +17,7 @@ namespace DraneDex.RevitData.Building
                 !(linkSpatialElement.Location is LocationPoint locationPoint))
                 return null;
 
-            var point = locationPoint.Point + _linkDocumentOrigin;
+            var point = _revitLinkInstance.GetTotalTransform().OfPoint(locationPoint.Point);
             var spatialElement = CreateSpatialElement(targetSpatialElementType, level, new UV(point.X, point.Y));
             if (spatialElement == null)
                 return null;

@@ -194,7 +194,7 @@ namespace DraneDex.RevitData.Building
                     // newly created levels find a host level.
                     levels.AddRange(newLevels); // For this new levels must be used
                     var linkSpatialElements = GetLinkSpatialElements(linkSpatialElementType);
-                    var idLinkElementLevel = GetIdLinkElementLevel(linkSpatialElements, levels);
+                    var idLinkElementLevel = GetIdLinkElementLevel(linkSpatialElements, levels, _linkDocumentOrigin.Z);
                     // The lazy Select runs only when Count() enumerates it, so each link element
                     // is processed right here, inside the transaction.
                     var successCount = linkSpatialElements.Select(n =>
@@ -235,7 +235,7 @@ namespace DraneDex.RevitData.Building
 
             foreach (var linkLevel in linkLevels)
             {
-                var linkLevelElevation = linkLevel.Elevation;
+                var linkLevelElevation = linkLevel.Elevation + _linkDocumentOrigin.Z;
                 // A link level counts as missing only when no host elevation lies within 0.01 ft
                 // of it.
                 if (!elevations.Contains(linkLevelElevation, new DoubleComparer(LevelComparerToleranceInFeet)))
@@ -263,8 +263,7 @@ namespace DraneDex.RevitData.Building
 
             foreach (var levelNameElevation in levelNameElevations)
             {
-                // The level is made at the link elevation as read, without adding the link origin
-                // offset.
+                // The level is made at the link elevation moved by the link origin offset.
                 var newLevel = Level.Create(DocumentController.Document, levelNameElevation.Value);
                 // A host level that already carries this name keeps it, and the new level then
                 // keeps the name Revit gives it.
@@ -304,12 +303,13 @@ namespace DraneDex.RevitData.Building
             }
         }
         /// <summary>
-        /// Maps each link element id to the first host level whose elevation is within tolerance.
-        /// For example, a link level at 10.005 ft matches a host level at 10.0 ft because the
-        /// difference 0.005 is below 0.01. Elements with no level or no match are left out.
+        /// Maps each link element id to the first host level whose elevation is within tolerance of
+        /// the link level's elevation moved by the link origin offset. For example, a link level at
+        /// 10.005 ft matches a host level at 10.0 ft because the difference 0.005 is below 0.01.
+        /// Elements with no level or no match are left out.
         /// </summary>
         private static IDictionary<ElementId, Level> GetIdLinkElementLevel(
-            IEnumerable<SpatialElement> linkSpatialElements, IList<Level> levels)
+            IEnumerable<SpatialElement> linkSpatialElements, IList<Level> levels, double linkOffsetZ)
         {
             var dict = new Dictionary<ElementId, Level>();
 
@@ -318,7 +318,7 @@ namespace DraneDex.RevitData.Building
                 var linkLevel = element.Level;
                 if (linkLevel == null) continue;
 
-                var level = levels.FirstOrDefault(n => Math.Abs(n.Elevation - linkLevel.Elevation) < LevelComparerToleranceInFeet);
+                var level = levels.FirstOrDefault(n => Math.Abs(n.Elevation - linkLevel.Elevation - linkOffsetZ) < LevelComparerToleranceInFeet);
 
                 if (level == null) continue;
                 // Element ids are unique within the link document, so Add does not meet a

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
@@ -10,6 +11,7 @@ using DraneDex.AddIn;
 using DraneDex.AddIn.Events;
 using DraneDex.AddIn.Events.Updaters;
 using DraneDex.AddIn.RibbonPanels.Reports;
+using DraneDex.AddIn.RibbonPanels.Test;
 using DraneDex.Controllers;
 using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.SharedParameters;
@@ -308,6 +310,43 @@ namespace DraneDex.Tests.AddIn
             idOwner.Set(owner);
             sheet.Parameters.Insert(idOwner);
             return sheet;
+        }
+    }
+
+    [TestFixture]
+    public class CopyRoomsTests
+    {
+        [Test]
+        public void AnUnplacedLinkedRoomIsPassedOverAndThePlacedOneIsCopied()
+        {
+            var session = new Application("2022");
+            var link = new Document(session, "Architecture");
+            var room = link.Create.NewRoom(BuildingStory(Level.Create(link, 10.0)), new UV(1.0, 2.0));
+            var name = new Parameter(new InternalDefinition("Name", BuiltInParameter.ROOM_NAME), StorageType.String);
+            name.Set("Office");
+            room.Parameters.Insert(name);
+            link.AddElement(new Room { Name = "Store", Category = link.Settings.Categories.get_Item(BuiltInCategory.OST_Rooms) });
+            var document = new Document(session, "Project");
+            BuildingStory(Level.Create(document, 10.0));
+            document.AddElement(new RevitLinkInstance
+            {
+                Name = "Architecture.rvt", LinkDocument = link,
+                Category = document.Settings.Categories.get_Item(BuiltInCategory.OST_RvtLinks)
+            });
+            var application = new UIApplication(session);
+            application.ActivateDocument(document);
+            var message = "";
+
+            var result = new CopyRooms().Execute(new ExternalCommandData { Application = application }, ref message, new ElementSet());
+
+            Assert.That(result, Is.EqualTo(Result.Succeeded));
+            Assert.That(new FilteredElementCollector(document).OfCategory(BuiltInCategory.OST_Rooms).Cast<Room>().Select(n => n.Name), Is.EqualTo(new[] { "Office" }));
+        }
+
+        private static Level BuildingStory(Level level)
+        {
+            level.Parameters.Insert(new Parameter(new InternalDefinition("Building Story", BuiltInParameter.LEVEL_IS_BUILDING_STORY), StorageType.Integer));
+            return level;
         }
     }
 }

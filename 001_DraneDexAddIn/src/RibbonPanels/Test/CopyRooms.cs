@@ -60,21 +60,28 @@ namespace DraneDex.AddIn.RibbonPanels.Test
                         .WhereElementIsNotElementType()
                         .Select(n => (Level)n).ToList();
 
+                    Transform linkTransform = linkedInstance.GetTotalTransform();
+
                     using (Transaction transaction = new Transaction(document, "Copy Rooms"))
                     {
                         transaction.Start();
 
                         foreach (Level levelLink in levelsLink)
                         {
-                            // Elevations are in feet and match when they differ by less than
-                            // 0.001. For example, 9.8425 and 9.8430 differ by 0.0005 and count as
-                            // the same level. With no match, a new level is created at the linked
-                            // elevation.
-                            Level finedLevel = levels.FirstOrDefault(n => Math.Abs(n.Elevation - levelLink.Elevation) < 0.001);
+                            // Elevations are in feet, the linked one moved by the link's offset,
+                            // and match when they differ by less than 0.001. For example, 9.8425
+                            // and 9.8430 differ by 0.0005 and count as the same level. A matched
+                            // level keeps its name when another host level has the linked name.
+                            // With no match, a new level is created at the moved linked elevation.
+                            double hostElevation = levelLink.Elevation + linkTransform.Origin.Z;
+                            Level finedLevel = levels.FirstOrDefault(n => Math.Abs(n.Elevation - hostElevation) < 0.001);
                             if (finedLevel != null)
-                                finedLevel.Name = levelLink.Name;
+                            {
+                                if (!levels.Any(n => n.Name == levelLink.Name && n.Id != finedLevel.Id))
+                                    finedLevel.Name = levelLink.Name;
+                            }
                             else
-                                finedLevel = Level.Create(document, levelLink.Elevation);
+                                finedLevel = Level.Create(document, hostElevation);
 
                             if (!levels.Select(n => n.Name).Contains(levelLink.Name))
                             {
@@ -96,7 +103,9 @@ namespace DraneDex.AddIn.RibbonPanels.Test
                         foreach (Room room in rooms)
                         {
                             // Z is dropped because NewRoom takes a plan point on the given level.
-                            XYZ point = (room.Location as LocationPoint).Point;
+                            if (!(room.Location is LocationPoint locationPoint))
+                                continue;
+                            XYZ point = linkTransform.OfPoint(locationPoint.Point);
                             UV location = new UV(point.X, point.Y);
                             Room newRoom = document.Create.NewRoom(levelsMap[room.LevelId], location);
                             // The name is read from the ROOM_NAME parameter and the number from
