@@ -114,13 +114,12 @@ namespace DraneDex.AddIn.RibbonPanels.View
                 using (var transaction = new Transaction(document, TransactionNames.CableRouting))
                     while (true)
                     {
-                        // If PickObject is cancelled, the transaction started here is still open
-                        // when the exception leaves the loop.
-                        transaction.Start();
-                            
                         Reference reference =
                             selection.PickObject(ObjectType.Element,
                                 StatusPromptTexts.SelectElementOfElectricalCircuit);
+
+                        // The transaction is started only after the pick has returned.
+                        transaction.Start();
 
                         Element refElement = document.GetElement(reference.ElementId);
 
@@ -154,8 +153,9 @@ namespace DraneDex.AddIn.RibbonPanels.View
             catch (Exception ex)
             {
                 // Cancellations of either type above end the loop silently. Any other exception is
-                // logged here, and Execute still returns Succeeded.
+                // logged here and passed on, so Execute returns Failed.
                 Logger.Error($"{ex}");
+                throw;
             }
         }
 
