@@ -230,6 +230,7 @@ namespace DraneDex.Controllers
             if (electricalPanels.IsEmpty() || ReportDefinitions.Any(n => n.ReportType == ReportType.PowerPanelDistribution)) return;
 
             GetPanelReportDefinitions(electricalPanels);
+            _isLoaded = false;
             Load();
         }
 

@@ -8,9 +8,12 @@ using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.SharedParameters;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Elements.Reports;
+using DraneDex.Model.Elements.Settings;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Enums;
 using DraneDex.Model.Interfaces.Enums.Reports;
+using DraneDex.Model.Interfaces.Settings;
+using DraneDex.Resources.Common;
 using DraneDex.Resources.Common.Families;
 using DraneDex.Resources.Common.Revit;
 using DraneDex.Resources.Common.Revit.SharedParameters;
@@ -23,6 +26,7 @@ using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
 using DraneDex.Tests.Engine;
 using DraneDex.Tests.RevitManagers;
 using DraneDex.UI.MainWindow.Reports.ViewModel;
+using Newtonsoft.Json;
 using NUnit.Framework;
 
 namespace DraneDex.Tests.Reports
@@ -119,6 +123,27 @@ namespace DraneDex.Tests.Reports
             Assert.That((_document.ActiveView?.Id.IntegerValue, closed), Is.EqualTo((report.SheetInstanceIds[1], true)));
 
             FamilyInstance Instance(int id) => (FamilyInstance)_document.GetElement(new ElementId(id));
+        }
+
+        [Test]
+        public void PanelReportsMadeAfterStoredSettingsWereLoadedTakeTheirStoredSettings()
+        {
+            var stored = new ReportDefinition(_network.P2, ReportType.PowerPanelDistribution, Direction.Right) { Title = "Stored" };
+            var storage = new NonRevitSettingStorage();
+            storage.SaveSettings(AppInfo.SettingTableReports, new List<ISettingItem> { new SettingItem(_network.P2.Id, "\"" + JsonConvert.SerializeObject(stored) + "\"") });
+            SytaDorController.SettingStorage = storage;
+            try
+            {
+                // The stored settings are loaded before any panel report exists, then the panels' reports are made.
+                SytaDorController.ReportDirector.Load();
+                SytaDorController.ReportDirector.CheckPanelsReportDefinitions();
+
+                Assert.That(SytaDorController.ReportDirector.GetReportDefinition(_network.P2).Title, Is.EqualTo("Stored"));
+            }
+            finally
+            {
+                storage.SaveSettings(AppInfo.SettingTableReports, new List<ISettingItem>());
+            }
         }
 
         [Test]
