@@ -38,7 +38,7 @@ namespace DraneDex.Controllers
         }
 
         public void AddRevitFamilies(IEnumerable<IRevitFamily> revitFamilies) =>
-            RevitFamilies.AddRange(revitFamilies.Where(n => !RevitFamilies.ContainsKey(n.Id)).ToDictionary(n => n.Id, n => n));
+            RevitFamilies.AddRange(revitFamilies.Where(n => !RevitFamilies.ContainsKey(n.Id)).GroupBy(n => n.Id).ToDictionary(g => g.Key, g => g.First()));
 
         public abstract List<IRevitFamily> GetReportFamilies();
         public abstract List<IRevitFamily> GetSheetFamilies();
