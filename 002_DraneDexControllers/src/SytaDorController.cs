@@ -370,9 +370,10 @@ namespace DraneDex.Controllers
             ElementsController.SytaDorController = null;
 
             // If WriteExternalCommandException already ran, _commandName is null here.
-            Logger.LogMethodDone(Instance._commandName);
+            Logger.LogMethodDone(_commandName);
 
-            _instance = null;
+            if (ReferenceEquals(_instance, this))
+                _instance = null;
         }
 
 
