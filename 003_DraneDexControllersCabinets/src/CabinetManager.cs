@@ -78,16 +78,19 @@ namespace DraneDex.Controllers.Cabinets
 				PowerCabinet inletPowerCabinet = GetPowerCabinet(response.InletCabinet);
 				// The inlet cabinet takes the current of the response input, which overwrites the
 				// value set from the same input during conversion.
-				inletPowerCabinet.BusCurrent = currentValue;
+				if (inletPowerCabinet != null)
+					inletPowerCabinet.BusCurrent = currentValue;
+
+				var linePowerCabinets = response.LineCabinets.Cast<LineCabinet>().Select(lineCabinet => GetPowerCabinet(lineCabinet)).ToList();
 
 				// The existing cabinets are cleared only after the response has passed every null
 				// check, so a failed lookup leaves the panel's cabinets as they were.
 				electricalPanel.Cabinets.Clear();
 				electricalPanel.Cabinets.Add(inletPowerCabinet);
 
-				foreach (LineCabinet lineCabinet in response.LineCabinets)
+				foreach (PowerCabinet linePowerCabinet in linePowerCabinets)
 				{
-					electricalPanel.Cabinets.Add(GetPowerCabinet(lineCabinet));
+					electricalPanel.Cabinets.Add(linePowerCabinet);
 				}
 			}
 		}
