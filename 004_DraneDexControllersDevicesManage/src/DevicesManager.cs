@@ -140,7 +140,7 @@ namespace DraneDex.Controllers.DevicesManager {
 
             // Caching the family-derived model lets later GetProductModel calls return it without
             // asking the database.
-            _productModels.Add(productModelId, productModel);
+            _productModels[productModelId] = productModel;
             return productModel.Products.TryGetValue(productIndex, out var product) ? product?.Device : null;
         }
 
@@ -815,7 +815,7 @@ namespace DraneDex.Controllers.DevicesManager {
 
                 switch (powerElectrical.ElectricalType) {
                     case ElectricalType.ElectricalPanel:
-                        powerElectrical = powerElectrical.ReferenceAsElectricalPanel.ElectricalCircuit.PowerElectrical;
+                        powerElectrical = powerElectrical.ReferenceAsElectricalPanel.ElectricalCircuit?.PowerElectrical;
                         break;
                     case ElectricalType.ElectricalCircuit:
                         powerElectrical = powerElectrical.ReferenceAsElectricalCircuit.ElectricalPanel.PowerElectrical;
