@@ -68,7 +68,7 @@ namespace DraneDex.Controllers.DevicesManager
                 if (powerCable.Cores == devicePoles)
                     devicePoles--;
 
-            PhasesNumber circuitPhaseNumber = electricalCircuit.PowerElectrical.PhasesNumber;
+            PhasesNumber? circuitPhaseNumber = electricalCircuit.PowerElectrical?.PhasesNumber;
             // Child elements matter only for two-phase circuits, so they are gathered only then.
             var circuitChildElements = circuitPhaseNumber == PhasesNumber.Two
                 ? electricalCircuit.AllChildElectricalElements.ToList()
