@@ -228,7 +228,7 @@ namespace DraneDex.Controllers.DevicesManager.Selectors
         /// <summary>
         /// This picks the first variant whose VariantCurrent is at least the estimate. For example,
         /// with limits of 16, 63 and 250 A, an estimate of 40 A gets variant 2. An estimate above
-        /// the third limit gets variant 1.
+        /// the third limit gets variant 3.
         /// </summary>
         private static ILoadClassSettingVariant SetCurrentSettingVariant(
             ILoadClassificationSettings loadClassificationSettings, double estimateCurrent)
@@ -247,7 +247,7 @@ namespace DraneDex.Controllers.DevicesManager.Selectors
             if (estimateCurrent <= loadClassificationSettings.LoadClassSettingVariant3.VariantCurrent)
                 return loadClassificationSettings.LoadClassSettingVariant3;
 
-            return loadClassificationSettings.LoadClassSettingVariant1;
+            return loadClassificationSettings.LoadClassSettingVariant3;
         }
 
         #endregion SetFieldValues

@@ -69,6 +69,21 @@ namespace DraneDex.Tests.Devices
         }
 
         [Test]
+        public void ACircuitAboveTheThirdVariantsCurrentTakesTheThirdVariant()
+        {
+            var settings = _network.C1.PowerElectrical.LoadClassification.LoadClassificationSettings;
+            settings.LoadClassSettingVariant1.VariantCurrent = 1;
+            settings.LoadClassSettingVariant2.VariantCurrent = 2;
+            settings.LoadClassSettingVariant3.VariantCurrent = 3;
+            settings.LoadClassSettingVariant3.CircuitBreakerSettingInstance.CircuitBreakerSetting.Curve = SytaDorController.DevicesManager.GetCurve("B");
+            Calculate();
+
+            // C1: 6.25 A is above all three limits, so the third variant's curve B gives 1P B10.
+            Select(_network.C1);
+            AssertSelection(_network.C1, "A9F78110", 3, 1.5);
+        }
+
+        [Test]
         public void ACircuitNoCatalogueBreakerCanProtectIsWarnedAndKeepsItsDevices()
         {
             // 100 kVA on one phase: 434.8 / 0.8 = 543.5 A, above every seeded rating (NSX: 250 A).
