@@ -125,6 +125,7 @@ namespace DraneDex.Controllers.ExcelConverter
         private static void WriteContent(ISheet xssfSheet, List<string> lines)
         {
             var rowIndex = 0;
+            var maxColumns = 0;
             lines.ForEach(line =>
             {
                 _columnCounter = 0;
@@ -143,13 +144,15 @@ namespace DraneDex.Controllers.ExcelConverter
                     else
                         cell.SetCellValue(value);
                 }
+                maxColumns = Math.Max(maxColumns, _columnCounter);
             });
+            _columnCounter = maxColumns;
         }
 
         private static void SetWidthColumns(ISheet xssfSheet)
         {
-            // _columnCounter holds the cell count of the last line written, not the widest line,
-            // so a shorter final line leaves wider columns earlier in the sheet unsized.
+            // _columnCounter holds the cell count of the widest line written, so every used
+            // column is sized.
             for (var i = 0; i < _columnCounter; i++)
             {
                 xssfSheet.AutoSizeColumn(i);
