@@ -54,6 +54,7 @@ namespace DraneDex.Curves.Api
             {
                 StringContent content = new StringContent(jsonRequest, Encoding.UTF8, "application/json");
                 HttpResponseMessage response = await client.PostAsync(url, content);
+                response.EnsureSuccessStatusCode();
 
                 return await response.Content.ReadAsStringAsync();
             }

@@ -92,10 +92,9 @@ namespace DraneDex.Curves.Plot.ViewModel
         }
 
         /// <summary>
-        /// Only what throws (no connection, a body that is not JSON) is logged and leaves the plot
-        /// as it was. A refused request (e.g. a 502) throws nothing: CurveClient returns the body
-        /// whatever the status, so an empty body, or one without curves, clears the plotted series
-        /// and nothing is logged.
+        /// Only what throws (no connection, a refused request such as a 502, a body that is not
+        /// JSON) is logged and leaves the plot as it was. An empty body, or one without curves,
+        /// clears the plotted series and nothing is logged.
         /// </summary>
         private async Task RefreshCurves()
         {
