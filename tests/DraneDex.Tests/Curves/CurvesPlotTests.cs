@@ -89,6 +89,33 @@ namespace DraneDex.Tests.Curves
                 Is.EqualTo(new[] { 200d, 16, 2000, 3750 }).Within(0.01));
         }
 
+        [Test]
+        public void ATripUnitBreakerIsRequestedWithTheInstantaneousThresholdItIsSetTo()
+        {
+            var panel = ElectricalElementCreator.Create3phPowerPanel(9003, "P11", new Point(), 400);
+            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(9301, PhasesNumber.Three, 400);
+            panel.AddElectricalCircuit(circuit);
+            using (new RefreshDevicesLock())
+            {
+                circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
+                {
+                    DbProduct = new Product(),
+                    DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
+                    DbPoles = new Poles { Name = Poles.P3 },
+                    PolesProtected = "3t,3d",
+                    TripUnitType = "Micrologic 2.2",
+                    RatedCurrent = 250,
+                    DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
+                    DbTripUnit = new TripUnit { Rating = 250, IiAsString = "2,4,6,15 x In" }
+                });
+            }
+            // Ii set to 4 In (1000 A), below the list's largest 15 In.
+            circuit.Devices.CircuitBreakerInstance.TripUnitInstance.Ii = 1000;
+
+            var settings = CircuitBreakersRequest.GetCircuitBreakerRequest(new List<ISwitchDisconnectorInstance> { circuit.Devices.CircuitBreakerInstance }).Cbs.Single().Settings;
+            Assert.That(settings.InstantaneousIInstantaneousThreshold, Is.EqualTo(1000).Within(0.01));
+        }
+
         private static void Circuit(IElectricalPanel panel, int id, PhasesNumber phasesNumber, string poles, double ratedCurrent)
         {
             var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(id, phasesNumber, 400);

@@ -81,8 +81,8 @@ namespace DraneDex.Curves.Plot.Requests.CbAbstractFactory.ConcreteFactory
             settings.MagneticTShortDelay     = tripUnit.Tsd;
             settings.MagneticI2T             = tripUnit.I2t;
 
-            // Always the list maximum, not the Ii value chosen above.
-            settings.InstantaneousIInstantaneousThreshold = tripUnit.IiList?.MaxValue ?? 0;
+            // The Ii value chosen above.
+            settings.InstantaneousIInstantaneousThreshold = tripUnit.Ii;
 
 
             return settings;
