@@ -58,11 +58,11 @@ namespace DraneDex.Curves.Plot.Views.Controls
 
         private void SetSliders()
         {
-            SetSlider(IoSlider, TripUnitInstance.IoList);            
-            SetSlider(IrSlider, TripUnitInstance.IrList);
-            SetSlider(TrSlider, TripUnitInstance.TrList);
-            SetSlider(IsdSlider, TripUnitInstance.IsdList);
-            SetSlider(TsdSlider, TripUnitInstance.TsdList);
+            SetSlider(IoSlider, TripUnitInstance?.IoList);            
+            SetSlider(IrSlider, TripUnitInstance?.IrList);
+            SetSlider(TrSlider, TripUnitInstance?.TrList);
+            SetSlider(IsdSlider, TripUnitInstance?.IsdList);
+            SetSlider(TsdSlider, TripUnitInstance?.TsdList);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace DraneDex.Curves.Plot.Views.Controls
         {
             // Acts only while AllowRefresh is true, and only when the Isd list is rated on Ir.
             if (CurvesPlotController.AllowRefresh is false || 
-                TripUnitInstance.IsdList.RatedValuePropertyName != "Ir")
+                TripUnitInstance.IsdList?.RatedValuePropertyName != "Ir")
                 return;
 
             // The Isd bounds are reapplied before Isd is snapped, then Isd takes the nearest value
@@ -107,7 +107,7 @@ namespace DraneDex.Curves.Plot.Views.Controls
         {
             // Same rule one level down: this handler acts only when the Ir list is rated on Io.
             if (CurvesPlotController.AllowRefresh is false||
-                TripUnitInstance.IrList.RatedValuePropertyName != "Io")
+                TripUnitInstance.IrList?.RatedValuePropertyName != "Io")
                 return;
 
             SetSlider(IrSlider, TripUnitInstance.IrList);
