@@ -53,16 +53,17 @@ namespace DraneDex.DevicesDataBase.Context.Initializer.DeviceCreator
 
         private TripUnit GetTripUnit(Record record)
         {
-            // Rated current is read as an int here so its text form can be matched inside
-            // RatedCurrentsAsString.
+            // Rated current is read as an int here so it can be matched against RatedCurrents.
             int ratedCurrnet = record.GetValueAsInt("RatedCurrent");
             double tripUnitRating = record.GetValueAsDouble(nameof(TripUnitCircuitBreaker.TripUnitRating));
             string tripUnitModel = record.GetValueAsString(nameof(TripUnitCircuitBreaker.TripUnitModel));
             
-           // Match is a substring test, so a rated current of 16 also matches a list containing
-           // 160; the first such trip unit wins.
+           // Match compares the rated current with each whole listed current; the first such
+           // trip unit wins.
            var tripUnit= DevicesContext.Devices.OfType<TripUnit>()
-                .FirstOrDefault(n => n.DbProduct.Type== tripUnitModel && n.Rating==tripUnitRating && n.RatedCurrentsAsString.Contains(ratedCurrnet.ToString()));
+                .Where(n => n.DbProduct.Type== tripUnitModel && n.Rating==tripUnitRating)
+                .AsEnumerable()
+                .FirstOrDefault(n => n.RatedCurrents?.Contains(ratedCurrnet) == true);
 
             // A missing trip unit is only logged to the console and null is returned, so the
             // breaker is built without one.

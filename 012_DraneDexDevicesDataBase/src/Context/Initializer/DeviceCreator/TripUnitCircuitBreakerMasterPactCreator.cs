@@ -40,12 +40,13 @@ namespace DraneDex.DevicesDataBase.Context.Initializer.DeviceCreator
             var tripUnitRating = record.GetValueAsDouble("TripUnitRating");
             var tripUnitModel = record.GetValueAsString("TripUnitModel");
 
-            // The rated current is matched as a substring of the stored list, so 63 also matches a
-            // list holding 630.
+            // The rated current is matched against each whole listed current, so 63 does not match
+            // a list holding 630.
             var tripUnit = DevicesContext.Devices
                 .OfType<TripUnit>()
-                .FirstOrDefault(n => n.Product.Type == tripUnitModel && n.Rating == tripUnitRating &&
-                                     n.RatedCurrentsAsString.Contains(ratedCurrnet.ToString()));
+                .Where(n => n.Product.Type == tripUnitModel && n.Rating == tripUnitRating)
+                .AsEnumerable()
+                .FirstOrDefault(n => n.RatedCurrents?.Contains(ratedCurrnet) == true);
             // No match is only logged to the console; the caller receives null.
             if (tripUnit == null)
                 Console.WriteLine(
