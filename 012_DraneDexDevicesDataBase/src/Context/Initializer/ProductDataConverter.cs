@@ -242,9 +242,10 @@ namespace DraneDex.DevicesDataBase.Context.Initializer
             // so the last row is read too.
             for (int i = 1; i <= sheet.LastRowNum; i++)
             {
-                // GetRow returns null for a row with no cells in the sheet, and the inner loop
-                // would then fail on it.
+                // GetRow returns null for a row with no cells in the sheet; such a row is skipped.
                 var row = sheet.GetRow(i);
+                if (row == null)
+                    continue;
                 var record = new Record();
                 for (var j = 0; j < columnNames.Count; j++)
                     record.AddValue(columnNames.ElementAt(j), GetCellValue(row.GetCell(j)));
