@@ -269,6 +269,7 @@ namespace DraneDex.DevicesDataBase.Controller
                 // null-conditional skips both steps when no context is held.
                 _dbContext?.Database.Connection.Close();
                 _dbContext?.Dispose();
+                _dependencyResolver?.Dispose();
             }
             // Marked even when disposing is false, so any later query still fails through
             // AssertIsDisposed.
