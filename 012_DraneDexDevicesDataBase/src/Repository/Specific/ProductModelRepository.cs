@@ -94,7 +94,7 @@ namespace DraneDex.DevicesDataBase.Repository.Specific
         public IEnumerable<IProductModel> GetValidPowerTagProductModels(ISwitchDisconnector switchDisconnector)
         {
             var compatibleProductModelIds = switchDisconnector.ProductModel?.CompatibleProductModels.Select(n => n.Id)
-                .ToList();
+                .ToList() ?? new List<int>();
             // A model must be in the switch's compatible list, and the device of its first product
             // must be a PowerTag.
             return DbSet.Where(n =>
