@@ -7,6 +7,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Media.Imaging;
 using DraneDex.ServicePrograms.Logger;
 
@@ -14,6 +15,9 @@ namespace DraneDex.Helpers.Common.Converters
 {
   public static class BitmapConverter
   {
+    [DllImport("gdi32.dll")]
+    private static extern bool DeleteObject(IntPtr hObject);
+
     public static Bitmap BitmapImage2Bitmap(BitmapImage bitmapImage)
     {
       try
@@ -25,8 +29,8 @@ namespace DraneDex.Helpers.Common.Converters
           enc.Save(outStream);
           // A Bitmap read from a stream needs that stream to stay open, so a copy is returned
           // before the using block disposes it.
-          var bitmap = new Bitmap(outStream);
-          return new Bitmap(bitmap);
+          using (var bitmap = new Bitmap(outStream))
+            return new Bitmap(bitmap);
         }
       }
       catch (Exception e)
@@ -69,8 +73,16 @@ namespace DraneDex.Helpers.Common.Converters
         // A null input returns null without logging anything.
         if (bitmap == null)
           return null;
-        return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bitmap.GetHbitmap(), IntPtr.Zero,
-          System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+        var hBitmap = bitmap.GetHbitmap();
+        try
+        {
+          return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero,
+            System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+        }
+        finally
+        {
+          DeleteObject(hBitmap);
+        }
       }
       catch (Exception e)
       {
