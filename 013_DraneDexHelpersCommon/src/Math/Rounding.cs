@@ -19,7 +19,7 @@ namespace DraneDex.Helpers.Common.Math
                 return value;
 
             var result = value;
-            var k = 1;
+            var k = 1d;
             if (valueAbs < 1)
             {
                 // Example: 0.012345 with 3 digits is scaled to 1.2345 with k=100, rounded to 1.23,

@@ -7,6 +7,7 @@ namespace DraneDex.Tests.HelpersCommon
     public class RoundingTests
     {
         [TestCase(1234.5, 2, 1200)]
+        [TestCase(12345678901, 3, 12300000000)]
         [TestCase(0.012345, 3, 0.0123)]
         [TestCase(1.0000001, 3, 1.0000001)]
         [TestCase(5.5, 0, 5.5)]
