@@ -196,7 +196,7 @@ namespace DraneDex.Helpers.Revit
         public static List<FamilySymbol> GetTitleBlocks(Document document)
         {
             // FamilyName breaks ties between title block types that share a Name across families.
-            return GetElementsOfCategoryIsNotElementType<FamilySymbol>(document, BuiltInCategory.OST_TitleBlocks)
+            return GetElementsOfCategory<FamilySymbol>(document, BuiltInCategory.OST_TitleBlocks)
                 .OrderBy(n => n.Name, new StringWithNumbersComparer(true)).ThenBy(n => n.FamilyName, new StringWithNumbersComparer(true)).ToList();
         }
 
