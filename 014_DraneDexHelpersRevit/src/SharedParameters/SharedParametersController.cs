@@ -105,7 +105,9 @@ namespace DraneDex.Helpers.Revit.SharedParameters
                 var guid = sharedParameter.Guid;
                 if (result.TryGetValue(guid, out var existParameter))
                 {
-                    foreach (Category category in sharedParameter.CategorySet)
+                    if (existParameter.CategorySet == null)
+                        existParameter.CategorySet = GetDefaultCategorySet();
+                    foreach (Category category in sharedParameter.CategorySet ?? GetDefaultCategorySet())
                     {
                         if (!existParameter.CategorySet.Contains(category))
                             existParameter.CategorySet.Insert(category);
@@ -116,6 +118,13 @@ namespace DraneDex.Helpers.Revit.SharedParameters
             }
 
             return result.Values.ToList();
+        }
+
+        private static CategorySet GetDefaultCategorySet()
+        {
+            var categorySet = _document.Application.Create.NewCategorySet();
+            categorySet.Insert(_document.Settings.Categories.get_Item(BuiltInCategory.OST_GenericModel));
+            return categorySet;
         }
 
         /// <summary>
