@@ -381,7 +381,6 @@ namespace DraneDex.Helpers.Revit.SharedParameters
         /// count is the sum of the parts.
         /// </summary>
         public static List<SharedParameterDefinition> ElectricalCircuitParameters => CircuitCommonParameters
-            .Concat(CircuitCommonParameters)
             .Concat(CircuitCalculationParameters)
             .Concat(CableParameters)
             .Concat(CircuitBreakerParameters)
