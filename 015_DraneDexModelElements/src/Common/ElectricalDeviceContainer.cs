@@ -10,6 +10,7 @@ using DraneDex.Model.Elements.Helpers;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 
@@ -409,6 +410,12 @@ namespace DraneDex.Model.Elements.Common
         // as the new one.
         ElectricalDeviceContainerHelper.SetExistAdditionalDevices(this, value);
 
+        if (_circuitBreakerInstance != null)
+        {
+          _circuitBreakerInstance.AdditionalDevices.CollectionChanged -= OnBreakerDevicesChanged;
+          _circuitBreakerInstance.AuxiliaryDevices.CollectionChanged -= OnBreakerDevicesChanged;
+        }
+
         // Изменить автомат защиты
         _circuitBreakerInstance = value;
 
@@ -438,13 +445,14 @@ namespace DraneDex.Model.Elements.Common
         CircuitBreakerInstance.Owner = this;
 
         // Changes in the breaker's own device lists also change the combined device string.
-        CircuitBreakerInstance.AdditionalDevices.CollectionChanged += (sender, args) =>
-          OnPropertyChanged(nameof(AdditionalDevicesAsString));
+        CircuitBreakerInstance.AdditionalDevices.CollectionChanged += OnBreakerDevicesChanged;
 
-        CircuitBreakerInstance.AuxiliaryDevices.CollectionChanged += (sender, args) =>
-          OnPropertyChanged(nameof(AdditionalDevicesAsString));
+        CircuitBreakerInstance.AuxiliaryDevices.CollectionChanged += OnBreakerDevicesChanged;
       }
     }
+
+    private void OnBreakerDevicesChanged(object sender, NotifyCollectionChangedEventArgs args) =>
+      OnPropertyChanged(nameof(AdditionalDevicesAsString));
 
 
     /// <summary>
