@@ -94,15 +94,15 @@ namespace DraneDex.Model.Elements.Devices
         /// </summary>
         protected bool Equals(AuxiliaryDeviceType other)
         {
-            // Equality goes by Name only while the hash code uses Id, so two equal objects hash
-            // alike only if their Ids match.
+            // Equality goes by Name only, and the hash code uses Name too, so equal objects hash
+            // alike whatever their Ids.
             return Name == other.Name;
         }
 
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            return Id;
+            return Name?.GetHashCode() ?? 0;
         }
     }
 }
