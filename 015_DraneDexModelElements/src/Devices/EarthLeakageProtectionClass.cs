@@ -100,7 +100,7 @@ namespace DraneDex.Model.Elements.Devices
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            return Id;
+            return Name != null ? Name.GetHashCode() : 0;
         }
 
         /// <summary>
