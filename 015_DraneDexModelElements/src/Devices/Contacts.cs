@@ -130,6 +130,6 @@ namespace DraneDex.Model.Elements.Devices
         }
 
         /// <inheritdoc />
-        public override int GetHashCode() => Id;
+        public override int GetHashCode() => Name != null ? Name.GetHashCode() : 0;
     }
 }

@@ -112,6 +112,6 @@ namespace DraneDex.Model.Elements.Devices
         protected bool Equals(MountingLocation other) => string.Equals(Name, other.Name);
 
         /// <inheritdoc />
-        public override int GetHashCode() => Id;
+        public override int GetHashCode() => Name != null ? Name.GetHashCode() : 0;
     }
 }
