@@ -165,8 +165,8 @@ namespace DraneDex.Model.Elements.Devices
         }
 
         /// <summary>
-        /// Equality uses Name while GetHashCode uses Id, so two instances with equal names hash
-        /// alike only if their Ids also match.
+        /// Equality and GetHashCode both use Name, so two instances with equal names hash
+        /// alike whatever their Ids.
         /// </summary>
         protected bool Equals(Poles other)
         {
@@ -176,7 +176,7 @@ namespace DraneDex.Model.Elements.Devices
         public override int GetHashCode()
         {
             // ReSharper disable NonReadonlyMemberInGetHashCode
-            return Id;
+            return Name != null ? Name.GetHashCode() : 0;
             // ReSharper restore NonReadonlyMemberInGetHashCode
         }
 
