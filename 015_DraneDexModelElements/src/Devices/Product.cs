@@ -119,7 +119,7 @@ namespace DraneDex.Model.Elements.Devices
 
         public override string ToString() => $"[{Id}] {Name} ({ProductModel?.Name})";
 
-        protected List<PropertyInfo> Properties => GetType().GetProperties(BindingFlags.Public | BindingFlags.GetProperty).ToList();
+        protected List<PropertyInfo> Properties => GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.GetProperty).ToList();
 
         public override bool Equals(object obj)
         {
