@@ -115,12 +115,11 @@ namespace DraneDex.Model.Elements.Devices
 
 
         /// <summary>
-        /// Hashes by Id while Equals compares Name, so two equal codes with different Ids can land
-        /// in different hash buckets.
+        /// Hashes by Name, matching Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return Id;
+            return Name?.GetHashCode() ?? 0;
         }
         #endregion
     }
