@@ -64,7 +64,7 @@ namespace DraneDex.Model.Elements.Devices.Settings
 					break;
 				case SwitchDisconnectorType.TripUnitCircuitBreaker:
 					// Breaking capacity is shown in kA, for example 25000 gives "25 kA".
-					GetType().GetProperty( propertyName )?.SetValue( this, $"{(BreakingCapacity / 1000)} {Units.kA}; {PolesAsString}/{PolesProtected}; {TripUnit}" );
+					GetType().GetProperty( propertyName )?.SetValue( this, $"{(BreakingCapacity / 1000)} {Units.kA}; {Poles}/{PolesProtected}; {TripUnit}" );
 					break;
 				case SwitchDisconnectorType.Residual:
 					GetType().GetProperty( propertyName )?.SetValue( this, $"{Curve}; {LeakageCurrent} A; {EarthLeakageProtectionClass}" );
