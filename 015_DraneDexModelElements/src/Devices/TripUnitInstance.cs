@@ -58,9 +58,9 @@ namespace DraneDex.Model.Elements.Devices
                 // takes the largest Isd factor while Ir is zero.
                 var currentFactor = _ir > 0
                     ? Isd / _ir
-                    : IsdList.MaxFactor;
+                    : IsdList?.MaxFactor ?? 0;
                 _ir = value;
-                if (IsdList.RatedValuePropertyName == nameof(Ir))
+                if (IsdList?.RatedValuePropertyName == nameof(Ir))
                 {
                     IsdList.RatedValue = Ir;
                 }

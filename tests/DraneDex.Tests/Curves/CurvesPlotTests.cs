@@ -90,6 +90,33 @@ namespace DraneDex.Tests.Curves
         }
 
         [Test]
+        public void ATripUnitWithoutShortDelaySettingsIsSentWithNoShortDelayThreshold()
+        {
+            var panel = ElectricalElementCreator.Create3phPowerPanel(9003, "P11", new Point(), 400);
+            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(9301, PhasesNumber.Three, 400);
+            panel.AddElectricalCircuit(circuit);
+            // A thermal-magnetic unit: Ir and Ii only, its Isd text is empty.
+            using (new RefreshDevicesLock())
+            {
+                circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
+                {
+                    DbProduct = new Product(),
+                    DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
+                    DbPoles = new Poles { Name = Poles.P3 },
+                    PolesProtected = "3t,3d",
+                    TripUnitType = "TM-D",
+                    RatedCurrent = 250,
+                    DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
+                    DbTripUnit = new TripUnit { Rating = 250, IrAsString = "0.8,0.9,1 x In", IiAsString = "10 x In" }
+                });
+            }
+
+            var settings = CircuitBreakersRequest.GetCircuitBreakerRequest(new List<ISwitchDisconnectorInstance> { circuit.Devices.CircuitBreakerInstance }).Cbs.Single().Settings;
+            Assert.That(new[] { settings.ThermalILongThreshold, settings.MagneticIShortThreshold, settings.InstantaneousIInstantaneousThreshold },
+                Is.EqualTo(new[] { 250d, 0, 2500 }).Within(0.01));
+        }
+
+        [Test]
         public void ATripUnitBreakerIsRequestedWithTheInstantaneousThresholdItIsSetTo()
         {
             var panel = ElectricalElementCreator.Create3phPowerPanel(9003, "P11", new Point(), 400);
