@@ -26,11 +26,11 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             // The loop stops once a circuit's panel has no circuit of its own; the limit circuit
             // or the circuit feeding the limit panel is included as the last entry. If the limit
             // is never met, the whole chain up to the top panel is returned.
-            for (var circuit = electricalElement.ElectricalCircuit; circuit != null; circuit = circuit.ElectricalPanel.ElectricalCircuit)
+            for (var circuit = electricalElement.ElectricalCircuit; circuit != null; circuit = circuit.ElectricalPanel?.ElectricalCircuit)
             {
                 result.Add(circuit);
 
-                if (circuit.Id == limitPowerElectrical.Id || circuit.ElectricalPanel.Id == limitPowerElectrical.Id)
+                if (circuit.Id == limitPowerElectrical.Id || (circuit.ElectricalPanel != null && circuit.ElectricalPanel.Id == limitPowerElectrical.Id))
                     return result;
             }
 
