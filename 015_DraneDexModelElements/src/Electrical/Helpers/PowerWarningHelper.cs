@@ -74,7 +74,7 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
             // check below clears its warning.
             var phaseBreakerShortCurrent = electricalCircuit.ElectricalPanel?.PowerElectrical?.ShortCurrent1 ?? default(double);
 
-            if (cable != null && circuitBreaker.ActualCurrent > electricalCircuit.PowerElectricalCircuit.CurrentCablePermissibleReducing)
+            if (cable != null && circuitBreaker.ActualCurrent > electricalCircuit.PowerElectricalCircuit?.CurrentCablePermissibleReducing)
                 electricalWarnings.AddWarning(new CircuitBreakerCurrentIsMoreThenCableCurrentWarning(electricalCircuit));
             else
                 electricalWarnings.RemoveWarning(Interfaces.Enums.WarningType.CircuitBreakerCurrentIsMoreThenCableCurrent);
