@@ -52,7 +52,7 @@ namespace DraneDex.Model.Elements.Electrical
         /// Создание нового экземпляра <see cref="LoadClassificationSettings"/>
         /// </summary>
         /// <param name="sytaDorLoadClassification">Классификация нагрузки бим</param>
-        public LoadClassificationSettings(SytaDorLoadClassification sytaDorLoadClassification) : base(sytaDorLoadClassification.Id, sytaDorLoadClassification.Name)
+        public LoadClassificationSettings(SytaDorLoadClassification sytaDorLoadClassification) : base(sytaDorLoadClassification?.Id ?? -1, sytaDorLoadClassification?.Name ?? string.Empty)
         {
             _sytaDorLoadClassification = sytaDorLoadClassification;
             // New settings default to having a neutral core; the JSON constructor leaves it false,
