@@ -19,6 +19,7 @@ namespace DraneDex.Model.Elements.Electrical
             : base(id, name)
         {
             DemandFactor = demandFactor;
+            ElectricalCircuits = new List<IElectricalCircuit>();
             ElectricalElements = new List<IElectricalElement>();
             FamilyNames = new List<string>();
             // Settings are created only when the device manager exists; otherwise
