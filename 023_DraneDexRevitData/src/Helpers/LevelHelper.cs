@@ -31,15 +31,15 @@ namespace DraneDex.RevitData.Helpers
                     new FilteredElementCollector(doc).OfCategory(BuiltInCategory.OST_Levels)
                         .WhereElementIsNotElementType().Select(n => (Level)n).OrderByDescending(n => n.Elevation)
                         .ToList();
-                // Levels run highest first, so the first one strictly below the point is the
+                // Levels run highest first, so the first one at or below the point is the
                 // closest level beneath it.
-                foreach (Level l in levels.Where(l => l.Elevation < pointZ))
+                foreach (Level l in levels.Where(l => l.Elevation <= pointZ))
                 {
                     level = l;
                     break;
                 }
 
-                // A point at or below every level gets the lowest level.
+                // A point below every level gets the lowest level.
                 if (level == null)
                     level = levels.LastOrDefault();
             }

@@ -1,4 +1,5 @@
 using System.Linq;
+using Autodesk.Revit.DB;
 using DraneDex.Controllers;
 using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
@@ -8,6 +9,7 @@ using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Electrical.Enums;
+using DraneDex.RevitManager.DataConverters.Common;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
@@ -49,6 +51,20 @@ namespace DraneDex.Tests.RevitData
             Assert.That(p1.Node.Children, Is.EqualTo(new[] { p2.Node }));
             // A single-phase circuit without a phase in the document reports L1; C2 keeps its L3.
             Assert.That(circuits.Select(n => n.PowerElectrical.Phase), Is.EqualTo(new[] { Phase.L1, Phase.L3, Phase.L123, Phase.L1 }));
+        }
+
+        [Test]
+        public void ALoadWithoutALevelTakesTheLevelItStandsOn()
+        {
+            // D4 stands on level 3 with no level of its own; both levels are in the building data.
+            var level3 = Level.Create(Document.Document, 3);
+            SytaDorController.BuildingData = new BuildingDataConverter().Create();
+            var d4 = Document.AddLoad("D4", new XYZ(12, 2, 3), Document.C1);
+            d4.LevelId = ElementId.InvalidElementId;
+
+            Convert();
+
+            Assert.That(ElectricalData.GetElectricalElement(d4.Id.IntegerValue).Level.Id, Is.EqualTo(level3.Id.IntegerValue));
         }
 
         [Test]
