@@ -151,10 +151,10 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
             foreach (IElectricalCircuit _childElectricalCircuit in electricalPanel.ChildElectricalCircuits)
             {
                 IPowerElectrical _powerElectrical = _childElectricalCircuit.PowerElectrical;
-                // This ends the whole pass, not just this circuit, so the circuits after it stay
-                // unphased.
+                // A circuit without power data is skipped and the circuits after it are still
+                // phased.
                 if (_powerElectrical == null)
-                    return;
+                    continue;
 
                 if (_powerElectrical.Phase != Phase.None)
                     continue;
