@@ -56,20 +56,25 @@ internal class ElectricalCircuitConverter
         var electricalSystems = initialData.ElectricalSystems;
         using (_ = new PhaseLock())
         {
-            ProgressBarController.ShowProgressBar3(electricalSystems.Count);
-            foreach (var electricalSystem in electricalSystems)
+            try
             {
-                ProgressBarController.NextStep3($"{electricalSystem.PanelName} - {electricalSystem.CircuitNumber}");
-                var electricalCircuit = CreateElectricalCircuit(electricalSystem, traceNetwork: traceNetwork);
-                if (electricalCircuit is null) continue;
-                ElectricalData.AddElectricalCircuit(electricalCircuit);
+                ProgressBarController.ShowProgressBar3(electricalSystems.Count);
+                foreach (var electricalSystem in electricalSystems)
+                {
+                    ProgressBarController.NextStep3($"{electricalSystem.PanelName} - {electricalSystem.CircuitNumber}");
+                    var electricalCircuit = CreateElectricalCircuit(electricalSystem, traceNetwork: traceNetwork);
+                    if (electricalCircuit is null) continue;
+                    ElectricalData.AddElectricalCircuit(electricalCircuit);
+                }
             }
-            ProgressBarController.HideProgressBar3();
+            finally
+            {
+                ProgressBarController.HideProgressBar3();
+                // Clearing the map here keeps later single-circuit calls from filtering against stale ids
+                // from this batch. It is cleared inside the lock, before the device report.
+                _baseEquipmentIds = null;
+            }
         }
-
-        // Clearing the map here keeps later single-circuit calls from filtering against stale ids
-        // from this batch. It is cleared outside the lock but before the device report.
-        _baseEquipmentIds = null;
         // Show product models, which were not found in the database.
         SytaDorController.DevicesManager.ShowNonDatabaseProductModels();
     }
@@ -104,16 +109,22 @@ internal class ElectricalCircuitConverter
             _baseEquipmentIds = dd.ToDictionary(n => n.Key,
                                                 n => n.Value.Select(f => f.Id.IntegerValue)
                                                       .ToList());
-            ProgressBarController.ShowProgressBar3(electricalSystems.Count);
-            foreach (var electricalSystem in electricalSystems)
+            try
             {
-                ProgressBarController.NextStep3($"{electricalSystem.PanelName} - {electricalSystem.CircuitNumber}");
-                var electricalCircuit = CreateElectricalCircuit(electricalSystem, traceNetwork: false);
-                if (electricalCircuit is null) continue;
-                ElectricalData.AddElectricalCircuit(electricalCircuit);
+                ProgressBarController.ShowProgressBar3(electricalSystems.Count);
+                foreach (var electricalSystem in electricalSystems)
+                {
+                    ProgressBarController.NextStep3($"{electricalSystem.PanelName} - {electricalSystem.CircuitNumber}");
+                    var electricalCircuit = CreateElectricalCircuit(electricalSystem, traceNetwork: false);
+                    if (electricalCircuit is null) continue;
+                    ElectricalData.AddElectricalCircuit(electricalCircuit);
+                }
             }
-            ProgressBarController.HideProgressBar3();
-            _baseEquipmentIds = null;
+            finally
+            {
+                ProgressBarController.HideProgressBar3();
+                _baseEquipmentIds = null;
+            }
         }
         // Show product models, which were not found in the database.
         SytaDorController.DevicesManager.ShowNonDatabaseProductModels();
@@ -172,7 +183,7 @@ internal class ElectricalCircuitConverter
                 var distSysType= elId != ElementId.InvalidElementId
                                      ? (DistributionSysType)electricalSystem.Document.GetElement(elId)
                                      : null;
-                defaultVoltageLineToGround = distSysType?.VoltageLineToGround.get_Parameter(BuiltInParameter.RBS_VOLTAGE_VALUE).AsDouble()
+                defaultVoltageLineToGround = distSysType?.VoltageLineToGround?.get_Parameter(BuiltInParameter.RBS_VOLTAGE_VALUE).AsDouble()
                                              ?? electricalEquipment.DistributionSystem.GetInternalVoltageLineToGround();
             }
             else

@@ -1,5 +1,6 @@
 using System.Linq;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Electrical;
 using DraneDex.Controllers;
 using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
@@ -68,6 +69,17 @@ namespace DraneDex.Tests.RevitData
         }
 
         [Test]
+        public void CircuitsOfATransformerToASystemWithoutALineToGroundVoltageTakeTheVoltageOfItsOwnSystem()
+        {
+            SetP2Parameter(BuiltInParameter.RBS_ELEC_SECONDARY_DIST_SYS, TransformerP2AndThreeWireSystem().Id);
+
+            Convert();
+
+            // P2's own system is the 230/400 V one.
+            Assert.That(ElectricalData.GetElectricalCircuit(Document.C3.Id.IntegerValue)?.PowerElectrical.Voltage, Is.EqualTo(230).Within(1e-6));
+        }
+
+        [Test]
         public void APhaseEnteredOnACircuitIsReadAndKeptWhenTheResultsAreWrittenBack()
         {
             // The electrical manager's check binds the circuit's phase parameter from the shared
@@ -122,6 +134,33 @@ namespace DraneDex.Tests.RevitData
                 Is.EqualTo(new[] { (0.0, 10000.0, 1.0), (10000.0, double.PositiveInfinity, 0.5) }).Within(1e-6));
             var loadClassification = ElectricalData.LoadClassifications.Single();
             Assert.That((loadClassification.Name, loadClassification.DemandFactor), Is.EqualTo(("Lighting", demandFactor)));
+        }
+
+        /// <summary>
+        /// P2 made a transformer, and a 400 V three-wire system, which has no line-to-ground voltage.
+        /// </summary>
+        private DistributionSysType TransformerP2AndThreeWireSystem()
+        {
+            var document = Document.Document;
+            var voltage = document.AddElement(new VoltageType { Name = "400" });
+            var value = new Parameter(new InternalDefinition("Voltage", BuiltInParameter.RBE_VOLTAGE_VALUE), StorageType.Double);
+            value.Set(UnitUtils.ConvertToInternalUnits(400, UnitTypeId.Volts));
+            voltage.Parameters.Insert(value);
+            var family = document.AddElement(new Family { Name = "Transformer", FamilyCategory = Document.P2.Symbol.Category });
+            var partType = new Parameter(new InternalDefinition("Part Type", BuiltInParameter.FAMILY_CONTENT_PART_TYPE), StorageType.Integer);
+            partType.Set((int)PartType.Transformer);
+            family.Parameters.Insert(partType);
+            var symbol = document.AddElement(new FamilySymbol { Name = "Transformer", Category = family.FamilyCategory });
+            symbol.Family = family;
+            Document.P2.Symbol = symbol;
+            return document.AddElement(new DistributionSysType { Name = "400", ElectricalPhase = ElectricalPhase.ThreePhase, VoltageLineToLine = voltage });
+        }
+
+        private void SetP2Parameter(BuiltInParameter builtInParameter, ElementId value)
+        {
+            var parameter = new Parameter(new InternalDefinition(builtInParameter.ToString(), builtInParameter), StorageType.ElementId);
+            parameter.Set(value);
+            Document.P2.Parameters.Insert(parameter);
         }
     }
 }
