@@ -132,8 +132,8 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             // A null level still yields a level lookup with id -1 below. A null room likewise
             // yields a room lookup with id -1.
             var levelElementId = LevelHelper.GetLevel(familyInstance);
-            var roomsOfLevel = RevitBuildingElements.GetRoomsOfLevel(levelElementId.Id);
-            var roomElementId = RoomHelper.GetRoom(familyInstance, levelElementId, roomsOfLevel);
+            var roomsOfLevel = RevitBuildingElements.GetRoomsOfLevel(levelElementId?.Id ?? ElementId.InvalidElementId);
+            var roomElementId = levelElementId is null ? null : RoomHelper.GetRoom(familyInstance, levelElementId, roomsOfLevel);
             // A missing or empty shared parameter leaves the existing ServiceType untouched
             // instead of clearing it.
             var serviceType = familyInstance.get_Parameter(SytaDorSharedParameters.ServiceType.Guid)?.AsString()

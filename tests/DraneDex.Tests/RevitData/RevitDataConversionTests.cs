@@ -69,6 +69,18 @@ namespace DraneDex.Tests.RevitData
         }
 
         [Test]
+        public void ALoadWhoseLevelIsNotFoundIsStillReadWithoutALevel()
+        {
+            Document.Document.Delete(Document.Level.Id);
+
+            Convert();
+
+            var d1 = ElectricalData.GetElectricalElement(Document.D1.Id.IntegerValue);
+            Assert.That(d1?.Name, Is.EqualTo("D1"));
+            Assert.That(d1.Level, Is.Null);
+        }
+
+        [Test]
         public void CircuitsOfATransformerToASystemWithoutALineToGroundVoltageTakeTheVoltageOfItsOwnSystem()
         {
             SetP2Parameter(BuiltInParameter.RBS_ELEC_SECONDARY_DIST_SYS, TransformerP2AndThreeWireSystem().Id);
