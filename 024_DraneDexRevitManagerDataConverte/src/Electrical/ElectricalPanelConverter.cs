@@ -106,11 +106,13 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             // the primary side comes from the equipment's DistributionSystem. The cast throws if
             // the id does not resolve to a DistributionSysType.
             var secondaryDistributionSystem = (DistributionSysType)document.GetElement(distributionSystemElementId);
-            // Unlike the primary side, this has no fallback to line-to-line, so a missing
-            // line-to-ground voltage throws here.
+            // Line-to-ground is preferred; if only line-to-line is set it is divided by Sqrt3, and
+            // with neither set the voltage is 0.
             var secondaryVoltageLineToGround = secondaryDistributionSystem.VoltageLineToGround
-                .get_Parameter(BuiltInParameter.RBE_VOLTAGE_VALUE)
-                .AsDouble();
+                ?.get_Parameter(BuiltInParameter.RBE_VOLTAGE_VALUE)?.AsDouble()
+                ?? (secondaryDistributionSystem.VoltageLineToLine?.get_Parameter(BuiltInParameter.RBE_VOLTAGE_VALUE)
+                    ?.AsDouble()
+                / Sqrt3) ?? 0;
 
             var secondaryVoltageValue =
                 RevitVersionResolver.ConvertFromInternalUnitsToVolts(secondaryVoltageLineToGround);

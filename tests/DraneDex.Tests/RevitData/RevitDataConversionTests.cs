@@ -81,6 +81,17 @@ namespace DraneDex.Tests.RevitData
         }
 
         [Test]
+        public void ATransformerToASystemWithOnlyALineToLineVoltageIsReadWithItsPhaseVoltage()
+        {
+            SetP2Parameter(BuiltInParameter.RBS_ELEC_DISTRIBUTION_SYSTEM, TransformerP2AndThreeWireSystem().Id);
+
+            Convert();
+
+            var transformer = ElectricalData.GetElectricalPanel(Document.P2.Id.IntegerValue)?.PowerElectricalPanel.ElectricalTransformer;
+            Assert.That(transformer?.SecondaryVoltage, Is.EqualTo(400 / System.Math.Sqrt(3)).Within(1e-6));
+        }
+
+        [Test]
         public void CircuitsOfATransformerToASystemWithoutALineToGroundVoltageTakeTheVoltageOfItsOwnSystem()
         {
             SetP2Parameter(BuiltInParameter.RBS_ELEC_SECONDARY_DIST_SYS, TransformerP2AndThreeWireSystem().Id);
