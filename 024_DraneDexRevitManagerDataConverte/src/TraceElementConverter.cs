@@ -447,12 +447,17 @@ namespace DraneDex.RevitManager.DataConverters
                 // The run is drawn between the two projected end points, so only rooms whose
                 // boundary lines it actually meets are added as rooms it passes through.
                 Segment recta = new Segment(
-                    projectsFloor0.projectedPoint, projectsFloor1.projectedPoint);
+                    new Point(projectsFloor0.projectedPoint.X,
+                        projectsFloor0.projectedPoint.Y, 0),
+                    new Point(projectsFloor1.projectedPoint.X,
+                        projectsFloor1.projectedPoint.Y, 0));
                 Line curveRecta = SegmentConverter.CreateLine(recta);
 
                 foreach (KeyValuePair<Segment, List<Room>> pair in curvesRoomsFiltered)
                 {
-                    Segment curveInPlaneXOY = pair.Key;
+                    Segment curveInPlaneXOY = new Segment(
+                        new Point(pair.Key.Point0.X, pair.Key.Point0.Y, 0),
+                        new Point(pair.Key.Point1.X, pair.Key.Point1.Y, 0));
                     Line lineOfSegment = SegmentConverter.CreateLine(curveInPlaneXOY);
 
                     List<Room> rooms = pair.Value;
