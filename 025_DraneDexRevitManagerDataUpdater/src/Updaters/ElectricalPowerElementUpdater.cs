@@ -256,16 +256,22 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
                 var familyDocument =
                     definerDocument.EditFamily(family);
 
-                using (var transaction = new Transaction(familyDocument,
-                           TransactionNames.EditFamily))
+                try
                 {
-                    transaction.Start();
-                    AddParametersToFamily(familyDocument, parameters);
-                    transaction.Commit();
-                }
+                    using (var transaction = new Transaction(familyDocument,
+                               TransactionNames.EditFamily))
+                    {
+                        transaction.Start();
+                        AddParametersToFamily(familyDocument, parameters);
+                        transaction.Commit();
+                    }
 
-                familyDocument.LoadFamily(definerDocument, new FamilyLoadOptions());
-                familyDocument.Close(false);
+                    familyDocument.LoadFamily(definerDocument, new FamilyLoadOptions());
+                }
+                finally
+                {
+                    familyDocument.Close(false);
+                }
             }
         }
 
@@ -305,12 +311,13 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
                 if (parameterId == (BuiltInParameter)(-1140014))
                 {
                     // FirstElement returns null when the family has no load classifications, and
-                    // the following Set would then throw.
+                    // the default is then left unset.
                     var categoryElements = new FilteredElementCollector(familyDocument)
                         .OfCategory(BuiltInCategory.OST_ElectricalLoadClassifications)
                         .FirstElement();
 
-                    familyDocument.FamilyManager.Set(familyParameter, categoryElements.Id);
+                    if (categoryElements != null)
+                        familyDocument.FamilyManager.Set(familyParameter, categoryElements.Id);
                 }
 
                 // The association is made only where Revit allows it. Otherwise the family
@@ -354,16 +361,22 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
                 var familyDocument =
                     definerDocument.EditFamily(family);
 
-                using (var transaction = new Transaction(familyDocument,
-                           TransactionNames.EditFamily))
+                try
                 {
-                    transaction.Start();
-                    SetParametersAsInstance(familyDocument, parameters);
-                    transaction.Commit();
-                }
+                    using (var transaction = new Transaction(familyDocument,
+                               TransactionNames.EditFamily))
+                    {
+                        transaction.Start();
+                        SetParametersAsInstance(familyDocument, parameters);
+                        transaction.Commit();
+                    }
 
-                familyDocument.LoadFamily(definerDocument, new FamilyLoadOptions());
-                familyDocument.Close(false);
+                    familyDocument.LoadFamily(definerDocument, new FamilyLoadOptions());
+                }
+                finally
+                {
+                    familyDocument.Close(false);
+                }
             }
         }
 
@@ -391,7 +404,7 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
 
         /// <summary>
         /// Groups queued parameters by family. Distinct uses ElementComparer to merge equal
-        /// families. The per-family Where compares by reference, and the results are lazy until
+        /// families. The per-family Where compares by element id, and the results are lazy until
         /// they are enumerated.
         /// </summary>
         private static Dictionary<Family, IEnumerable<Parameter>> GetFamiliesParameters(
@@ -405,7 +418,7 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
             var familiesParameters =
                 families.ToDictionary(n => n,
                     n => modifyParametersSelf
-                        .Where(p => p.Item1 == n)
+                        .Where(p => p.Item1.Id == n.Id)
                         .Select(p => p.Item2));
 
             return familiesParameters;
