@@ -61,17 +61,17 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
         }
 
         /// <summary>
-        /// Returns false on any exception after logging it; creations already made stay in the open
-        /// transaction and are committed only if another step reports a change.
+        /// Logs any exception and still reports creations already made, so they are committed with
+        /// the open transaction.
         /// </summary>
         private bool CreateElements()
         {
+            bool hasChanges = false;
             try
             {
                 if (!ElementChangesController.HasCreated) return false;
 
                 IDictionary<int, Type> createdElements = ElementChangesController.GetCreatedElements();
-                bool hasChanges = false;
 
                 foreach (KeyValuePair<int, Type> item in createdElements)
                 {
@@ -89,7 +89,7 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
             catch (Exception ex)
             {
                 ServicePrograms.Logger.Logger.Error(ex);
-                return false;
+                return hasChanges;
             }
         }
 
