@@ -77,7 +77,6 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
           }
         }
 
-        ProgressBarController.HideProgressBar3();
       }
       catch (FileLoadException) { }
       catch (FileNotFoundException) { }
@@ -85,6 +84,8 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
       {
         // Runs even on an early return or a swallowed load exception: lock restored, queue
         // emptied, title reset.
+        if (_lockedElementPropertyNames != null)
+          ProgressBarController.HideProgressBar3();
         UpdateLock.SetLock(lockedValue);
         ClearLockedElementPropertyNames();
         ProgressBarController.Title = defaultTitle;
