@@ -97,8 +97,8 @@ namespace DraneDex.RevitManager.DataUpdater.Updaters
                 var revitValue = revitProperty.GetValue(_revitElement);
 
                 // When no parameter is given, the same-named Revit property is used. A null
-                // current value throws here and the catch returns false.
-                if (revitValue.Equals(value))
+                // current value is compared without throwing.
+                if (object.Equals(revitValue, value))
                     return false;
 
                 _revitElement.GetType().GetProperty(propertyName)?.SetValue(_revitElement, value);
