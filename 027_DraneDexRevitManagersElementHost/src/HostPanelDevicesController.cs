@@ -267,8 +267,14 @@ namespace DraneDex.RevitManagers.ElementHosting.Devices
                 bool temp = UpdateInstanceLock.Locked;
 
                 UpdateInstanceLock.Unlock();
-                HostDeviceInstanceParameters.SetDeviceParameters(electrical);
-                UpdateInstanceLock.SetLock(temp);
+                try
+                {
+                    HostDeviceInstanceParameters.SetDeviceParameters(electrical);
+                }
+                finally
+                {
+                    UpdateInstanceLock.SetLock(temp);
+                }
             }
             catch (FileLoadException) { }
             catch (FileNotFoundException) { }
