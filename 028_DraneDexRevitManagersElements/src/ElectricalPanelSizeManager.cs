@@ -27,10 +27,10 @@ namespace DraneDex.RevitManagers.Elements
             // converted to feet, the unit these size parameters are set in.
             var distributionBoardDepth = (product?.Depth ?? 250).MillimetersToFeet();
             var distributionBoardHeight = (product?.Height ?? 1000).MillimetersToFeet();
-            // Width is the sum across all cabinets, so for two 600 mm cabinets it is 1200 mm. This
-            // reads Product on every cabinet, unlike depth and height, which tolerate a missing
-            // one.
-            var distributionBoardWidth = electricalPanel.Cabinets.Sum(n => n.Product.Width).MillimetersToFeet();
+            // Width is the sum across all cabinets, so for two 600 mm cabinets it is 1200 mm. A
+            // cabinet without a product adds nothing to the width, just as depth and height
+            // tolerate a missing one.
+            var distributionBoardWidth = electricalPanel.Cabinets.Sum(n => n.Product?.Width ?? 0).MillimetersToFeet();
 
             using (var transaction = new Transaction(document, "Set sizes"))
             {
