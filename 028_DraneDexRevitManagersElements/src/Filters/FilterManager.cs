@@ -241,7 +241,7 @@ namespace DraneDex.RevitManagers.Elements.Filters
                 TagTemporary,
                 new List<BuiltInCategory>()
                 {
-                    BuiltInCategory.OST_ElectricalCircuit,
+                    BuiltInCategory.OST_ElectricalEquipment,
                 },
                 new List<FilterRuleParameter>()
                 {

@@ -36,5 +36,24 @@ namespace DraneDex.Tests.RevitManagers
             Assert.That(document.ActiveView.GetFilterOverrides(filter.Id).Halftone, Is.True);
             Assert.That((filter.ElementFilter.PassesFilter(Document.D1), filter.ElementFilter.PassesFilter(Document.D2)), Is.EqualTo((false, true)));
         }
+
+        [Test]
+        public void CircuitFilterHighlightsItsPanel()
+        {
+            var document = Document.Document;
+            Assert.That(ElectricalManager.Check(document), Is.True);
+            document.ActiveView = document.AddElement(new View { Name = "Level 0" });
+            // The panel's own id, as 001's updater writes it.
+            Document.P1.get_Parameter(SytaDorSharedParameters.Id.Guid).Set(Document.P1.Id.IntegerValue);
+            Convert();
+            var c1 = ElectricalData.GetElectricalCircuit(Document.C1.Id.IntegerValue);
+
+            new FilterManager(document).CreateElectricalCircuitFilter(c1);
+
+            var filter = new FilteredElementCollector(document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>()
+                .Single(n => n.Name == $"### Electrical Circuit ({c1.Id}) - Panel ###");
+            Assert.That(filter.Categories, Contains.Item(Document.P1.Category.Id));
+            Assert.That(filter.ElementFilter.PassesFilter(Document.P1), Is.True);
+        }
     }
 }
