@@ -71,10 +71,13 @@ namespace DraneDex.RevitManagers.Elements.ReplaceFamilySymbol
             Family sourceFamily = sourceFamilySymbol.Family;
 
             Document srcFamilyDocument = Document.EditFamily(sourceFamily);
+            string filePath;
+            try
+            {
 
             // The file name comes from the family name, and any forward slash becomes a dash after
             // combining, so the name cannot open an extra folder level.
-            string filePath = Path.Combine(Path.GetTempPath(), ElementFamilyName + ".rfa").Replace("/", "-");
+            filePath = Path.Combine(Path.GetTempPath(), ElementFamilyName + ".rfa").Replace("/", "-");
 
             using (Transaction trans = new Transaction(srcFamilyDocument, "Delete Family Types"))
             {
@@ -88,7 +91,11 @@ namespace DraneDex.RevitManagers.Elements.ReplaceFamilySymbol
             // Loading the saved copy puts a family named ElementFamilyName into the project, which
             // the lookup below depends on.
             srcFamilyDocument.LoadFamily(Document, new FamilyLoadOptions());
+            }
+            finally
+            {
             srcFamilyDocument.Close(false);
+            }
 
             // The temporary file is only a carrier for the family name and can go once loading is
             // done.
@@ -156,8 +163,9 @@ namespace DraneDex.RevitManagers.Elements.ReplaceFamilySymbol
 
         protected void HideElement(Element element)
         {
-            Parameter parameter = element.get_Parameter(BuiltInParameter.ELEMENT_IS_CUTTING);
-            // A read-only cutting flag may be read-only because it is tied to a family parameter;
+            Parameter parameter = element.get_Parameter(BuiltInParameter.IS_VISIBLE_PARAM);
+            if (parameter == null) return;
+            // A read-only visibility flag may be read-only because it is tied to a family parameter;
             // unlinking frees it so it can be set below.
             if (parameter.IsReadOnly && ElementFamilyManager.GetAssociatedFamilyParameter(parameter) != null)
                 ElementFamilyManager
