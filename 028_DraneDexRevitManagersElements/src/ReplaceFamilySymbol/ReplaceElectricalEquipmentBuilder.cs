@@ -295,7 +295,7 @@ namespace DraneDex.RevitManagers.Elements.ReplaceFamilySymbol
                 familyInstance.get_Parameter(AdskCommonObligatory.ADSK_Unit.Guid).Set(product.ProductModel?.Unit);
                 var parameter = familyInstance.get_Parameter(BuiltInParameter.ALL_MODEL_MANUFACTURER);
                 if (!parameter.IsReadOnly)
-                    parameter.Set($"\"{Manufacturers.ZallanexElectric}\"");
+                    parameter.Set(Manufacturers.ZallanexElectric);
             }
         }
 
@@ -374,9 +374,9 @@ namespace DraneDex.RevitManagers.Elements.ReplaceFamilySymbol
             GetNonReadOnlyParameter(SytaDorSharedParameters.Panel_Name.Guid)?.Set(ElectricalPanel.Name);
             GetNonReadOnlyParameter(AdskSise.ADSK_Size_Depth.Guid)?.Set(firstProduct.Depth.ConvertToInternalUnitsFromMillimeters());
             GetNonReadOnlyParameter(AdskSise.ADSK_Size_Height.Guid)?.Set(firstProduct.Height.ConvertToInternalUnitsFromMillimeters());
-            // The group width assumes every cabinet has the first one's width. For example, 3
-            // cabinets with a first width of 800 mm give 2400 mm.
-            GetNonReadOnlyParameter(AdskSise.ADSK_Size_Width.Guid)?.Set((firstProduct.Width * ElectricalPanel.Cabinets.Count).ConvertToInternalUnitsFromMillimeters());
+            // The group width is the sum of the cabinet widths. For example, cabinets of 800 mm,
+            // 600 mm and 400 mm give 1800 mm.
+            GetNonReadOnlyParameter(AdskSise.ADSK_Size_Width.Guid)?.Set(ElectricalPanel.Cabinets.Sum(c => c.Product.Width).ConvertToInternalUnitsFromMillimeters());
             // For a group, a single product identity does not apply, so these values are cleared.
             GetNonReadOnlyParameter(AdskCommonObligatory.ADSK_Name.Guid)?.Set(string.Empty);
             GetNonReadOnlyParameter(AdskCommonObligatory.ADSK_Mark.Guid)?.Set(string.Empty);
