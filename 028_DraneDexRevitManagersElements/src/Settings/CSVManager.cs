@@ -70,7 +70,7 @@ namespace DraneDex.RevitManagers.Elements.Settings
         {
             // The file name is derived only from the table name, so creating the same table twice
             // overwrites the earlier file.
-            var tempPath = Environment.GetFolderPath(Environment.SpecialFolder.Templates);
+            var tempPath = Path.GetTempPath();
             var filePath = Path.Combine(tempPath, fileName + ".csv");
             // The file is written with code page 1251 so Cyrillic names survive the import.
             using (StreamWriter streamWriter = new(filePath, false, Encoding.GetEncoding(1251)))
