@@ -109,12 +109,18 @@ namespace DraneDex.RevitManagers.Elements.Settings
                 variant1.SetCircuitBreakerModel(GetProductModelFromTable(LoadClassificationSetting.Breaker1), varyBreakNeutral);
                 variant2.SetCircuitBreakerModel(GetProductModelFromTable(LoadClassificationSetting.Breaker2), varyBreakNeutral);
                 variant3.SetCircuitBreakerModel(GetProductModelFromTable(LoadClassificationSetting.Breaker3), varyBreakNeutral);
-                // Auxiliary devices are cleared before the table's devices are added, so loading
-                // twice does not duplicate them. Additional breaker devices and additional power
-                // devices are not cleared here, so repeated loads append to them.
+                // Auxiliary devices, additional breaker devices and additional power devices are
+                // cleared before the table's devices are added, so loading twice does not
+                // duplicate them.
                 variant1.CircuitBreakerSettingInstance.AuxiliaryDevices.Clear();
                 variant2.CircuitBreakerSettingInstance.AuxiliaryDevices.Clear();
                 variant3.CircuitBreakerSettingInstance.AuxiliaryDevices.Clear();
+                variant1.CircuitBreakerSettingInstance.AdditionalDevices.Clear();
+                variant2.CircuitBreakerSettingInstance.AdditionalDevices.Clear();
+                variant3.CircuitBreakerSettingInstance.AdditionalDevices.Clear();
+                variant1.AdditionalDeviceSettings.Clear();
+                variant2.AdditionalDeviceSettings.Clear();
+                variant3.AdditionalDeviceSettings.Clear();
                 // The setting enum value is passed as the device slot number, so each device keeps
                 // the position it had in the table.
                 AddAdditionalDevicesFromTable(variant1, LoadClassificationSetting.Breaker1Add1);
