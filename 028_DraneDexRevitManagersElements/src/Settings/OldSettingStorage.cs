@@ -16,12 +16,24 @@ namespace DraneDex.RevitManagers.Elements.Settings
     internal class OldInstanceSettingStorage
     {
         private static OldSettingStorage _oldSettingStorage;
+        private static Document _storageDocument;
         /// <summary>
-        /// Created lazily once per session and bound to the document active at that moment. A later
-        /// document change still reuses this instance.
+        /// Created lazily and bound to the document active at that moment. A later document change,
+        /// or closing that document, creates a new instance for the active document.
         /// </summary>
-        internal static OldSettingStorage OldSettingStorage => _oldSettingStorage
-            ?? (_oldSettingStorage = new OldSettingStorage(RevitData.DocumentController.Document, AppInfo.SettingTableLoadClassification));
+        internal static OldSettingStorage OldSettingStorage
+        {
+            get
+            {
+                var document = RevitData.DocumentController.Document;
+                if (_oldSettingStorage is null || _storageDocument is null || !_storageDocument.IsValidObject || !_storageDocument.Equals(document))
+                {
+                    _oldSettingStorage = new OldSettingStorage(document, AppInfo.SettingTableLoadClassification);
+                    _storageDocument = document;
+                }
+                return _oldSettingStorage;
+            }
+        }
     }
 
     /// <summary>
