@@ -36,6 +36,8 @@ public abstract class AbstractFamilyCreator
 
     public Family Create(string familyName = null, bool isShared = false, BuiltInCategory builtInCategory = BuiltInCategory.INVALID, PartType partType = PartType.Undefined)
     {
+        try
+        {
         // Sub-families are added before the family document's own transaction starts.
         AddSubFamilies();
 
@@ -54,6 +56,12 @@ public abstract class AbstractFamilyCreator
             AddGeometry();
 
             t.Commit();
+        }
+        }
+        catch
+        {
+            FamilyDocument.Close(false);
+            throw;
         }
 
         // After this call the family document is closed, so FamilyDocument must not be used again
