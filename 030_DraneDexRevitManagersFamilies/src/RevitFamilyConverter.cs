@@ -62,6 +62,7 @@ public class RevitFamilyConverter
     public static string GetFamilyVersion(FamilySymbol familySymbol)
     {
         var familyVersionParameter = familySymbol.get_Parameter(AdskCommonOptional.ADSK_Family_Version.Guid) ?? familySymbol.LookupParameter(ParametersAnnotation.FamilyVersion);
-        return familyVersionParameter?.AsString() ?? DefaultFamilyVersion;
+        var familyVersion = familyVersionParameter?.AsString();
+        return string.IsNullOrEmpty(familyVersion) ? DefaultFamilyVersion : familyVersion;
     }
 }

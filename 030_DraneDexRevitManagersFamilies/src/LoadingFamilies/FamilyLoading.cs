@@ -105,8 +105,8 @@ namespace DraneDex.RevitManagers.LoadingFamilies
             var familyManager = familyDocument.FamilyManager;
             var versionParameter = familyManager.get_Parameter(AdskCommonOptional.ADSK_Family_Version.Guid) ??
                                    familyManager.get_Parameter(ParametersAnnotation.FamilyVersion);
-            _bundledVersion = (versionParameter == null ? null : familyManager.CurrentType?.AsString(versionParameter)) ??
-                              RevitFamilyConverter.DefaultFamilyVersion;
+            var bundledVersion = versionParameter == null ? null : familyManager.CurrentType?.AsString(versionParameter);
+            _bundledVersion = string.IsNullOrEmpty(bundledVersion) ? RevitFamilyConverter.DefaultFamilyVersion : bundledVersion;
             _types = familyManager.Types.Cast<FamilyType>().Select(n => (ITypeLoading)new TypeLoading(this, n.Name)).ToList();
             familyDocument.Close(false);
         });
