@@ -62,9 +62,9 @@ namespace DraneDex.RevitManagers.Reports.ReportFactories.PowerPanelSetters
                 var cablesCount = _electricalCircuit.Devices.CablesCount;
                 // Lengths are divided by 1000 and rounded up, e.g. 12345 becomes 13. Zero or
                 // negative values give an empty string so the field shows blank. The total length
-                // is shared across parallel cables; with a CablesCount of zero the division gives
-                // infinity rather than an exception.
-                var length = (_electricalCircuit.CableLength > 0.0)
+                // is shared across parallel cables; with a CablesCount of zero the length field is
+                // left blank.
+                var length = (_electricalCircuit.CableLength > 0.0 && cablesCount > 0)
                     ? Math.Ceiling(_electricalCircuit.CableLength / cablesCount / 1000).ToString(CultureInfo.InvariantCulture)
                     : string.Empty;
                 var cableLengthInCableTray = (_electricalCircuit.CableLengthInCableTray > 0.0)
