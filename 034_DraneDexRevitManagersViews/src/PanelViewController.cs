@@ -150,6 +150,7 @@ namespace DraneDex.RevitManagers.Views
                 DocumentController.ExecuteTransaction(() =>
                 {
                     tableData.UpdateCircuitTableForTemplate(tableData.PhaseLoadType, requiredSlotNumber, false);
+                    template.SetTableData(tableData);
                     // Regenerates the view from the edited template so the new slots show up in
                     // this schedule.
                     panelScheduleView.GenerateInstanceFromTemplate(template.Id);

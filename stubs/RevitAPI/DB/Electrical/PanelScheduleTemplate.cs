@@ -12,5 +12,7 @@ namespace Autodesk.Revit.DB.Electrical
         public PanelScheduleType GetPanelScheduleType() => _panelScheduleType;
 
         public PanelScheduleData GetTableData() => _tableData;
+
+        public void SetTableData(PanelScheduleData data) => _tableData = data;
     }
 }
