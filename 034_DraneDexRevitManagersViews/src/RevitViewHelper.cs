@@ -117,13 +117,13 @@ namespace DraneDex.RevitManagers.Views
 
             var bottomLevel = levels.FirstOrDefault();
             var topLevel = levels.LastOrDefault();
-            var nextLevel = DocumentElementCollector.GetNextLevel(topLevel);
+            var nextLevel = topLevel != null ? DocumentElementCollector.GetNextLevel(topLevel) : null;
 
             var minX = bbs.Select(n => n.Min).Min(n => n.X);
             var maxX = bbs.Select(n => n.Max).Max(n => n.X);
             var minY = bbs.Select(n => n.Min).Min(n => n.Y);
             var maxY = bbs.Select(n => n.Max).Max(n => n.Y);
-            var minZ = GetFloorBottomElevation(bottomLevel);
+            var minZ = bottomLevel != null ? GetFloorBottomElevation(bottomLevel) : 0;
             // The top is the underside of the floor on the level above; without a higher level it
             // is 4000 mm above the top level, or above elevation 0 when no level is found.
             var maxZ = nextLevel != null ? GetFloorBottomElevation(nextLevel) : (topLevel?.Elevation ?? bottomLevel?.Elevation ?? 0) + UnitConverter.MillimetersToFeet(4000);
@@ -157,13 +157,13 @@ namespace DraneDex.RevitManagers.Views
         }
 
         /// <summary>
-        /// Lowest of the level elevation and the floor height-above-level offsets, lowered by 0.001
+        /// Lowest of the level elevation and the floor elevations (level elevation plus height-above-level offset), lowered by 0.001
         /// feet so geometry lying exactly at that height is not cut off.
         /// </summary>
         private static double GetFloorBottomElevation(Level level)
         {
             var floors = DocumentElementCollector.GetFloors(level);
-            var floorElevation = floors.Select(n => n.get_Parameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).AsDouble());
+            var floorElevation = floors.Select(n => level.Elevation + n.get_Parameter(BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM).AsDouble());
             var minFloorElevation = floorElevation.Concat(new[] { level.Elevation }).Min();
             return minFloorElevation - 0.001;
         }
@@ -187,13 +187,13 @@ namespace DraneDex.RevitManagers.Views
                 .Where(n => n.CanBeHidden(view))
                 .Select(n => n.Id)
                 .ToList();
-            view.HideElements(elements);
+            if (elements.Count > 0) view.HideElements(elements);
         }
 
         public static void UnhideElementsOfCategory(View view, BuiltInCategory category)
         {
-            var elements = new FilteredElementCollector(view.Document).OfCategory(category).ToElementIds();
-            view.UnhideElements(elements);
+            var elements = new FilteredElementCollector(view.Document).OfCategory(category).WhereElementIsNotElementType().ToElementIds();
+            if (elements.Count > 0) view.UnhideElements(elements);
         }
 
         public static void ActivateView(View view)

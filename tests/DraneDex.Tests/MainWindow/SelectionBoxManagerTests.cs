@@ -45,5 +45,43 @@ namespace DraneDex.Tests.MainWindow
             Assert.That((box.Min.Z, box.Max.Z), Is.EqualTo((-0.001, 4000 / 304.8)).Within(1e-9));
             Assert.That(document.ActiveView, Is.SameAs(view3D));
         }
+
+        [Test]
+        public void ElementsWithoutALevelAreFramedFromElevationZero()
+        {
+            var document = new Document(new Application("2022"), "Project");
+            var view3D = document.AddElement(new View3D { Name = "{3D}" });
+            var system = document.AddElement(new ElectricalSystem());
+            system.Elements.Insert(document.AddElement(new FamilyInstance { BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 1), Max = new XYZ(1, 1, 2) } }));
+            var circuit = ElectricalElementCreator.CreateSpareElectricalCircuit(system.Id.IntegerValue, PhasesNumber.One, 230);
+            DocumentController.Create(document);
+
+            SelectionBoxManager.CreateSelectionBox(new[] { circuit });
+
+            var box = view3D.GetSectionBox();
+            Assert.That((box.Min.Z, box.Max.Z), Is.EqualTo((0, 4000 / 304.8)).Within(1e-9));
+        }
+
+        [Test]
+        public void AFloorOffsetIsTakenFromItsLevelsElevation()
+        {
+            var document = new Document(new Application("2022"), "Project");
+            var view3D = document.AddElement(new View3D { Name = "{3D}" });
+            var level = Level.Create(document, 10);
+            // A floor 0.5 ft below its level, at 9.5 ft.
+            var floor = document.AddElement(new Floor { LevelId = level.Id, Category = document.Settings.Categories.get_Item(BuiltInCategory.OST_Floors) });
+            var offset = new Parameter(new InternalDefinition("Height Offset From Level", BuiltInParameter.FLOOR_HEIGHTABOVELEVEL_PARAM), StorageType.Double);
+            floor.Parameters.Insert(offset);
+            offset.Set(-0.5);
+            var system = document.AddElement(new ElectricalSystem());
+            system.Elements.Insert(document.AddElement(new FamilyInstance { BoundingBox = new BoundingBoxXYZ { Min = new XYZ(0, 0, 11), Max = new XYZ(1, 1, 12) }, LevelId = level.Id }));
+            var circuit = ElectricalElementCreator.CreateSpareElectricalCircuit(system.Id.IntegerValue, PhasesNumber.One, 230);
+            DocumentController.Create(document);
+
+            SelectionBoxManager.CreateSelectionBox(new[] { circuit });
+
+            var box = view3D.GetSectionBox();
+            Assert.That((box.Min.Z, box.Max.Z), Is.EqualTo((9.499, 10 + 4000 / 304.8)).Within(1e-9));
+        }
     }
 }
