@@ -21,10 +21,12 @@ namespace DraneDex.ServicePrograms.About.Versions
         {
             // Requests go through the handler from the global proxy settings, so the check follows
             // the configured proxy.
-            var client = new HttpClient(GlobalProxySettings.GetHttpClientHandler());
-            var response = await client.GetStringAsync($"{CheckVersionUrl}/{version}");
-            var versions = JsonConvert.DeserializeObject<IList<VersionDto>>(response);
-            return versions;
+            using (var client = new HttpClient(GlobalProxySettings.GetHttpClientHandler()))
+            {
+                var response = await client.GetStringAsync($"{CheckVersionUrl}/{version}");
+                var versions = JsonConvert.DeserializeObject<IList<VersionDto>>(response);
+                return versions;
+            }
         }
     }
 }
