@@ -52,6 +52,10 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.Devices
 			// Both passes run on every change, and each sets values only for the names it knows.
 			// So "MX+OF" is handled by both: the first pass gives one contact of type MX+OF, and
 			// the second gives a release marked "U>".
+			Ti24 = false;
+			AuxiliaryContact1 = false;
+			AuxiliaryContact2 = false;
+			UndervoltageRelease = false;
 			SetAuxiliaryContacts();
 			SetUndervoltageRelease();
 		}
