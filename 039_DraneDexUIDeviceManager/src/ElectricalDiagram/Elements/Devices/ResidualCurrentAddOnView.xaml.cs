@@ -37,8 +37,7 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.Devices
 
 		private void SetPolesVisibility() {
 			// The device and its Poles must be non-null. For example, "4P4d" sets both flags and
-			// "3P" sets only the third. Any other name keeps the current values, which start
-			// false, so a device never given three or four poles leaves both flags false.
+			// "3P" sets only the third. Any other name sets both flags false.
 			switch (ElectricalDevice.Poles.Name) {
 				case "3P":
 				case "3P3d":
@@ -49,6 +48,10 @@ namespace DraneDex.UI.DeviceManager.ElectricalDiagram.Elements.Devices
 				case "4P4d":
 					ThirdPole = true;
 					FourthPole = true;
+					break;
+				default:
+					ThirdPole = false;
+					FourthPole = false;
 					break;
 				}
 			}
