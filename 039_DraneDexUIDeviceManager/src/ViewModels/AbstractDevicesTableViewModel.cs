@@ -647,9 +647,11 @@ namespace DraneDex.UI.DeviceManager.ViewModels
         {
             if (!(e.Source is Hyperlink hyperlink))
                 return;
-            // Throws if NavigateUri is null, for example when a product has no URL. A relative URI
-            // would also throw on AbsoluteUri. The address is handed to the shell, which opens it
+            // A missing URI, for example when a product has no URL, or a relative URI is ignored.
+            // The address is handed to the shell, which opens it
             // in the default browser.
+            if (hyperlink.NavigateUri == null || !hyperlink.NavigateUri.IsAbsoluteUri)
+                return;
             if (!string.IsNullOrEmpty(hyperlink.NavigateUri.AbsoluteUri))
                 Process.Start(hyperlink.NavigateUri.AbsoluteUri);
         }
