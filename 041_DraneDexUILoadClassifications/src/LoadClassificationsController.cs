@@ -50,12 +50,12 @@ namespace DraneDex.UI.LoadClassifications
         }
 
         /// <summary>
-        /// Ids for new elements are taken from the lowest id recorded as created so far, and 0 if
+        /// Ids for new elements are one below the lowest id recorded as created so far, and -1 if
         /// none are recorded yet.
         /// </summary>
         private static IElement GetCopyElement(IElement element, string newName)
         {
-            int id = GetIdLastCreatedElement();
+            int id = GetIdLastCreatedElement() - 1;
 
             IElement newElement = null;
             switch (element)
@@ -155,15 +155,15 @@ namespace DraneDex.UI.LoadClassifications
         }
 
         /// <summary>
-        /// The search matches names starting with the full source name, but cuts them at the length
-        /// of the name without its trailing number. For example, with Item2 and Item23 taken,
+        /// The search matches names starting with the name without its trailing number, and cuts
+        /// them at the length of that name. For example, with Item2 and Item23 taken,
         /// copying Item2 gives the suffixes 2 and 23, so the result is Item24.
         /// </summary>
         private static string GetNewNameTemplate(ICollection<string> names, string templateName)
         {
             string nameWithoutLastNumber = StringHelper.ToLastInt(templateName);
 
-            List<int> ints = names.Where(n => n.StartsWith(templateName))
+            List<int> ints = names.Where(n => n.StartsWith(nameWithoutLastNumber))
                 .Select(n => n.Substring(nameWithoutLastNumber.Length))
                 .Where(n => int.TryParse(n, out int _))
                 .Select(int.Parse)
