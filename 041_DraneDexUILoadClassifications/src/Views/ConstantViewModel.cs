@@ -16,7 +16,7 @@ namespace DraneDex.UI.LoadClassifications.Views
         public ConstantViewModel(IDemandFactor demandFactor)
         {
             _demandFactor = demandFactor;
-            Value = demandFactor.Values[0].Factor;
+            _value = demandFactor.Values[0].Factor;
         }
 
         public double Value
@@ -24,7 +24,7 @@ namespace DraneDex.UI.LoadClassifications.Views
             get => _value;
             set
             {
-                // Each set, including the initial one in the constructor, writes to the model and
+                // Each set writes to the model and
                 // records the factor as changed.
                 _value = value;
                 OnPropertyChanged(nameof(Value));
