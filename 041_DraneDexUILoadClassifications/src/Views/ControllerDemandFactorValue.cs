@@ -132,9 +132,9 @@ namespace DraneDex.UI.LoadClassifications.Views
             var demandFactorValues = viewModel.DemandFactorValues;
             var itemDemandFactor = viewModel.SelectedDemandFactorValue;
 
-            // Keeps the edited start at least one unit above the previous row's start; index 1 is
-            // skipped because the first row always starts at 0.
-            if (index > 1)
+            // Keeps the edited start at least one unit above the previous row's start; for index 1
+            // that start is the first row's 0.
+            if (index >= 1)
                 if (itemDemandFactor.MinRange - demandFactorValues[index - 1].MinRange < 1)
                     itemDemandFactor.MinRange = demandFactorValues[index - 1].MinRange + 1;
 
@@ -161,9 +161,9 @@ namespace DraneDex.UI.LoadClassifications.Views
             if (index > 0)
                 return;
             var itemDemandFactor = viewModel.SelectedDemandFactorValue;
-            // The first row must start at 0; values at or below double.Epsilon are left as they
+            // The first row must start at 0; values from 0 up to double.Epsilon are left as they
             // are.
-            if (itemDemandFactor.MinRange > double.Epsilon)
+            if (itemDemandFactor.MinRange > double.Epsilon || itemDemandFactor.MinRange < 0)
                 itemDemandFactor.MinRange = 0;
         }
 

@@ -61,5 +61,17 @@ namespace DraneDex.Tests.Views
             SytaDorController.ElectricalCalculator.ReCalculateEstimateTrueLoad(_network.C1);
             Assert.That(_network.C1.PowerElectrical.EstimateTrueLoad, Is.EqualTo(1150 + 0.8 * 1150).Within(1e-6));
         }
+
+        [Test]
+        public void TheSecondRangeStartedAtZeroLeavesTheFirstRangeOneUnitWide()
+        {
+            var lighting = _network.C1.ElectricalElements[0].PowerElectrical.LoadClassification.DemandFactor;
+            var viewModel = new ByLoadAndQuantityViewModel(lighting);
+
+            viewModel.SelectedDemandFactorValue = viewModel.DemandFactorValues[1];
+            viewModel.DemandFactorValues[1].MinRange = 0;
+
+            Assert.That(lighting.Values.Select(n => (n.MinRange, n.MaxRange)), Is.EqualTo(new[] {(0.0, 1.0), (1.0, 10.0)}));
+        }
     }
 }
