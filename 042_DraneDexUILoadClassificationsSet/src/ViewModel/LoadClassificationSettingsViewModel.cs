@@ -78,6 +78,9 @@ namespace DraneDex.UI.LoadClassificationsSettings.ViewModel
             get => _selectedLoadClassification;
             set
             {
+                if (SettingVariants != null)
+                    foreach (var settingVariant in SettingVariants)
+                        settingVariant.PropertyChanged -= VariantOnPropertyChanged;
                 _selectedLoadClassification = value;
                 // While this scope is open, the neutral and break-neutral setters skip the
                 // confirmation dialog and the re-check of breakers. Loading stored values must not
@@ -89,7 +92,7 @@ namespace DraneDex.UI.LoadClassificationsSettings.ViewModel
                     // This sits inside the scope together with the other loads, and
                     // AllServiceTypes is raised after it so the list already holds the loaded
                     // value.
-                    ServiceType = SelectedLoadClassification.LoadClassificationSettings.ServiceType;
+                    ServiceType = SelectedLoadClassification?.LoadClassificationSettings?.ServiceType;
                 }
                 OnPropertyChanged(nameof(AllServiceTypes));
             }
@@ -123,8 +126,8 @@ namespace DraneDex.UI.LoadClassificationsSettings.ViewModel
             if (SettingVariants == null) return;
             SelectedVariant = SettingVariants.Where(n => n.CircuitBreakerModel != null).LastOrDefault(n => n.Index <= selectedVariantIndex)
                 ?? SettingVariants.FirstOrDefault();
-            // Handlers are added on every refresh and never removed here. Refreshing the same
-            // classification again adds another subscription to each variant.
+            // Handlers are added on every refresh. The classification setter removes those of the
+            // previous classification first, so each variant holds one subscription.
             foreach (var settingVariant in SettingVariants)
             {
                 settingVariant.PropertyChanged += VariantOnPropertyChanged;
@@ -507,8 +510,9 @@ namespace DraneDex.UI.LoadClassificationsSettings.ViewModel
                     && _neutralWire && CancelDeleteResidualCurrentDevices()) return;
                 _neutralWire = value;
                 if (SelectedLoadClassification == null) return;
-                // BreakNeutral is re-derived from the stored flag, so switching the neutral off
-                // and on again restores the saved break-neutral choice.
+                // BreakNeutral is re-derived from the stored flag. Switching the neutral off also
+                // clears the stored flag, which the breaker selection reads, so switching it on
+                // again leaves the neutral unbroken.
                 BreakNeutral = _neutralWire && SelectedLoadClassification.LoadClassificationSettings.BreakNeutral;
                 SelectedLoadClassification.LoadClassificationSettings.NeutralCore = _neutralWire;
                 OnPropertyChanged(nameof(NeutralWire));
