@@ -17,6 +17,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
         private static IList<bool> _lockCableLengthClipboard;
         private static IList<bool> _lockCalculateCircuitClipboard;
         private static IList<Phase> _phaseClipboard;
+        private static string _textClipboard;
 
         /// <summary>
         /// Writes the selection as tab-separated text to the system clipboard. It also keeps
@@ -152,12 +153,13 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
                 clipboard += "\n";
             }
 
+            _textClipboard = clipboard;
             System.Windows.Clipboard.SetText(clipboard);
         }
 
         /// <summary>
         /// The grid pastes the text first. The typed lists then overwrite the device, lock and
-        /// phase columns with the copied objects.
+        /// phase columns with the copied objects, unless the text was copied elsewhere since.
         /// </summary>
         public static void Paste(DataGrid dataGrid)
         {
@@ -169,8 +171,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
             if (circuits.Any() == false)
                 return;
 
+            var isOwnCopy = !Clipboard.ContainsText() || Clipboard.GetText() == _textClipboard;
+
             dataGrid.PasteFromClipboard();
-            SetDataFromClipboard(circuits, columns);
+            if (isOwnCopy)
+                SetDataFromClipboard(circuits, columns);
         }
 
         /// <summary>
