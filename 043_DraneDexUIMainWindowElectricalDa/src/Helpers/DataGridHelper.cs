@@ -108,9 +108,9 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
                 .Where(a => a.Any(b => b.Length > 0))
                 .ToList();
 
-            // After filtering, text holding only separators leaves nothing to paste; nulls make
-            // PasteData return without changes.
-            if (clipboardData.IsEmpty())
+            // After filtering, text holding only separators leaves nothing to paste, nor does an
+            // empty selection; nulls make PasteData return without changes.
+            if (clipboardData.IsEmpty() || dataGrid.SelectedCells.Count == 0)
             {
                 clipboardData = null;
 
@@ -122,18 +122,16 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
 
             var itemsGenerator = dataGrid.ItemContainerGenerator;
 
-            // Row bounds use container indexes of the selected items; if any container is not
-            // generated its index is -1, which can lower the minimum.
+            // Row bounds use item indexes of the selected items, so rows without a generated
+            // container still count.
             int minRowIndex = dataGrid.SelectedCells.Select(n =>
             {
-                var row = itemsGenerator.ContainerFromItem(n.Item);
-                return itemsGenerator.IndexFromContainer(row);
+                return dataGrid.Items.IndexOf(n.Item);
             }).Min();
 
             int maxRowIndex = dataGrid.SelectedCells.Select(n =>
             {
-                var row = itemsGenerator.ContainerFromItem(n.Item);
-                return itemsGenerator.IndexFromContainer(row);
+                return dataGrid.Items.IndexOf(n.Item);
             }).Max();
 
             // One clipboard row fills the whole selected row span; several rows set the count
