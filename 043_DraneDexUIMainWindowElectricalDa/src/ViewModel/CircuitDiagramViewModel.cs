@@ -978,9 +978,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             }
             catch (FileLoadException ex)
             {
+                Logger.Error(ex);
             }
             catch (FileNotFoundException ex)
             {
+                Logger.Error(ex);
             }
         }
 
@@ -1002,9 +1004,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             }
             catch (FileLoadException ex)
             {
+                Logger.Error(ex);
             }
             catch (FileNotFoundException ex)
             {
+                Logger.Error(ex);
             }
             catch (Exception e)
             {

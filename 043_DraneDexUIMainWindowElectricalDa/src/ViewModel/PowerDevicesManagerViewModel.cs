@@ -830,11 +830,13 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				CancelSelections();
 				CircuitDevicesViewModel.IsSelectedCircuitBreaker = true;
 			}
-			catch (FileLoadException)
+			catch (FileLoadException ex)
 			{
+				Logger.Error(ex);
 			}
-			catch (FileNotFoundException)
+			catch (FileNotFoundException ex)
 			{
+				Logger.Error(ex);
 			}
 		}
 
@@ -849,11 +851,13 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 
 				PickParentDeviceInstance();
 			}
-			catch (FileLoadException)
+			catch (FileLoadException ex)
 			{
+				Logger.Error(ex);
 			}
-			catch (FileNotFoundException)
+			catch (FileNotFoundException ex)
 			{
+				Logger.Error(ex);
 			}
 			catch (Exception ex)
 			{
