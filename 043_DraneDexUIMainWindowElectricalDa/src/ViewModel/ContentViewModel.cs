@@ -267,6 +267,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             var viewModel = (CurvesViewModel) view.DataContext;
             var powerElectricals = viewModel.PowerElectricals;
 
+#if DEBUG
             try
             {
                 // Export errors are logged and do not stop the plot view from showing.
@@ -276,6 +277,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             {
                 Logger.Error(ex);
             }
+#endif
         }
 
         public static void SetDevicesTableView(Action<IDevice> selectDeviceAction,
