@@ -146,42 +146,47 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                 // at the end of the setter.
                 UpdateLock.Unlock();
 
-                ElectricalPanel.PowerElectrical.SetManualLoadClassification(value);
-
-                if (StartConfiguration.IsRevitMode)
+                try
                 {
-                    try
-                    {
-                        // Read before ModifyParameters so it reflects whether any parameters were
-                        // pending beforehand.
-                        bool modifyParameters = ElectricalPowerElementUpdater.AnyModifyParameters;
-                        ElectricalPowerElementUpdater.ModifyParameters();
-                        // The lock is taken here for the rest of this branch, before the element
-                        // is fetched again from the data.
-                        UpdateLock.Lock();
+                    ElectricalPanel.PowerElectrical.SetManualLoadClassification(value);
 
-                        IElectricalElement power = null;
-                        if (modifyParameters)
-                            power = ElectricalData.GetElectricalElement(ElectricalPanel.Id);
+                    if (StartConfiguration.IsRevitMode)
+                    {
+                        try
+                        {
+                            // Read before ModifyParameters so it reflects whether any parameters were
+                            // pending beforehand.
+                            bool modifyParameters = ElectricalPowerElementUpdater.AnyModifyParameters;
+                            ElectricalPowerElementUpdater.ModifyParameters();
+                            // The lock is taken here for the rest of this branch, before the element
+                            // is fetched again from the data.
+                            UpdateLock.Lock();
 
-                        // The refetched element gets the same classification, so it agrees with
-                        // the value just set.
-                        if (power != null)
-                            power.PowerElectrical.LoadClassification = value;
+                            IElectricalElement power = null;
+                            if (modifyParameters)
+                                power = ElectricalData.GetElectricalElement(ElectricalPanel.Id);
+
+                            // The refetched element gets the same classification, so it agrees with
+                            // the value just set.
+                            if (power != null)
+                                power.PowerElectrical.LoadClassification = value;
+                        }
+                        catch (System.IO.FileLoadException)
+                        {
+                            // keine Aktion erforderlich
+                        }
+                        catch (System.IO.FileNotFoundException)
+                        {
+                            // keine Aktion erforderlich
+                        }
                     }
-                    catch (System.IO.FileLoadException)
-                    {
-                        // keine Aktion erforderlich
-                    }
-                    catch (System.IO.FileNotFoundException)
-                    {
-                        // keine Aktion erforderlich
-                    }
+                    // Runs in both modes so the panel diagram shows the new classification name.
+                    ViewModelController.PanelDiagramViewModel.RefreshLoadClassificationName();
                 }
-                // Runs in both modes so the panel diagram shows the new classification name.
-                ViewModelController.PanelDiagramViewModel.RefreshLoadClassificationName();
-
-                UpdateLock.SetLock(isLocked);
+                finally
+                {
+                    UpdateLock.SetLock(isLocked);
+                }
                 OnPropertyChanged();
             }
         }
