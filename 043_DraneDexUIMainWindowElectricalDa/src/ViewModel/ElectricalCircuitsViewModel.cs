@@ -40,11 +40,12 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             // Detaches the outgoing instance's handler so that a replaced view model no longer
             // rebuilds its list when its column mode changes.
             if (Instance != null) Instance.ColumnModeViewModel.PropertyChanged -= Instance.UpdatePhasesList;
+            if (Instance != null) SytaDorController.SelectionData.SelectedElectricalCircuitChanged -= Instance.SelectionDataOnSelectedElectricalCircuitChanged;
             Instance = this;
             ColumnModeViewModel = new ColumnModeViewModel();
             ColumnModeViewModel.PropertyChanged += UpdatePhasesList;
-            // This subscription is never removed here, so every constructed instance keeps
-            // receiving selection changes for as long as the selection data lives.
+            // This subscription is removed when a newer instance replaces this one, so only the
+            // current Instance receives selection changes.
             SytaDorController.SelectionData.SelectedElectricalCircuitChanged += SelectionDataOnSelectedElectricalCircuitChanged;
         }
 
@@ -179,7 +180,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         /// </summary>
         public ICommand CopyCommand => new CommandHandler<IList<DataGridCellInfo>>
                                        {
-                                           CanExecuteFunc = Clipboard.ContainsText,
+                                           CanExecuteFunc = () => true,
                                            CommandAction  = ClipboardManager.Copy
                                        };
 
@@ -464,8 +465,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 
         public ICommand DeleteSpareCircuitCommand => new CommandHandler
                                                      {
-                                                         CanExecuteFunc = () => SelectedCircuitsIsSpare,
-                                                         CommandAction = () => SytaDorController.SpareCircuitsController.Delete(SelectedElectricalCircuit)
+                                                         CanExecuteFunc = () => SelectedElectricalCircuits?.Count > 0 && SelectedCircuitsIsSpare,
+                                                         CommandAction = () => SelectedElectricalCircuits.ToList().ForEach(n => SytaDorController.SpareCircuitsController.Delete(n))
                                                      };
 
         #endregion
