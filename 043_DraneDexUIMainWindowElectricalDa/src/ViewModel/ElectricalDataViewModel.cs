@@ -31,6 +31,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 	public abstract class ElectricalDataViewModel : BaseViewModel
 	{
 		private static ElectricalDataViewModel _instance;
+		private static bool _escapeSubscribed;
 		private IElectricalPanel _selectedElectricalPanel;
 		private string _selectedName;
 
@@ -45,9 +46,12 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 
 			_instance = this;
 
-			// This handler is added on every construction and never removed, so each instance adds
-			// another close-on-Escape handler.
-			KeyController.EscapeEvent += (o, e) => ContentViewModel.CloseView();
+			// The close-on-Escape handler is added once, so one Escape closes one block.
+			if (!_escapeSubscribed)
+			{
+				KeyController.EscapeEvent += (o, e) => ContentViewModel.CloseView();
+				_escapeSubscribed = true;
+			}
 			ElectricalConverter.CheckElectricalData();
 			SytaDorController.ReportDirector.CheckPanelsReportDefinitions();
 			ExpandFirstNodes();
@@ -237,8 +241,11 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
 				// With the circuit diagram in the top block, the settings belong to the selected
 				// circuit; otherwise they belong to the selected panel.
 				IPowerElectrical powerElectrical = ViewModelController.ContentViewModel.TopBlockView is CircuitDiagramView
-					? SytaDorController.SelectionData.SelectedElectricalCircuit.PowerElectrical
-					: SelectedElectricalPanel.PowerElectrical;
+					? SytaDorController.SelectionData.SelectedElectricalCircuit?.PowerElectrical
+					: SelectedElectricalPanel?.PowerElectrical;
+
+				if (powerElectrical == null)
+					return;
 
 				ContentViewModel.SetLoadClassificationSettingsView(powerElectrical);
 			}
