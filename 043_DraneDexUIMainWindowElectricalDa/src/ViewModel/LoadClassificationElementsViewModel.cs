@@ -37,6 +37,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             List<IElectricalElement> electricalElectricalElements)
         {
             PowerElectrical = powerElectrical;
+            _additionalDemandFactor = powerElectrical?.AdditionalDemandFactor ?? 0;
             ElectricalElements = electricalElectricalElements;
             LoadClassifications = loadClassifications;
 

@@ -49,5 +49,19 @@ namespace DraneDex.Tests.MainWindow
             Assert.That(network.C1.PowerElectrical.EstimateTrueLoad, Is.EqualTo(2300).Within(1e-6));
             Assert.That(pane.LoadTrueEstimate, Is.EqualTo(2300).Within(1e-6));
         }
+
+        [Test]
+        public void PaneShowsTheCircuitsAdditionalFactorAndWritesZeroBack()
+        {
+            var network = new TestNetwork();
+            var lighting = network.C1.ElectricalElements.First().PowerElectrical.LoadClassification;
+
+            var pane = new LoadClassificationElementsViewModel(network.C1.PowerElectrical,
+                new List<ILoadClassification> { lighting }, lighting, network.C1.ElectricalElements);
+            Assert.That(pane.AdditionalDemandFactor, Is.EqualTo(1));
+
+            pane.AdditionalDemandFactor = 0;
+            Assert.That(network.C1.PowerElectrical.AdditionalDemandFactor, Is.EqualTo(0));
+        }
     }
 }
