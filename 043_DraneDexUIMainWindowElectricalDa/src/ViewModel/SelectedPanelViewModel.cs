@@ -45,10 +45,15 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                 OnPropertyChanged(nameof(ElectricalPanel));
                 OnPropertyChanged(nameof(ElectricalCircuit));
 
-                // PowerElectricalPanel dereferences ElectricalPanel, so a null panel throws here.
-                // A panel without a power panel stops after the first two notifications and keeps
-                // the previous report definition.
-                if (PowerElectricalPanel == null) return;
+                // A null panel or a panel without a power panel clears the report definition
+                // before returning.
+                if (PowerElectricalPanel == null)
+                {
+                    ReportDefinition = null;
+                    OnPropertyChanged(nameof(PowerElectricalPanel));
+                    OnPropertyChanged(nameof(ReportsAreExist));
+                    return;
+                }
 
                 // The report definition has to be fetched before it goes to the report settings
                 // view model and before ReportsAreExist is raised, because both read it.
@@ -79,7 +84,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         /// <summary>
         /// Выбранный групповой щиток
         /// </summary>
-        public IPowerElectricalPanel PowerElectricalPanel => ElectricalPanel.PowerElectricalPanel;
+        public IPowerElectricalPanel PowerElectricalPanel => ElectricalPanel?.PowerElectricalPanel;
 
 
         /// <summary>
@@ -125,12 +130,12 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         public ICommand ShowLoadClassificationSettingsCommand =>
             new CommandHandler()
             {
-                CanExecuteFunc = () => true,
+                CanExecuteFunc = () => PowerElectricalPanel != null,
                 CommandAction = () =>
                 {
                     Logger.Info("SelectedPanelViewModel.ShowLoadClassificationSettingsCommand");
                     // This passes PowerElectrical, which throws when the selected panel has no
-                    // power panel.
+                    // power panel, so the command runs only with one.
                     ContentViewModel.SetLoadClassificationSettingsView(PowerElectrical);
                 }
             };
@@ -198,15 +203,14 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         public ICommand CreateReportCommand =>
             new CommandHandler()
             {
-                CanExecuteFunc = () => ElectricalPanel != null,
+                CanExecuteFunc = () => ElectricalPanel != null && ReportDefinition != null,
                 CommandAction = () =>
                 {
                     try
                     {
                         Logger.Info("SelectedPanelViewModel.CreateReportCommand");
                         // ReportDefinition is set only in the ElectricalPanel setter when a power
-                        // panel exists. Otherwise this receives whatever definition was there
-                        // before, or null.
+                        // panel exists. Otherwise it is null and the command does not run.
                         SytaDorController.ReportDirector.CreateReport(ReportDefinition);
                         // ReportsAreExist is raised after the call, because the created state
                         // comes from the definition and not from a stored field.
@@ -231,7 +235,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         public ICommand RefreshReportCommand =>
             new CommandHandler()
             {
-                CanExecuteFunc = () => ElectricalPanel != null,
+                CanExecuteFunc = () => ElectricalPanel != null && ReportDefinition != null,
                 CommandAction = () =>
                 {
                     try
@@ -257,7 +261,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         public ICommand OpenReportCommand =>
             new CommandHandler()
             {
-                CanExecuteFunc = () => ElectricalPanel != null,
+                CanExecuteFunc = () => ElectricalPanel != null && ReportDefinition != null,
                 CommandAction = () =>
                 {
                     try
@@ -283,7 +287,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         public ICommand DeleteReportCommand =>
             new CommandHandler()
             {
-                CanExecuteFunc = () => ElectricalPanel != null,
+                CanExecuteFunc = () => ElectricalPanel != null && ReportDefinition != null,
                 CommandAction = () =>
                 {
                     try
@@ -294,6 +298,10 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
                     }
                     catch (FileLoadException) { }
                     catch (FileNotFoundException) { }
+                    finally
+                    {
+                        SytaDorController.ReportDirector.ShowReportErrors();
+                    }
                 }
             };
 
