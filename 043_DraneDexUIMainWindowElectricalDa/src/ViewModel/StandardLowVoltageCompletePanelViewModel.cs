@@ -291,12 +291,20 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             {
                 var builder = new ReplaceElectricalEquipmentBuilder(ElectricalPanel);
                 var director = new ReplaceDirector(builder);
-                // File load and missing-file errors are swallowed, so the caller goes on to
-                // refresh cabinet info.
+                // File load and missing-file errors are shown to the user and passed on, so the
+                // caller does not refresh cabinet info.
                 director.ReplaceFamilySymbol();
             }
-            catch (FileLoadException) { }
-            catch (FileNotFoundException) { }
+            catch (FileLoadException e)
+            {
+                MessageBox.Show(e.Message, DialogTitles.Information, MessageBoxButton.OK, MessageBoxImage.Error);
+                throw;
+            }
+            catch (FileNotFoundException e)
+            {
+                MessageBox.Show(e.Message, DialogTitles.Information, MessageBoxButton.OK, MessageBoxImage.Error);
+                throw;
+            }
         }
 
 
@@ -333,9 +341,10 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
             }
 
 
-            // The collection is replaced instead of raising PropertyChanged, so existing bindings
-            // keep the old list until something re-reads it.
+            // The collection is replaced and PropertyChanged is raised, so existing bindings
+            // pick up the new list.
             PowerCabinetModes = cabinetModes;
+            OnPropertyChanged(nameof(PowerCabinetModes));
         } 
 
 
