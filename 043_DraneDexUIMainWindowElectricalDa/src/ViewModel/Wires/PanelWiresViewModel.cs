@@ -111,6 +111,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                         Wire3 = coresCount > 2;
                         Wire4 = false;
                         Wire5 = coresCount > 3;
+                        ExtraWire1 = false;
+                        ExtraWire2 = false;
                         Wire5Brush = WireStrokes.PeBrush;
                         Wire5DashArray = WireStrokes.PeDashArray;
                         break;
@@ -120,6 +122,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                     Wire3 = cable == null || coresCount > 2;
                     Wire4 = cable == null || coresCount > 3;
                     Wire5 = cable == null || coresCount > 4;
+                    ExtraWire1 = false;
+                    ExtraWire2 = false;
                     // Example: five cores gives N in the fourth wire and PE in the fifth; four
                     // cores moves PE into the fourth.
                     Wire4Brush = Wire5 ? WireStrokes.NBrush : WireStrokes.PeBrush;
