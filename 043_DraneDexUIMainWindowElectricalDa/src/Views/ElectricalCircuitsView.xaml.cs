@@ -33,7 +33,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Views
             get
             {
                 var command = new CommandHandler();
-                command.CanExecuteFunc = Clipboard.ContainsText ;
+                command.CanExecuteFunc = () => true;
                 // Widens the selection to whole columns. Every column holding at least one
                 // selected cell gets selected in every row.
                 command.CommandAction = () =>
