@@ -760,11 +760,11 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 		private void ResetSelection()
 		{
 			/* just select current report if multiple selection is populated */
-			if (SelectedReportDefinitionViewModels.Count > 1)
+			if (SelectedReportDefinitionViewModels?.Count > 1)
 			{
 				// With more than one report selected, the selection collapses to the current
-				// report, so the overview acts on a single report. A null selection list throws
-				// here.
+				// report, so the overview acts on a single report. A null selection list is left
+				// as it is.
 				SelectedReportDefinitionViewModels = new List<ReportDefinitionViewModel> { CurrentReportDefinitionViewModel };
 			}
 		}
@@ -866,6 +866,7 @@ namespace DraneDex.UI.MainWindow.Reports.ViewModel
 			// object with the clipboard.
 			reportDefinitionViewModel.ReportDefinition.FirstSheetFields = new Size(ClipboardReportDefinition.FirstSheetFields);
 			reportDefinitionViewModel.ReportDefinition.NextSheetFields = new Size(ClipboardReportDefinition.NextSheetFields);
+			reportDefinitionViewModel.ReportDefinition.UpdateItemPositions = ClipboardReportDefinition.UpdateItemPositions;
 		}
 
 		/// <summary>

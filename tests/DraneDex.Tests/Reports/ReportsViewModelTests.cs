@@ -156,6 +156,16 @@ namespace DraneDex.Tests.Reports
         }
 
         [Test]
+        public void ReportSettingsOpenBeforeAnyReportIsSelected()
+        {
+            var viewModel = new PanelReportsViewModel();
+
+            viewModel.ReportSettingsCommand.Execute(null);
+
+            Assert.That(viewModel.OverviewReportIsOpen, Is.True);
+        }
+
+        [Test]
         public void ReportSettingsCopiedFromOneReportArePastedIntoTheSelectedOnes()
         {
             var otherHeader = AddReportFamily("Report_Header_2", CodeFunction.ReportPanelScheduleHeader, ParametersAnnotation.PanelName);
