@@ -34,12 +34,13 @@ namespace DraneDex.UI.ValueConverters
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // The parse order int, decimal, double decides the returned type: "5" gives int 5 and
-            // "5.5" gives decimal. These parses use the current culture.
-            if (int.TryParse(value != null ? value.ToString() : null, out int i))
+            // "5.5" gives decimal. Commas become dots and the parses use the invariant culture,
+            // matching Convert.
+            if (int.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
                 return i;
-            if (decimal.TryParse(value != null ? value.ToString() : null, out decimal dec))
+            if (decimal.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
                 return dec;
-            if (double.TryParse(value != null ? value.ToString() : null, out double d))
+            if (double.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double d))
                 return d;
             return value?.ToString().Replace(",", ".");
         }
