@@ -47,7 +47,7 @@ namespace DraneDex.UI.ValueConverters
                     // neither rounded nor converted when no number exists, and an empty string is
                     // shown instead.
                     double? temp = value?.ToString().FirstDouble();
-                    return temp != null ? (object)GetConvertedValue(temp.Value) : string.Empty;
+                    return temp != null ? (object)Rounding.Round(GetConvertedValue(temp.Value), DigitNumber) : string.Empty;
             }
         }
 
