@@ -15,7 +15,7 @@ namespace GeometryEngine.ScalarEngine
 
             // Above the largest value, returns the largest; otherwise prefers a value at least the
             // number and nearest to it. Example: number 7, row {5,8,10} gives 8.
-            return number > maxValue ? maxValue : listRow.Aggregate((x, y) => Math.Abs(x - number) < Math.Abs(y - number) && x >= number ? x : y);
+            return number > maxValue ? maxValue : listRow.Where(x => x >= number).Min();
         }
 
         public static IEnumerable<ISetItem> FindMinimalSetGreedily(int amount, IEnumerable<ISetItem> baseSet)
