@@ -22,7 +22,7 @@ public class CheckVersion
 
     public static async Task<VersionDto> GetLatestVersion(bool isBeta)
     {
-        var client = new HttpClient();
+        using var client = new HttpClient();
 
         var response = await client.GetStringAsync(LatestVersionUrl);
         var versions = JsonConvert.DeserializeObject<IList<VersionDto>>(response);
