@@ -826,8 +826,8 @@ namespace NkuSelector.Context.Initializer
 
 				new CabinetOutput{Panel = vru_7_34, Output = output_126_1_5},
 				new CabinetOutput{Panel = vru_7_34, Output = output_125_1_1_8},
-				new CabinetOutput{Panel = vru_7_34, Output = output_125_1_2_6},
-				new CabinetOutput{Panel = vru_7_34, Output = output_125_1_3_5},
+				new CabinetOutput{Panel = vru_7_34, Output = output_125_1_2_7},
+				new CabinetOutput{Panel = vru_7_34, Output = output_125_1_3_6},
 
 				new CabinetOutput{Panel = vru_7_35, Output = output_125_1_1_9},
 				new CabinetOutput{Panel = vru_7_35, Output = output_125_1_2_8},
