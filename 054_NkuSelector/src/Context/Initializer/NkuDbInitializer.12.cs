@@ -32,7 +32,7 @@ namespace NkuSelector.Context.Initializer
             Dimension dim1200x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1830, MountingType = mountingType};
             Dimension dim1200x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1830, MountingType = mountingType};
             Dimension dim1500x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1680, MountingType = mountingType};
-            Dimension dim1500x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1680};
+            Dimension dim1500x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1680, MountingType = mountingType};
             Dimension dim16000x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1530, MountingType = mountingType};
             Dimension dim1600x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1530, MountingType = mountingType};
             Dimension dim1900x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1230, MountingType = mountingType};
