@@ -132,7 +132,7 @@ namespace NkuSelector.Context.Initializer
             var output10 = new Model.Output { CurrentValue = 250 };
             var output11 = new Model.Output { CurrentValue = 250 };
             var output12 = new Model.Output { CurrentValue = 250 };
-            context.Outputs.AddRange(new[] { output10, output11, output9 });
+            context.Outputs.AddRange(new[] { output10, output11, output12 });
 
             var cabinetWith6 = new Model.InletCabinet
             {
