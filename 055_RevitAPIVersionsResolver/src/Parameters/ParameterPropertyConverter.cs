@@ -273,7 +273,7 @@ namespace RevitAPIVersions.Resolver.Parameters
         {
             return ParameterTypes.TryGetValue(parameterTypeProxy, out var forgeTypeId)
                 ? forgeTypeId
-                : GroupTypeId.General;
+                : SpecTypeId.String.Text;
         }
     }
 }
