@@ -127,7 +127,7 @@ namespace ServicePrograms.NetworkRequests
         }
 
         public static HttpClientHandler GetHttpClientHandler() =>
-            new HttpClientHandler { Proxy = GetDefaultWebProxy() };
+            new HttpClientHandler { Proxy = GetDefaultWebProxy(), UseProxy = ProxyType != ProxyType.None };
 
         /// <summary>
         /// The password must already be encrypted by the caller; it is written exactly as given.
@@ -155,6 +155,7 @@ namespace ServicePrograms.NetworkRequests
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                throw;
             }
         }
     }
