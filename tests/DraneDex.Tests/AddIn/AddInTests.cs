@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Architecture;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
@@ -10,6 +11,7 @@ using DraneDex.AddIn;
 using DraneDex.AddIn.Events;
 using DraneDex.AddIn.Events.Updaters;
 using DraneDex.AddIn.RibbonPanels.Reports;
+using DraneDex.AddIn.RibbonPanels.Test;
 using DraneDex.Controllers;
 using DraneDex.Helpers.Common;
 using DraneDex.Helpers.Revit.SharedParameters;
@@ -118,6 +120,29 @@ namespace DraneDex.Tests.AddIn
             // Saved in the document's setting family: settings read again from it hold the value.
             Assert.That(new ElectricalSettings(SytaDorController.SettingStorage).CableReservePercent, Is.EqualTo(0.12).Within(1e-9));
         }
+
+        [Test]
+        public void TextTypedInTwoRibbonBoxesBeforeTheExternalEventRunsWritesBothSettings()
+        {
+            CableReserveBox.TextValue = "12";
+            RibbonItemDefinitions.CableLengthReserveTextBoxDefinition.Execute(CableReserveBox);
+            VoltageDropBox.TextValue = "3";
+            RibbonItemDefinitions.VoltageDropAllowableTextBoxDefinition.Execute(VoltageDropBox);
+            ExternalEvent.ExecutePending(new UIApplication(_session));
+
+            Assert.That(SytaDorController.ElectricalSettings.CableReservePercent, Is.EqualTo(0.12).Within(1e-9));
+            Assert.That(SytaDorController.ElectricalSettings.VoltageDrop, Is.EqualTo(0.03).Within(1e-9));
+        }
+
+        [Test]
+        public void ASettingFinerThanItsRibbonBoxKeepsItsValue()
+        {
+            SytaDorController.ElectricalSettings.CableReservePercent = 0.126;
+            ExternalEvent.ExecutePending(new UIApplication(_session));
+
+            Assert.That(CableReserveBox.TextValue, Is.EqualTo("13 %"));
+            Assert.That(SytaDorController.ElectricalSettings.CableReservePercent, Is.EqualTo(0.126).Within(1e-9));
+        }
     }
 
     /// <summary>
@@ -161,6 +186,25 @@ namespace DraneDex.Tests.AddIn
             Assert.That(Get(_test.T1, SytaDorSharedParameters.CableTray_FillingPercent.Guid).AsDouble(), Is.EqualTo(0.333));
             Assert.That(Get(fitting, SytaDorSharedParameters.CableTray_Filling.Guid).AsDouble(), Is.EqualTo(0.05));
             Assert.That(Get(fitting, SytaDorSharedParameters.CableTray_FillingPercent.Guid).AsDouble(), Is.EqualTo(0.333));
+        }
+
+        [Test]
+        public void CableTrayFillingPassesAFittingWithoutTheParameterAndReachesTheNextFitting()
+        {
+            var fitting = new FilteredElementCollector(_test.Document).OfClass(typeof(FamilyInstance)).OfCategory(BuiltInCategory.OST_CableTrayFitting).FirstElement();
+            // A cap without the filling parameter on T1's start, the connector scanned first.
+            var cap = _test.Document.AddElement(new FamilyInstance
+                { Name = "Cap", MEPModel = new MEPModel(), Category = new Category(BuiltInCategory.OST_CableTrayFitting, "Cable Tray Fittings") });
+            cap.Parameters.Clear();
+            var capConnector = new Connector(cap) { Id = 0, Domain = Domain.DomainCableTrayConduit };
+            cap.MEPModel.ConnectorManager.Connectors.Insert(capConnector);
+            capConnector.ConnectTo(_test.T1.ConnectorManager.Connectors.OfType<Connector>().First(n => n.Id == 0));
+            _test.T1.Width = 0.5;
+            _test.T1.Height = 0.3;
+
+            Commit(() => Get(_test.T1, SytaDorSharedParameters.CableTray_Filling.Guid).Set(0.05));
+
+            Assert.That(Get(fitting, SytaDorSharedParameters.CableTray_Filling.Guid).AsDouble(), Is.EqualTo(0.05));
         }
 
         [Test]
@@ -266,6 +310,43 @@ namespace DraneDex.Tests.AddIn
             idOwner.Set(owner);
             sheet.Parameters.Insert(idOwner);
             return sheet;
+        }
+    }
+
+    [TestFixture]
+    public class CopyRoomsTests
+    {
+        [Test]
+        public void AnUnplacedLinkedRoomIsPassedOverAndThePlacedOneIsCopied()
+        {
+            var session = new Application("2022");
+            var link = new Document(session, "Architecture");
+            var room = link.Create.NewRoom(BuildingStory(Level.Create(link, 10.0)), new UV(1.0, 2.0));
+            var name = new Parameter(new InternalDefinition("Name", BuiltInParameter.ROOM_NAME), StorageType.String);
+            name.Set("Office");
+            room.Parameters.Insert(name);
+            link.AddElement(new Room { Name = "Store", Category = link.Settings.Categories.get_Item(BuiltInCategory.OST_Rooms) });
+            var document = new Document(session, "Project");
+            BuildingStory(Level.Create(document, 10.0));
+            document.AddElement(new RevitLinkInstance
+            {
+                Name = "Architecture.rvt", LinkDocument = link,
+                Category = document.Settings.Categories.get_Item(BuiltInCategory.OST_RvtLinks)
+            });
+            var application = new UIApplication(session);
+            application.ActivateDocument(document);
+            var message = "";
+
+            var result = new CopyRooms().Execute(new ExternalCommandData { Application = application }, ref message, new ElementSet());
+
+            Assert.That(result, Is.EqualTo(Result.Succeeded));
+            Assert.That(new FilteredElementCollector(document).OfCategory(BuiltInCategory.OST_Rooms).Cast<Room>().Select(n => n.Name), Is.EqualTo(new[] { "Office" }));
+        }
+
+        private static Level BuildingStory(Level level)
+        {
+            level.Parameters.Insert(new Parameter(new InternalDefinition("Building Story", BuiltInParameter.LEVEL_IS_BUILDING_STORY), StorageType.Integer));
+            return level;
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Electrical;
 using DraneDex.Controllers;
 using DraneDex.Controllers.Locker;
 using DraneDex.Helpers.Common;
@@ -8,6 +10,7 @@ using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Interfaces.Electrical;
 using DraneDex.Model.Interfaces.Controllers;
 using DraneDex.Model.Interfaces.Electrical.Enums;
+using DraneDex.RevitManager.DataConverters.Common;
 using DraneDex.RevitManager.DataConverters.Electrical;
 using DraneDex.RevitManagers.Controllers;
 using DraneDex.RevitManagers.SharedParameters.SharedParametersChecking;
@@ -49,6 +52,54 @@ namespace DraneDex.Tests.RevitData
             Assert.That(p1.Node.Children, Is.EqualTo(new[] { p2.Node }));
             // A single-phase circuit without a phase in the document reports L1; C2 keeps its L3.
             Assert.That(circuits.Select(n => n.PowerElectrical.Phase), Is.EqualTo(new[] { Phase.L1, Phase.L3, Phase.L123, Phase.L1 }));
+        }
+
+        [Test]
+        public void ALoadWithoutALevelTakesTheLevelItStandsOn()
+        {
+            // D4 stands on level 3 with no level of its own; both levels are in the building data.
+            var level3 = Level.Create(Document.Document, 3);
+            SytaDorController.BuildingData = new BuildingDataConverter().Create();
+            var d4 = Document.AddLoad("D4", new XYZ(12, 2, 3), Document.C1);
+            d4.LevelId = ElementId.InvalidElementId;
+
+            Convert();
+
+            Assert.That(ElectricalData.GetElectricalElement(d4.Id.IntegerValue).Level.Id, Is.EqualTo(level3.Id.IntegerValue));
+        }
+
+        [Test]
+        public void ALoadWhoseLevelIsNotFoundIsStillReadWithoutALevel()
+        {
+            Document.Document.Delete(Document.Level.Id);
+
+            Convert();
+
+            var d1 = ElectricalData.GetElectricalElement(Document.D1.Id.IntegerValue);
+            Assert.That(d1?.Name, Is.EqualTo("D1"));
+            Assert.That(d1.Level, Is.Null);
+        }
+
+        [Test]
+        public void ATransformerToASystemWithOnlyALineToLineVoltageIsReadWithItsPhaseVoltage()
+        {
+            SetP2Parameter(BuiltInParameter.RBS_ELEC_DISTRIBUTION_SYSTEM, TransformerP2AndThreeWireSystem().Id);
+
+            Convert();
+
+            var transformer = ElectricalData.GetElectricalPanel(Document.P2.Id.IntegerValue)?.PowerElectricalPanel.ElectricalTransformer;
+            Assert.That(transformer?.SecondaryVoltage, Is.EqualTo(400 / System.Math.Sqrt(3)).Within(1e-6));
+        }
+
+        [Test]
+        public void CircuitsOfATransformerToASystemWithoutALineToGroundVoltageTakeTheVoltageOfItsOwnSystem()
+        {
+            SetP2Parameter(BuiltInParameter.RBS_ELEC_SECONDARY_DIST_SYS, TransformerP2AndThreeWireSystem().Id);
+
+            Convert();
+
+            // P2's own system is the 230/400 V one.
+            Assert.That(ElectricalData.GetElectricalCircuit(Document.C3.Id.IntegerValue)?.PowerElectrical.Voltage, Is.EqualTo(230).Within(1e-6));
         }
 
         [Test]
@@ -106,6 +157,33 @@ namespace DraneDex.Tests.RevitData
                 Is.EqualTo(new[] { (0.0, 10000.0, 1.0), (10000.0, double.PositiveInfinity, 0.5) }).Within(1e-6));
             var loadClassification = ElectricalData.LoadClassifications.Single();
             Assert.That((loadClassification.Name, loadClassification.DemandFactor), Is.EqualTo(("Lighting", demandFactor)));
+        }
+
+        /// <summary>
+        /// P2 made a transformer, and a 400 V three-wire system, which has no line-to-ground voltage.
+        /// </summary>
+        private DistributionSysType TransformerP2AndThreeWireSystem()
+        {
+            var document = Document.Document;
+            var voltage = document.AddElement(new VoltageType { Name = "400" });
+            var value = new Parameter(new InternalDefinition("Voltage", BuiltInParameter.RBE_VOLTAGE_VALUE), StorageType.Double);
+            value.Set(UnitUtils.ConvertToInternalUnits(400, UnitTypeId.Volts));
+            voltage.Parameters.Insert(value);
+            var family = document.AddElement(new Family { Name = "Transformer", FamilyCategory = Document.P2.Symbol.Category });
+            var partType = new Parameter(new InternalDefinition("Part Type", BuiltInParameter.FAMILY_CONTENT_PART_TYPE), StorageType.Integer);
+            partType.Set((int)PartType.Transformer);
+            family.Parameters.Insert(partType);
+            var symbol = document.AddElement(new FamilySymbol { Name = "Transformer", Category = family.FamilyCategory });
+            symbol.Family = family;
+            Document.P2.Symbol = symbol;
+            return document.AddElement(new DistributionSysType { Name = "400", ElectricalPhase = ElectricalPhase.ThreePhase, VoltageLineToLine = voltage });
+        }
+
+        private void SetP2Parameter(BuiltInParameter builtInParameter, ElementId value)
+        {
+            var parameter = new Parameter(new InternalDefinition(builtInParameter.ToString(), builtInParameter), StorageType.ElementId);
+            parameter.Set(value);
+            Document.P2.Parameters.Insert(parameter);
         }
     }
 }
