@@ -3,9 +3,9 @@ using NkuSelector.Model;
 namespace NkuSelector.Controller.Response
 {
     /// <summary>
-    /// Marker interface with no members; NkuResponse implements it.
+    /// NkuResponse implements it; the cabinets it answers with are in INkuResponse.Cabinets.cs.
     /// </summary>
-    public interface INkuResponse
+    public partial interface INkuResponse
     {
 
     }

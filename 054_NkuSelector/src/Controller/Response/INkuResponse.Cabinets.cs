@@ -3,7 +3,7 @@ using NkuSelector.Model;
 
 namespace NkuSelector.Controller.Response
 {
-    public interface INkuResponse
+    public partial interface INkuResponse
     {
         /// <summary>
         /// A single inlet and a single sectional cabinet, but any number of line cabinets.
