@@ -58,8 +58,8 @@ namespace NkuSelector.Context.Initializer
             // Each of these two Input instances is shared by several inlet cabinets, so only two
             // Input rows are written. Cabinets 1 and 2 use the first one, and cabinets 3 to 8 use
             // the second.
-            Input twoBusbarInput = new Input {InputConnectionType = wireType, InputsNumber = inputNumberTwo, Current = inputCurrent};
-            Input oneBusbarInput = new Input {InputConnectionType = wireType, InputsNumber = inputNumberOne, Current = inputCurrent};
+            Input twoWireInput = new Input {InputConnectionType = wireType, InputsNumber = inputNumberTwo, Current = inputCurrent};
+            Input oneWireInput = new Input {InputConnectionType = wireType, InputsNumber = inputNumberOne, Current = inputCurrent};
 
             // Every Output is a separate instance even when values repeat. A CabinetOutput link
             // points at one Output row, and reusing an instance would make two links share a row.
@@ -71,7 +71,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-1-6-У3",
-                Input = twoBusbarInput,
+                Input = twoWireInput,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
             };
@@ -86,7 +86,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-2-6-У3",
-                Input = twoBusbarInput,
+                Input = twoWireInput,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
             };
@@ -100,7 +100,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-3-6-У3",
-                Input = oneBusbarInput,
+                Input = oneWireInput,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
             };
@@ -114,7 +114,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-4-6-У3",
-                Input = oneBusbarInput,
+                Input = oneWireInput,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
             };
@@ -128,7 +128,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-5-6-У3",
-                Input = oneBusbarInput,
+                Input = oneWireInput,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
             };
@@ -141,7 +141,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-6-6-У3",
-                Input = oneBusbarInput,
+                Input = oneWireInput,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
             };
@@ -153,7 +153,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-7-6-У3",
-                Input = oneBusbarInput,
+                Input = oneWireInput,
                 ActiRailNumber = 2,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
@@ -165,7 +165,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ВК-8-6-У3",
-                Input = oneBusbarInput,
+                Input = oneWireInput,
                 ActiRailNumber = 3,
                 ModulesAmountPerRail = 24,
                 PanelType = panelType
@@ -442,8 +442,8 @@ namespace NkuSelector.Context.Initializer
             // All six sizes are listed here, including the sectional ones. A new Dimension only
             // enters the database through this list or through a link that refers to it.
             context.Dimensions.AddRange(new[] { panelDimension, portraitBoardPanel, panelDimensionForSection, portraitBoardDimensionForSection, intervalBoardDimensionForSection, mainBusbarDimensionForSection });
-            context.Inputs.Add(oneBusbarInput);
-            context.Inputs.Add(twoBusbarInput);
+            context.Inputs.Add(oneWireInput);
+            context.Inputs.Add(twoWireInput);
             // This list holds 56 outputs: 29 for inlet cabinets, 23 for line cabinets and 4 for
             // sectional cabinets. An output created above but not listed here is still inserted
             // when a CabinetOutput link refers to it.
