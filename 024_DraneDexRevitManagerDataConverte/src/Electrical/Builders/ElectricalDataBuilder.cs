@@ -75,21 +75,21 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
         public static void ConvertLoadClassification()
         {
             var executeTimeLogger = new ExecuteTimeLogger(true);
-            var dopojemExecuteTimeLogger = new ExecuteTimeLogger(true);
+            var stepExecuteTimeLogger = new ExecuteTimeLogger(true);
 
             ProgressBarController.ShowProgressBar3(3, ProgressBarDescriptions.CreatingDemandFactors, true);
             ElectricalData.DemandFactors.AddRange( ElectricalConverter.CreateDemandFactors() );
-            dopojemExecuteTimeLogger.RestartAndWriteLog("\t\t\t\t CreateDemandFactors");
+            stepExecuteTimeLogger.RestartAndWriteLog("\t\t\t\t CreateDemandFactors");
 
             ProgressBarController.NextStep3(ProgressBarDescriptions.CreatingLoadClassifications);
             ElectricalData.LoadClassifications.AddRange( ElectricalConverter.CreateLoadClassifications() );
-            dopojemExecuteTimeLogger.RestartAndWriteLog("\t\t\t\t CreateLoadClassifications");
+            stepExecuteTimeLogger.RestartAndWriteLog("\t\t\t\t CreateLoadClassifications");
 
             ProgressBarController.NextStep3(ProgressBarDescriptions.LoadingSettings);
             // Saved load classification settings are loaded only when a devices manager exists.
             if( SytaDorController.DevicesManager != null ) {
                 SytaDorController.LoadClassificationSaveController.Load();
-                dopojemExecuteTimeLogger.RestartAndWriteLog("\t\t\t\t Load");
+                stepExecuteTimeLogger.RestartAndWriteLog("\t\t\t\t Load");
             }
 
             ProgressBarController.NextStep3();
@@ -113,7 +113,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
             // Without power circuits there is nothing to calculate.
             if (!InitialData.IsExistsPowerCircuits) return;
             var executeTimeLogger = new ExecuteTimeLogger(true);
-            var dopojemExecuteTimeLogger = new ExecuteTimeLogger(true);
+            var totalExecuteTimeLogger = new ExecuteTimeLogger(true);
 
             ProgressBarController.NextStep2(ProgressBarDescriptions.AllElectricalLoadsCalculation);
             SytaDorController.ElectricalCalculator.CalculateAllLoads();
@@ -134,7 +134,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
                 SytaDorController.UpdateController.UpdateLockedElementPropertyNames();
                 executeTimeLogger.StopAndWriteLog("\t\t\t UpdateLockedElementPropertyNames");
             }, Resources.Common.Revit.TransactionNames.ElectricalSystems);
-            dopojemExecuteTimeLogger.StopAndWriteLog("\t\t\t CalculateElectricalData");
+            totalExecuteTimeLogger.StopAndWriteLog("\t\t\t CalculateElectricalData");
         }
 
         protected void CreateTraceNetworks()
