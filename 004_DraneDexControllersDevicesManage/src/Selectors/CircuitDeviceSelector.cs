@@ -600,8 +600,8 @@ namespace DraneDex.Controllers.DevicesManager.Selectors
         {
             // If no leakage current is configured, 0.03 is required. A configured value below
             // 0.0001 accepts any leakage current.
-            var mmm = CircuitBreakerSettings?.LeakageCurrent ?? 0.03;
-            return mmm < 0.0001 || mmm.Equals(n.LeakageCurrent);
+            var leakageCurrent = CircuitBreakerSettings?.LeakageCurrent ?? 0.03;
+            return leakageCurrent < 0.0001 || leakageCurrent.Equals(n.LeakageCurrent);
         }
 
         #endregion SelectCircuitBreakerResidual
