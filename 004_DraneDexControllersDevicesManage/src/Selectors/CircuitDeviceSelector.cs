@@ -582,11 +582,11 @@ namespace DraneDex.Controllers.DevicesManager.Selectors
 
             // The residual-current list goes through the same curve tiers as default breakers, and
             // the uncurved list is the fallback.
-            var tript = GetCurveValidCircuitBreakers(validCircuitBreakers, curve)
+            var validCurveCircuitBreakers = GetCurveValidCircuitBreakers(validCircuitBreakers, curve)
                        .OfType<ISwitchDisconnector>()
                        .ToList();
 
-            var circuitBreaker = GetCircuitBreakerWithMaxCurrent(tript) ??
+            var circuitBreaker = GetCircuitBreakerWithMaxCurrent(validCurveCircuitBreakers) ??
                                  GetCircuitBreakerWithMaxCurrent(validCircuitBreakers);
 
             return circuitBreaker;
