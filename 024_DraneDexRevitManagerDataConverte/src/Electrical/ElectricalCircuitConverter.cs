@@ -47,10 +47,10 @@ internal class ElectricalCircuitConverter
     /// <param name="initialData">The electrical initial data.</param>
     internal static void Convert(ElectricalInitialData initialData, bool traceNetwork = false)
     {
-        var dd = initialData.SystemTypeBaseEquipments;
+        var systemTypeBaseEquipments = initialData.SystemTypeBaseEquipments;
         // Only the integer ids are kept, so that AddElementsToCircuit can look them up with a
         // cheap Contains call against Owner.Id.IntegerValue.
-        _baseEquipmentIds = dd.ToDictionary(n => n.Key,
+        _baseEquipmentIds = systemTypeBaseEquipments.ToDictionary(n => n.Key,
                                             n => n.Value.Select(f => f.Id.IntegerValue)
                                                   .ToList());
         var electricalSystems = initialData.ElectricalSystems;
@@ -105,8 +105,8 @@ internal class ElectricalCircuitConverter
 
             // The map is built from only the collected circuits. Base equipment outside this
             // branch is therefore not excluded when loads are attached.
-            var dd = ElectricalInitialData.GetSystemTypeBaseEquipments(electricalSystems);
-            _baseEquipmentIds = dd.ToDictionary(n => n.Key,
+            var systemTypeBaseEquipments = ElectricalInitialData.GetSystemTypeBaseEquipments(electricalSystems);
+            _baseEquipmentIds = systemTypeBaseEquipments.ToDictionary(n => n.Key,
                                                 n => n.Value.Select(f => f.Id.IntegerValue)
                                                       .ToList());
             try
