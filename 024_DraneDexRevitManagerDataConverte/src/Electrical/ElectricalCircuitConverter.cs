@@ -219,10 +219,10 @@ internal class ElectricalCircuitConverter
     private static void SetParameters(ElectricalSystem electricalSystem,
                                       IElectricalCircuit electricalCircuit)
     {
-        var dc = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_Diameter.Guid)?.AsDouble() ?? 0;
-        var lc = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_Length.Guid)?.AsDouble() ?? 0;
-        var lct = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_Length_InCableTray.Guid)?.AsDouble() ?? 0;
-        var ml = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_LengthMax.Guid)?.AsDouble() ?? 0;
+        var cableDiameter = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_Diameter.Guid)?.AsDouble() ?? 0;
+        var cableLength = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_Length.Guid)?.AsDouble() ?? 0;
+        var cableLengthInCableTray = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_Length_InCableTray.Guid)?.AsDouble() ?? 0;
+        var cableLengthMax = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_LengthMax.Guid)?.AsDouble() ?? 0;
 
         // Text parameters that are missing stay null. Numeric cable values that are missing become
         // 0 before unit conversion.
@@ -230,10 +230,10 @@ internal class ElectricalCircuitConverter
         // A missing or empty cable count defaults to 1, and an empty value is also written back to
         // the model.
         electricalCircuit.Devices.CablesCount = GetParameterValueAsIntegerDefault(electricalSystem, SytaDorSharedParameters.Cables_Count.Guid);
-        electricalCircuit.Devices.CableDiameter = dc.ConvertFromInternalUnitsToMillimeters();
-        electricalCircuit.CableLength = lc.ConvertFromInternalUnitsToMillimeters();
-        electricalCircuit.CableLengthInCableTray = lct.ConvertFromInternalUnitsToMillimeters();
-        electricalCircuit.CableLengthMax = ml.ConvertFromInternalUnitsToMillimeters();
+        electricalCircuit.Devices.CableDiameter = cableDiameter.ConvertFromInternalUnitsToMillimeters();
+        electricalCircuit.CableLength = cableLength.ConvertFromInternalUnitsToMillimeters();
+        electricalCircuit.CableLengthInCableTray = cableLengthInCableTray.ConvertFromInternalUnitsToMillimeters();
+        electricalCircuit.CableLengthMax = cableLengthMax.ConvertFromInternalUnitsToMillimeters();
         electricalCircuit.CableMounting = electricalSystem.get_Parameter(SytaDorSharedParameters.Cable_MountingMethod.Guid)?.AsString();
         electricalCircuit.CircuitNumber = electricalSystem.CircuitNumber;
         electricalCircuit.CircuitDesignation = electricalSystem.get_Parameter(SytaDorSharedParameters.Circuit_Designation.Guid)?.AsString();
