@@ -100,8 +100,8 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
         {
             // The family's category, not the instance's, decides the mapping; electrical equipment
             // with a power connector is split by pole count before the table lookup.
-            var sytaDorBuiltInCategory = (BuiltInCategory)familyInstance.Symbol.Family.FamilyCategory.Id.IntegerValue;
-            if (sytaDorBuiltInCategory == BuiltInCategory.OST_ElectricalEquipment
+            var familyCategory = (BuiltInCategory)familyInstance.Symbol.Family.FamilyCategory.Id.IntegerValue;
+            if (familyCategory == BuiltInCategory.OST_ElectricalEquipment
                 && electricalConnector is ElectricalPowerConnector powerConnector)
             {
                 // Only 1 and 3 poles get circuit-power categories; any other count, including 2,
@@ -114,8 +114,8 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
                 }
             }
             // Categories absent from the table map to Unspecified rather than throwing.
-            return ZensaRixBuiltInCategorirs.ContainsKey(sytaDorBuiltInCategory)
-                ? ZensaRixBuiltInCategorirs[sytaDorBuiltInCategory]
+            return ZensaRixBuiltInCategorirs.ContainsKey(familyCategory)
+                ? ZensaRixBuiltInCategorirs[familyCategory]
                 : SytaDorBuiltInCategory.UndefinedCategory;
         }
 
