@@ -28,8 +28,8 @@ namespace DraneDex.RevitManagers.Schedules
         /// </summary>
         public ScheduleController()
         {
-            var vmTemp = ElementCollector.GetViewSchedules(Document, false);
-            var viewSchedules = vmTemp.Select(n => new Schedule(n.Id.IntegerValue, n.Name)).ToList();
+            var revitViewSchedules = ElementCollector.GetViewSchedules(Document, false);
+            var viewSchedules = revitViewSchedules.Select(n => new Schedule(n.Id.IntegerValue, n.Name)).ToList();
 
             // This runs before the wrap to ISchedule so that the concrete Schedule objects can
             // have sheet ids added to SheetInstanceIds.
