@@ -27,25 +27,25 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
     {
         public static void CreateAllElectricalCircuits (ElectricalInitialData initialData)
         {
-            var _etl = new ExecuteTimeLogger (true);
+            var executeTimeLogger = new ExecuteTimeLogger (true);
             ElectricalConverter.CreateElectricalCircuits (initialData);
-            _etl.StopAndWriteLog ("\t\t\t CreateAllElectricalCircuits");
+            executeTimeLogger.StopAndWriteLog ("\t\t\t CreateAllElectricalCircuits");
         }
 
         public static void CreateAllElectricalCircuitsTraceNetwork (ElectricalInitialData initialData)
         {
-            var _etl = new ExecuteTimeLogger (true);
+            var executeTimeLogger = new ExecuteTimeLogger (true);
             ElectricalConverter.CreateElectricalCircuitsTraceNetwork (initialData);
-            _etl.StopAndWriteLog ("\t\t\t CreateAllElectricalCircuits");
+            executeTimeLogger.StopAndWriteLog ("\t\t\t CreateAllElectricalCircuits");
         }
 
         public static void CreateElectricalPanels (ElectricalSystemType systemType, IEnumerable<FamilyInstance> baseEquipments)
         {
-            var _etl = new ExecuteTimeLogger (true);
+            var executeTimeLogger = new ExecuteTimeLogger (true);
             foreach (FamilyInstance baseEquipment in baseEquipments)
                 CreateElectricalPanel (systemType, baseEquipment);
 
-            _etl.RestartAndWriteLog ($"\t\t\t\t {nameof (CreateElectricalPanels)}({systemType})");
+            executeTimeLogger.RestartAndWriteLog ($"\t\t\t\t {nameof (CreateElectricalPanels)}({systemType})");
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
 
         public static void OrderElectricalPanels (ElectricalSystemType systemType, List<FamilyInstance> baseEquipments)
         {
-            var _etl = new ExecuteTimeLogger (true);
+            var executeTimeLogger = new ExecuteTimeLogger (true);
             try
             {
                 SytaDorElectricalSystemType _sytaDorElectricalSystemType = systemType.ToSytaDorElectricalSystemType ();
@@ -223,7 +223,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
                 Logger.Error (_ex);
             }
 
-            _etl.StopAndWriteLog ($"\t\t\t\t {nameof (OrderElectricalPanels)}({systemType})");
+            executeTimeLogger.StopAndWriteLog ($"\t\t\t\t {nameof (OrderElectricalPanels)}({systemType})");
         }
 
         /// <summary>
