@@ -22,7 +22,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
     {
         public ElectricalInitialData (ElectricalConverterMode electricalConverterMode)
         {
-            var _etl = new ExecuteTimeLogger (true);
+            var executeTimeLogger = new ExecuteTimeLogger (true);
             ElectricalConverterMode = electricalConverterMode;
             ElectricalSystems = DocumentElementCollector.GetElectricalSystems (includeSpare: true)
                                 ?? throw new NullReferenceException (nameof (ElectricalSystems));
@@ -32,7 +32,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
 
             // This is false when no power-circuit system has base equipment.
             IsExistsPowerCircuits = SystemTypeBaseEquipments.ContainsKey (ElectricalSystemType.PowerCircuit);
-            _etl.StopAndWriteLog ("\t\t ElectricalInitialData");
+            executeTimeLogger.StopAndWriteLog ("\t\t ElectricalInitialData");
         }
 
         public ElectricalConverterMode ElectricalConverterMode { get; }
