@@ -43,7 +43,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
 
         public override void CreateElectricalCircuits ()
         {
-            var _etl = new ExecuteTimeLogger (true);
+            var executeTimeLogger = new ExecuteTimeLogger (true);
             switch (this.SelectedElement)
             {
                 case FamilyInstance _familyInstance:
@@ -56,12 +56,12 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
                     break;
             }
 
-            _etl.StopAndWriteLog ("\t\t\t CreateElectricalCircuits");
+            executeTimeLogger.StopAndWriteLog ("\t\t\t CreateElectricalCircuits");
         }
 
         protected override void CreateAndStructurePanels ()
         {
-            var _etl = new ExecuteTimeLogger (true);
+            var executeTimeLogger = new ExecuteTimeLogger (true);
 
             IEnumerable<ElectricalSystem> _electricalSystems = ElectricalData.ElectricalCircuits
                 .Select (n => DocumentController.GetElementById (n.Id))
@@ -102,7 +102,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical.Builders
                 }
             }, TransactionNames.SetDefaultValues);
 
-            _etl.RestartAndWriteLog ("\t\t\t CreateAndStructurePanels");
+            executeTimeLogger.RestartAndWriteLog ("\t\t\t CreateAndStructurePanels");
         }
 
         private IEnumerable<ElectricalSystemType> GetSystemTypes ()
