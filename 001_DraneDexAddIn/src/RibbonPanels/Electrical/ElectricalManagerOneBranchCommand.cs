@@ -112,9 +112,9 @@ namespace DraneDex.AddIn.RibbonPanels.Electrical
                                     // else, including a missing element, goes to the panel picker.
                                     if (element is not ElectricalSystem)
                                     {
-                                        var element2 = element as FamilyInstance;
+                                        var familyInstance = element as FamilyInstance;
 
-                                        if (element2 == null || element2.GetElectricalSystems().IsEmpty())
+                                        if (familyInstance == null || familyInstance.GetElectricalSystems().IsEmpty())
                                         {
                                             var panels = ElectricalSystemHelper.GetAllBaseEquipments(doc)
                                                 .OrderBy((FamilyInstance n) => n.Name,
