@@ -172,8 +172,8 @@ namespace DraneDex.Helpers.Revit.SharedParameters
             var editedOfNecessary = false;
             foreach (var sharedParameterDefinition in sharedParameters)
             {
-                var giud = sharedParameterDefinition.Guid;
-                var sharedParameterElement = sharedParameterElements.FirstOrDefault(n => n.GuidValue == giud);
+                var guid = sharedParameterDefinition.Guid;
+                var sharedParameterElement = sharedParameterElements.FirstOrDefault(n => n.GuidValue == guid);
                 var internalDefinition = sharedParameterElement?.GetDefinition();
                 // Bindings are keyed by InternalDefinition; a parameter present as an element but
                 // not bound is skipped.
