@@ -76,25 +76,25 @@ public class StringWithNumbersComparer : IComparer<object>
                 return -1;
         }
 
-        int indexOfDigitOrLetter1 = 0, indexOfDigitOrLetter2 = 0;
+        int position1 = 0, position2 = 0;
         while (true)
         {
-            var c1 = s1[indexOfDigitOrLetter1];
-            var c2 = s2[indexOfDigitOrLetter2];
+            var c1 = s1[position1];
+            var c2 = s2[position2];
 
-            var c1if = char.IsDigit(c1);
-            var c2if = char.IsDigit(c2);
+            var c1IsDigit = char.IsDigit(c1);
+            var c2IsDigit = char.IsDigit(c2);
 
             var result = 0;
             // At every later position the order is digit, then other character, then letter;
             // letters are compared after upper-casing, and other characters by char code.
-            if (!c1if && !c2if)
+            if (!c1IsDigit && !c2IsDigit)
             {
-                var c1Lf = char.IsLetter(c1);
-                var c2Lf = char.IsLetter(c2);
-                switch (c1Lf)
+                var c1IsLetter = char.IsLetter(c1);
+                var c2IsLetter = char.IsLetter(c2);
+                switch (c1IsLetter)
                 {
-                    case true when !c2Lf:
+                    case true when !c2IsLetter:
                         return 1;
                     case true:
                         result = string.Compare(char.ToUpper(c1).ToString(), char.ToUpper(c2).ToString(), StringComparison.Ordinal);
@@ -105,7 +105,7 @@ public class StringWithNumbersComparer : IComparer<object>
 
                         break;
                     default:
-                        if (!c2Lf)
+                        if (!c2IsLetter)
                         {
                             result = c1.CompareTo(c2);
                             if (result != 0)
@@ -119,15 +119,15 @@ public class StringWithNumbersComparer : IComparer<object>
                         return -1;
                 }
             }
-            else switch (c1if)
+            else switch (c1IsDigit)
             {
-                case true when !c2if:
+                case true when !c2IsDigit:
                     return -1;
                 
                 case true:
                     // Moves both indices to the last digit of their runs; the increments after the
                     // switch then step past them.
-                    result = CompareNum(s1, ref indexOfDigitOrLetter1, s2, ref indexOfDigitOrLetter2, _zeroesFirst);
+                    result = CompareNum(s1, ref position1, s2, ref position2, _zeroesFirst);
                     if (result != 0)
                     {
                         return System.Math.Sign(result);
@@ -139,17 +139,17 @@ public class StringWithNumbersComparer : IComparer<object>
                     return 1;
             }
 
-            indexOfDigitOrLetter1++;
-            indexOfDigitOrLetter2++;
+            position1++;
+            position2++;
 
             // When one string runs out and everything so far is equal, the shorter one sorts
             // first, so "ab" comes before "ab1".
-            if (indexOfDigitOrLetter1 >= s1.Length)
+            if (position1 >= s1.Length)
             {
-                return indexOfDigitOrLetter2 >= s2.Length ? 0 : -1;
+                return position2 >= s2.Length ? 0 : -1;
             }
 
-            if (indexOfDigitOrLetter2 >= s2.Length)
+            if (position2 >= s2.Length)
             {
                 return 1;
             }
@@ -162,30 +162,30 @@ public class StringWithNumbersComparer : IComparer<object>
     /// </summary>
     private static int CompareNum(string s1, ref int i1, string s2, ref int i2, bool zeroesFirst)
     {
-        var oi1 = i1;
-        var oi2 = i2;
-        var ni1 = i1;
-        var ni2 = i2;
+        var nonZeroStart1 = i1;
+        var nonZeroStart2 = i2;
+        var numEnd1 = i1;
+        var numEnd2 = i2;
 
-        ScanNumEnd(s1, i1, ref ni1, ref oi1);
-        ScanNumEnd(s2, i2, ref ni2, ref oi2);
+        ScanNumEnd(s1, i1, ref numEnd1, ref nonZeroStart1);
+        ScanNumEnd(s2, i2, ref numEnd2, ref nonZeroStart2);
 
-        var st1 = i1;
-        i1 = ni1 - 1;
-        var st2 = i2;
-        i2 = ni2 - 1;
+        var numStart1 = i1;
+        i1 = numEnd1 - 1;
+        var numStart2 = i2;
+        i2 = numEnd2 - 1;
 
         // Example: for "007" and "07" the zero counts are 2 and 1, so "007" comes first.
         if (zeroesFirst)
         {
-            var nzl1 = oi1 - st1;
-            var nzl2 = oi2 - st2;
-            if (nzl1 > nzl2)
+            var leadingZeros1 = nonZeroStart1 - numStart1;
+            var leadingZeros2 = nonZeroStart2 - numStart2;
+            if (leadingZeros1 > leadingZeros2)
             {
                 return -1;
             }
 
-            if (nzl1 < nzl2)
+            if (leadingZeros1 < leadingZeros2)
             {
                 return 1;
             }
@@ -193,21 +193,21 @@ public class StringWithNumbersComparer : IComparer<object>
 
         // Significant lengths leave out leading zeros, so "9", with one digit, comes before "10",
         // with two, without any parsing.
-        var l1 = ni1 - oi1;
-        var l2 = ni2 - oi2;
-        if (l1 < l2)
+        var significantLength1 = numEnd1 - nonZeroStart1;
+        var significantLength2 = numEnd2 - nonZeroStart2;
+        if (significantLength1 < significantLength2)
         {
             return -1;
         }
 
-        if (l1 > l2)
+        if (significantLength1 > significantLength2)
         {
             return 1;
         }
 
         // When the lengths are equal, the first digit that differs decides; the caller reduces the
         // result to its sign.
-        for (int j1 = oi1, j2 = oi2; j1 <= i1; j1++, j2++)
+        for (int j1 = nonZeroStart1, j2 = nonZeroStart2; j1 <= i1; j1++, j2++)
         {
             var diff = s1[j1].CompareTo(s2[j2]);
             if (diff != 0)
@@ -218,14 +218,14 @@ public class StringWithNumbersComparer : IComparer<object>
 
         // For equal values, the longer run, which has more zero padding, sorts first. This only
         // decides the order when zeroesFirst is false, so "007" comes before "7".
-        var fll1 = ni1 - st1;
-        var fll2 = ni2 - st2;
-        if (fll1 == fll2)
+        var runLength1 = numEnd1 - numStart1;
+        var runLength2 = numEnd2 - numStart2;
+        if (runLength1 == runLength2)
         {
             return 0;
         }
 
-        return fll1 > fll2 ? -1 : 1;
+        return runLength1 > runLength2 ? -1 : 1;
     }
 
     /// <summary>
@@ -236,16 +236,16 @@ public class StringWithNumbersComparer : IComparer<object>
     {
         nzStart = start;
         end = start;
-        var countzero = true;
+        var countingZeros = true;
         while (char.IsDigit(s, end))
         {
-            switch (countzero)
+            switch (countingZeros)
             {
                 case true when s[end].Equals('0'):
                     nzStart++;
                     break;
                 default:
-                    countzero = false;
+                    countingZeros = false;
                     break;
             }
 
