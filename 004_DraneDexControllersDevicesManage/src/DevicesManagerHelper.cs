@@ -31,7 +31,7 @@ namespace DraneDex.Controllers.DevicesManager
         public static int GetDevicePoles(IElectricalDeviceContainer powerDeviceContainer)
         {
             // A missing breaker or missing poles counts as zero poles rather than failing.
-            int poles = (int)(powerDeviceContainer.CircuitBreaker?.Poles?.PolesNumber ?? 0);
+            int poles = powerDeviceContainer.CircuitBreaker?.Poles?.PolesNumber ?? 0;
 
             var deviceList = powerDeviceContainer.AdditionalDevices
                 .Select(n => n.Device as IElectricalDevice)
@@ -39,7 +39,7 @@ namespace DraneDex.Controllers.DevicesManager
 
             // Additional devices that are not electrical devices become null and count as zero; an
             // empty list yields zero instead of letting Max throw.
-            int devicePoles = deviceList.Any() ? (int)deviceList.Max(n => (int)(n?.Poles.PolesNumber ?? 0)) : 0;
+            int devicePoles = deviceList.Any() ? deviceList.Max(n => n?.Poles.PolesNumber ?? 0) : 0;
 
             return Math.Max(poles, devicePoles);
         }
