@@ -15,10 +15,6 @@ namespace DraneDex.Model.Elements.Common
     {
         public const string Al = "Al";
         public const string Cu = "Cu";
-        /// <summary>
-        /// These constants repeat the values in the lookup tables below, so a change must be made
-        /// in both places.
-        /// </summary>
         public const int AlDensity = 2_700;
         public const int CuDensity = 8_960;
         public const double AlResistivity = 0.0282;
@@ -38,14 +34,14 @@ namespace DraneDex.Model.Elements.Common
 
         private static readonly Dictionary<string, int> Densities = new()
         {
-            [Al] = 2_700,   // @20 °C  [kg/m3]
-            [Cu] = 8_960,   // @20 °C  [kg/m3]
+            [Al] = AlDensity,   // @20 °C  [kg/m3]
+            [Cu] = CuDensity,   // @20 °C  [kg/m3]
         };
 
         private static readonly Dictionary<string, double> Resistivities = new()
         {
-            [Al] = 0.0282, // @20 °C  [ohm * mm2 / m] 
-            [Cu] = 0.0168, // @20 °C  [ohm * mm2 / m]
+            [Al] = AlResistivity, // @20 °C  [ohm * mm2 / m] 
+            [Cu] = CuResistivity, // @20 °C  [ohm * mm2 / m]
         };
 
         #endregion
