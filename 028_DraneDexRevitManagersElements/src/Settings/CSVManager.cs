@@ -1,3 +1,4 @@
+using DraneDex.Controllers;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -73,7 +74,7 @@ namespace DraneDex.RevitManagers.Elements.Settings
             var tempPath = Path.GetTempPath();
             var filePath = Path.Combine(tempPath, fileName + ".csv");
             // The file is written with code page 1251 so Cyrillic names survive the import.
-            using (StreamWriter streamWriter = new(filePath, false, Encoding.GetEncoding(1251)))
+            using (StreamWriter streamWriter = new(filePath, false, Encoding.GetEncoding(EncodingController.CyrillicEncodingCode)))
             {
                 streamWriter.Write(content);
             }
