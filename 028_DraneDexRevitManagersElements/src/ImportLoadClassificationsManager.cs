@@ -259,8 +259,7 @@ namespace DraneDex.RevitManagers.Elements
                 ElementChangesController.AddCreatedElement(((IElement)item).Id, typeof(T));
             }
             // Passing by ref has no effect here, because the collection is changed in place.
-            var ret = ReplaceExistItems(ref existItems, replaceItems, message);
-            return ret;
+            return ReplaceExistItems(ref existItems, replaceItems, message);
         }
 
         private static bool ReplaceExistItems<T>(ref ObservableCollection<T> existItems, IList<T> replacedItems, string message)
