@@ -69,8 +69,7 @@ namespace DraneDex.Helpers.Common.Filters
           dict.Add(t, 1);
       }
 
-      var result = dict.OrderByDescending(n => n.Value).Select(n => n.Key).ToList();
-      return result;
+      return dict.OrderByDescending(n => n.Value).Select(n => n.Key).ToList();
     }
   }
 }
