@@ -14,9 +14,7 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
                 ?.get_Parameter(BuiltInParameter.RBE_VOLTAGE_VALUE)?.AsDouble();
             // Falls back to line-to-line divided by sqrt 3, so 400 gives about 230.9. Returns 0
             // when both are missing or the system is null.
-            var value = (voltageLineToGround ?? voltageLineToLine / Math.Sqrt(3)) ?? 0;
-
-            return value;
+            return (voltageLineToGround ?? voltageLineToLine / Math.Sqrt(3)) ?? 0;
         }
     }
 }
