@@ -298,8 +298,7 @@ namespace DraneDex.Model.Elements.Geometry
 
         public override int GetHashCode()
         {
-            var hashCode = X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
-            return hashCode;
+            return X.GetHashCode() ^ Y.GetHashCode() ^ Z.GetHashCode();
         }
 
         public override string ToString()
