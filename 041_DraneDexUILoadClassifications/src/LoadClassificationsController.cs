@@ -77,16 +77,14 @@ namespace DraneDex.UI.LoadClassifications
         {
             var newElement = (IDemandFactor)demandFactorSource.Clone(id);
             newElement.Name = newName;
-            IElement element = newElement;
-            return element;
+            return newElement;
         }
 
         private static IElement CopyLoadClassification(string newName, int id, ILoadClassification sytaDorLoadClassificationSource)
         {
             var newElement = (ILoadClassification)sytaDorLoadClassificationSource.Clone(id);
             newElement.Name = newName;
-            IElement element = newElement;
-            return element;
+            return newElement;
         }
 
         /// <summary>
