@@ -194,8 +194,7 @@ namespace DraneDex.UI.LoadClassifications
         private static int GetIdLastCreatedElement()
         {
             IDictionary<int, Type> resultCreatedelements = ElementChangesController.GetCreatedElements();
-            int id = resultCreatedelements.Any() ? resultCreatedelements.Keys.Min() : 0;
-            return id;
+            return resultCreatedelements.Any() ? resultCreatedelements.Keys.Min() : 0;
         }
 
         public static bool DeleteDemandFactor(ObservableCollection<IDemandFactor> demandFactors, IDemandFactor demandFactor, ObservableCollection<ILoadClassification> loadClassifications)
