@@ -33,9 +33,7 @@ namespace DraneDex.Curves.Plot.Requests.CbAbstractFactory.ConcreteFactory
 
         public override string GetProtectionDesignation()
         {
-            var designation = _tripUnitCircuitBreaker?.TripUnitType;
-
-            return designation;
+            return _tripUnitCircuitBreaker?.TripUnitType;
         }
 
         public override int GetProtectionRating()
