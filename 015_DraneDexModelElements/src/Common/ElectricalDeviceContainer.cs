@@ -292,8 +292,7 @@ namespace DraneDex.Model.Elements.Common
       if (electricalElement == null)
         return null;
 
-      var electricalCircuit = electricalElement.ElectricalCircuit;
-      return electricalCircuit;
+      return electricalElement.ElectricalCircuit;
     }
 
     /// <summary>
