@@ -24,8 +24,7 @@ namespace DraneDex.UI.ValueConverters
 
             // Null becomes an empty string first, and the Uri constructor throws on empty or
             // relative text, so the binding sees an exception.
-            Uri uri = new Uri(uriText);
-            return uri;
+            return new Uri(uriText);
         }
     }
 }
