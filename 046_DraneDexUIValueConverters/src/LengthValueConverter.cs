@@ -71,15 +71,13 @@ namespace DraneDex.UI.ValueConverters
         {
             // Example: 2.5 with SourceUnit Meter and TargetUnit Millimeter is 2.5 × 10^0 / 10^-3 =
             // 2500.
-            double convertedDouble = d * Math.Pow(10, (int)SourceUnit) / Math.Pow(10, (int)TargetUnit);
-            return convertedDouble;
+            return d * Math.Pow(10, (int)SourceUnit) / Math.Pow(10, (int)TargetUnit);
         }
 
         private double GetBackConvertedValue(double d)
         {
             // The exact inverse of GetConvertedValue: 2500 mm back to meters gives 2.5.
-            double convertedDouble = d / Math.Pow(10, (int)SourceUnit) * Math.Pow(10, (int)TargetUnit);
-            return convertedDouble;
+            return d / Math.Pow(10, (int)SourceUnit) * Math.Pow(10, (int)TargetUnit);
         }
 
         #endregion
