@@ -77,16 +77,14 @@ namespace DraneDex.UI.LoadClassifications
         {
             var newElement = (IDemandFactor)demandFactorSource.Clone(id);
             newElement.Name = newName;
-            IElement element = newElement;
-            return element;
+            return newElement;
         }
 
         private static IElement CopyLoadClassification(string newName, int id, ILoadClassification sytaDorLoadClassificationSource)
         {
             var newElement = (ILoadClassification)sytaDorLoadClassificationSource.Clone(id);
             newElement.Name = newName;
-            IElement element = newElement;
-            return element;
+            return newElement;
         }
 
         /// <summary>
@@ -196,8 +194,7 @@ namespace DraneDex.UI.LoadClassifications
         private static int GetIdLastCreatedElement()
         {
             IDictionary<int, Type> resultCreatedelements = ElementChangesController.GetCreatedElements();
-            int id = resultCreatedelements.Any() ? resultCreatedelements.Keys.Min() : 0;
-            return id;
+            return resultCreatedelements.Any() ? resultCreatedelements.Keys.Min() : 0;
         }
 
         public static bool DeleteDemandFactor(ObservableCollection<IDemandFactor> demandFactors, IDemandFactor demandFactor, ObservableCollection<ILoadClassification> loadClassifications)
