@@ -51,29 +51,14 @@ namespace DraneDex.Tests.Curves
         public void ATripUnitBreakerIsDrawnFromItsSettingsWithListMaximaForTheUnsetOnes()
         {
             var panel = ElectricalElementCreator.Create3phPowerPanel(9002, "P10", new Point(), 400);
-            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(9201, PhasesNumber.Three, 400);
-            panel.AddElectricalCircuit(circuit);
-            using (new RefreshDevicesLock())
+            var circuit = TripUnitCircuit(panel, 9201, "Micrologic 2.2", new TripUnit
             {
-                circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
-                {
-                    DbProduct = new Product(),
-                    DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
-                    DbPoles = new Poles { Name = Poles.P3 },
-                    PolesProtected = "3t,3d",
-                    TripUnitType = "Micrologic 2.2",
-                    RatedCurrent = 250,
-                    DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
-                    DbTripUnit = new TripUnit
-                    {
-                        Rating = 250,
-                        IrAsString = "0.4,0.5,0.63,0.8,1 x In",
-                        IsdAsString = "1.5,2,4,6,10 x Ir",
-                        TrAsString = "4,8,16",
-                        IiAsString = "15 x In"
-                    }
-                });
-            }
+                Rating = 250,
+                IrAsString = "0.4,0.5,0.63,0.8,1 x In",
+                IsdAsString = "1.5,2,4,6,10 x Ir",
+                TrAsString = "4,8,16",
+                IiAsString = "15 x In"
+            });
             var tripUnit = circuit.Devices.CircuitBreakerInstance.TripUnitInstance;
             tripUnit.Ir = 200;
             tripUnit.Tr = 0;
@@ -93,23 +78,8 @@ namespace DraneDex.Tests.Curves
         public void ATripUnitWithoutShortDelaySettingsIsSentWithNoShortDelayThreshold()
         {
             var panel = ElectricalElementCreator.Create3phPowerPanel(9003, "P11", new Point(), 400);
-            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(9301, PhasesNumber.Three, 400);
-            panel.AddElectricalCircuit(circuit);
             // A thermal-magnetic unit: Ir and Ii only, its Isd text is empty.
-            using (new RefreshDevicesLock())
-            {
-                circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
-                {
-                    DbProduct = new Product(),
-                    DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
-                    DbPoles = new Poles { Name = Poles.P3 },
-                    PolesProtected = "3t,3d",
-                    TripUnitType = "TM-D",
-                    RatedCurrent = 250,
-                    DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
-                    DbTripUnit = new TripUnit { Rating = 250, IrAsString = "0.8,0.9,1 x In", IiAsString = "10 x In" }
-                });
-            }
+            var circuit = TripUnitCircuit(panel, 9301, "TM-D", new TripUnit { Rating = 250, IrAsString = "0.8,0.9,1 x In", IiAsString = "10 x In" });
 
             var settings = CircuitBreakersRequest.GetCircuitBreakerRequest(new List<ISwitchDisconnectorInstance> { circuit.Devices.CircuitBreakerInstance }).Cbs.Single().Settings;
             Assert.That(new[] { settings.ThermalILongThreshold, settings.MagneticIShortThreshold, settings.InstantaneousIInstantaneousThreshold },
@@ -120,27 +90,31 @@ namespace DraneDex.Tests.Curves
         public void ATripUnitBreakerIsRequestedWithTheInstantaneousThresholdItIsSetTo()
         {
             var panel = ElectricalElementCreator.Create3phPowerPanel(9003, "P11", new Point(), 400);
-            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(9301, PhasesNumber.Three, 400);
-            panel.AddElectricalCircuit(circuit);
-            using (new RefreshDevicesLock())
-            {
-                circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
-                {
-                    DbProduct = new Product(),
-                    DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
-                    DbPoles = new Poles { Name = Poles.P3 },
-                    PolesProtected = "3t,3d",
-                    TripUnitType = "Micrologic 2.2",
-                    RatedCurrent = 250,
-                    DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
-                    DbTripUnit = new TripUnit { Rating = 250, IiAsString = "2,4,6,15 x In" }
-                });
-            }
+            var circuit = TripUnitCircuit(panel, 9301, "Micrologic 2.2", new TripUnit { Rating = 250, IiAsString = "2,4,6,15 x In" });
             // Ii set to 4 In (1000 A), below the list's largest 15 In.
             circuit.Devices.CircuitBreakerInstance.TripUnitInstance.Ii = 1000;
 
             var settings = CircuitBreakersRequest.GetCircuitBreakerRequest(new List<ISwitchDisconnectorInstance> { circuit.Devices.CircuitBreakerInstance }).Cbs.Single().Settings;
             Assert.That(settings.InstantaneousIInstantaneousThreshold, Is.EqualTo(1000).Within(0.01));
+        }
+
+        private static IElectricalCircuit TripUnitCircuit(IElectricalPanel panel, int id, string tripUnitType, TripUnit tripUnit)
+        {
+            var circuit = ElectricalElementCreator.CreatePowerElectricalCircuit(id, PhasesNumber.Three, 400);
+            panel.AddElectricalCircuit(circuit);
+            using var refreshDevicesLock = new RefreshDevicesLock();
+            circuit.Devices.CreateCircuitBreakerInstance(new TripUnitCircuitBreaker
+            {
+                DbProduct = new Product(),
+                DbProductModel = new ProductModel { Range = "ComPacT", Name = "NSX" },
+                DbPoles = new Poles { Name = Poles.P3 },
+                PolesProtected = "3t,3d",
+                TripUnitType = tripUnitType,
+                RatedCurrent = 250,
+                DbSeCompactBreakingCapacityCode = new SeCompactBreakingCapacityCode { Name = SeCompactBreakingCapacityCode.F },
+                DbTripUnit = tripUnit
+            });
+            return circuit;
         }
 
         private static void Circuit(IElectricalPanel panel, int id, PhasesNumber phasesNumber, string poles, double ratedCurrent)
