@@ -26,22 +26,20 @@ namespace NkuSelector.Context.Initializer
             
             // Each height has two rows. The 600 mm wide row is the cabinet body and the 300 mm
             // wide row is its cable bay. Heights go down in 150 mm steps within each group (1830,
-            // 1680, 1530, then 1230, 1080, 930), and the rail count drops by one at each step. The
-            // variable names do not match the stored sizes, so go by Width and Height, not by the
-            // name.
-            Dimension dim1200x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1830, MountingType = mountingType};
-            Dimension dim1200x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1830, MountingType = mountingType};
-            Dimension dim1500x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1680, MountingType = mountingType};
-            Dimension dim1500x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1680, MountingType = mountingType};
-            Dimension dim16000x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1530, MountingType = mountingType};
-            Dimension dim1600x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1530, MountingType = mountingType};
-            Dimension dim1900x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1230, MountingType = mountingType};
-            Dimension dim1900x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1230, MountingType = mountingType};
+            // 1680, 1530, then 1230, 1080, 930), and the rail count drops by one at each step.
+            Dimension dim600x250x1830mm = new Dimension {Width = 600, Depth = 250, Height = 1830, MountingType = mountingType};
+            Dimension dim300x250x1830mm = new Dimension {Width = 300, Depth = 250, Height = 1830, MountingType = mountingType};
+            Dimension dim600x250x1680mm = new Dimension {Width = 600, Depth = 250, Height = 1680, MountingType = mountingType};
+            Dimension dim300x250x1680mm = new Dimension {Width = 300, Depth = 250, Height = 1680, MountingType = mountingType};
+            Dimension dim600x250x1530mm = new Dimension {Width = 600, Depth = 250, Height = 1530, MountingType = mountingType};
+            Dimension dim300x250x1530mm = new Dimension {Width = 300, Depth = 250, Height = 1530, MountingType = mountingType};
+            Dimension dim600x250x1230mm = new Dimension {Width = 600, Depth = 250, Height = 1230, MountingType = mountingType};
+            Dimension dim300x250x1230mm = new Dimension {Width = 300, Depth = 250, Height = 1230, MountingType = mountingType};
             
-            Dimension dim2000x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 1080, MountingType = mountingType};
-            Dimension dim2000x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 1080, MountingType = mountingType};
-            Dimension dim2100x250X00mm = new Dimension {Width = 600, Depth = 250, Height = 930, MountingType = mountingType};
-            Dimension dim2100x250X300mm = new Dimension {Width = 300, Depth = 250, Height = 930, MountingType = mountingType};
+            Dimension dim600x250x1080mm = new Dimension {Width = 600, Depth = 250, Height = 1080, MountingType = mountingType};
+            Dimension dim300x250x1080mm = new Dimension {Width = 300, Depth = 250, Height = 1080, MountingType = mountingType};
+            Dimension dim600x250x930mm = new Dimension {Width = 600, Depth = 250, Height = 930, MountingType = mountingType};
+            Dimension dim300x250x930mm = new Dimension {Width = 300, Depth = 250, Height = 930, MountingType = mountingType};
 
             // The input rows are looked up by their seeded Name or Value. A change to those seed
             // strings or numbers elsewhere silently turns these references into null.
@@ -68,7 +66,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-1-250-УХЛ4",
                 Input = wire250AMainInput,
                 ActiRailNumber = 6,
-                CableBayDimension = dim1200x250X300mm,
+                CableBayDimension = dim300x250x1830mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -81,7 +79,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-2-250-УХЛ4",
                 Input = wire250AMainInput,
                 ActiRailNumber = 5,
-                CableBayDimension = dim1500x250X300mm,
+                CableBayDimension = dim300x250x1680mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -92,7 +90,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-3-250-УХЛ4",
                 Input = wire250AMainInput,
                 ActiRailNumber = 4,
-                CableBayDimension = dim1600x250X300mm,
+                CableBayDimension = dim300x250x1530mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -103,7 +101,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-4-250-УХЛ4",
                 Input = wire250AMainInput,
                 ActiRailNumber = 3,
-                CableBayDimension = dim1900x250X300mm,
+                CableBayDimension = dim300x250x1230mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -114,7 +112,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-5-250-УХЛ4",
                 Input = wire250AMainInput,
                 ActiRailNumber = 2,
-                CableBayDimension = dim2000x250X300mm,
+                CableBayDimension = dim300x250x1080mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -126,7 +124,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-6-250-УХЛ4",
                 Input = wire250AMainInput,
                 ActiRailNumber = 1,
-                CableBayDimension = dim2100x250X300mm,
+                CableBayDimension = dim300x250x930mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -142,32 +140,32 @@ namespace NkuSelector.Context.Initializer
                     // resolves the keys when the whole graph is saved in the single SaveChanges at
                     // the end.
                     Panel = cabinetPr250Shre1,
-                    Dimension = dim1200x250X00mm
+                    Dimension = dim600x250x1830mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Shre2,
-                    Dimension = dim1500x250X00mm
+                    Dimension = dim600x250x1680mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Shre3,
-                    Dimension = dim16000x250X00mm
+                    Dimension = dim600x250x1530mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Shre4,
-                    Dimension = dim1900x250X00mm
+                    Dimension = dim600x250x1230mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Shre5,
-                    Dimension = dim2000x250X00mm
+                    Dimension = dim600x250x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Shre6,
-                    Dimension = dim2100x250X00mm
+                    Dimension = dim600x250x930mm
                 }
             };
             
@@ -182,7 +180,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current250,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
-                CableBayDimension = dim1200x250X300mm
+                CableBayDimension = dim300x250x1830mm
             };
             
             var cabinetPr250Ll2 = new LineCabinet
@@ -193,7 +191,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current250,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
-                CableBayDimension = dim1500x250X300mm
+                CableBayDimension = dim300x250x1680mm
             };
             
             var cabinetPr250Ll3 = new LineCabinet
@@ -204,7 +202,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current250,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
-                CableBayDimension = dim1600x250X300mm
+                CableBayDimension = dim300x250x1530mm
             };
             
             var cabinetPr250Ll4 = new LineCabinet
@@ -215,7 +213,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current250,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
-                CableBayDimension = dim1900x250X300mm
+                CableBayDimension = dim300x250x1230mm
             };
             
             var cabinetPr250Ll5 = new LineCabinet
@@ -226,7 +224,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current250,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
-                CableBayDimension = dim2000x250X300mm
+                CableBayDimension = dim300x250x1080mm
             };
             
             // This is the lowest line cabinet. It keeps two rails where the inlet cabinet of the
@@ -239,7 +237,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current250,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
-                CableBayDimension = dim2100x250X300mm
+                CableBayDimension = dim300x250x930mm
             };
             
             // These links mirror the inlet links one for one: one 600 mm body per line cabinet.
@@ -248,32 +246,32 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = cabinetAPr250Ll1,
-                    Dimension = dim1200x250X00mm
+                    Dimension = dim600x250x1830mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Ll2,
-                    Dimension = dim1500x250X00mm
+                    Dimension = dim600x250x1680mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Ll3,
-                    Dimension = dim16000x250X00mm
+                    Dimension = dim600x250x1530mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Ll4,
-                    Dimension = dim1900x250X00mm
+                    Dimension = dim600x250x1230mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Ll5,
-                    Dimension = dim2000x250X00mm
+                    Dimension = dim600x250x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr250Ll6,
-                    Dimension = dim2100x250X00mm
+                    Dimension = dim600x250x930mm
                 }
             };
             
@@ -282,9 +280,9 @@ namespace NkuSelector.Context.Initializer
             // does not matter. Entity Framework orders the inserts by foreign-key dependency on
             // SaveChanges. Every dimension must still be added or reachable from an added entity,
             // or it will not be saved.
-            context.Dimensions.AddRange(new [] {dim1200x250X00mm, dim1200x250X300mm, dim1500x250X00mm, dim1500x250X300mm,
-                dim16000x250X00mm, dim1600x250X300mm, dim1900x250X00mm, dim1900x250X300mm,
-                dim2000x250X00mm, dim2000x250X300mm, dim2100x250X00mm, dim2100x250X300mm});
+            context.Dimensions.AddRange(new [] {dim600x250x1830mm, dim300x250x1830mm, dim600x250x1680mm, dim300x250x1680mm,
+                dim600x250x1530mm, dim300x250x1530mm, dim600x250x1230mm, dim300x250x1230mm,
+                dim600x250x1080mm, dim300x250x1080mm, dim600x250x930mm, dim300x250x930mm});
             context.Inputs.Add(wire250AMainInput);
             context.InletCabinets.AddRange(new [] {cabinetPr250Shre1, cabinetPr250Shre2, cabinetPr250Shre3, cabinetPr250Shre4, cabinetPr250Shre5, cabinetPr250Shre6});
             context.PanelDimensions.AddRange(cabinetDimsPr250Shre);
@@ -305,18 +303,18 @@ namespace NkuSelector.Context.Initializer
             var frame = context.Frames.FirstOrDefault(x => x.Name == "Prisma Plus G");
             // Matching is on Width and Height only. Depth is not compared, so these lookups depend
             // on no other row sharing a width and height with the 250 mm deep set.
-            var dim1200x250X00mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1830);
-            var dim1200x250X300mm = context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1830);
-            var dim1500x250X00mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1680);
-            var dim1500x250X300mm = context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1680);
-            var dim16000x250X00mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1530);
-            var dim1600x250X300mm =context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1530);
-            var dim1900x250X00mm =context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1230);
-            var dim1900x250X300mm =context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1230);
-            var dim2000x250X00mm =context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1080);
-            var dim2000x250X300mm =context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1080);
-            var dim2100x250X00mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 930);
-            var dim2100x250X300mm = context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 930);
+            var dim600x250x1830mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1830);
+            var dim300x250x1830mm = context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1830);
+            var dim600x250x1680mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1680);
+            var dim300x250x1680mm = context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1680);
+            var dim600x250x1530mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1530);
+            var dim300x250x1530mm =context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1530);
+            var dim600x250x1230mm =context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1230);
+            var dim300x250x1230mm =context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1230);
+            var dim600x250x1080mm =context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 1080);
+            var dim300x250x1080mm =context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 1080);
+            var dim600x250x930mm = context.Dimensions.FirstOrDefault(x => x.Width == 600 && x.Height == 930);
+            var dim300x250x930mm = context.Dimensions.FirstOrDefault(x => x.Width == 300 && x.Height == 930);
 
             var oneInputsNumber = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             // As in CreatePr250, First throws if "Wire" is absent rather than returning null.
@@ -338,7 +336,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-1-630-УХЛ4",
                 Input = wire630AMainInput,
                 ActiRailNumber = 6,
-                CableBayDimension = dim1200x250X300mm,
+                CableBayDimension = dim300x250x1830mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -349,7 +347,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-2-630-УХЛ4",
                 Input = wire630AMainInput,
                 ActiRailNumber = 5,
-                CableBayDimension = dim1500x250X300mm,
+                CableBayDimension = dim300x250x1680mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -360,7 +358,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-3-630-УХЛ4",
                 Input = wire630AMainInput,
                 ActiRailNumber = 4,
-                CableBayDimension = dim1600x250X300mm,
+                CableBayDimension = dim300x250x1530mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -371,7 +369,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-4-630-УХЛ4",
                 Input = wire630AMainInput,
                 ActiRailNumber = 3,
-                CableBayDimension = dim1900x250X300mm,
+                CableBayDimension = dim300x250x1230mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -382,7 +380,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-5-630-УХЛ4",
                 Input = wire630AMainInput,
                 ActiRailNumber = 2,
-                CableBayDimension = dim2000x250X300mm,
+                CableBayDimension = dim300x250x1080mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -393,7 +391,7 @@ namespace NkuSelector.Context.Initializer
                 Label = "ШЭ-ПР-6-630-УХЛ4",
                 Input = wire630AMainInput,
                 ActiRailNumber = 1,
-                CableBayDimension = dim2100x250X300mm,
+                CableBayDimension = dim300x250x930mm,
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -406,62 +404,62 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre1,
-                    Dimension = dim1200x250X00mm
+                    Dimension = dim600x250x1830mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre1,
-                    Dimension = dim1200x250X300mm
+                    Dimension = dim300x250x1830mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre2,
-                    Dimension =dim1500x250X00mm
+                    Dimension =dim600x250x1680mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre2,
-                    Dimension =dim1500x250X300mm
+                    Dimension =dim300x250x1680mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre3,
-                    Dimension = dim16000x250X00mm
+                    Dimension = dim600x250x1530mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre3,
-                    Dimension = dim1600x250X300mm
+                    Dimension = dim300x250x1530mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre4,
-                    Dimension =dim1900x250X00mm
+                    Dimension =dim600x250x1230mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre4,
-                    Dimension =dim1900x250X300mm
+                    Dimension =dim300x250x1230mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre5,
-                    Dimension = dim2000x250X00mm
+                    Dimension = dim600x250x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre5,
-                    Dimension = dim2000x250X300mm
+                    Dimension = dim300x250x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre6,
-                    Dimension =dim2100x250X00mm
+                    Dimension =dim600x250x930mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Shre6,
-                    Dimension =dim2100x250X300mm
+                    Dimension =dim300x250x930mm
                 }
             };
             
@@ -475,7 +473,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 7,
-                CableBayDimension = dim1200x250X300mm
+                CableBayDimension = dim300x250x1830mm
             };
             
             var cabinetPr630Ll2 = new LineCabinet
@@ -486,7 +484,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 6,
-                CableBayDimension = dim1500x250X300mm
+                CableBayDimension = dim300x250x1680mm
             };
             
             var cabinetPr630Ll3 = new LineCabinet
@@ -497,7 +495,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 5,
-                CableBayDimension = dim1600x250X300mm
+                CableBayDimension = dim300x250x1530mm
             };
             
             var cabinetPr630Ll4 = new LineCabinet
@@ -508,7 +506,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 4,
-                CableBayDimension = dim1900x250X300mm
+                CableBayDimension = dim300x250x1230mm
             };
             
             var cabinetPr630Ll5 = new LineCabinet
@@ -519,7 +517,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 3,
-                CableBayDimension = dim2000x250X300mm
+                CableBayDimension = dim300x250x1080mm
             };
             
             var cabinetPr630Ll6 = new LineCabinet
@@ -530,7 +528,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2,
-                CableBayDimension = dim2100x250X300mm
+                CableBayDimension = dim300x250x930mm
             };
             
             // These links are paired like the inlet links, two per cabinet, for twelve rows in
@@ -540,62 +538,62 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll1,
-                    Dimension = dim1200x250X00mm
+                    Dimension = dim600x250x1830mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll1,
-                    Dimension = dim1200x250X300mm
+                    Dimension = dim300x250x1830mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll2,
-                    Dimension =dim1500x250X00mm
+                    Dimension =dim600x250x1680mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll2,
-                    Dimension =dim1500x250X300mm
+                    Dimension =dim300x250x1680mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll3,
-                    Dimension = dim16000x250X00mm
+                    Dimension = dim600x250x1530mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll3,
-                    Dimension = dim1600x250X300mm
+                    Dimension = dim300x250x1530mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll4,
-                    Dimension =dim1900x250X00mm
+                    Dimension =dim600x250x1230mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll4,
-                    Dimension =dim1900x250X300mm
+                    Dimension =dim300x250x1230mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll5,
-                    Dimension = dim2000x250X00mm
+                    Dimension = dim600x250x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll5,
-                    Dimension = dim2000x250X300mm
+                    Dimension = dim300x250x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll6,
-                    Dimension =dim2100x250X00mm
+                    Dimension =dim600x250x930mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPr630Ll6,
-                    Dimension =dim2100x250X300mm
+                    Dimension =dim300x250x930mm
                 }
             };
             
@@ -626,14 +624,14 @@ namespace NkuSelector.Context.Initializer
             context.Frames.Add(prismaPack);
             
             // All four real sizes are 550 mm wide and 186 mm deep, and the height drops in 150 mm
-            // steps: 1080, 930, 780, 630. The variable names do not match the stored sizes.
-            Dimension dim550x185X00mm = new Dimension {Width = 550, Depth = 186, Height = 1080};
-            Dimension dim550x185X300mm = new Dimension {Width = 550, Depth = 186, Height = 930};
-            Dimension dim550x185X600mm = new Dimension {Width = 550, Depth = 186, Height = 780};
-            Dimension dim550x185X900mm = new Dimension {Width = 550, Depth = 186, Height = 630};
+            // steps: 1080, 930, 780, 630.
+            Dimension dim550x186x1080mm = new Dimension {Width = 550, Depth = 186, Height = 1080};
+            Dimension dim550x186x930mm = new Dimension {Width = 550, Depth = 186, Height = 930};
+            Dimension dim550x186x780mm = new Dimension {Width = 550, Depth = 186, Height = 780};
+            Dimension dim550x186x630mm = new Dimension {Width = 550, Depth = 186, Height = 630};
             // This all-zero row serves as CableBayDimension for the 125 A line cabinets. Code that
             // reads bay sizes will see 0 for them rather than null.
-            Dimension dim550x185Xnullmm = new Dimension {Width = 0, Height = 0, Depth = 0};
+            Dimension dim0x0x0mm = new Dimension {Width = 0, Height = 0, Depth = 0};
 
             var oneInputsNumber = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             // First throws if "Wire" is missing, as in the other methods.
@@ -696,23 +694,23 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaShroA1,
-                    Dimension = dim550x185X00mm
+                    Dimension = dim550x186x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaShroA2,
-                    Dimension =dim550x185X300mm
+                    Dimension =dim550x186x930mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaShroA3,
-                    Dimension = dim550x185X600mm
+                    Dimension = dim550x186x780mm
                 }
                 ,
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaShroA4,
-                    Dimension = dim550x185X900mm
+                    Dimension = dim550x186x630mm
                 }
             };
             
@@ -726,7 +724,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 5,
-                CableBayDimension = dim550x185Xnullmm
+                CableBayDimension = dim0x0x0mm
             };
             
             var cabinetPrismaA9 = new LineCabinet
@@ -737,7 +735,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 4,
-                CableBayDimension = dim550x185Xnullmm
+                CableBayDimension = dim0x0x0mm
             };
             
             var cabinetPrismaA10 = new LineCabinet
@@ -748,7 +746,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 3,
-                CableBayDimension = dim550x185Xnullmm
+                CableBayDimension = dim0x0x0mm
             };
             
             var cabinetPrismaA11 = new LineCabinet
@@ -759,7 +757,7 @@ namespace NkuSelector.Context.Initializer
                 PanelType = endDistributionPanelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2,
-                CableBayDimension = dim550x185Xnullmm
+                CableBayDimension = dim0x0x0mm
             };
             
             // These links use the same four sizes, one per line cabinet, in the same order.
@@ -768,30 +766,30 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaA8,
-                    Dimension = dim550x185X00mm
+                    Dimension = dim550x186x1080mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaA9,
-                    Dimension =dim550x185X300mm
+                    Dimension =dim550x186x930mm
                 },
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaA10,
-                    Dimension = dim550x185X600mm
+                    Dimension = dim550x186x780mm
                 }
                 ,
                 new CabinetDimension
                 {
                     Panel = cabinetPrismaA11,
-                    Dimension = dim550x185X900mm
+                    Dimension = dim550x186x630mm
                 }
             };
             
             // The zero-size row is added along with the real sizes so that the line cabinets'
             // CableBayDimension reference is saved too.
-            context.Dimensions.AddRange(new [] {dim550x185X00mm, dim550x185X300mm, dim550x185X600mm, dim550x185X900mm,
-                dim550x185Xnullmm
+            context.Dimensions.AddRange(new [] {dim550x186x1080mm, dim550x186x930mm, dim550x186x780mm, dim550x186x630mm,
+                dim0x0x0mm
             });
             context.Inputs.Add(wire125AMainInput);
             context.InletCabinets.AddRange(new [] {cabinetPrismaShroA1, cabinetPrismaShroA2, cabinetPrismaShroA3, cabinetPrismaShroA4});
