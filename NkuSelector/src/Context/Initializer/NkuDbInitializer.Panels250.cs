@@ -20,22 +20,21 @@ namespace NkuSelector.Context.Initializer
             // that property.
             var frame = context.Frames.FirstOrDefault(x => x.Name == "Prisma Plus P");
 
-            // Every dimension lookup matches exact Width and Depth values, and it is the query,
-            // not the variable name, that decides the size. This one matches width 650 and depth
-            // 800. If no row has exactly those values, FirstOrDefault returns null, and each
-            // CabinetDimension built from this variable gets a null Dimension.
-            var dimension600x800 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
+            // Every dimension lookup matches exact Width and Depth values. If no row has exactly
+            // those values, FirstOrDefault returns null, and each CabinetDimension built from the
+            // variable gets a null Dimension.
+            var dimension650x800 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
 
-            var dimension600x400 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
-            var dimension900x400 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
-            var dimension1000x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
+            var dimension650x400 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
+            var dimension950x400 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
+            var dimension1050x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
             var dimension800x800 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
             var dimension1200x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
             var dimension800x400 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
 
-            var dimension600x600 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 600);
-            var dimension600x1000 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 1000);
-            var dimension1000x600 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 600);
+            var dimension650x600 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 600);
+            var dimension650x1000 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 1000);
+            var dimension1050x600 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 600);
             var dimension800x1000 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 1000);
             var dimension1200x600 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 600);
             var dimension800x600 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 600);
@@ -114,27 +113,27 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = shp1,
-                    Dimension = dimension600x600
+                    Dimension = dimension650x600
                 },
                 new CabinetDimension
                 {
                     Panel = shp2,
-                    Dimension = dimension600x1000
+                    Dimension = dimension650x1000
                 },
                 new CabinetDimension
                 {
                     Panel = shp2,
-                    Dimension = dimension1000x600
+                    Dimension = dimension1050x600
                 },
                 new CabinetDimension
                 {
                     Panel = shp4,
-                    Dimension = dimension600x1000
+                    Dimension = dimension650x1000
                 },
                 new CabinetDimension
                 {
                     Panel = shp4,
-                    Dimension = dimension600x600
+                    Dimension = dimension650x600
                 }
             };
 
@@ -907,17 +906,17 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = shp18,
-                    Dimension = dimension600x1000
+                    Dimension = dimension650x1000
                 },
                 new CabinetDimension
                 {
                     Panel = shp18,
-                    Dimension = dimension1000x600
+                    Dimension = dimension1050x600
                 },
                 new CabinetDimension
                 {
                     Panel = shp18,
-                    Dimension = dimension600x600
+                    Dimension = dimension650x600
                 },
 
                 new CabinetDimension
@@ -1001,7 +1000,7 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                        Panel = shp20,
-                    Dimension = dimension600x1000
+                    Dimension = dimension650x1000
                 },
                 new CabinetDimension
                 {
@@ -1012,13 +1011,13 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                        Panel = shp21,
-                    Dimension = dimension600x600
+                    Dimension = dimension650x600
                 },
 
                 new CabinetDimension
                 {
                        Panel = shp22,
-                    Dimension = dimension600x1000
+                    Dimension = dimension650x1000
                 },
                 new CabinetDimension
                 {
@@ -1034,7 +1033,7 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                        Panel = shp23,
-                    Dimension = dimension600x600
+                    Dimension = dimension650x600
                 }
             };
 
