@@ -77,11 +77,11 @@ namespace NkuSelector.Context.Initializer
             };
 
             // In the cabinet-output list, the outputs named for inlet N are linked to inletCabinet
-            // N+1. For example, these three go to inletCabinet2, and inletCabinet1 takes
+            // N. For example, these three go to inletCabinet2, and inletCabinet1 takes
             // mainOutput1 and mainOutput2.
-            var outputForInlet1Panel1 = new Output {CurrentValue = 250};
-            var outputForInlet1Panel2 = new Output {CurrentValue = 250};
-            var outputForInlet1Panel3 = new Output {CurrentValue = 250};
+            var outputForInlet2Panel1 = new Output {CurrentValue = 250};
+            var outputForInlet2Panel2 = new Output {CurrentValue = 250};
+            var outputForInlet2Panel3 = new Output {CurrentValue = 250};
             var inletCabinet2 = new InletCabinet
             {
                 Frame = frame,
@@ -91,11 +91,11 @@ namespace NkuSelector.Context.Initializer
                 PanelType = panelType
             };
 
-            var outputForInlet2Panel1 = new Output {CurrentValue = 250};
-            var outputForInlet2Panel2 = new Output {CurrentValue = 250};
-            var outputForInlet2Panel3 = new Output {CurrentValue = 250};
-            var outputForInlet2Panel4 = new Output {CurrentValue = 250};
-            var outputForInlet2Panel5 = new Output {CurrentValue = 250};
+            var outputForInlet3Panel1 = new Output {CurrentValue = 250};
+            var outputForInlet3Panel2 = new Output {CurrentValue = 250};
+            var outputForInlet3Panel3 = new Output {CurrentValue = 250};
+            var outputForInlet3Panel4 = new Output {CurrentValue = 250};
+            var outputForInlet3Panel5 = new Output {CurrentValue = 250};
             var inletCabinet3 = new InletCabinet
             {
                 Frame = frame,
@@ -105,11 +105,11 @@ namespace NkuSelector.Context.Initializer
                 PanelType = panelType
             };
 
-            var outputForInlet3Panel1 = new Output {CurrentValue = 630};
-            var outputForInlet3Panel2 = new Output {CurrentValue = 250};
-            var outputForInlet3Panel3 = new Output {CurrentValue = 250};
-            var outputForInlet3Panel4 = new Output {CurrentValue = 250};
-            var outputForInlet3Panel5 = new Output {CurrentValue = 250};
+            var outputForInlet4Panel1 = new Output {CurrentValue = 630};
+            var outputForInlet4Panel2 = new Output {CurrentValue = 250};
+            var outputForInlet4Panel3 = new Output {CurrentValue = 250};
+            var outputForInlet4Panel4 = new Output {CurrentValue = 250};
+            var outputForInlet4Panel5 = new Output {CurrentValue = 250};
             var inletCabinet4 = new InletCabinet
             {
                 Frame = frame,
@@ -119,11 +119,11 @@ namespace NkuSelector.Context.Initializer
                 PanelType = panelType
             };
 
-            var outputForInlet4Panel1 = new Output {CurrentValue = 630};
-            var outputForInlet4Panel2 = new Output {CurrentValue = 630};
-            var outputForInlet4Panel3 = new Output {CurrentValue = 250};
-            var outputForInlet4Panel4 = new Output {CurrentValue = 250};
-            var outputForInlet4Panel5 = new Output {CurrentValue = 250};
+            var outputForInlet5Panel1 = new Output {CurrentValue = 630};
+            var outputForInlet5Panel2 = new Output {CurrentValue = 630};
+            var outputForInlet5Panel3 = new Output {CurrentValue = 250};
+            var outputForInlet5Panel4 = new Output {CurrentValue = 250};
+            var outputForInlet5Panel5 = new Output {CurrentValue = 250};
             var inletCabinet5 = new InletCabinet
             {
                 Frame = frame,
@@ -133,10 +133,10 @@ namespace NkuSelector.Context.Initializer
                 PanelType = panelType
             };
 
-            var outputForInlet5Panel1 = new Output {CurrentValue = 630};
-            var outputForInlet5Panel2 = new Output {CurrentValue = 630};
-            var outputForInlet5Panel3 = new Output {CurrentValue = 630};
-            var outputForInlet5Panel4 = new Output {CurrentValue = 250};
+            var outputForInlet6Panel1 = new Output {CurrentValue = 630};
+            var outputForInlet6Panel2 = new Output {CurrentValue = 630};
+            var outputForInlet6Panel3 = new Output {CurrentValue = 630};
+            var outputForInlet6Panel4 = new Output {CurrentValue = 250};
             var inletCabinet6 = new InletCabinet
             {
                 Frame = frame,
@@ -146,9 +146,9 @@ namespace NkuSelector.Context.Initializer
                 PanelType = panelType
             };
 
-            var outputForInlet6Panel1 = new Output {CurrentValue = 630};
-            var outputForInlet6Panel2 = new Output {CurrentValue = 250};
-            var outputForInlet6Panel3 = new Output {CurrentValue = 250};
+            var outputForInlet7Panel1 = new Output {CurrentValue = 630};
+            var outputForInlet7Panel2 = new Output {CurrentValue = 250};
+            var outputForInlet7Panel3 = new Output {CurrentValue = 250};
             var inletCabinet7 = new InletCabinet
             {
                 Frame = frame,
@@ -159,8 +159,8 @@ namespace NkuSelector.Context.Initializer
                 PanelType = panelType
             };
 
-            var outputForInlet7Panel1 = new Output {CurrentValue = 250};
-            var outputForInlet7Panel2 = new Output {CurrentValue = 250};
+            var outputForInlet8Panel1 = new Output {CurrentValue = 250};
+            var outputForInlet8Panel2 = new Output {CurrentValue = 250};
             var inletCabinet8 = new InletCabinet
             {
                 Frame = frame,
@@ -179,39 +179,39 @@ namespace NkuSelector.Context.Initializer
                 new CabinetOutput{Panel = inletCabinet1, Output = mainOutput1},
                 new CabinetOutput{Panel = inletCabinet1, Output = mainOutput2},
 
-                new CabinetOutput{Panel = inletCabinet2, Output = outputForInlet1Panel1},
-                new CabinetOutput{Panel = inletCabinet2, Output = outputForInlet1Panel2},
-                new CabinetOutput{Panel = inletCabinet2, Output = outputForInlet1Panel3},
+                new CabinetOutput{Panel = inletCabinet2, Output = outputForInlet2Panel1},
+                new CabinetOutput{Panel = inletCabinet2, Output = outputForInlet2Panel2},
+                new CabinetOutput{Panel = inletCabinet2, Output = outputForInlet2Panel3},
 
-                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet2Panel1},
-                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet2Panel2},
-                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet2Panel3},
-                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet2Panel4},
-                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet2Panel5},
+                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet3Panel1},
+                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet3Panel2},
+                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet3Panel3},
+                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet3Panel4},
+                new CabinetOutput{Panel = inletCabinet3, Output = outputForInlet3Panel5},
 
-                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet3Panel1},
-                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet3Panel2},
-                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet3Panel3},
-                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet3Panel4},
-                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet3Panel5},
+                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet4Panel1},
+                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet4Panel2},
+                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet4Panel3},
+                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet4Panel4},
+                new CabinetOutput{Panel = inletCabinet4, Output = outputForInlet4Panel5},
 
-                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet4Panel1},
-                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet4Panel2},
-                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet4Panel3},
-                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet4Panel4},
-                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet4Panel5},
+                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet5Panel1},
+                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet5Panel2},
+                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet5Panel3},
+                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet5Panel4},
+                new CabinetOutput{Panel = inletCabinet5, Output = outputForInlet5Panel5},
 
-                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet5Panel1},
-                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet5Panel2},
-                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet5Panel3},
-                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet5Panel4},
+                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet6Panel1},
+                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet6Panel2},
+                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet6Panel3},
+                new CabinetOutput{Panel = inletCabinet6, Output = outputForInlet6Panel4},
 
-                new CabinetOutput{Panel = inletCabinet7, Output = outputForInlet6Panel1},
-                new CabinetOutput{Panel = inletCabinet7, Output = outputForInlet6Panel2},
-                new CabinetOutput{Panel = inletCabinet7, Output = outputForInlet6Panel3},
+                new CabinetOutput{Panel = inletCabinet7, Output = outputForInlet7Panel1},
+                new CabinetOutput{Panel = inletCabinet7, Output = outputForInlet7Panel2},
+                new CabinetOutput{Panel = inletCabinet7, Output = outputForInlet7Panel3},
 
-                new CabinetOutput{Panel = inletCabinet8, Output = outputForInlet7Panel1},
-                new CabinetOutput{Panel = inletCabinet8, Output = outputForInlet7Panel2}
+                new CabinetOutput{Panel = inletCabinet8, Output = outputForInlet8Panel1},
+                new CabinetOutput{Panel = inletCabinet8, Output = outputForInlet8Panel2}
             };
 
             // Every inlet cabinet gets exactly two size links, the panel and the portrait board.
@@ -335,8 +335,8 @@ namespace NkuSelector.Context.Initializer
                 SectionsRelation = neighborRelation
             };
 
-            var outputForSection1Panel1 = new Output {CurrentValue = 250};
-            var outputForSection1Panel2 = new Output {CurrentValue = 250};
+            var outputForSection2Panel1 = new Output {CurrentValue = 250};
+            var outputForSection2Panel2 = new Output {CurrentValue = 250};
             // Of the sectional cabinets, only 1 and 2 get output links. Cabinets 3 and 4 are
             // stored with sizes only.
             var sectionalCabinet2 = new SectionalCabinet
@@ -359,8 +359,8 @@ namespace NkuSelector.Context.Initializer
                 new CabinetOutput{Panel = sectionalCabinet1, Output = mainOutput3},
                 new CabinetOutput{Panel = sectionalCabinet1, Output = mainOutput4},
 
-                new CabinetOutput {Panel = sectionalCabinet2, Output = outputForSection1Panel1},
-                new CabinetOutput {Panel = sectionalCabinet2, Output = outputForSection1Panel2}
+                new CabinetOutput {Panel = sectionalCabinet2, Output = outputForSection2Panel1},
+                new CabinetOutput {Panel = sectionalCabinet2, Output = outputForSection2Panel2}
             };
 
             // Each sectional cabinet gets three size links. Cabinet 3 uses the 800-wide main
@@ -449,16 +449,16 @@ namespace NkuSelector.Context.Initializer
             // when a CabinetOutput link refers to it.
             context.Outputs.AddRange(new[]
             {
-                mainOutput1, mainOutput2, outputForInlet1Panel1, outputForInlet1Panel2, outputForInlet1Panel3,
-                outputForInlet2Panel1, outputForInlet2Panel2, outputForInlet2Panel3, outputForInlet2Panel4,
-                outputForInlet2Panel5,
+                mainOutput1, mainOutput2, outputForInlet2Panel1, outputForInlet2Panel2, outputForInlet2Panel3,
                 outputForInlet3Panel1, outputForInlet3Panel2, outputForInlet3Panel3, outputForInlet3Panel4,
                 outputForInlet3Panel5,
                 outputForInlet4Panel1, outputForInlet4Panel2, outputForInlet4Panel3, outputForInlet4Panel4,
                 outputForInlet4Panel5,
                 outputForInlet5Panel1, outputForInlet5Panel2, outputForInlet5Panel3, outputForInlet5Panel4,
-                outputForInlet6Panel1, outputForInlet6Panel2, outputForInlet6Panel3,
-                outputForInlet7Panel1, outputForInlet7Panel2,
+                outputForInlet5Panel5,
+                outputForInlet6Panel1, outputForInlet6Panel2, outputForInlet6Panel3, outputForInlet6Panel4,
+                outputForInlet7Panel1, outputForInlet7Panel2, outputForInlet7Panel3,
+                outputForInlet8Panel1, outputForInlet8Panel2,
                 outputForLine1Panel1, outputForLine1Panel2, outputForLine1Panel3, outputForLine1Panel4,
                 outputForLine1Panel5, outputForLine1Panel6, outputForLine1Panel7,
                 outputForLine2Panel1, outputForLine2Panel2, outputForLine2Panel3, outputForLine2Panel4,
@@ -467,7 +467,7 @@ namespace NkuSelector.Context.Initializer
                 outputForLine3Panel1Rail2, outputForLine3Panel2Rail2,
                 outputForLine4Panel1Rail1, outputForLine4Panel2Rail1, outputForLine4Panel3Rail1,
                 outputForLine4Panel4Rail1, outputForLine4Panel5Rail1,
-                mainOutput3, mainOutput4, outputForSection1Panel1, outputForSection1Panel2
+                mainOutput3, mainOutput4, outputForSection2Panel1, outputForSection2Panel2
             });
             // Cabinets go in before their link lists. Entity Framework orders the inserts by key
             // dependencies, so this order is for readability and does not control the actual
