@@ -228,55 +228,16 @@ namespace NkuSelector.Context.Initializer
                 ModulesAmountPerRail = 24
             };
 
-            // The number in these variable names is not the cabinet the output is linked to. The
-            // CabinetOutput list below attaches the outputs named with 4 to section5, those named
-            // with 5 to section6, and so on. The link list is what is stored.
-            Output output1_4_630 = new Output()
-            {
-                CurrentValue = 630,
-            };
-            Output output2_4_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-            Output output3_4_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-            Output output4_4_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-            Output output5_4_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-            Output output6_4_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-
-            // Each output group sums to the feeder total of the cabinet it is linked to. For
-            // example, 630 + 5 × 250 = 1880 A, which is under the 2000 A rating.
-            context.Outputs.AddRange(new[] { output1_4_630, output2_4_250 , output3_4_250, output4_4_250 , output5_4_250, output6_4_250 });
-
-            LineCabinet section5 = new LineCabinet()
-            {
-                Frame = prisma,
-                Label = "ШЭ-ЛП-5-20-У3",
-                Current = current2000,
-                PanelType = mainPanelType,
-                ModulesAmountPerRail = 24
-            };
-
-
+            // The number in these variable names is the cabinet the output is linked to. The
+            // CabinetOutput list below attaches the outputs named with 5 to section5, those named
+            // with 6 to section6, and so on. The link list is what is stored.
             Output output1_5_630 = new Output()
             {
                 CurrentValue = 630,
             };
-            Output output2_5_630 = new Output()
+            Output output2_5_250 = new Output()
             {
-                CurrentValue = 630,
+                CurrentValue = 250,
             };
             Output output3_5_250 = new Output()
             {
@@ -295,17 +256,19 @@ namespace NkuSelector.Context.Initializer
                 CurrentValue = 250,
             };
 
-            context.Outputs.AddRange(new[] { output1_5_630, output2_5_630, output3_5_250, output4_5_250, output5_5_250, output6_5_250 });
+            // Each output group sums to the feeder total of the cabinet it is linked to. For
+            // example, 630 + 5 × 250 = 1880 A, which is under the 2000 A rating.
+            context.Outputs.AddRange(new[] { output1_5_630, output2_5_250 , output3_5_250, output4_5_250 , output5_5_250, output6_5_250 });
 
-
-            LineCabinet section6 = new LineCabinet()
+            LineCabinet section5 = new LineCabinet()
             {
                 Frame = prisma,
-                Label = "ШЭ-ЛП-6-20-У3",
+                Label = "ШЭ-ЛП-5-20-У3",
                 Current = current2000,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
+
 
             Output output1_6_630 = new Output()
             {
@@ -315,9 +278,9 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 630,
             };
-            Output output3_6_630 = new Output()
+            Output output3_6_250 = new Output()
             {
-                CurrentValue = 630,
+                CurrentValue = 250,
             };
             Output output4_6_250 = new Output()
             {
@@ -327,16 +290,18 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 250,
             };
+            Output output6_6_250 = new Output()
+            {
+                CurrentValue = 250,
+            };
 
-            // 3 × 630 + 2 × 250 = 2390 A of outgoing ratings on a 2000 A cabinet. The seed stores
-            // the ratings as given, without checking them against the cabinet current.
-            context.Outputs.AddRange(new[] { output1_6_630, output2_6_630, output3_6_630, output4_6_250, output5_6_250 });
+            context.Outputs.AddRange(new[] { output1_6_630, output2_6_630, output3_6_250, output4_6_250, output5_6_250, output6_6_250 });
 
 
-            LineCabinet section7 = new LineCabinet()
+            LineCabinet section6 = new LineCabinet()
             {
                 Frame = prisma,
-                Label = "ШЭ-ЛП-7-20-У3",
+                Label = "ШЭ-ЛП-6-20-У3",
                 Current = current2000,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
@@ -354,22 +319,24 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 630,
             };
-            Output output4_7_630 = new Output()
+            Output output4_7_250 = new Output()
             {
-                CurrentValue = 630,
+                CurrentValue = 250,
             };
             Output output5_7_250 = new Output()
             {
                 CurrentValue = 250,
             };
 
-            context.Outputs.AddRange(new[] { output1_7_630, output2_7_630, output3_7_630, output4_7_630, output5_7_250 });
+            // 3 × 630 + 2 × 250 = 2390 A of outgoing ratings on a 2000 A cabinet. The seed stores
+            // the ratings as given, without checking them against the cabinet current.
+            context.Outputs.AddRange(new[] { output1_7_630, output2_7_630, output3_7_630, output4_7_250, output5_7_250 });
 
-           
-            LineCabinet section8 = new LineCabinet()
+
+            LineCabinet section7 = new LineCabinet()
             {
                 Frame = prisma,
-                Label = "ШЭ-ЛП-8-20-У3",
+                Label = "ШЭ-ЛП-7-20-У3",
                 Current = current2000,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
@@ -391,12 +358,45 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 630,
             };
-            Output output5_8_630 = new Output()
+            Output output5_8_250 = new Output()
+            {
+                CurrentValue = 250,
+            };
+
+            context.Outputs.AddRange(new[] { output1_8_630, output2_8_630, output3_8_630, output4_8_630, output5_8_250 });
+
+           
+            LineCabinet section8 = new LineCabinet()
+            {
+                Frame = prisma,
+                Label = "ШЭ-ЛП-8-20-У3",
+                Current = current2000,
+                PanelType = mainPanelType,
+                ModulesAmountPerRail = 24
+            };
+
+            Output output1_9_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
+            Output output2_9_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
+            Output output3_9_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
+            Output output4_9_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
+            Output output5_9_630 = new Output()
             {
                 CurrentValue = 630,
             };
 
-            context.Outputs.AddRange(new[] { output1_8_630, output2_8_630, output3_8_630, output4_8_630, output5_8_630 });
+            context.Outputs.AddRange(new[] { output1_9_630, output2_9_630, output3_9_630, output4_9_630, output5_9_630 });
 
 
             LineCabinet section9 = new LineCabinet()
@@ -408,45 +408,9 @@ namespace NkuSelector.Context.Initializer
                 ModulesAmountPerRail = 24
             };
 
-            Output output1_9_250 = new Output()
+            Output output1_10_250 = new Output()
             {
                 CurrentValue = 250,
-            };
-            Output output2_9_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-            Output output3_9_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-            Output output4_9_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-            Output output5_9_250 = new Output()
-            {
-                CurrentValue = 250,
-            };
-
-            context.Outputs.AddRange(new[] { output1_9_250, output2_9_250, output3_9_250, output4_9_250, output5_9_250 });
-
-
-            // From here on, cabinets set ActiRailNumber. Cabinets that leave it out keep the
-            // property's default value.
-            LineCabinet section10 = new LineCabinet()
-            {
-                Frame = prisma,
-                Label = "ШЭ-ЛП-10-20-У3",
-                Current = current2000,
-                PanelType = mainPanelType,
-                ModulesAmountPerRail = 24,
-                ActiRailNumber = 2
-            };
-
-            Output output1_10_630 = new Output()
-            {
-                CurrentValue = 630,
             };
             Output output2_10_250 = new Output()
             {
@@ -465,13 +429,15 @@ namespace NkuSelector.Context.Initializer
                 CurrentValue = 250,
             };
 
-            context.Outputs.AddRange(new[] { output1_10_630, output2_10_250, output3_10_250, output4_10_250, output5_10_250 });
+            context.Outputs.AddRange(new[] { output1_10_250, output2_10_250, output3_10_250, output4_10_250, output5_10_250 });
 
 
-            LineCabinet section11 = new LineCabinet()
+            // From here on, cabinets set ActiRailNumber. Cabinets that leave it out keep the
+            // property's default value.
+            LineCabinet section10 = new LineCabinet()
             {
                 Frame = prisma,
-                Label = "ШЭ-ЛП-11-20-У3",
+                Label = "ШЭ-ЛП-10-20-У3",
                 Current = current2000,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24,
@@ -482,9 +448,9 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 630,
             };
-            Output output2_11_630 = new Output()
+            Output output2_11_250 = new Output()
             {
-                CurrentValue = 630,
+                CurrentValue = 250,
             };
             Output output3_11_250 = new Output()
             {
@@ -499,13 +465,13 @@ namespace NkuSelector.Context.Initializer
                 CurrentValue = 250,
             };
 
-            context.Outputs.AddRange(new[] { output1_11_630, output2_11_630, output3_11_250, output4_11_250, output5_11_250 });
+            context.Outputs.AddRange(new[] { output1_11_630, output2_11_250, output3_11_250, output4_11_250, output5_11_250 });
 
 
-            LineCabinet section12 = new LineCabinet()
+            LineCabinet section11 = new LineCabinet()
             {
                 Frame = prisma,
-                Label = "ШЭ-ЛП-12-20-У3",
+                Label = "ШЭ-ЛП-11-20-У3",
                 Current = current2000,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24,
@@ -520,22 +486,26 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 630,
             };
-            Output output3_12_630 = new Output()
+            Output output3_12_250 = new Output()
             {
-                CurrentValue = 630,
+                CurrentValue = 250,
             };
             Output output4_12_250 = new Output()
             {
                 CurrentValue = 250,
             };
+            Output output5_12_250 = new Output()
+            {
+                CurrentValue = 250,
+            };
 
-            context.Outputs.AddRange(new[] { output1_12_630, output2_12_630, output3_12_630, output4_12_250 });
+            context.Outputs.AddRange(new[] { output1_12_630, output2_12_630, output3_12_250, output4_12_250, output5_12_250 });
 
 
-            LineCabinet section13 = new LineCabinet()
+            LineCabinet section12 = new LineCabinet()
             {
                 Frame = prisma,
-                Label = "ШЭ-ЛП-13-20-У3",
+                Label = "ШЭ-ЛП-12-20-У3",
                 Current = current2000,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24,
@@ -554,18 +524,18 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 630,
             };
-            Output output4_13_630 = new Output()
+            Output output4_13_250 = new Output()
             {
-                CurrentValue = 630,
+                CurrentValue = 250,
             };
 
-            context.Outputs.AddRange(new[] { output1_13_630, output2_13_630, output3_13_630, output4_13_630 });
+            context.Outputs.AddRange(new[] { output1_13_630, output2_13_630, output3_13_630, output4_13_250 });
 
 
-            LineCabinet section14 = new LineCabinet()
+            LineCabinet section13 = new LineCabinet()
             {
                 Frame = prisma,
-                Label = "ШЭ-ЛП-14-20-У3",
+                Label = "ШЭ-ЛП-13-20-У3",
                 Current = current2000,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24,
@@ -584,12 +554,42 @@ namespace NkuSelector.Context.Initializer
             {
                 CurrentValue = 630,
             };
+            Output output4_14_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
 
-            context.Outputs.AddRange(new[] { output1_14_630, output2_14_630, output3_14_630 });
+            context.Outputs.AddRange(new[] { output1_14_630, output2_14_630, output3_14_630, output4_14_630 });
+
+
+            LineCabinet section14 = new LineCabinet()
+            {
+                Frame = prisma,
+                Label = "ШЭ-ЛП-14-20-У3",
+                Current = current2000,
+                PanelType = mainPanelType,
+                ModulesAmountPerRail = 24,
+                ActiRailNumber = 2
+            };
+
+            Output output1_15_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
+            Output output2_15_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
+            Output output3_15_630 = new Output()
+            {
+                CurrentValue = 630,
+            };
+
+            context.Outputs.AddRange(new[] { output1_15_630, output2_15_630, output3_15_630 });
 
 
             // section15 gets ActiRailNumber 3 but no outputs of its own in this block. It is
-            // linked below to the three 630 A outputs named with 14.
+            // linked below to the three 630 A outputs named with 15.
             LineCabinet section15 = new LineCabinet()
             {
                 Frame = prisma,
@@ -611,13 +611,13 @@ namespace NkuSelector.Context.Initializer
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 6
             };
-            // Despite its name, this 1600 A output is linked to section17 below.
-            Output output1_16_1600 = new Output()
+            // This 1600 A output is linked to section17 below.
+            Output output1_17_1600 = new Output()
             {
                 CurrentValue = 1600,
             };
 
-            context.Outputs.AddRange(new[] { output1_16_1600 });
+            context.Outputs.AddRange(new[] { output1_17_1600 });
 
 
             LineCabinet section17 = new LineCabinet()
@@ -629,18 +629,18 @@ namespace NkuSelector.Context.Initializer
                 ModulesAmountPerRail = 24
             };
 
-            // These two 1600 A outputs are linked to section18 below. section17, to which the name
-            // points, gets only the single 1600 A output above.
-            Output output1_17_1600 = new Output()
+            // These two 1600 A outputs are linked to section18 below. section17 gets only the
+            // single 1600 A output above.
+            Output output1_18_1600 = new Output()
             {
                 CurrentValue = 1600,
             };
-            Output output2_17_1600 = new Output()
+            Output output2_18_1600 = new Output()
             {
                 CurrentValue = 1600,
             };
 
-            context.Outputs.AddRange(new[] { output1_17_1600, output2_17_1600 });
+            context.Outputs.AddRange(new[] { output1_18_1600, output2_18_1600 });
 
 
             LineCabinet section18 = new LineCabinet()
@@ -691,283 +691,283 @@ namespace NkuSelector.Context.Initializer
                 new CabinetOutput
                 {
                     Panel = section5,
-                    Output = output1_4_630
-                },
-                new CabinetOutput
-                {
-                    Panel = section5,
-                    Output = output2_4_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section5,
-                    Output = output3_4_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section5,
-                    Output = output4_4_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section5,
-                    Output = output5_4_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section5,
-                    Output = output6_4_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section6,
                     Output = output1_5_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section6,
-                    Output = output2_5_630
+                    Panel = section5,
+                    Output = output2_5_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section6,
+                    Panel = section5,
                     Output = output3_5_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section6,
+                    Panel = section5,
                     Output = output4_5_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section6,
+                    Panel = section5,
                     Output = output5_5_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section6,
+                    Panel = section5,
                     Output = output6_5_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section7,
+                    Panel = section6,
                     Output = output1_6_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section7,
+                    Panel = section6,
                     Output = output2_6_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section7,
-                    Output = output3_6_630
+                    Panel = section6,
+                    Output = output3_6_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section7,
+                    Panel = section6,
                     Output = output4_6_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section7,
+                    Panel = section6,
                     Output = output5_6_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section8,
+                    Panel = section6,
+                    Output = output6_6_250
+                },
+                new CabinetOutput
+                {
+                    Panel = section7,
                     Output = output1_7_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section8,
+                    Panel = section7,
                     Output = output2_7_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section8,
+                    Panel = section7,
                     Output = output3_7_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section8,
-                    Output = output4_7_630
+                    Panel = section7,
+                    Output = output4_7_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section8,
+                    Panel = section7,
                     Output = output5_7_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section9,
+                    Panel = section8,
                     Output = output1_8_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section9,
+                    Panel = section8,
                     Output = output2_8_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section9,
+                    Panel = section8,
                     Output = output3_8_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section9,
+                    Panel = section8,
                     Output = output4_8_630
                 },
                 new CabinetOutput
                 {
+                    Panel = section8,
+                    Output = output5_8_250
+                },
+                new CabinetOutput
+                {
                     Panel = section9,
-                    Output = output5_8_630
+                    Output = output1_9_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section9,
+                    Output = output2_9_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section9,
+                    Output = output3_9_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section9,
+                    Output = output4_9_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section9,
+                    Output = output5_9_630
                 },
                 new CabinetOutput
                 {
                     Panel = section10,
-                    Output = output1_9_250
+                    Output = output1_10_250
                 },
                 new CabinetOutput
                 {
                     Panel = section10,
-                    Output = output2_9_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section10,
-                    Output = output3_9_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section10,
-                    Output = output4_9_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section10,
-                    Output = output5_9_250
-                },
-                new CabinetOutput
-                {
-                    Panel = section11,
-                    Output = output1_10_630
-                },
-                new CabinetOutput
-                {
-                    Panel = section11,
                     Output = output2_10_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section11,
+                    Panel = section10,
                     Output = output3_10_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section11,
+                    Panel = section10,
                     Output = output4_10_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section11,
+                    Panel = section10,
                     Output = output5_10_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section12,
+                    Panel = section11,
                     Output = output1_11_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section12,
-                    Output = output2_11_630
+                    Panel = section11,
+                    Output = output2_11_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section12,
+                    Panel = section11,
                     Output = output3_11_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section12,
+                    Panel = section11,
                     Output = output4_11_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section12,
+                    Panel = section11,
                     Output = output5_11_250
                 },
                 new CabinetOutput
                 {
-                    Panel = section13,
+                    Panel = section12,
                     Output = output1_12_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section13,
+                    Panel = section12,
                     Output = output2_12_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section13,
-                    Output = output3_12_630
+                    Panel = section12,
+                    Output = output3_12_250
+                },
+                new CabinetOutput
+                {
+                    Panel = section12,
+                    Output = output4_12_250
+                },
+                new CabinetOutput
+                {
+                    Panel = section12,
+                    Output = output5_12_250
                 },
                 new CabinetOutput
                 {
                     Panel = section13,
-                    Output = output4_12_250
+                    Output = output1_13_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section13,
+                    Output = output2_13_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section13,
+                    Output = output3_13_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section13,
+                    Output = output4_13_250
                 },
 
                 new CabinetOutput
                 {
                     Panel = section14,
-                    Output = output1_13_630
-                },
-                new CabinetOutput
-                {
-                    Panel = section14,
-                    Output = output2_13_630
-                },
-                new CabinetOutput
-                {
-                    Panel = section14,
-                    Output = output3_13_630
-                },
-                new CabinetOutput
-                {
-                    Panel = section14,
-                    Output = output4_13_630
-                },
-                new CabinetOutput
-                {
-                    Panel = section15,
                     Output = output1_14_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section15,
+                    Panel = section14,
                     Output = output2_14_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section15,
+                    Panel = section14,
                     Output = output3_14_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section17,
-                    Output = output1_16_1600
+                    Panel = section14,
+                    Output = output4_14_630
                 },
                 new CabinetOutput
                 {
-                    Panel = section18,
+                    Panel = section15,
+                    Output = output1_15_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section15,
+                    Output = output2_15_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section15,
+                    Output = output3_15_630
+                },
+                new CabinetOutput
+                {
+                    Panel = section17,
                     Output = output1_17_1600
                 },
                 new CabinetOutput
                 {
                     Panel = section18,
-                    Output = output2_17_1600
+                    Output = output1_18_1600
+                },
+                new CabinetOutput
+                {
+                    Panel = section18,
+                    Output = output2_18_1600
                 },
             };
 
