@@ -203,10 +203,10 @@ namespace NkuSelector.Context.Initializer
 
             
 
-            // Despite its name, this list holds the feeder links for all inlet cabinets that have
+            // This list holds the feeder links for all inlet cabinets that have
             // feeders, 14 links in total: 1+1+1+1+2+2+3+3. Each link pairs a cabinet with one of
             // the Output instances built for it above.
-            var inletCabinet80011Outputs = new List<Model.CabinetOutput>
+            var inletCabinetOutputs = new List<Model.CabinetOutput>
             {
                  new Model.CabinetOutput { Panel = inletCabinet12502, Output = output1250i },
                  new Model.CabinetOutput { Panel = inletCabinet16002, Output = output1250i2 },
@@ -231,11 +231,11 @@ namespace NkuSelector.Context.Initializer
 
 
 
-            // Despite its name, this list holds the allowed sizes for all eleven inlet cabinets.
+            // This list holds the allowed sizes for all eleven inlet cabinets.
             // Most of them get the same three sizes: 650x800, 950x400 and 1050x400. Cabinet 9 is
             // allowed only 650x400, cabinet 11 gets 650x800 and 650x400, and cabinet 10 follows
             // the common three-size pattern.
-            var inletCabinet80011Dimension = new List<Model.CabinetDimension>
+            var inletCabinetDimensions = new List<Model.CabinetDimension>
             {
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension650_800 },
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension950_400 },
@@ -519,10 +519,10 @@ namespace NkuSelector.Context.Initializer
 
             
             
-            // Despite its name, this list links feeders for every line-feeder cabinet except 24,
+            // This list links feeders for every line-feeder cabinet except 24,
             // 66 links in total. Each Output instance appears exactly once, so no feeder row is
             // shared between cabinets.
-            var lineCabinet25026Outputs = new List<Model.CabinetOutput>
+            var lineCabinetOutputs = new List<Model.CabinetOutput>
             {
                 new Model.CabinetOutput { Panel = lineCabinet25012, Output = output2509 },
                 new Model.CabinetOutput { Panel = lineCabinet25012, Output = output25010 },
@@ -605,7 +605,7 @@ namespace NkuSelector.Context.Initializer
             // Every line-feeder cabinet is allowed 800x800 and 1200x400. Cabinet 25 is the
             // exception: it gets 650x800, 1050x400 and 650x400. Cabinet 26 additionally gets
             // 800x400.
-            var lineCabinet25026Dimensions = new List<Model.CabinetDimension>
+            var lineCabinetDimensions = new List<Model.CabinetDimension>
             {
                  new Model.CabinetDimension { Panel = lineCabinet25012, Dimension = frameDimension800_800 },
                  new Model.CabinetDimension { Panel = lineCabinet25012, Dimension = frameDimension1200_400 },
@@ -711,10 +711,10 @@ namespace NkuSelector.Context.Initializer
             };
 
 
-            // Despite its name, this list covers all four sectional cabinets. Cabinet 28 is
+            // This list covers all four sectional cabinets. Cabinet 28 is
             // allowed only 650x400. The others get 650x800 and 800x400. No CabinetOutput list is
             // built for sectional cabinets, so they are saved without feeders.
-            var sectionalCabinet2601030Dimensions = new List<Model.CabinetDimension>
+            var sectionalCabinetDimensions = new List<Model.CabinetDimension>
             {
                  new Model.CabinetDimension { Panel = sectionalCabinet260127, Dimension = frameDimension650_800 },
                  new Model.CabinetDimension { Panel = sectionalCabinet260127, Dimension = frameDimension800_400 },
@@ -739,16 +739,16 @@ namespace NkuSelector.Context.Initializer
             context.InletCabinets.AddRange(new Model.InletCabinet[] { inletCabinet12502, inletCabinet16002, inletCabinet8003, inletCabinet8004, inletCabinet6305, inletCabinet6306, inletCabinet2507, inletCabinet2508, inletCabinet8009, inletCabinet80010, inletCabinet80011 });
             // The links refer to cabinets and outputs already tracked as Added. EF resolves their
             // foreign keys at save time from the object references, not from ids.
-            context.CabinetOutputs.AddRange(inletCabinet80011Outputs);
-            context.PanelDimensions.AddRange(inletCabinet80011Dimension);
+            context.CabinetOutputs.AddRange(inletCabinetOutputs);
+            context.PanelDimensions.AddRange(inletCabinetDimensions);
 
             // Cabinet 24 appears here and in the dimension list, but it has no feeder links.
             context.LineCabinets.AddRange(new Model.LineCabinet[] { lineCabinet25012, lineCabinet25013, lineCabinet25014, lineCabinet25015, lineCabinet25016, lineCabinet25017, lineCabinet25018, lineCabinet25019, lineCabinet25020, lineCabinet25021, lineCabinet25022, lineCabinet25023, lineCabinet25024, lineCabinet25025, lineCabinet25026  });
-            context.CabinetOutputs.AddRange(lineCabinet25026Outputs);
-            context.PanelDimensions.AddRange(lineCabinet25026Dimensions);
+            context.CabinetOutputs.AddRange(lineCabinetOutputs);
+            context.PanelDimensions.AddRange(lineCabinetDimensions);
 
             context.SectionalCabinets.AddRange(new Model.SectionalCabinet[] { sectionalCabinet260127, sectionalCabinet260128, sectionalCabinet260129, sectionalCabinet260130 });
-            context.PanelDimensions.AddRange(sectionalCabinet2601030Dimensions);
+            context.PanelDimensions.AddRange(sectionalCabinetDimensions);
             // A single SaveChanges writes everything in one call, and in Entity Framework 6 that
             // call runs in one transaction. If any row fails, for example on a required relation
             // left null by a failed lookup, none of this method's rows are stored.
