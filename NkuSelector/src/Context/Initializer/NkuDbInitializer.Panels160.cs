@@ -71,7 +71,7 @@ namespace NkuSelector.Context.Initializer
             context.Outputs.AddRange(new Model.Output[] { output1250i });
             // This inlet cabinet has one 1250 feeder, linked to it further down in the inlet
             // CabinetOutput list.
-            Model.InletCabinet inletCabinet12502 = new Model.InletCabinet()
+            Model.InletCabinet inletCabinet12501 = new Model.InletCabinet()
             {
                 Frame = frame160,
                 Label = "ШЭ-ВК-1-16-У3",
@@ -82,7 +82,7 @@ namespace NkuSelector.Context.Initializer
 
             Model.Output output1250i2 = new Model.Output { CurrentValue = 1250 };
             context.Outputs.AddRange(new Model.Output[] { output1250i2 });
-            Model.InletCabinet inletCabinet16002 = new Model.InletCabinet()
+            Model.InletCabinet inletCabinet12502 = new Model.InletCabinet()
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-2-16-У3",
@@ -208,8 +208,8 @@ namespace NkuSelector.Context.Initializer
             // the Output instances built for it above.
             var inletCabinetOutputs = new List<Model.CabinetOutput>
             {
-                 new Model.CabinetOutput { Panel = inletCabinet12502, Output = output1250i },
-                 new Model.CabinetOutput { Panel = inletCabinet16002, Output = output1250i2 },
+                 new Model.CabinetOutput { Panel = inletCabinet12501, Output = output1250i },
+                 new Model.CabinetOutput { Panel = inletCabinet12502, Output = output1250i2 },
 
                  new Model.CabinetOutput { Panel = inletCabinet8003, Output = output800i },
                  new Model.CabinetOutput { Panel = inletCabinet8004, Output = output800i2 },
@@ -237,13 +237,13 @@ namespace NkuSelector.Context.Initializer
             // the common three-size pattern.
             var inletCabinetDimensions = new List<Model.CabinetDimension>
             {
+                 new Model.CabinetDimension { Panel = inletCabinet12501, Dimension = frameDimension650_800 },
+                 new Model.CabinetDimension { Panel = inletCabinet12501, Dimension = frameDimension950_400 },
+                 new Model.CabinetDimension { Panel = inletCabinet12501, Dimension = frameDimension1050_400 },
+
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension650_800 },
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension950_400 },
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension1050_400 },
-
-                 new Model.CabinetDimension { Panel = inletCabinet16002, Dimension = frameDimension650_800 },
-                 new Model.CabinetDimension { Panel = inletCabinet16002, Dimension = frameDimension950_400 },
-                 new Model.CabinetDimension { Panel = inletCabinet16002, Dimension = frameDimension1050_400 },
 
                  new Model.CabinetDimension { Panel = inletCabinet8003, Dimension = frameDimension650_800 },
                  new Model.CabinetDimension { Panel = inletCabinet8003, Dimension = frameDimension950_400 },
@@ -736,7 +736,7 @@ namespace NkuSelector.Context.Initializer
             // This array must list every inlet cabinet, including those without feeders. Cabinets
             // 9, 10 and 11 appear in the dimension list, so they are still attached through it,
             // but this array states the full set in one place.
-            context.InletCabinets.AddRange(new Model.InletCabinet[] { inletCabinet12502, inletCabinet16002, inletCabinet8003, inletCabinet8004, inletCabinet6305, inletCabinet6306, inletCabinet2507, inletCabinet2508, inletCabinet8009, inletCabinet80010, inletCabinet80011 });
+            context.InletCabinets.AddRange(new Model.InletCabinet[] { inletCabinet12501, inletCabinet12502, inletCabinet8003, inletCabinet8004, inletCabinet6305, inletCabinet6306, inletCabinet2507, inletCabinet2508, inletCabinet8009, inletCabinet80010, inletCabinet80011 });
             // The links refer to cabinets and outputs already tracked as Added. EF resolves their
             // foreign keys at save time from the object references, not from ids.
             context.CabinetOutputs.AddRange(inletCabinetOutputs);
