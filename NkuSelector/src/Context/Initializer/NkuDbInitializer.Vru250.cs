@@ -56,7 +56,7 @@ namespace NkuSelector.Context.Initializer
             // cabinets, group 2 the single-section inlet cabinets and group 3 the line cabinets.
             // The number runs from 1 to 26 across the whole method. Keep the labels unique and in
             // sequence when adding a variant.
-            InletCabinet wireTwoAutoFailOver = new InletCabinet
+            InletCabinet wireTwoCrossSwitchers = new InletCabinet
             {
                 Frame = zallanexPrismaPlusG,
                 Label = "ШЭ-ВРУ-1-1-250-УХЛ4",
@@ -409,7 +409,7 @@ namespace NkuSelector.Context.Initializer
             // Every cabinet gets exactly one size row. All single-section inlet cabinets share the
             // 1050 x 400 size.
             List<CabinetDimension> panelDimensions = new List<CabinetDimension>();
-            panelDimensions.Add(new CabinetDimension { Panel = wireTwoAutoFailOver, Dimension = iekPrismaPlusG });
+            panelDimensions.Add(new CabinetDimension { Panel = wireTwoCrossSwitchers, Dimension = iekPrismaPlusG });
             panelDimensions.Add(new CabinetDimension { Panel = wireTwoWithSwitcher, Dimension = zallanex600Dimension });
             panelDimensions.Add(new CabinetDimension { Panel = wirePanelWithAutoFailOver, Dimension = zallanex600Dimension });
             panelDimensions.Add(new CabinetDimension { Panel = zallanexNtuBase63Automats14, Dimension = iekPrismaPlusP });
@@ -674,7 +674,7 @@ namespace NkuSelector.Context.Initializer
             // single-section ones. Each appears once in the size list above.
             context.InletCabinets.AddRange(new []
             {
-                wireTwoAutoFailOver,
+                wireTwoCrossSwitchers,
                 wireTwoWithSwitcher,
                 wirePanelWithAutoFailOver,
                 zallanexNtuBase63Automats14,
