@@ -32,7 +32,7 @@ namespace NkuSelector.Context.Initializer
             var one = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             var two = context.InputsNumbers.FirstOrDefault(x => x.Name == "Two");
             var twoSwitcher = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoWithSwitcher");
-            var twoCoss = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoCrossSwitchers");
+            var twoCross = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoCrossSwitchers");
             var twoAutoFailOver = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoWithAutoFailOver");
             var busBar = context.InputConnectionTypes.FirstOrDefault(x => x.Name == "Busbar");
             var wire = context.InputConnectionTypes.First(x => x.Name == "Wire");
@@ -45,13 +45,13 @@ namespace NkuSelector.Context.Initializer
             Input wireWithAutoFailOver = new Input { InputConnectionType = wire, InputsNumber = twoAutoFailOver, Current = current };
             Input wireTwo = new Input { InputConnectionType = wire, InputsNumber = two, Current = current };
             Input wireOne = new Input { InputConnectionType = wire, InputsNumber = one, Current = current };
-            Input wireCoss = new Input { InputConnectionType = wire, InputsNumber = twoCoss, Current = current };
+            Input wireCross = new Input { InputConnectionType = wire, InputsNumber = twoCross, Current = current };
             Input wireTwoSwitcher = new Input { InputConnectionType = wire, InputsNumber = twoSwitcher, Current = current };
             context.Inputs.Add(wireOne);
             context.Inputs.Add(wireTwo);
             context.Inputs.Add(wireTwoSwitcher);
             context.Inputs.Add(wireWithAutoFailOver);
-            context.Inputs.Add(wireCoss);
+            context.Inputs.Add(wireCross);
             // Labels follow ШЭ-ВРУ-<group>-<number>-250-УХЛ4. Group 1 holds the double-section
             // cabinets, group 2 the single-section inlet cabinets and group 3 the line cabinets.
             // The number runs from 1 to 26 across the whole method. Keep the labels unique and in
@@ -60,7 +60,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = zallanexPrismaPlusG,
                 Label = "ШЭ-ВРУ-1-1-250-УХЛ4",
-                Input = wireCoss,
+                Input = wireCross,
                 PanelType = powerDistributionPanel,
                 ModulesAmountPerRail = 24,
                 IsDoubleSections = true
