@@ -28,7 +28,7 @@ namespace NkuSelector.Context.Initializer
             Dimension iekPrismaPlusP = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
             // This dimension is matched on 800 x 400 only, with the same first-match rule as the
             // line above.
-            Dimension zallanex600Dimension = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
+            Dimension zallanex800Dimension = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
             var one = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             var two = context.InputsNumbers.FirstOrDefault(x => x.Name == "Two");
             var twoSwitcher = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoWithSwitcher");
@@ -410,8 +410,8 @@ namespace NkuSelector.Context.Initializer
             // 1050 x 400 size.
             List<CabinetDimension> panelDimensions = new List<CabinetDimension>();
             panelDimensions.Add(new CabinetDimension { Panel = wireTwoCrossSwitchers, Dimension = iekPrismaPlusG });
-            panelDimensions.Add(new CabinetDimension { Panel = wireTwoWithSwitcher, Dimension = zallanex600Dimension });
-            panelDimensions.Add(new CabinetDimension { Panel = wirePanelWithAutoFailOver, Dimension = zallanex600Dimension });
+            panelDimensions.Add(new CabinetDimension { Panel = wireTwoWithSwitcher, Dimension = zallanex800Dimension });
+            panelDimensions.Add(new CabinetDimension { Panel = wirePanelWithAutoFailOver, Dimension = zallanex800Dimension });
             panelDimensions.Add(new CabinetDimension { Panel = zallanexNtuBase63Automats14, Dimension = iekPrismaPlusP });
             panelDimensions.Add(new CabinetDimension { Panel = iekNtuBase63Automats31, Dimension = iekPrismaPlusP });
             panelDimensions.Add(new CabinetDimension { Panel = iekNtuBase63Automats12, Dimension = iekPrismaPlusP });
