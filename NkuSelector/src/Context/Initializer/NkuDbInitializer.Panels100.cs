@@ -22,13 +22,13 @@ namespace NkuSelector.Context.Initializer
             // Dimensions are matched on width and depth alone. If two rows share the same pair,
             // the first one the database returns is used. A null result here means the
             // cabinet-dimension link below has no dimension.
-            var cabinetDimension1 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
-            var cabinetDimension12 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
-            var cabinetDimension3 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
-            var cabinetDimension6 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
-            var cabinetDimension4 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
-            var cabinetDimension5 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
-            var cabinetDimension7 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
+            var cabinetDimension650x800 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
+            var cabinetDimension650x400 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
+            var cabinetDimension950x400 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
+            var cabinetDimension1050x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
+            var cabinetDimension800x800 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
+            var cabinetDimension1200x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
+            var cabinetDimension800x400 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
 
             var inputsNumberOne = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             var inputsNumberTwo = context.InputsNumbers.FirstOrDefault(x => x.Name == "Two");
@@ -192,34 +192,34 @@ namespace NkuSelector.Context.Initializer
             // allows 650x800 and 650x400.
             var cabinetDimensions1234Cells = new List<Model.CabinetDimension>
             {
-                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension6 },
+                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension1050x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension6 },
+                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension1050x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith7, Dimension = cabinetDimension12 },
+                new Model.CabinetDimension{Panel = cabinetWith7, Dimension = cabinetDimension650x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension6 },
+                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension1050x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension12 }
+                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension650x400 }
             };
 
             // These are the six 250-rated feeders for cabinetWith10.
@@ -522,38 +522,38 @@ namespace NkuSelector.Context.Initializer
             // sizes, including 650x800, 1050x400, 650x400 and 800x400.
             var cabinetDimensions56789LCells = new List<Model.CabinetDimension>
             {
-                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension12 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension7 }
+                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension650x400 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension800x400 }
         };
 
             // "Neighbor" and "Remote" are lookup rows found by name. If either row is missing,
@@ -606,13 +606,13 @@ namespace NkuSelector.Context.Initializer
             // other three allow 650x800 and 800x400.
             var cabinetDimensions25And28 = new List<Model.CabinetDimension>
             {
-                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension7 },
-                new Model.CabinetDimension{Panel = cabinetWith26, Dimension = cabinetDimension12 },
-                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension7 },
-                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension7 }
+                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension800x400 },
+                new Model.CabinetDimension{Panel = cabinetWith26, Dimension = cabinetDimension650x400 },
+                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension800x400 },
+                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension800x400 }
             };
 
             // The shared inputs are added explicitly. They would also reach the context through
