@@ -39,7 +39,7 @@ namespace NkuSelector.Context.Initializer
             var inputConnectionTypeWire = context.InputConnectionTypes.First(x => x.Name == "Wire");
             // This one 1000-valued Current row is used for both inputs and as the rated current of
             // every line and sectional cabinet. Repointing it changes all of them at once.
-            var currentFAS = context.Currents.FirstOrDefault(x => x.Value == 1000);
+            var current1000 = context.Currents.FirstOrDefault(x => x.Value == 1000);
             // Every cabinet in this series, whether inlet, line or sectional, uses the same
             // "MainPanel" panel type.
             var panelType = context.PanelTypes.FirstOrDefault(x => x.Name == "MainPanel");
@@ -52,7 +52,7 @@ namespace NkuSelector.Context.Initializer
             {
                 InputConnectionType = inputConnectionTypeWire,
                 InputsNumber = inputsNumberOne,
-                Current = currentFAS
+                Current = current1000
             };
             // This is the shared busbar-connected input, used by the ВШ and СШ cabinets. Like
             // input1, it is one row referenced many times.
@@ -60,7 +60,7 @@ namespace NkuSelector.Context.Initializer
             {
                 InputConnectionType = inputConnectionTypeBusbar,
                 InputsNumber = inputsNumberOne,
-                Current = currentFAS
+                Current = current1000
             };
             // Each Output is its own row, even when it has the same current as another one. A
             // cabinet's feeder list is built from CabinetOutput links rather than from the current
@@ -236,7 +236,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-10-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -252,7 +252,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-11-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -269,7 +269,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-12-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -285,7 +285,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-13-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -300,7 +300,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-14-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -316,7 +316,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-15-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -333,7 +333,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-16-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -349,7 +349,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-17-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -365,7 +365,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-18-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -380,7 +380,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-19-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -395,7 +395,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-20-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -409,7 +409,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-21-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 3
@@ -420,7 +420,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-22-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 6
@@ -432,7 +432,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-23-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -444,7 +444,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-24-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -566,7 +566,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-С-25-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 SectionsRelation = cabinetChanges
@@ -576,7 +576,7 @@ namespace NkuSelector.Context.Initializer
                 Frame = frame,
                 Label = "ШЭ-СК-26-10-У3",
                 Input = input1,
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 SectionsRelation = cabinetChanges2
@@ -586,7 +586,7 @@ namespace NkuSelector.Context.Initializer
                 Frame = frame,
                 Label = "ШЭ-СК-27-10-У3",
                 Input = input1,
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 SectionsRelation = cabinetChanges2
@@ -596,7 +596,7 @@ namespace NkuSelector.Context.Initializer
                 Frame = frame,
                 Label = "ШЭ-СШ-28-10-У3",
                 Input = input2,
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 SectionsRelation = cabinetChanges2
