@@ -428,7 +428,7 @@ namespace NkuSelector.Context.Initializer
             var output72 = new Model.Output { CurrentValue = 630 };
             context.Outputs.AddRange(new[] { output72 });
 
-            var cabinetWith24 = new Model.LineCabinet
+            var cabinetWith23 = new Model.LineCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-23-10-У3",
@@ -440,7 +440,7 @@ namespace NkuSelector.Context.Initializer
             var output74 = new Model.Output { CurrentValue = 630 };
             context.Outputs.AddRange(new[] { output73, output74 });
 
-            var cabinetWith23 = new Model.LineCabinet
+            var cabinetWith24 = new Model.LineCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-24-10-У3",
@@ -513,9 +513,9 @@ namespace NkuSelector.Context.Initializer
                 new Model.CabinetOutput{Panel = cabinetWith21, Output = output69 },
                 new Model.CabinetOutput{Panel = cabinetWith21, Output = output70 },
                 new Model.CabinetOutput{Panel = cabinetWith21, Output = output71 },
-                new Model.CabinetOutput{Panel = cabinetWith24, Output = output72 },
-                new Model.CabinetOutput{Panel = cabinetWith23, Output = output73 },
-                new Model.CabinetOutput{Panel = cabinetWith23, Output = output74 }
+                new Model.CabinetOutput{Panel = cabinetWith23, Output = output72 },
+                new Model.CabinetOutput{Panel = cabinetWith24, Output = output73 },
+                new Model.CabinetOutput{Panel = cabinetWith24, Output = output74 }
             };
 
             // Most line cabinets allow 800x800 and 1200x400. The last two in this list allow other
@@ -548,12 +548,12 @@ namespace NkuSelector.Context.Initializer
                 new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension1200x400 },
                 new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension800x800 },
                 new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension1200x400 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension650x800 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension1050x400 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension650x400 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension800x800 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension1200x400 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension800x400 }
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension650x400 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension800x400 }
         };
 
             // "Neighbor" and "Remote" are lookup rows found by name. If either row is missing,
@@ -628,7 +628,7 @@ namespace NkuSelector.Context.Initializer
             context.CabinetOutputs.AddRange(newCabinetOutputs12345Cells);
             context.PanelDimensions.AddRange(cabinetDimensions1234Cells);
 
-            context.LineCabinets.AddRange(new[] { cabinetWith10, cabinetWith11, cabinetWith12, cabinetWith13, cabinetWith14, cabinetWith15, cabinetWith16, cabinetWith17, cabinetWith18, cabinetWith19, cabinetWith20, cabinetWith21, cabinetWith22, cabinetWith24, cabinetWith23 });
+            context.LineCabinets.AddRange(new[] { cabinetWith10, cabinetWith11, cabinetWith12, cabinetWith13, cabinetWith14, cabinetWith15, cabinetWith16, cabinetWith17, cabinetWith18, cabinetWith19, cabinetWith20, cabinetWith21, cabinetWith22, cabinetWith23, cabinetWith24 });
             context.CabinetOutputs.AddRange(newCabinetOutputs56789LCells);
             context.PanelDimensions.AddRange(cabinetDimensions56789LCells);
 
