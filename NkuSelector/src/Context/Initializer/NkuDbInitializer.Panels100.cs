@@ -558,8 +558,8 @@ namespace NkuSelector.Context.Initializer
 
             // "Neighbor" and "Remote" are lookup rows found by name. If either row is missing,
             // SectionsRelation on the cabinets that use it is left null.
-            var cabinetChanges = context.SectionsRelations.FirstOrDefault(x => x.Name == "Neighbor");
-            var cabinetChanges2 = context.SectionsRelations.FirstOrDefault(x => x.Name == "Remote");
+            var neighborRelation = context.SectionsRelations.FirstOrDefault(x => x.Name == "Neighbor");
+            var remoteRelation = context.SectionsRelations.FirstOrDefault(x => x.Name == "Remote");
             // This is the only sectional cabinet without an Input. The СК and СШ cabinets reuse
             // the shared input1 or input2.
             var cabinetWith25 = new Model.SectionalCabinet
@@ -569,7 +569,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges
+                SectionsRelation = neighborRelation
             };
             var cabinetWith26 = new Model.SectionalCabinet
             {
@@ -579,7 +579,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges2
+                SectionsRelation = remoteRelation
             };
             var cabinetWith27 = new Model.SectionalCabinet
             {
@@ -589,7 +589,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges2
+                SectionsRelation = remoteRelation
             };
             var cabinetWith28 = new Model.SectionalCabinet
             {
@@ -599,7 +599,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges2
+                SectionsRelation = remoteRelation
             };
 
             // Enclosure sizes for the sectional cabinets. cabinetWith26 allows only 650x400. The
