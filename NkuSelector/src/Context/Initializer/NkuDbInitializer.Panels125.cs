@@ -411,8 +411,8 @@ namespace NkuSelector.Context.Initializer
             // The section relations are looked up by name. section27 takes "Neighbor" and sections
             // 28 to 30 take "Remote", so the kind of link depends on these names matching the
             // seeded relation rows.
-            var secRelFromPolish = context.SectionsRelations.FirstOrDefault(x => x.Name == "Neighbor");
-            var secRelReverseOrder = context.SectionsRelations.FirstOrDefault(x => x.Name == "Remote");
+            var secRelNeighbor = context.SectionsRelations.FirstOrDefault(x => x.Name == "Neighbor");
+            var secRelRemote = context.SectionsRelations.FirstOrDefault(x => x.Name == "Remote");
 
             // These six 250 A feeders all belong to line12.
             var output15 = new Output { CurrentValue = 250 };
@@ -1134,7 +1134,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current_1250,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = secRelFromPolish
+                SectionsRelation = secRelNeighbor
             };
             var section28 = new SectionalCabinet
             {
@@ -1144,7 +1144,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current_1250,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = secRelReverseOrder
+                SectionsRelation = secRelRemote
             };
             var section29 = new SectionalCabinet
             {
@@ -1154,7 +1154,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current_1250,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = secRelReverseOrder
+                SectionsRelation = secRelRemote
             };
             var section30 = new SectionalCabinet
             {
@@ -1164,7 +1164,7 @@ namespace NkuSelector.Context.Initializer
                 Current = current_1250,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = secRelReverseOrder
+                SectionsRelation = secRelRemote
             };
             // section28 is offered only in 650x400. The other sections come in 650x800 or 800x400.
             List<CabinetDimension> panelDimensions_twelve_end = new List<CabinetDimension>
