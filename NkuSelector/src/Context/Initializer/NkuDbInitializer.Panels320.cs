@@ -40,7 +40,7 @@ namespace NkuSelector.Context.Initializer
             var inputsNumberOne = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             var inputsNumberTwo = context.InputsNumbers.FirstOrDefault(x => x.Name == "Two");
 
-            var secondaryConnectionType = context.InputConnectionTypes.FirstOrDefault(x => x.Name == "Busbar");
+            var busbarConnectionType = context.InputConnectionTypes.FirstOrDefault(x => x.Name == "Busbar");
             // This is the only lookup that uses First, so a missing "Wire" row throws here. Every
             // other lookup uses FirstOrDefault and yields null when its row is absent, and that
             // null is stored in the cabinet without any check.
@@ -56,7 +56,7 @@ namespace NkuSelector.Context.Initializer
             var input1 = new Input { InputConnectionType = wireConnectionType, InputsNumber = inputsNumberOne, Current = current3200 };
             // Same as input1 except that it uses the busbar connection type. It is shared by the
             // "ВШ" inlet cabinet and the "СШ" sectional cabinet.
-            var input2 = new Input { InputConnectionType = secondaryConnectionType, InputsNumber = inputsNumberOne, Current = current3200 };
+            var input2 = new Input { InputConnectionType = busbarConnectionType, InputsNumber = inputsNumberOne, Current = current3200 };
 
             // Inlet cabinets take their rated current from their Input (3200 here), not from a
             // Current property of their own.
