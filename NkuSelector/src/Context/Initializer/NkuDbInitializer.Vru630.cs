@@ -43,7 +43,7 @@ namespace NkuSelector.Context.Initializer
 			// The same Current row is shared by every Input here and by every LineCabinet below.
 			var current_630 = context.Currents.FirstOrDefault(x => x.Value == 630);
 
-			var panelCurrent = context.PanelTypes.FirstOrDefault(x => x.Name == "InletDistributionPanel");//вводной распределительный щит
+			var panelType = context.PanelTypes.FirstOrDefault(x => x.Name == "InletDistributionPanel");//вводной распределительный щит
 
 
 			//вводы
@@ -63,7 +63,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-1-1-630-УХЛ4",
 				Input = inlet630_4,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = true
 			};
@@ -72,7 +72,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-1-2-630-УХЛ4",
 				Input = inlet630_3,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = true
 			};
@@ -81,7 +81,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-1-3-630-УХЛ4",
 				Input = inlet630_5,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = true
 			};
@@ -124,7 +124,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-4-630-УХЛ4",
 				Input = inlet630_1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -159,7 +159,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-5-630-УХЛ4",
 				Input = inlet630_1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -195,7 +195,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-6-630-УХЛ4",
 				Input = inlet630_1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -230,7 +230,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-7-630-УХЛ4",
 				Input = inlet630_1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -263,7 +263,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-8-630-УХЛ4",
 				Input = inlet630_1,
 				ActiRailNumber = 1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -292,7 +292,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-9-630-УХЛ4",
 				Input = inlet630_1,
 				ActiRailNumber = 2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 
@@ -318,7 +318,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-10-630-УХЛ4",
 				Input = inlet630_1,
 				ActiRailNumber = 3,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 
@@ -340,7 +340,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-11-630-УХЛ4",
 				Input = inlet630_1,
 				ActiRailNumber = 4,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 
@@ -352,7 +352,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-12-630-УХЛ4",
 				Input = inlet630_2,
 				ActiRailNumber = 5,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -380,7 +380,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-13-630-УХЛ4",
 				Input = inlet630_2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -412,7 +412,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-14-630-УХЛ4",
 				Input = inlet630_2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -444,7 +444,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-15-630-УХЛ4",
 				Input = inlet630_2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -476,7 +476,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-16-630-УХЛ4",
 				Input = inlet630_2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -505,7 +505,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-17-630-УХЛ4",
 				Input = inlet630_2,
 				ActiRailNumber = 1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -530,7 +530,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-18-630-УХЛ4",
 				Input = inlet630_2,
 				ActiRailNumber = 2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -551,7 +551,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-19-630-УХЛ4",
 				Input = inlet630_2,
 				ActiRailNumber = 3,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -561,7 +561,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-20-630-УХЛ4",
 				Input = inlet630_2,
 				ActiRailNumber = 4,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -571,7 +571,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-21-630-УХЛ4",
 				Input = inlet630_2,
 				ActiRailNumber = 3,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -601,7 +601,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-22-630-УХЛ4",
 				Input = inlet630_5,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -628,7 +628,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-23-630-УХЛ4",
 				Input = inlet630_5,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -656,7 +656,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-2-24-630-УХЛ4",
 				Input = inlet630_5,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -681,7 +681,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-25-630-УХЛ4",
 				Input = inlet630_5,
 				ActiRailNumber = 1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -706,7 +706,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-26-630-УХЛ4",
 				Input = inlet630_5,
 				ActiRailNumber = 2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -717,7 +717,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-27-630-УХЛ4",
 				Input = inlet630_5,
 				ActiRailNumber = 3,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -727,7 +727,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-28-630-УХЛ4",
 				Input = inlet630_5,
 				ActiRailNumber = 2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -747,7 +747,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-29-630-УХЛ4",
 				Input = inlet630_5,
 				ActiRailNumber = 2,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -767,7 +767,7 @@ namespace NkuSelector.Context.Initializer
 				Label = "ШЭ-ВРУ-2-30-630-УХЛ4",
 				Input = inlet630_5,
 				ActiRailNumber = 1,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				IsDoubleSections = false
 			};
@@ -942,7 +942,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-31-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24
 			};
 			var output_126_1_10 = new Output
@@ -980,7 +980,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-32-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24
 			};
 			var output_126_1_11 = new Output
@@ -1022,7 +1022,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-33-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24
 			};
 
@@ -1065,7 +1065,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-34-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24
 			};
 			var output_125_1_1_21 = new Output
@@ -1107,7 +1107,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-35-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24
 			};
 			var output_125_1_1_22 = new Output
@@ -1146,7 +1146,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-36-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				ActiRailNumber = 1
 			};
@@ -1181,7 +1181,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-37-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				ActiRailNumber = 2
 			};
@@ -1212,7 +1212,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-38-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				ActiRailNumber = 3
 			};
@@ -1236,7 +1236,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-39-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				ActiRailNumber = 4
 			};
@@ -1256,7 +1256,7 @@ namespace NkuSelector.Context.Initializer
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-40-630-УХЛ4",
 				Current = current_630,
-				PanelType = panelCurrent,
+				PanelType = panelType,
 				ModulesAmountPerRail = 24,
 				ActiRailNumber = 5
 			};
