@@ -19,23 +19,21 @@ namespace NkuSelector.Context.Initializer
             // match, every cabinet is saved with no frame.
             var frame = context.Frames.FirstOrDefault(x => x.Name == "Prisma Plus P");
 
-            // Each size is found by its exact width and depth pair. The numbering is only a local
-            // handle, not a width or depth order. For example, dimension13 is 800 x 600 while
-            // dimension5 is 800 x 800. If a pair has no row, the CabinetDimension rows that use it
-            // get a null Dimension.
-            var dimension1 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
-            var dimension2 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
-            var dimension3 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
-            var dimension4 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
-            var dimension5 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
-            var dimension6 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
-            var dimension7 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
-            var dimension8 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 600);
-            var dimension9 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 1000);
-            var dimension10 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 600);
-            var dimension11 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 1000);
-            var dimension12 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 600);
-            var dimension13 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 600);
+            // Each size is found by its exact width and depth pair. If a pair has no row, the
+            // CabinetDimension rows that use it get a null Dimension.
+            var dimension650x800 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
+            var dimension650x400 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
+            var dimension950x400 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
+            var dimension1050x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
+            var dimension800x800 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
+            var dimension1200x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
+            var dimension800x400 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
+            var dimension650x600 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 600);
+            var dimension650x1000 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 1000);
+            var dimension1050x600 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 600);
+            var dimension800x1000 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 1000);
+            var dimension1200x600 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 600);
+            var dimension800x600 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 600);
 
             var inputsNumberOne = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             var inputsNumberTwo = context.InputsNumbers.FirstOrDefault(x => x.Name == "Two");
@@ -90,11 +88,11 @@ namespace NkuSelector.Context.Initializer
             // and 1200 x 600, and the "ВШ" cabinet allows 650 x 1000 and 800 x 600.
             var inletCabinetDimensions = new List<CabinetDimension>()
             {
-                new CabinetDimension { Panel = inletCabinet3200A, Dimension = dimension13 },
-                new CabinetDimension { Panel = inletCabinet3200B, Dimension = dimension11 },
-                new CabinetDimension { Panel = inletCabinet3200B, Dimension = dimension12 },
-                new CabinetDimension { Panel = inletCabinet3200И, Dimension = dimension9 },
-                new CabinetDimension { Panel = inletCabinet3200И, Dimension = dimension13 },
+                new CabinetDimension { Panel = inletCabinet3200A, Dimension = dimension800x600 },
+                new CabinetDimension { Panel = inletCabinet3200B, Dimension = dimension800x1000 },
+                new CabinetDimension { Panel = inletCabinet3200B, Dimension = dimension1200x600 },
+                new CabinetDimension { Panel = inletCabinet3200И, Dimension = dimension650x1000 },
+                new CabinetDimension { Panel = inletCabinet3200И, Dimension = dimension800x600 },
             };
 
             // Each Output is a separate entity and is linked to exactly one line cabinet through a
@@ -460,53 +458,53 @@ namespace NkuSelector.Context.Initializer
             // ЛП-18 instead allow the 600/1000-deep sizes.
             var lineCabinetOutputDimensions = new List<CabinetDimension>() {
 
-                new CabinetDimension { Panel = lineCabinetOutput1, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput1, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput1, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput1, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput2, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput2, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput2, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput2, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput3, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput3, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput3, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput3, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput4, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput4, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput4, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput4, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput5, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput5, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput5, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput5, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput6, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput6, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput6, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput6, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput7, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput7, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput7, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput7, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput8, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput8, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput8, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput8, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput9, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput9, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput9, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput9, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput10, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput10, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput10, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput10, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput11, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput11, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput11, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput11, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput12, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput12, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput12, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput12, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput13, Dimension = dimension5 },
-                new CabinetDimension { Panel = lineCabinetOutput13, Dimension = dimension6 },
+                new CabinetDimension { Panel = lineCabinetOutput13, Dimension = dimension800x800 },
+                new CabinetDimension { Panel = lineCabinetOutput13, Dimension = dimension1200x400 },
 
-                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension9 },
-                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension13 },
-                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension8 },
-                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension12 },
+                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension650x1000 },
+                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension800x600 },
+                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension650x600 },
+                new CabinetDimension { Panel = lineCabinetOutput14, Dimension = dimension1200x600 },
 
-                new CabinetDimension { Panel = lineCabinetOutput15, Dimension = dimension13 },
-                new CabinetDimension { Panel = lineCabinetOutput15, Dimension = dimension11 },
-                new CabinetDimension { Panel = lineCabinetOutput15, Dimension = dimension12 }
+                new CabinetDimension { Panel = lineCabinetOutput15, Dimension = dimension800x600 },
+                new CabinetDimension { Panel = lineCabinetOutput15, Dimension = dimension800x1000 },
+                new CabinetDimension { Panel = lineCabinetOutput15, Dimension = dimension1200x600 }
 
             };
 
@@ -562,13 +560,13 @@ namespace NkuSelector.Context.Initializer
             // Sectional cabinet 2 is limited to 800 x 600. The others allow 800 x 1000 as well.
             var sectionalCabinetDimensions = new List<CabinetDimension>()
             {
-                new CabinetDimension { Panel = sectionalCabinet1, Dimension = dimension11 },
-                new CabinetDimension { Panel = sectionalCabinet1, Dimension = dimension13 },
-                new CabinetDimension { Panel = sectionalCabinet2, Dimension = dimension13 },
-                new CabinetDimension { Panel = sectionalCabinet3, Dimension = dimension11 },
-                new CabinetDimension { Panel = sectionalCabinet3, Dimension = dimension13 },
-                new CabinetDimension { Panel = sectionalCabinet4, Dimension = dimension11 },
-                new CabinetDimension { Panel = sectionalCabinet4, Dimension = dimension13 }
+                new CabinetDimension { Panel = sectionalCabinet1, Dimension = dimension800x1000 },
+                new CabinetDimension { Panel = sectionalCabinet1, Dimension = dimension800x600 },
+                new CabinetDimension { Panel = sectionalCabinet2, Dimension = dimension800x600 },
+                new CabinetDimension { Panel = sectionalCabinet3, Dimension = dimension800x1000 },
+                new CabinetDimension { Panel = sectionalCabinet3, Dimension = dimension800x600 },
+                new CabinetDimension { Panel = sectionalCabinet4, Dimension = dimension800x1000 },
+                new CabinetDimension { Panel = sectionalCabinet4, Dimension = dimension800x600 }
             };
 
             // Adding the shared inputs explicitly is harmless even though the cabinets also reach
