@@ -16,10 +16,10 @@ namespace NkuSelector.Context.Initializer
             // These existing dimensions are matched on width and depth only. If several seeded
             // rows share a width and depth (for example with different heights or mountings),
             // FirstOrDefault takes whichever row the query returns first.
-            var dimension1 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth==800);
-            var dimension2 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
-            var dimension3 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
-            var dimension4 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
+            var dimension650x800 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth==800);
+            var dimension650x400 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
+            var dimension950x400 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
+            var dimension1050x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
             // The "Down" dimensions are the ones later attached to line cabinets 4 to 16. Each of
             // those cabinets gets both the 800x800 and the 1200x400 size.
             var dimensionDown1 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
@@ -36,7 +36,7 @@ namespace NkuSelector.Context.Initializer
             // until the end, and they all share the floor mounting and the 2000 height. One
             // instance is reused by several cabinets, so each size becomes a single row referenced
             // many times.
-            Dimension dummyDimension1 = new Dimension
+            Dimension dimension650x600 = new Dimension
             {
                 Width = 650,
                 Depth = 600,
@@ -44,7 +44,7 @@ namespace NkuSelector.Context.Initializer
                 MountingType = floorMounting
             };
 
-            Dimension dummyDimension2 = new Dimension
+            Dimension dimension650x1000 = new Dimension
             {
                 Width = 650,
                 Depth = 1000,
@@ -52,7 +52,7 @@ namespace NkuSelector.Context.Initializer
                 MountingType = floorMounting
             };
 
-            Dimension dummyDimension3 = new Dimension
+            Dimension dimension1050x600 = new Dimension
             {
                 Width = 1050,
                 Depth = 600,
@@ -60,7 +60,7 @@ namespace NkuSelector.Context.Initializer
                 MountingType = floorMounting
             };
 
-            Dimension dummyDimension4 = new Dimension
+            Dimension dimension800x1000 = new Dimension
             {
                 Width = 800,
                 Depth = 1000,
@@ -68,7 +68,7 @@ namespace NkuSelector.Context.Initializer
                 MountingType = floorMounting
             };
 
-            Dimension dummyDimension5 = new Dimension
+            Dimension dimension1200x600 = new Dimension
             {
                 Width = 1200,
                 Depth = 600,
@@ -76,7 +76,7 @@ namespace NkuSelector.Context.Initializer
                 MountingType = floorMounting
             };
 
-            Dimension dummyDimension6 = new Dimension
+            Dimension dimension800x600 = new Dimension
             {
                 Width = 800,
                 Depth = 600,
@@ -159,27 +159,27 @@ namespace NkuSelector.Context.Initializer
                 {
                     // section1 is offered in the 650x600 size only.
                     Panel = section1,
-                    Dimension = dummyDimension1,
+                    Dimension = dimension650x600,
                 },    
                 new CabinetDimension
                 {
                     Panel = section2,
-                    Dimension = dummyDimension2,
+                    Dimension = dimension650x1000,
                 },
                 new CabinetDimension
                 {
                     Panel = section2,
-                    Dimension = dummyDimension3,
+                    Dimension = dimension1050x600,
                 },
                 new CabinetDimension
                 {
                     Panel = section3,
-                    Dimension = dummyDimension2,
+                    Dimension = dimension650x1000,
                 },
                 new CabinetDimension
                 {
                     Panel = section3,
-                    Dimension = dummyDimension1,
+                    Dimension = dimension650x600,
                 }
             };
 
@@ -1109,32 +1109,32 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = section17,
-                    Dimension = dummyDimension2,
+                    Dimension = dimension650x1000,
                 },
                 new CabinetDimension
                 {
                     Panel = section17,
-                    Dimension = dummyDimension3,
+                    Dimension = dimension1050x600,
                 },
                 new CabinetDimension
                 {
                     Panel = section17,
-                    Dimension = dummyDimension1,
+                    Dimension = dimension650x600,
                 },
                 new CabinetDimension
                 {
                     Panel = section18,
-                    Dimension = dummyDimension6,
+                    Dimension = dimension800x600,
                 },
                 new CabinetDimension
                 {
                     Panel = section18,
-                    Dimension = dummyDimension4,
+                    Dimension = dimension800x1000,
                 },
                 new CabinetDimension
                 {
                     Panel = section18,
-                    Dimension = dummyDimension5,
+                    Dimension = dimension1200x600,
                 }
             };
 
@@ -1198,37 +1198,37 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension
                 {
                     Panel = section19,
-                    Dimension = dummyDimension2,
+                    Dimension = dimension650x1000,
                 },
                 new CabinetDimension
                 {
                     Panel = section19,
-                    Dimension = dummyDimension6,
+                    Dimension = dimension800x600,
                 },
                 new CabinetDimension
                 {
                     Panel = section20,
-                    Dimension = dummyDimension1,
+                    Dimension = dimension650x600,
                 },
                 new CabinetDimension
                 {
                     Panel = section21,
-                    Dimension = dummyDimension2,
+                    Dimension = dimension650x1000,
                 },
                 new CabinetDimension
                 {
                     Panel = section21,
-                    Dimension = dummyDimension6,
+                    Dimension = dimension800x600,
                 },
                 new CabinetDimension
                 {
                     Panel = section22,
-                    Dimension = dummyDimension4,
+                    Dimension = dimension800x1000,
                 },
                 new CabinetDimension
                 {
                     Panel = section22,
-                    Dimension = dummyDimension1,
+                    Dimension = dimension650x600,
                 }
             };
 
@@ -1240,7 +1240,7 @@ namespace NkuSelector.Context.Initializer
 
             // Only the newly created dimensions are added. The looked-up dimensions are already
             // tracked as existing rows and are not inserted again.
-            context.Dimensions.AddRange(new[] { dummyDimension1, dummyDimension2, dummyDimension3, dummyDimension4, dummyDimension5, dummyDimension6 });
+            context.Dimensions.AddRange(new[] { dimension650x600, dimension650x1000, dimension1050x600, dimension800x1000, dimension1200x600, dimension800x600 });
             context.InletCabinets.AddRange(new[] { section1, section2, section3 });
             // All three link lists go into the same PanelDimensions set, so a cabinet/size pair
             // repeated across the lists would be stored twice.
