@@ -19,21 +19,21 @@ namespace NkuSelector.Context.Initializer
             var f = context.Frames.FirstOrDefault(x => x.Name == "Prisma Plus P");
 
             //Dimensions
-            var d9 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
+            var d650x800 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
             // FirstOrDefault returns null if the mounting type is not seeded yet. The two new
             // dimensions would then be stored with no mounting type, and no error would be raised.
             var floorMounted = context.MountingType.FirstOrDefault(x => x.Name == "FloorMounted");
             // This dimension and the one below are created here rather than looked up. They are
             // added to the context only in the saving block, together with the cabinets that use
             // them.
-            var d11 = new Dimension { Width = 950, Depth = 400, Height = 2000, MountingType = floorMounted };
-            var d10 = new Dimension { Width = 650, Depth = 400, Height = 2000, MountingType = floorMounted };
+            var d950x400 = new Dimension { Width = 950, Depth = 400, Height = 2000, MountingType = floorMounted };
+            var d650x400 = new Dimension { Width = 650, Depth = 400, Height = 2000, MountingType = floorMounted };
             // Dimension lookups match on width and depth only. If two seeded rows share a width
             // and depth, the first one EF returns is taken, whatever its height or mounting type.
-            var d15 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
-            var d13 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
-            var d16 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
-            var d14 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
+            var d800x400 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
+            var d1050x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
+            var d800x800 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
+            var d1200x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
 
             //InputsNumber
             var oneInput = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
@@ -148,38 +148,38 @@ namespace NkuSelector.Context.Initializer
             //PanelDimensions
             var panelDimensions = new List<CabinetDimension>
             {
-                new CabinetDimension { Panel = p1, Dimension = d9 },
-                new CabinetDimension { Panel = p1, Dimension = d11 },
-                new CabinetDimension { Panel = p1, Dimension = d13 },
+                new CabinetDimension { Panel = p1, Dimension = d650x800 },
+                new CabinetDimension { Panel = p1, Dimension = d950x400 },
+                new CabinetDimension { Panel = p1, Dimension = d1050x400 },
 
-                new CabinetDimension { Panel = p2, Dimension = d9 },
-                new CabinetDimension { Panel = p2, Dimension = d11 },
-                new CabinetDimension { Panel = p2, Dimension = d13 },
+                new CabinetDimension { Panel = p2, Dimension = d650x800 },
+                new CabinetDimension { Panel = p2, Dimension = d950x400 },
+                new CabinetDimension { Panel = p2, Dimension = d1050x400 },
 
-                new CabinetDimension { Panel = p4, Dimension = d9 },
-                new CabinetDimension { Panel = p4, Dimension = d11 },
-                new CabinetDimension { Panel = p4, Dimension = d13 },
+                new CabinetDimension { Panel = p4, Dimension = d650x800 },
+                new CabinetDimension { Panel = p4, Dimension = d950x400 },
+                new CabinetDimension { Panel = p4, Dimension = d1050x400 },
 
-                new CabinetDimension { Panel = p6, Dimension = d9 },
-                new CabinetDimension { Panel = p6, Dimension = d11 },
-                new CabinetDimension { Panel = p6, Dimension = d13 },
+                new CabinetDimension { Panel = p6, Dimension = d650x800 },
+                new CabinetDimension { Panel = p6, Dimension = d950x400 },
+                new CabinetDimension { Panel = p6, Dimension = d1050x400 },
                 
-                new CabinetDimension { Panel = p8, Dimension = d9 },
-                new CabinetDimension { Panel = p8, Dimension = d11 },
-                new CabinetDimension { Panel = p8, Dimension = d13 },
+                new CabinetDimension { Panel = p8, Dimension = d650x800 },
+                new CabinetDimension { Panel = p8, Dimension = d950x400 },
+                new CabinetDimension { Panel = p8, Dimension = d1050x400 },
 
-                new CabinetDimension { Panel = p10, Dimension = d9 },
-                new CabinetDimension { Panel = p10, Dimension = d11 },
-                new CabinetDimension { Panel = p10, Dimension = d13 },
+                new CabinetDimension { Panel = p10, Dimension = d650x800 },
+                new CabinetDimension { Panel = p10, Dimension = d950x400 },
+                new CabinetDimension { Panel = p10, Dimension = d1050x400 },
                 
-                new CabinetDimension { Panel = p14, Dimension = d10 },
+                new CabinetDimension { Panel = p14, Dimension = d650x400 },
                 
-                new CabinetDimension { Panel = p15, Dimension = d9 },
-                new CabinetDimension { Panel = p15, Dimension = d11 },
-                new CabinetDimension { Panel = p15, Dimension = d13 },
+                new CabinetDimension { Panel = p15, Dimension = d650x800 },
+                new CabinetDimension { Panel = p15, Dimension = d950x400 },
+                new CabinetDimension { Panel = p15, Dimension = d1050x400 },
                 
-                new CabinetDimension { Panel = p16, Dimension = d9 },
-                new CabinetDimension { Panel = p16, Dimension = d10 },
+                new CabinetDimension { Panel = p16, Dimension = d650x800 },
+                new CabinetDimension { Panel = p16, Dimension = d650x400 },
             };
 
             //LinePanel
@@ -437,51 +437,51 @@ namespace NkuSelector.Context.Initializer
             new CabinetOutput { Panel = p30, Output = outputShina63 },
             new CabinetOutput { Panel = p30, Output = outputShina64 },
          };
-            // Every line cabinet comes in the same two enclosure sizes, d16 and d14. These are
+            // Every line cabinet comes in the same two enclosure sizes, d800x800 and d1200x400. These are
             // found by lookup, so a missing row gives a CabinetDimension with a null dimension.
             var panelDimensions2 = new List<CabinetDimension>
             {
-                new CabinetDimension { Panel = p17, Dimension = d16 },
-                new CabinetDimension { Panel = p17, Dimension = d14 },
+                new CabinetDimension { Panel = p17, Dimension = d800x800 },
+                new CabinetDimension { Panel = p17, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p18, Dimension = d16 },
-                new CabinetDimension { Panel = p18, Dimension = d14 },
+                new CabinetDimension { Panel = p18, Dimension = d800x800 },
+                new CabinetDimension { Panel = p18, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p19, Dimension = d16 },
-                new CabinetDimension { Panel = p19, Dimension = d14 },
+                new CabinetDimension { Panel = p19, Dimension = d800x800 },
+                new CabinetDimension { Panel = p19, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p20, Dimension = d16 },
-                new CabinetDimension { Panel = p20, Dimension = d14 },
+                new CabinetDimension { Panel = p20, Dimension = d800x800 },
+                new CabinetDimension { Panel = p20, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p21, Dimension = d16 },
-                new CabinetDimension { Panel = p21, Dimension = d14 },
+                new CabinetDimension { Panel = p21, Dimension = d800x800 },
+                new CabinetDimension { Panel = p21, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p22, Dimension = d16 },
-                new CabinetDimension { Panel = p22, Dimension = d14 },
+                new CabinetDimension { Panel = p22, Dimension = d800x800 },
+                new CabinetDimension { Panel = p22, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p23, Dimension = d16 },
-                new CabinetDimension { Panel = p23, Dimension = d14 },
+                new CabinetDimension { Panel = p23, Dimension = d800x800 },
+                new CabinetDimension { Panel = p23, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p24, Dimension = d16 },
-                new CabinetDimension { Panel = p24, Dimension = d14 },
+                new CabinetDimension { Panel = p24, Dimension = d800x800 },
+                new CabinetDimension { Panel = p24, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p25, Dimension = d16 },
-                new CabinetDimension { Panel = p25, Dimension = d14 },
+                new CabinetDimension { Panel = p25, Dimension = d800x800 },
+                new CabinetDimension { Panel = p25, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p26, Dimension = d16 },
-                new CabinetDimension { Panel = p26, Dimension = d14 },
+                new CabinetDimension { Panel = p26, Dimension = d800x800 },
+                new CabinetDimension { Panel = p26, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p27, Dimension = d16 },
-                new CabinetDimension { Panel = p27, Dimension = d14 },
+                new CabinetDimension { Panel = p27, Dimension = d800x800 },
+                new CabinetDimension { Panel = p27, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p28, Dimension = d16 },
-                new CabinetDimension { Panel = p28, Dimension = d14 },
+                new CabinetDimension { Panel = p28, Dimension = d800x800 },
+                new CabinetDimension { Panel = p28, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p29, Dimension = d16 },
-                new CabinetDimension { Panel = p29, Dimension = d14 },
+                new CabinetDimension { Panel = p29, Dimension = d800x800 },
+                new CabinetDimension { Panel = p29, Dimension = d1200x400 },
 
-                new CabinetDimension { Panel = p30, Dimension = d16 },
-                new CabinetDimension { Panel = p30, Dimension = d14 },
+                new CabinetDimension { Panel = p30, Dimension = d800x800 },
+                new CabinetDimension { Panel = p30, Dimension = d1200x400 },
             };
 
             //SectionalCabinet///////////
@@ -497,23 +497,23 @@ namespace NkuSelector.Context.Initializer
             var p34 = new SectionalCabinet { Frame = f, Label = "ШЭ-СШ-27-8-У3", Input = i2, Current = i800, ModulesAmountPerRail = 24, PanelType = mainPanel, SectionsRelation = remote };
 
             // Sectional cabinets get no feeder rows, only enclosure sizes. p32 comes in the single
-            // new size d10.
+            // new size d650x400.
             var panelDimensions3 = new List<CabinetDimension>
             {
-                new CabinetDimension { Panel = p31, Dimension = d9 },
-                new CabinetDimension { Panel = p31, Dimension = d15 },
+                new CabinetDimension { Panel = p31, Dimension = d650x800 },
+                new CabinetDimension { Panel = p31, Dimension = d800x400 },
 
-                new CabinetDimension { Panel = p32, Dimension = d10 },
+                new CabinetDimension { Panel = p32, Dimension = d650x400 },
 
-                new CabinetDimension { Panel = p33, Dimension = d9 },
-                new CabinetDimension { Panel = p33, Dimension = d15 },
+                new CabinetDimension { Panel = p33, Dimension = d650x800 },
+                new CabinetDimension { Panel = p33, Dimension = d800x400 },
 
-                new CabinetDimension { Panel = p34, Dimension = d9 },
-                new CabinetDimension { Panel = p34, Dimension = d15 },
+                new CabinetDimension { Panel = p34, Dimension = d650x800 },
+                new CabinetDimension { Panel = p34, Dimension = d800x400 },
             };
 
             //Saving
-            context.Dimensions.AddRange(new[] { d10, d11 });
+            context.Dimensions.AddRange(new[] { d650x400, d950x400 });
 
             // Both inputs are added explicitly. The cabinets that reference them would also pull
             // them in when added; adding tracked instances twice is harmless.
