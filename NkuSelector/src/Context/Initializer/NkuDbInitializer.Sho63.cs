@@ -75,10 +75,10 @@ namespace NkuSelector.Context.Initializer
 
             //--Dimensions--
 
-            var wallMouted = context.MountingType.FirstOrDefault(x => x.Name == "WallMounted");
+            var wallMounted = context.MountingType.FirstOrDefault(x => x.Name == "WallMounted");
             // Both lookups can return null; the dimension link to a mounting type is optional, so
             // a missing name gives sizes with no mounting type rather than an error.
-            var flushMouted = context.MountingType.FirstOrDefault(x => x.Name == "FlushMounted");
+            var flushMounted = context.MountingType.FirstOrDefault(x => x.Name == "FlushMounted");
 
             // Sizes are in the same units for all rows. Flush boxes are 60 taller and 60 wider
             // than the wall box of the same frame and a little shallower, for example 300x336x143
@@ -88,248 +88,248 @@ namespace NkuSelector.Context.Initializer
                 Height = 300,
                 Width = 336,
                 Depth = 143,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame1x13FlushMounted = new Dimension
             {
                 Height = 360,
                 Width = 396,
                 Depth = 127,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
             // Height grows by 150 per extra row: 300, 450, 600, 750 for one to four rows, across
             // all three widths.
-            var frame2x13WallMouted = new Dimension
+            var frame2x13WallMounted = new Dimension
             {
                 Height = 450,
                 Width = 336,
                 Depth = 143,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame2x13FlushMounted = new Dimension
             {
                 Height = 510,
                 Width = 396,
                 Depth = 127,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame3x13WallMouted = new Dimension
+            var frame3x13WallMounted = new Dimension
             {
                 Height = 600,
                 Width = 336,
                 Depth = 143,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame3x13FlushMounted = new Dimension
             {
                 Height = 660,
                 Width = 396,
                 Depth = 127,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame4x13WallMouted = new Dimension
+            var frame4x13WallMounted = new Dimension
             {
                 Height = 750,
                 Width = 336,
                 Depth = 143,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame4x13FlushMounted = new Dimension
             {
                 Height = 810,
                 Width = 396,
                 Depth = 127,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
             // The 18-module width is 426 wall and 486 flush, 90 wider than the 13-module width;
             // depth also changes per width.
-            var frame1x18WallMouted = new Dimension
+            var frame1x18WallMounted = new Dimension
             {
                 Height = 300,
                 Width = 426,
                 Depth = 145,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame1x18FlushMounted = new Dimension
             {
                 Height = 360,
                 Width = 486,
                 Depth = 129,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame2x18WallMouted = new Dimension
+            var frame2x18WallMounted = new Dimension
             {
                 Height = 450,
                 Width = 426,
                 Depth = 145,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame2x18FlushMounted = new Dimension
             {
                 Height = 510,
                 Width = 486,
                 Depth = 129,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame3x18WallMouted = new Dimension
+            var frame3x18WallMounted = new Dimension
             {
                 Height = 600,
                 Width = 426,
                 Depth = 145,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame3x18FlushMounted = new Dimension
             {
                 Height = 660,
                 Width = 486,
                 Depth = 129,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame4x18WallMouted = new Dimension
+            var frame4x18WallMounted = new Dimension
             {
                 Height = 750,
                 Width = 426,
                 Depth = 145,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame4x18FlushMounted = new Dimension
             {
                 Height = 810,
                 Width = 486,
                 Depth = 129,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
             // The 24-module width is 550 wall and 610 flush, with depths 173 and 150.
-            var frame1x24WallMouted = new Dimension
+            var frame1x24WallMounted = new Dimension
             {
                 Height = 300,
                 Width = 550,
                 Depth = 173,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame1x24FlushMounted = new Dimension
             {
                 Height = 360,
                 Width = 610,
                 Depth = 150,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame2x24WallMouted = new Dimension
+            var frame2x24WallMounted = new Dimension
             {
                 Height = 450,
                 Width = 550,
                 Depth = 173,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame2x24FlushMounted = new Dimension
             {
                 Height = 510,
                 Width = 610,
                 Depth = 150,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame3x24WallMouted = new Dimension
+            var frame3x24WallMounted = new Dimension
             {
                 Height = 600,
                 Width = 550,
                 Depth = 173,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame3x24FlushMounted = new Dimension
             {
                 Height = 660,
                 Width = 610,
                 Depth = 150,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
-            var frame4x24WallMouted = new Dimension
+            var frame4x24WallMounted = new Dimension
             {
                 Height = 750,
                 Width = 550,
                 Depth = 173,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame4x24FlushMounted = new Dimension
             {
                 Height = 810,
                 Width = 610,
                 Depth = 150,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
             // Five rows continue the 150 step, 750 to 900 wall and 810 to 960 flush.
-            var frame5x24WallMouted = new Dimension
+            var frame5x24WallMounted = new Dimension
             {
                 Height = 900,
                 Width = 550,
                 Depth = 173,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame5x24FlushMounted = new Dimension
             {
                 Height = 960,
                 Width = 610,
                 Depth = 150,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
             // Six rows break the 150 step: wall height is 1000, not 1050, and the flush height
             // 1110 is 110 above the wall box instead of 60.
-            var frame6x24WallMouted = new Dimension
+            var frame6x24WallMounted = new Dimension
             {
                 Height = 1000,
                 Width = 550,
                 Depth = 173,
-                MountingType = wallMouted
+                MountingType = wallMounted
             };
             var frame6x24FlushMounted = new Dimension
             {
                 Height = 1110,
                 Width = 610,
                 Depth = 150,
-                MountingType = flushMouted
+                MountingType = flushMounted
             };
 
             context.Dimensions.AddRange(new Dimension[]
             {
                 frame1x13WallMounted,
                 frame1x13FlushMounted,
-                frame2x13WallMouted,
+                frame2x13WallMounted,
                 frame2x13FlushMounted,
-                frame3x13WallMouted,
+                frame3x13WallMounted,
                 frame3x13FlushMounted,
-                frame4x13WallMouted,
+                frame4x13WallMounted,
                 frame4x13FlushMounted,
-                frame1x18WallMouted,
+                frame1x18WallMounted,
                 frame1x18FlushMounted,
-                frame2x18WallMouted,
+                frame2x18WallMounted,
                 frame2x18FlushMounted,
-                frame3x18WallMouted,
+                frame3x18WallMounted,
                 frame3x18FlushMounted,
-                frame4x18WallMouted,
+                frame4x18WallMounted,
                 frame4x18FlushMounted,
-                frame1x24WallMouted,
+                frame1x24WallMounted,
                 frame1x24FlushMounted,
-                frame2x24WallMouted,
+                frame2x24WallMounted,
                 frame2x24FlushMounted,
-                frame3x24WallMouted,
+                frame3x24WallMounted,
                 frame3x24FlushMounted,
-                frame4x24WallMouted,
+                frame4x24WallMounted,
                 frame4x24FlushMounted,
-                frame5x24WallMouted,
+                frame5x24WallMounted,
                 frame5x24FlushMounted,
-                frame6x24WallMouted,
+                frame6x24WallMounted,
                 frame6x24FlushMounted
             });
 
@@ -504,43 +504,43 @@ namespace NkuSelector.Context.Initializer
                 new CabinetDimension{ Panel = panel1x13, Dimension = frame1x13WallMounted },
                 new CabinetDimension{ Panel = panel1x13, Dimension = frame1x13FlushMounted },
 
-                new CabinetDimension{ Panel = panel2x13, Dimension = frame2x13WallMouted },
+                new CabinetDimension{ Panel = panel2x13, Dimension = frame2x13WallMounted },
                 new CabinetDimension{ Panel = panel2x13, Dimension = frame2x13FlushMounted },
 
-                new CabinetDimension{ Panel = panel3x13, Dimension = frame3x13WallMouted },
+                new CabinetDimension{ Panel = panel3x13, Dimension = frame3x13WallMounted },
                 new CabinetDimension{ Panel = panel3x13, Dimension = frame3x13FlushMounted },
 
-                new CabinetDimension{ Panel = panel4x13, Dimension = frame4x13WallMouted },
+                new CabinetDimension{ Panel = panel4x13, Dimension = frame4x13WallMounted },
                 new CabinetDimension{ Panel = panel4x13, Dimension = frame4x13FlushMounted },
 
-                new CabinetDimension{ Panel = panel1x18, Dimension = frame1x18WallMouted },
+                new CabinetDimension{ Panel = panel1x18, Dimension = frame1x18WallMounted },
                 new CabinetDimension{ Panel = panel1x18, Dimension = frame1x18FlushMounted },
 
-                new CabinetDimension{ Panel = panel2x18, Dimension = frame2x18WallMouted },
+                new CabinetDimension{ Panel = panel2x18, Dimension = frame2x18WallMounted },
                 new CabinetDimension{ Panel = panel2x18, Dimension = frame2x18FlushMounted },
 
-                new CabinetDimension{ Panel = panel3x18, Dimension = frame3x18WallMouted },
+                new CabinetDimension{ Panel = panel3x18, Dimension = frame3x18WallMounted },
                 new CabinetDimension{ Panel = panel3x18, Dimension = frame3x18FlushMounted },
 
-                new CabinetDimension{ Panel = panel4x18, Dimension = frame4x18WallMouted },
+                new CabinetDimension{ Panel = panel4x18, Dimension = frame4x18WallMounted },
                 new CabinetDimension{ Panel = panel4x18, Dimension = frame4x18FlushMounted },
 
-                new CabinetDimension{ Panel = panel1x24, Dimension = frame1x24WallMouted },
+                new CabinetDimension{ Panel = panel1x24, Dimension = frame1x24WallMounted },
                 new CabinetDimension{ Panel = panel1x24, Dimension = frame1x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel2x24, Dimension = frame2x24WallMouted },
+                new CabinetDimension{ Panel = panel2x24, Dimension = frame2x24WallMounted },
                 new CabinetDimension{ Panel = panel2x24, Dimension = frame2x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel3x24, Dimension = frame3x24WallMouted },
+                new CabinetDimension{ Panel = panel3x24, Dimension = frame3x24WallMounted },
                 new CabinetDimension{ Panel = panel3x24, Dimension = frame3x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel4x24, Dimension = frame4x24WallMouted },
+                new CabinetDimension{ Panel = panel4x24, Dimension = frame4x24WallMounted },
                 new CabinetDimension{ Panel = panel4x24, Dimension = frame4x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel5x24, Dimension = frame5x24WallMouted },
+                new CabinetDimension{ Panel = panel5x24, Dimension = frame5x24WallMounted },
                 new CabinetDimension{ Panel = panel5x24, Dimension = frame5x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel6x24, Dimension = frame6x24WallMouted },
+                new CabinetDimension{ Panel = panel6x24, Dimension = frame6x24WallMounted },
                 new CabinetDimension{ Panel = panel6x24, Dimension = frame6x24FlushMounted },
             };
 
@@ -687,37 +687,37 @@ namespace NkuSelector.Context.Initializer
             // so one size row is shared by two cabinets.
             var linePanelParameters = new List<CabinetDimension>()
             {
-                new CabinetDimension{ Panel = panel2x13Line, Dimension = frame2x13WallMouted },
+                new CabinetDimension{ Panel = panel2x13Line, Dimension = frame2x13WallMounted },
                 new CabinetDimension{ Panel = panel2x13Line, Dimension = frame2x13FlushMounted },
 
-                new CabinetDimension{ Panel = panel3x13Line, Dimension = frame3x13WallMouted },
+                new CabinetDimension{ Panel = panel3x13Line, Dimension = frame3x13WallMounted },
                 new CabinetDimension{ Panel = panel3x13Line, Dimension = frame3x13FlushMounted },
 
-                new CabinetDimension{ Panel = panel4x13Line, Dimension = frame4x13WallMouted },
+                new CabinetDimension{ Panel = panel4x13Line, Dimension = frame4x13WallMounted },
                 new CabinetDimension{ Panel = panel4x13Line, Dimension = frame4x13FlushMounted },
 
-                new CabinetDimension{ Panel = panel2x18Line, Dimension = frame2x18WallMouted },
+                new CabinetDimension{ Panel = panel2x18Line, Dimension = frame2x18WallMounted },
                 new CabinetDimension{ Panel = panel2x18Line, Dimension = frame2x18FlushMounted },
 
-                new CabinetDimension{ Panel = panel3x18Line, Dimension = frame3x18WallMouted },
+                new CabinetDimension{ Panel = panel3x18Line, Dimension = frame3x18WallMounted },
                 new CabinetDimension{ Panel = panel3x18Line, Dimension = frame3x18FlushMounted },
 
-                new CabinetDimension{ Panel = panel4x18Line, Dimension = frame4x18WallMouted },
+                new CabinetDimension{ Panel = panel4x18Line, Dimension = frame4x18WallMounted },
                 new CabinetDimension{ Panel = panel4x18Line, Dimension = frame4x18FlushMounted },
 
-                new CabinetDimension{ Panel = panel2x24Line, Dimension = frame2x24WallMouted },
+                new CabinetDimension{ Panel = panel2x24Line, Dimension = frame2x24WallMounted },
                 new CabinetDimension{ Panel = panel2x24Line, Dimension = frame2x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel3x24Line, Dimension = frame3x24WallMouted },
+                new CabinetDimension{ Panel = panel3x24Line, Dimension = frame3x24WallMounted },
                 new CabinetDimension{ Panel = panel3x24Line, Dimension = frame3x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel4x24Line, Dimension = frame4x24WallMouted },
+                new CabinetDimension{ Panel = panel4x24Line, Dimension = frame4x24WallMounted },
                 new CabinetDimension{ Panel = panel4x24Line, Dimension = frame4x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel5x24Line, Dimension = frame5x24WallMouted },
+                new CabinetDimension{ Panel = panel5x24Line, Dimension = frame5x24WallMounted },
                 new CabinetDimension{ Panel = panel5x24Line, Dimension = frame5x24FlushMounted },
 
-                new CabinetDimension{ Panel = panel6x24Line, Dimension = frame6x24WallMouted },
+                new CabinetDimension{ Panel = panel6x24Line, Dimension = frame6x24WallMounted },
                 new CabinetDimension{ Panel = panel6x24Line, Dimension = frame6x24FlushMounted },
             };
 
