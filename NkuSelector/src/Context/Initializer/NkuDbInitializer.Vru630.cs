@@ -1017,7 +1017,7 @@ namespace NkuSelector.Context.Initializer
 				output_126_1_11,output_126_2_6,output_125_1_1_19,output_125_1_2_15,output_125_1_3_10,output_125_1_4_4,output_125_1_5_1
 			});
 
-			var vru72 = new LineCabinet
+			var vru_7_322 = new LineCabinet
 			{
 				Frame = frame,
 				Label = "ШЭ-ВРУ-3-33-630-УХЛ4",
@@ -1280,13 +1280,13 @@ namespace NkuSelector.Context.Initializer
 				new CabinetOutput{Panel = vru_7_321, Output = output_125_1_2_22},
 				new CabinetOutput{Panel = vru_7_321, Output = output_125_1_3_16},
 
-				new CabinetOutput{Panel = vru72, Output = output_126_1_11},
-				new CabinetOutput{Panel = vru72, Output = output_126_2_6},
-				new CabinetOutput{Panel = vru72, Output = output_125_1_1_19},
-				new CabinetOutput{Panel = vru72, Output = output_125_1_2_15},
-				new CabinetOutput{Panel = vru72, Output = output_125_1_3_10},
-				new CabinetOutput{Panel = vru72, Output = output_125_1_4_4},
-				new CabinetOutput{Panel = vru72, Output = output_125_1_5_1},
+				new CabinetOutput{Panel = vru_7_322, Output = output_126_1_11},
+				new CabinetOutput{Panel = vru_7_322, Output = output_126_2_6},
+				new CabinetOutput{Panel = vru_7_322, Output = output_125_1_1_19},
+				new CabinetOutput{Panel = vru_7_322, Output = output_125_1_2_15},
+				new CabinetOutput{Panel = vru_7_322, Output = output_125_1_3_10},
+				new CabinetOutput{Panel = vru_7_322, Output = output_125_1_4_4},
+				new CabinetOutput{Panel = vru_7_322, Output = output_125_1_5_1},
 
 				new CabinetOutput{Panel = vru_7_323, Output = output_126_1_12},
 				new CabinetOutput{Panel = vru_7_323, Output = output_125_1_1_20},
@@ -1333,7 +1333,7 @@ namespace NkuSelector.Context.Initializer
 			{
 				new CabinetDimension{Panel=vru_7_320,Dimension=dimensionDown},
 				new CabinetDimension{Panel=vru_7_321,Dimension=dimensionDown},
-				new CabinetDimension{Panel=vru72,Dimension=dimensionDown},
+				new CabinetDimension{Panel=vru_7_322,Dimension=dimensionDown},
 				new CabinetDimension{Panel=vru_7_323,Dimension=dimensionDown},
 				new CabinetDimension{Panel=vru_7_324,Dimension=dimensionDown},
 				new CabinetDimension{Panel=vru_7_325,Dimension=dimensionDown},
@@ -1439,8 +1439,8 @@ namespace NkuSelector.Context.Initializer
 			{
 				vru_7_320,
 				vru_7_321,
-				vru72,
-				vru72,
+				vru_7_322,
+				vru_7_322,
 				vru_7_323,
 				vru_7_324,
 				vru_7_325, 
