@@ -85,12 +85,12 @@ namespace NkuSelector.Controller
 
             // T is a repository interface such as IPanelTypeRepository; the shared context is
             // supplied as its constructor argument.
-            var lRepository = _dependencyResolver.GetService<T>(new ConstructorArg(DbContextParam, _dbContext));
+            var repository = _dependencyResolver.GetService<T>(new ConstructorArg(DbContextParam, _dbContext));
 
             // A null result and a result of the wrong type get different messages, so the two
             // kinds of failure can be told apart.
             var result =
-                lRepository ??
+                repository ??
                 throw new InvalidOperationException($"Dependency Resolver not initialized");
 
             return
