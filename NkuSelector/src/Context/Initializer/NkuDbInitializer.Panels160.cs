@@ -58,7 +58,7 @@ namespace NkuSelector.Context.Initializer
             // This is the busbar counterpart of the wire input above. The cabinets alternate
             // between the two: odd-numbered inlet labels use wire and even-numbered ones use
             // busbar, except cabinet 10, which also uses wire.
-            Model.Input inputBuarbarOneSection1600 = new Model.Input { InputConnectionType = busbarConnectionType, InputsNumber = inputNumberOne, Current = current1600 };
+            Model.Input inputBusbarOneSection1600 = new Model.Input { InputConnectionType = busbarConnectionType, InputsNumber = inputNumberOne, Current = current1600 };
 
             
             // Each feeder is its own Output instance even when the current matches another one, so
@@ -86,7 +86,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-2-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -108,7 +108,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-4-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -135,7 +135,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-6-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -164,7 +164,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-8-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -196,7 +196,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-11-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -703,7 +703,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-СШ-30-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 Current = current1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24,
@@ -732,7 +732,7 @@ namespace NkuSelector.Context.Initializer
             // cabinet would also attach the inputs through its navigation property, and both paths
             // produce a single row per instance.
             context.Inputs.Add(inputWireOneSection1600);
-            context.Inputs.Add(inputBuarbarOneSection1600);
+            context.Inputs.Add(inputBusbarOneSection1600);
             // This array must list every inlet cabinet, including those without feeders. Cabinets
             // 9, 10 and 11 appear in the dimension list, so they are still attached through it,
             // but this array states the full set in one place.
