@@ -22,13 +22,13 @@ namespace NkuSelector.Context.Initializer
             // Dimensions are matched on width and depth alone. If two rows share the same pair,
             // the first one the database returns is used. A null result here means the
             // cabinet-dimension link below has no dimension.
-            var cabinetDimension1 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
-            var cabinetDimension12 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
-            var cabinetDimension3 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
-            var cabinetDimension6 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
-            var cabinetDimension4 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
-            var cabinetDimension5 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
-            var cabinetDimension7 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
+            var cabinetDimension650x800 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 800);
+            var cabinetDimension650x400 = context.Dimensions.FirstOrDefault(x => x.Width == 650 && x.Depth == 400);
+            var cabinetDimension950x400 = context.Dimensions.FirstOrDefault(x => x.Width == 950 && x.Depth == 400);
+            var cabinetDimension1050x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
+            var cabinetDimension800x800 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 800);
+            var cabinetDimension1200x400 = context.Dimensions.FirstOrDefault(x => x.Width == 1200 && x.Depth == 400);
+            var cabinetDimension800x400 = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
 
             var inputsNumberOne = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             var inputsNumberTwo = context.InputsNumbers.FirstOrDefault(x => x.Name == "Two");
@@ -39,7 +39,7 @@ namespace NkuSelector.Context.Initializer
             var inputConnectionTypeWire = context.InputConnectionTypes.First(x => x.Name == "Wire");
             // This one 1000-valued Current row is used for both inputs and as the rated current of
             // every line and sectional cabinet. Repointing it changes all of them at once.
-            var currentFAS = context.Currents.FirstOrDefault(x => x.Value == 1000);
+            var current1000 = context.Currents.FirstOrDefault(x => x.Value == 1000);
             // Every cabinet in this series, whether inlet, line or sectional, uses the same
             // "MainPanel" panel type.
             var panelType = context.PanelTypes.FirstOrDefault(x => x.Name == "MainPanel");
@@ -52,7 +52,7 @@ namespace NkuSelector.Context.Initializer
             {
                 InputConnectionType = inputConnectionTypeWire,
                 InputsNumber = inputsNumberOne,
-                Current = currentFAS
+                Current = current1000
             };
             // This is the shared busbar-connected input, used by the ВШ and СШ cabinets. Like
             // input1, it is one row referenced many times.
@@ -60,7 +60,7 @@ namespace NkuSelector.Context.Initializer
             {
                 InputConnectionType = inputConnectionTypeBusbar,
                 InputsNumber = inputsNumberOne,
-                Current = currentFAS
+                Current = current1000
             };
             // Each Output is its own row, even when it has the same current as another one. A
             // cabinet's feeder list is built from CabinetOutput links rather than from the current
@@ -192,34 +192,34 @@ namespace NkuSelector.Context.Initializer
             // allows 650x800 and 650x400.
             var cabinetDimensions1234Cells = new List<Model.CabinetDimension>
             {
-                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension6 },
+                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith1, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith2, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith3, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith4, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith5, Dimension = cabinetDimension1050x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension6 },
+                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith6, Dimension = cabinetDimension1050x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith7, Dimension = cabinetDimension12 },
+                new Model.CabinetDimension{Panel = cabinetWith7, Dimension = cabinetDimension650x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension3 },
-                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension6 },
+                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension950x400 },
+                new Model.CabinetDimension{Panel = cabinetWith8, Dimension = cabinetDimension1050x400 },
 
-                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension12 }
+                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith9, Dimension = cabinetDimension650x400 }
             };
 
             // These are the six 250-rated feeders for cabinetWith10.
@@ -236,7 +236,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-10-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -252,7 +252,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-11-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -269,7 +269,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-12-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -285,7 +285,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-13-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -300,7 +300,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-14-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -316,7 +316,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-15-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -333,7 +333,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-16-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -349,7 +349,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-17-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -365,7 +365,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-18-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -380,7 +380,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-19-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -395,7 +395,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-20-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 2
@@ -409,7 +409,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-21-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 3
@@ -420,7 +420,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-22-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
                 ActiRailNumber = 6
@@ -428,11 +428,11 @@ namespace NkuSelector.Context.Initializer
             var output72 = new Model.Output { CurrentValue = 630 };
             context.Outputs.AddRange(new[] { output72 });
 
-            var cabinetWith24 = new Model.LineCabinet
+            var cabinetWith23 = new Model.LineCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-23-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -440,11 +440,11 @@ namespace NkuSelector.Context.Initializer
             var output74 = new Model.Output { CurrentValue = 630 };
             context.Outputs.AddRange(new[] { output73, output74 });
 
-            var cabinetWith23 = new Model.LineCabinet
+            var cabinetWith24 = new Model.LineCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-ЛП-24-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24
             };
@@ -513,106 +513,106 @@ namespace NkuSelector.Context.Initializer
                 new Model.CabinetOutput{Panel = cabinetWith21, Output = output69 },
                 new Model.CabinetOutput{Panel = cabinetWith21, Output = output70 },
                 new Model.CabinetOutput{Panel = cabinetWith21, Output = output71 },
-                new Model.CabinetOutput{Panel = cabinetWith24, Output = output72 },
-                new Model.CabinetOutput{Panel = cabinetWith23, Output = output73 },
-                new Model.CabinetOutput{Panel = cabinetWith23, Output = output74 }
+                new Model.CabinetOutput{Panel = cabinetWith23, Output = output72 },
+                new Model.CabinetOutput{Panel = cabinetWith24, Output = output73 },
+                new Model.CabinetOutput{Panel = cabinetWith24, Output = output74 }
             };
 
             // Most line cabinets allow 800x800 and 1200x400. The last two in this list allow other
             // sizes, including 650x800, 1050x400, 650x400 and 800x400.
             var cabinetDimensions56789LCells = new List<Model.CabinetDimension>
             {
-                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension6 },
-                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension12 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension4 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension5 },
-                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension7 }
+                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith10, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith11, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith12, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith13, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith14, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith15, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith16, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith17, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith18, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith19, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith20, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith21, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith22, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension1050x400 },
+                new Model.CabinetDimension{Panel = cabinetWith23, Dimension = cabinetDimension650x400 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension800x800 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension1200x400 },
+                new Model.CabinetDimension{Panel = cabinetWith24, Dimension = cabinetDimension800x400 }
         };
 
             // "Neighbor" and "Remote" are lookup rows found by name. If either row is missing,
             // SectionsRelation on the cabinets that use it is left null.
-            var cabinetChanges = context.SectionsRelations.FirstOrDefault(x => x.Name == "Neighbor");
-            var cabinetChanges2 = context.SectionsRelations.FirstOrDefault(x => x.Name == "Remote");
+            var neighborRelation = context.SectionsRelations.FirstOrDefault(x => x.Name == "Neighbor");
+            var remoteRelation = context.SectionsRelations.FirstOrDefault(x => x.Name == "Remote");
             // This is the only sectional cabinet without an Input. The СК and СШ cabinets reuse
             // the shared input1 or input2.
             var cabinetWith25 = new Model.SectionalCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-С-25-10-У3",
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges
+                SectionsRelation = neighborRelation
             };
             var cabinetWith26 = new Model.SectionalCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-СК-26-10-У3",
                 Input = input1,
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges2
+                SectionsRelation = remoteRelation
             };
             var cabinetWith27 = new Model.SectionalCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-СК-27-10-У3",
                 Input = input1,
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges2
+                SectionsRelation = remoteRelation
             };
             var cabinetWith28 = new Model.SectionalCabinet
             {
                 Frame = frame,
                 Label = "ШЭ-СШ-28-10-У3",
                 Input = input2,
-                Current = currentFAS,
+                Current = current1000,
                 PanelType = panelType,
                 ModulesAmountPerRail = 24,
-                SectionsRelation = cabinetChanges2
+                SectionsRelation = remoteRelation
             };
 
             // Enclosure sizes for the sectional cabinets. cabinetWith26 allows only 650x400. The
             // other three allow 650x800 and 800x400.
             var cabinetDimensions25And28 = new List<Model.CabinetDimension>
             {
-                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension7 },
-                new Model.CabinetDimension{Panel = cabinetWith26, Dimension = cabinetDimension12 },
-                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension7 },
-                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension1 },
-                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension7 }
+                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith25, Dimension = cabinetDimension800x400 },
+                new Model.CabinetDimension{Panel = cabinetWith26, Dimension = cabinetDimension650x400 },
+                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith27, Dimension = cabinetDimension800x400 },
+                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension650x800 },
+                new Model.CabinetDimension{Panel = cabinetWith28, Dimension = cabinetDimension800x400 }
             };
 
             // The shared inputs are added explicitly. They would also reach the context through
@@ -628,7 +628,7 @@ namespace NkuSelector.Context.Initializer
             context.CabinetOutputs.AddRange(newCabinetOutputs12345Cells);
             context.PanelDimensions.AddRange(cabinetDimensions1234Cells);
 
-            context.LineCabinets.AddRange(new[] { cabinetWith10, cabinetWith11, cabinetWith12, cabinetWith13, cabinetWith14, cabinetWith15, cabinetWith16, cabinetWith17, cabinetWith18, cabinetWith19, cabinetWith20, cabinetWith21, cabinetWith22, cabinetWith24, cabinetWith23 });
+            context.LineCabinets.AddRange(new[] { cabinetWith10, cabinetWith11, cabinetWith12, cabinetWith13, cabinetWith14, cabinetWith15, cabinetWith16, cabinetWith17, cabinetWith18, cabinetWith19, cabinetWith20, cabinetWith21, cabinetWith22, cabinetWith23, cabinetWith24 });
             context.CabinetOutputs.AddRange(newCabinetOutputs56789LCells);
             context.PanelDimensions.AddRange(cabinetDimensions56789LCells);
 

@@ -58,7 +58,7 @@ namespace NkuSelector.Context.Initializer
             // This is the busbar counterpart of the wire input above. The cabinets alternate
             // between the two: odd-numbered inlet labels use wire and even-numbered ones use
             // busbar, except cabinet 10, which also uses wire.
-            Model.Input inputBuarbarOneSection1600 = new Model.Input { InputConnectionType = busbarConnectionType, InputsNumber = inputNumberOne, Current = current1600 };
+            Model.Input inputBusbarOneSection1600 = new Model.Input { InputConnectionType = busbarConnectionType, InputsNumber = inputNumberOne, Current = current1600 };
 
             
             // Each feeder is its own Output instance even when the current matches another one, so
@@ -71,7 +71,7 @@ namespace NkuSelector.Context.Initializer
             context.Outputs.AddRange(new Model.Output[] { output1250i });
             // This inlet cabinet has one 1250 feeder, linked to it further down in the inlet
             // CabinetOutput list.
-            Model.InletCabinet inletCabinet12502 = new Model.InletCabinet()
+            Model.InletCabinet inletCabinet12501 = new Model.InletCabinet()
             {
                 Frame = frame160,
                 Label = "ШЭ-ВК-1-16-У3",
@@ -82,11 +82,11 @@ namespace NkuSelector.Context.Initializer
 
             Model.Output output1250i2 = new Model.Output { CurrentValue = 1250 };
             context.Outputs.AddRange(new Model.Output[] { output1250i2 });
-            Model.InletCabinet inletCabinet16002 = new Model.InletCabinet()
+            Model.InletCabinet inletCabinet12502 = new Model.InletCabinet()
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-2-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -108,7 +108,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-4-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -135,7 +135,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-6-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -164,7 +164,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-8-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
@@ -196,20 +196,20 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-ВШ-11-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24
             };
 
             
 
-            // Despite its name, this list holds the feeder links for all inlet cabinets that have
+            // This list holds the feeder links for all inlet cabinets that have
             // feeders, 14 links in total: 1+1+1+1+2+2+3+3. Each link pairs a cabinet with one of
             // the Output instances built for it above.
-            var inletCabinet80011Outputs = new List<Model.CabinetOutput>
+            var inletCabinetOutputs = new List<Model.CabinetOutput>
             {
-                 new Model.CabinetOutput { Panel = inletCabinet12502, Output = output1250i },
-                 new Model.CabinetOutput { Panel = inletCabinet16002, Output = output1250i2 },
+                 new Model.CabinetOutput { Panel = inletCabinet12501, Output = output1250i },
+                 new Model.CabinetOutput { Panel = inletCabinet12502, Output = output1250i2 },
 
                  new Model.CabinetOutput { Panel = inletCabinet8003, Output = output800i },
                  new Model.CabinetOutput { Panel = inletCabinet8004, Output = output800i2 },
@@ -231,19 +231,19 @@ namespace NkuSelector.Context.Initializer
 
 
 
-            // Despite its name, this list holds the allowed sizes for all eleven inlet cabinets.
+            // This list holds the allowed sizes for all eleven inlet cabinets.
             // Most of them get the same three sizes: 650x800, 950x400 and 1050x400. Cabinet 9 is
             // allowed only 650x400, cabinet 11 gets 650x800 and 650x400, and cabinet 10 follows
             // the common three-size pattern.
-            var inletCabinet80011Dimension = new List<Model.CabinetDimension>
+            var inletCabinetDimensions = new List<Model.CabinetDimension>
             {
+                 new Model.CabinetDimension { Panel = inletCabinet12501, Dimension = frameDimension650_800 },
+                 new Model.CabinetDimension { Panel = inletCabinet12501, Dimension = frameDimension950_400 },
+                 new Model.CabinetDimension { Panel = inletCabinet12501, Dimension = frameDimension1050_400 },
+
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension650_800 },
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension950_400 },
                  new Model.CabinetDimension { Panel = inletCabinet12502, Dimension = frameDimension1050_400 },
-
-                 new Model.CabinetDimension { Panel = inletCabinet16002, Dimension = frameDimension650_800 },
-                 new Model.CabinetDimension { Panel = inletCabinet16002, Dimension = frameDimension950_400 },
-                 new Model.CabinetDimension { Panel = inletCabinet16002, Dimension = frameDimension1050_400 },
 
                  new Model.CabinetDimension { Panel = inletCabinet8003, Dimension = frameDimension650_800 },
                  new Model.CabinetDimension { Panel = inletCabinet8003, Dimension = frameDimension950_400 },
@@ -519,10 +519,10 @@ namespace NkuSelector.Context.Initializer
 
             
             
-            // Despite its name, this list links feeders for every line-feeder cabinet except 24,
+            // This list links feeders for every line-feeder cabinet except 24,
             // 66 links in total. Each Output instance appears exactly once, so no feeder row is
             // shared between cabinets.
-            var lineCabinet25026Outputs = new List<Model.CabinetOutput>
+            var lineCabinetOutputs = new List<Model.CabinetOutput>
             {
                 new Model.CabinetOutput { Panel = lineCabinet25012, Output = output2509 },
                 new Model.CabinetOutput { Panel = lineCabinet25012, Output = output25010 },
@@ -605,7 +605,7 @@ namespace NkuSelector.Context.Initializer
             // Every line-feeder cabinet is allowed 800x800 and 1200x400. Cabinet 25 is the
             // exception: it gets 650x800, 1050x400 and 650x400. Cabinet 26 additionally gets
             // 800x400.
-            var lineCabinet25026Dimensions = new List<Model.CabinetDimension>
+            var lineCabinetDimensions = new List<Model.CabinetDimension>
             {
                  new Model.CabinetDimension { Panel = lineCabinet25012, Dimension = frameDimension800_800 },
                  new Model.CabinetDimension { Panel = lineCabinet25012, Dimension = frameDimension1200_400 },
@@ -703,7 +703,7 @@ namespace NkuSelector.Context.Initializer
             {
                 Frame = frame160,
                 Label = "ШЭ-СШ-30-16-У3",
-                Input = inputBuarbarOneSection1600,
+                Input = inputBusbarOneSection1600,
                 Current = current1600,
                 PanelType = mainPanelType,
                 ModulesAmountPerRail = 24,
@@ -711,10 +711,10 @@ namespace NkuSelector.Context.Initializer
             };
 
 
-            // Despite its name, this list covers all four sectional cabinets. Cabinet 28 is
+            // This list covers all four sectional cabinets. Cabinet 28 is
             // allowed only 650x400. The others get 650x800 and 800x400. No CabinetOutput list is
             // built for sectional cabinets, so they are saved without feeders.
-            var sectionalCabinet2601030Dimensions = new List<Model.CabinetDimension>
+            var sectionalCabinetDimensions = new List<Model.CabinetDimension>
             {
                  new Model.CabinetDimension { Panel = sectionalCabinet260127, Dimension = frameDimension650_800 },
                  new Model.CabinetDimension { Panel = sectionalCabinet260127, Dimension = frameDimension800_400 },
@@ -732,23 +732,23 @@ namespace NkuSelector.Context.Initializer
             // cabinet would also attach the inputs through its navigation property, and both paths
             // produce a single row per instance.
             context.Inputs.Add(inputWireOneSection1600);
-            context.Inputs.Add(inputBuarbarOneSection1600);
+            context.Inputs.Add(inputBusbarOneSection1600);
             // This array must list every inlet cabinet, including those without feeders. Cabinets
             // 9, 10 and 11 appear in the dimension list, so they are still attached through it,
             // but this array states the full set in one place.
-            context.InletCabinets.AddRange(new Model.InletCabinet[] { inletCabinet12502, inletCabinet16002, inletCabinet8003, inletCabinet8004, inletCabinet6305, inletCabinet6306, inletCabinet2507, inletCabinet2508, inletCabinet8009, inletCabinet80010, inletCabinet80011 });
+            context.InletCabinets.AddRange(new Model.InletCabinet[] { inletCabinet12501, inletCabinet12502, inletCabinet8003, inletCabinet8004, inletCabinet6305, inletCabinet6306, inletCabinet2507, inletCabinet2508, inletCabinet8009, inletCabinet80010, inletCabinet80011 });
             // The links refer to cabinets and outputs already tracked as Added. EF resolves their
             // foreign keys at save time from the object references, not from ids.
-            context.CabinetOutputs.AddRange(inletCabinet80011Outputs);
-            context.PanelDimensions.AddRange(inletCabinet80011Dimension);
+            context.CabinetOutputs.AddRange(inletCabinetOutputs);
+            context.PanelDimensions.AddRange(inletCabinetDimensions);
 
             // Cabinet 24 appears here and in the dimension list, but it has no feeder links.
             context.LineCabinets.AddRange(new Model.LineCabinet[] { lineCabinet25012, lineCabinet25013, lineCabinet25014, lineCabinet25015, lineCabinet25016, lineCabinet25017, lineCabinet25018, lineCabinet25019, lineCabinet25020, lineCabinet25021, lineCabinet25022, lineCabinet25023, lineCabinet25024, lineCabinet25025, lineCabinet25026  });
-            context.CabinetOutputs.AddRange(lineCabinet25026Outputs);
-            context.PanelDimensions.AddRange(lineCabinet25026Dimensions);
+            context.CabinetOutputs.AddRange(lineCabinetOutputs);
+            context.PanelDimensions.AddRange(lineCabinetDimensions);
 
             context.SectionalCabinets.AddRange(new Model.SectionalCabinet[] { sectionalCabinet260127, sectionalCabinet260128, sectionalCabinet260129, sectionalCabinet260130 });
-            context.PanelDimensions.AddRange(sectionalCabinet2601030Dimensions);
+            context.PanelDimensions.AddRange(sectionalCabinetDimensions);
             // A single SaveChanges writes everything in one call, and in Entity Framework 6 that
             // call runs in one transaction. If any row fails, for example on a required relation
             // left null by a failed lookup, none of this method's rows are stored.

@@ -28,11 +28,11 @@ namespace NkuSelector.Context.Initializer
             Dimension iekPrismaPlusP = context.Dimensions.FirstOrDefault(x => x.Width == 1050 && x.Depth == 400);
             // This dimension is matched on 800 x 400 only, with the same first-match rule as the
             // line above.
-            Dimension zallanex600Dimension = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
+            Dimension zallanex800Dimension = context.Dimensions.FirstOrDefault(x => x.Width == 800 && x.Depth == 400);
             var one = context.InputsNumbers.FirstOrDefault(x => x.Name == "One");
             var two = context.InputsNumbers.FirstOrDefault(x => x.Name == "Two");
             var twoSwitcher = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoWithSwitcher");
-            var twoCoss = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoCrossSwitchers");
+            var twoCross = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoCrossSwitchers");
             var twoAutoFailOver = context.InputsNumbers.FirstOrDefault(x => x.Name == "TwoWithAutoFailOver");
             var busBar = context.InputConnectionTypes.FirstOrDefault(x => x.Name == "Busbar");
             var wire = context.InputConnectionTypes.First(x => x.Name == "Wire");
@@ -45,22 +45,22 @@ namespace NkuSelector.Context.Initializer
             Input wireWithAutoFailOver = new Input { InputConnectionType = wire, InputsNumber = twoAutoFailOver, Current = current };
             Input wireTwo = new Input { InputConnectionType = wire, InputsNumber = two, Current = current };
             Input wireOne = new Input { InputConnectionType = wire, InputsNumber = one, Current = current };
-            Input wireCoss = new Input { InputConnectionType = wire, InputsNumber = twoCoss, Current = current };
+            Input wireCross = new Input { InputConnectionType = wire, InputsNumber = twoCross, Current = current };
             Input wireTwoSwitcher = new Input { InputConnectionType = wire, InputsNumber = twoSwitcher, Current = current };
             context.Inputs.Add(wireOne);
             context.Inputs.Add(wireTwo);
             context.Inputs.Add(wireTwoSwitcher);
             context.Inputs.Add(wireWithAutoFailOver);
-            context.Inputs.Add(wireCoss);
+            context.Inputs.Add(wireCross);
             // Labels follow ШЭ-ВРУ-<group>-<number>-250-УХЛ4. Group 1 holds the double-section
             // cabinets, group 2 the single-section inlet cabinets and group 3 the line cabinets.
             // The number runs from 1 to 26 across the whole method. Keep the labels unique and in
             // sequence when adding a variant.
-            InletCabinet wireTwoAutoFailOver = new InletCabinet
+            InletCabinet wireTwoCrossSwitchers = new InletCabinet
             {
                 Frame = zallanexPrismaPlusG,
                 Label = "ШЭ-ВРУ-1-1-250-УХЛ4",
-                Input = wireCoss,
+                Input = wireCross,
                 PanelType = powerDistributionPanel,
                 ModulesAmountPerRail = 24,
                 IsDoubleSections = true
@@ -409,9 +409,9 @@ namespace NkuSelector.Context.Initializer
             // Every cabinet gets exactly one size row. All single-section inlet cabinets share the
             // 1050 x 400 size.
             List<CabinetDimension> panelDimensions = new List<CabinetDimension>();
-            panelDimensions.Add(new CabinetDimension { Panel = wireTwoAutoFailOver, Dimension = iekPrismaPlusG });
-            panelDimensions.Add(new CabinetDimension { Panel = wireTwoWithSwitcher, Dimension = zallanex600Dimension });
-            panelDimensions.Add(new CabinetDimension { Panel = wirePanelWithAutoFailOver, Dimension = zallanex600Dimension });
+            panelDimensions.Add(new CabinetDimension { Panel = wireTwoCrossSwitchers, Dimension = iekPrismaPlusG });
+            panelDimensions.Add(new CabinetDimension { Panel = wireTwoWithSwitcher, Dimension = zallanex800Dimension });
+            panelDimensions.Add(new CabinetDimension { Panel = wirePanelWithAutoFailOver, Dimension = zallanex800Dimension });
             panelDimensions.Add(new CabinetDimension { Panel = zallanexNtuBase63Automats14, Dimension = iekPrismaPlusP });
             panelDimensions.Add(new CabinetDimension { Panel = iekNtuBase63Automats31, Dimension = iekPrismaPlusP });
             panelDimensions.Add(new CabinetDimension { Panel = iekNtuBase63Automats12, Dimension = iekPrismaPlusP });
@@ -674,7 +674,7 @@ namespace NkuSelector.Context.Initializer
             // single-section ones. Each appears once in the size list above.
             context.InletCabinets.AddRange(new []
             {
-                wireTwoAutoFailOver,
+                wireTwoCrossSwitchers,
                 wireTwoWithSwitcher,
                 wirePanelWithAutoFailOver,
                 zallanexNtuBase63Automats14,
