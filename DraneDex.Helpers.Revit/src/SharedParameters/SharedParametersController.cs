@@ -314,11 +314,7 @@ namespace DraneDex.Helpers.Revit.SharedParameters
             // A definition without categories is bound to Generic Models, and that set is stored
             // back on the definition.
             if (sharedParameterDefinition.CategorySet == null)
-            {
-                var categorySet = _document.Application.Create.NewCategorySet();
-                categorySet.Insert(_document.Settings.Categories.get_Item(BuiltInCategory.OST_GenericModel));
-                sharedParameterDefinition.CategorySet = categorySet;
-            }
+                sharedParameterDefinition.CategorySet = GetDefaultCategorySet();
 
             var guid = sharedParameterDefinition.Guid;
             if (guid == Guid.Empty)

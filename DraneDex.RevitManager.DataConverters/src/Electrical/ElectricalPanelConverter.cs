@@ -106,13 +106,9 @@ namespace DraneDex.RevitManager.DataConverters.Electrical
             // the primary side comes from the equipment's DistributionSystem. The cast throws if
             // the id does not resolve to a DistributionSysType.
             var secondaryDistributionSystem = (DistributionSysType)document.GetElement(distributionSystemElementId);
-            // Line-to-ground is preferred; if only line-to-line is set it is divided by Sqrt3, and
-            // with neither set the voltage is 0.
-            var secondaryVoltageLineToGround = secondaryDistributionSystem.VoltageLineToGround
-                ?.get_Parameter(BuiltInParameter.RBE_VOLTAGE_VALUE)?.AsDouble()
-                ?? (secondaryDistributionSystem.VoltageLineToLine?.get_Parameter(BuiltInParameter.RBE_VOLTAGE_VALUE)
-                    ?.AsDouble()
-                / Sqrt3) ?? 0;
+            // Line-to-ground is preferred, as on the primary side; if only line-to-line is set it
+            // is divided by the square root of 3, and with neither set the voltage is 0.
+            var secondaryVoltageLineToGround = secondaryDistributionSystem.GetInternalVoltageLineToGround();
 
             var secondaryVoltageValue =
                 RevitVersionResolver.ConvertFromInternalUnitsToVolts(secondaryVoltageLineToGround);
