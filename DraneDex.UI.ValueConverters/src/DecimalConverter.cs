@@ -36,13 +36,14 @@ namespace DraneDex.UI.ValueConverters
             // The parse order int, decimal, double decides the returned type: "5" gives int 5 and
             // "5.5" gives decimal. Commas become dots and the parses use the invariant culture,
             // matching Convert.
-            if (int.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
+            var text = value?.ToString().Replace(",", ".");
+            if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
                 return i;
-            if (decimal.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
+            if (decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
                 return dec;
-            if (double.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double d))
+            if (double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double d))
                 return d;
-            return value?.ToString().Replace(",", ".");
+            return text;
         }
 
         #endregion Public methods

@@ -38,13 +38,14 @@ namespace DraneDex.UI.ValueConverters
         {
             // ConvertBack returns int, decimal or double depending on which parse succeeds first,
             // then the text itself with commas turned into dots.
-            if (int.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
+            var text = value?.ToString().Replace(",", ".");
+            if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
                 return i;
-            if (decimal.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
+            if (decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
                 return dec;
-            if (double.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double d))
+            if (double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double d))
                 return d;
-            return value?.ToString().Replace(",", ".");
+            return text;
         }
 
         #endregion Public methods

@@ -53,11 +53,12 @@ namespace DraneDex.UI.ValueConverters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (int.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
+            var text = value?.ToString().Replace(",", ".");
+            if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
                 return GetBackConvertedValue(i);
-            if (decimal.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
+            if (decimal.TryParse(text, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
                 return GetBackConvertedValue((double)dec);
-            if (double.TryParse(value?.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double d))
+            if (double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double d))
                 return GetBackConvertedValue(d);
             // When no number is found, the value passed on is the result of FirstDouble on the
             // text; null input gives 0.

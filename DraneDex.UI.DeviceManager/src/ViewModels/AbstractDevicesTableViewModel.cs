@@ -648,8 +648,7 @@ namespace DraneDex.UI.DeviceManager.ViewModels
             if (!(e.Source is Hyperlink hyperlink))
                 return;
             // A missing URI, for example when a product has no URL, or a relative URI is ignored.
-            // The address is handed to the shell, which opens it
-            // in the default browser.
+            // The address is handed to the shell, which opens it in the default browser.
             if (hyperlink.NavigateUri == null || !hyperlink.NavigateUri.IsAbsoluteUri)
                 return;
             if (!string.IsNullOrEmpty(hyperlink.NavigateUri.AbsoluteUri))

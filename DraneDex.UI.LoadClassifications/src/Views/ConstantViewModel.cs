@@ -24,8 +24,7 @@ namespace DraneDex.UI.LoadClassifications.Views
             get => _value;
             set
             {
-                // Each set writes to the model and
-                // records the factor as changed.
+                // Each set writes to the model and records the factor as changed.
                 _value = value;
                 OnPropertyChanged(nameof(Value));
                 _demandFactor.Values[0].Factor = value;
