@@ -16,12 +16,17 @@ namespace DraneDex.Tests.RevitManagers
     [TestFixture]
     public class FilterManagerTests : RevitDocumentTestBase
     {
+        [SetUp]
+        public void BindParametersOnAView()
+        {
+            Assert.That(ElectricalManager.Check(Document.Document), Is.True);
+            Document.Document.ActiveView = Document.Document.AddElement(new View { Name = "Level 0" });
+        }
+
         [Test]
         public void CircuitFilterDimsADeviceOfAnotherCircuit()
         {
             var document = Document.Document;
-            Assert.That(ElectricalManager.Check(document), Is.True);
-            document.ActiveView = document.AddElement(new View { Name = "Level 0" });
             // Each device's circuit id, as 001's updater writes it.
             Document.D1.get_Parameter(SytaDorSharedParameters.Id_ElectricalSystem.Guid).Set(Document.C1.Id.IntegerValue);
             Document.D2.get_Parameter(SytaDorSharedParameters.Id_ElectricalSystem.Guid).Set(Document.C2.Id.IntegerValue);
@@ -31,8 +36,7 @@ namespace DraneDex.Tests.RevitManagers
             new FilterManager(document).CreateElectricalCircuitFilter(c1);
 
             // The devices hold no Id (only panels get one): D1 of C1 stays, D2 of C2 is dimmed.
-            var filter = new FilteredElementCollector(document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>()
-                .Single(n => n.Name == $"### !(Electrical Circuit ({c1.Id}) - Elements) ###");
+            var filter = Filter($"### !(Electrical Circuit ({c1.Id}) - Elements) ###");
             Assert.That(document.ActiveView.GetFilterOverrides(filter.Id).Halftone, Is.True);
             Assert.That((filter.ElementFilter.PassesFilter(Document.D1), filter.ElementFilter.PassesFilter(Document.D2)), Is.EqualTo((false, true)));
         }
@@ -41,8 +45,6 @@ namespace DraneDex.Tests.RevitManagers
         public void CircuitFilterHighlightsItsPanel()
         {
             var document = Document.Document;
-            Assert.That(ElectricalManager.Check(document), Is.True);
-            document.ActiveView = document.AddElement(new View { Name = "Level 0" });
             // The panel's own id, as 001's updater writes it.
             Document.P1.get_Parameter(SytaDorSharedParameters.Id.Guid).Set(Document.P1.Id.IntegerValue);
             Convert();
@@ -50,10 +52,13 @@ namespace DraneDex.Tests.RevitManagers
 
             new FilterManager(document).CreateElectricalCircuitFilter(c1);
 
-            var filter = new FilteredElementCollector(document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>()
-                .Single(n => n.Name == $"### Electrical Circuit ({c1.Id}) - Panel ###");
+            var filter = Filter($"### Electrical Circuit ({c1.Id}) - Panel ###");
             Assert.That(filter.Categories, Contains.Item(Document.P1.Category.Id));
             Assert.That(filter.ElementFilter.PassesFilter(Document.P1), Is.True);
         }
+
+        private ParameterFilterElement Filter(string name) =>
+            new FilteredElementCollector(Document.Document).OfClass(typeof(ParameterFilterElement)).Cast<ParameterFilterElement>()
+                .Single(n => n.Name == name);
     }
 }
