@@ -37,8 +37,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
 
         /// <summary>
         /// Circuits that hold any extra or auxiliary device, on themselves or on their breaker
-        /// instance, are re-hosted with HostDevicesController. Circuits holding none only have
-        /// their already empty lists cleared.
+        /// instance, have those lists cleared and are re-hosted with HostDevicesController.
+        /// Circuits holding none are left as they are.
         /// </summary>
         private static void DeleteAdditionalDevices(List<IElectricalCircuit> electricalCircuits)
         {
@@ -47,17 +47,14 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.Helpers
             electricalCircuits.ForEach(n =>
             {
                 if (n.Devices.AdditionalDevices.Any() || n.Devices.AuxiliaryDevices.Any() ||
-                    n.Devices.CircuitBreakerInstance.AdditionalDevices.Any() ||
-                    n.Devices.CircuitBreakerInstance.AuxiliaryDevices.Any())
-                {
-                    updateCircuits.Add(n);
-                }
-                else
+                    n.Devices.CircuitBreakerInstance?.AdditionalDevices.Any() == true ||
+                    n.Devices.CircuitBreakerInstance?.AuxiliaryDevices.Any() == true)
                 {
                     n.Devices.AdditionalDevices.Clear();
                     n.Devices.AuxiliaryDevices.Clear();
-                    n.Devices.CircuitBreakerInstance.AdditionalDevices.Clear();
-                    n.Devices.CircuitBreakerInstance.AuxiliaryDevices.Clear();
+                    n.Devices.CircuitBreakerInstance?.AdditionalDevices.Clear();
+                    n.Devices.CircuitBreakerInstance?.AuxiliaryDevices.Clear();
+                    updateCircuits.Add(n);
                 }
             });
 
