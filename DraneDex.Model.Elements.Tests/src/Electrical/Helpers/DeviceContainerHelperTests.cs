@@ -1,4 +1,8 @@
+using System.Collections.Generic;
 using DraneDex.Controllers;
+using DraneDex.Model.Elements.Devices;
+using DraneDex.Model.Elements.Devices.ConcreteDevices.AdditionalPowerDevices;
+using DraneDex.Model.Interfaces.Devices;
 using DraneDex.Model.Elements.Electrical.Helpers;
 using DraneDex.Model.Elements.Electrical;
 using DraneDex.Model.Interfaces.Enums.Devices;
@@ -56,6 +60,18 @@ namespace DraneDex.Model.Elements.Tests.Electrical.Helpers
             // The total must be exactly the sum of the three counts, so a device that is skipped
             // or counted twice fails here.
             Assert.AreEqual(moduledNumberOfCircuitBreaker + modulesNumberOfAdditional + modulesNumberOfAuxiliary, allModulesNumber);
+        }
+
+        [Test]
+        public void GetAllModulesNumberCountsTheBreakersAdditionalDevices()
+        {
+            var electricalCircuit = DevicesModel.CreateTestPowerElectricalCircuit(8, 0, 0);
+            electricalCircuit.Devices.CircuitBreakerInstance.AddAdditionalDevices(new List<IDeviceInstance>
+            {
+                new Contactor { DbDeviceSize = DeviceSize.CreateMm9(2) }.CreateDeviceInstance()
+            });
+
+            Assert.AreEqual(10, electricalCircuit.Devices.GetAllModulesNumber(ModuleType.Mm9));
         }
     }
 }

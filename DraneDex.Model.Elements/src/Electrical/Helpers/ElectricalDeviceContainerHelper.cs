@@ -87,8 +87,8 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
         }
 
         /// <summary>
-        /// Returns the breaker followed by its auxiliary devices; its additional devices are not
-        /// included. An empty list is returned when there is no breaker.
+        /// Returns the breaker followed by its additional and auxiliary devices. An empty list is
+        /// returned when there is no breaker.
         /// </summary>
         private static IEnumerable<IDeviceInstance> GetCircuitDeviceInstances(IElectricalDeviceContainer devices)
         {
@@ -96,6 +96,7 @@ namespace DraneDex.Model.Elements.Electrical.Helpers
                 return new List<IDeviceInstance>();
 
             var result = new List<IDeviceInstance> { devices.CircuitBreakerInstance };
+            result.AddRange(devices.CircuitBreakerInstance.AdditionalDevices);
             result.AddRange(devices.CircuitBreakerInstance.AuxiliaryDevices);
 
             return result;
