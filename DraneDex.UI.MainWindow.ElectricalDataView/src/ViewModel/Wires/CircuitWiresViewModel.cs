@@ -193,7 +193,9 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                     break;
                 case PhasesNumber.Three:
                     // Two of three phases: the pair is drawn from the panel phase, and PhaseL21
-                    // marks L2 reached through L23 so it can be told apart from L2 in L12.
+                    // marks L2 reached through L23 so it can be told apart from L2 in L12. Under
+                    // four cores there is no neutral: the third wire is hidden and the fourth is
+                    // earth.
                     if (CircuitPhasesNumber == PhasesNumber.Two && cable != null && coresCount < 4)
                     {
                         SetWire12Brush(_panelPhase);
@@ -202,8 +204,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                         PhaseL21 = CircuitPhase == Phase.L23;
                         PhaseL3 = CircuitPhase == Phase.L13 || CircuitPhase == Phase.L23;
                         Wire2 = coresCount > 1;
-                        Wire3 = coresCount > 2;
-                        Wire4 = coresCount > 3;
+                        Wire3 = false;
+                        Wire4 = coresCount > 2;
                         Wire5 = false;
                         Wire4Brush = WireStrokes.PeBrush;
                         Wire3DashArray = WireStrokes.SolidDashArray;
@@ -236,6 +238,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                         SetWire123Brush();
                         PhaseL1 = CircuitPhase == Phase.L1;
                         PhaseL2 = CircuitPhase == Phase.L2;
+                        PhaseL21 = false;
                         PhaseL3 = CircuitPhase == Phase.L3;
                         Wire2 = coresCount > 1;
                         Wire3 = coresCount > 2;
@@ -254,6 +257,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel.Wires
                         SetWire123Brush();
                         PhaseL1 = CircuitPhase == Phase.L1;
                         PhaseL2 = CircuitPhase == Phase.L2;
+                        PhaseL21 = false;
                         PhaseL3 = CircuitPhase == Phase.L3;
                         Wire2 = cable == null || coresCount > 1;
                         Wire3 = cable == null || coresCount > 2;
