@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.DB;
@@ -9,6 +10,7 @@ using Autodesk.Revit.UI.Events;
 using Autodesk.Windows;
 using DraneDex.AddIn;
 using DraneDex.AddIn.Events;
+using DraneDex.AddIn.Events.ParameterTriggers;
 using DraneDex.AddIn.Events.Updaters;
 using DraneDex.AddIn.RibbonPanels.Reports;
 using DraneDex.AddIn.RibbonPanels.Test;
@@ -246,6 +248,36 @@ namespace DraneDex.Tests.AddIn
             Commit(() => _test.Document.Delete(_test.C1.Id));
 
             Assert.That(_test.Document.GetElement(set.Id), Is.Null);
+        }
+
+        [Test]
+        public void OffsetReachesAnInstanceChangedAfterOneWithoutAHostOffset()
+        {
+            // D1, level-hosted, has no free-host offset; D2, changed after it in the same
+            // transaction, has one.
+            var hostOffset = new Parameter(new InternalDefinition("Offset", BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM), StorageType.Double);
+            _test.D2.Parameters.Insert(hostOffset);
+
+            Commit(() =>
+            {
+                Get(_test.D1, SytaDorSharedParameters.Offset.Guid).Set(0.0);
+                hostOffset.Set(1.5);
+            });
+
+            Assert.That(Get(_test.D2, SytaDorSharedParameters.Offset.Guid).AsDouble(), Is.EqualTo(1.5));
+        }
+
+        [Test]
+        public void CableTrayTriggerRegisterAddsATriggerForTheFilling()
+        {
+            var register = new CableTrayTriggerRegister(new ElementCategoryFilter(BuiltInCategory.OST_CableTray));
+            var idsUpdaters = new HashSet<UpdaterId>();
+
+            register.GetTriggerParameters();
+            register.AddTrigersUserParametersElectricalSystem(_test.Document, idsUpdaters, new List<ElementId> { _test.T1.Id });
+
+            Assert.That(UpdaterRegistry.GetTriggers(idsUpdaters.Single()), Is.Not.Empty);
+            UpdaterRegistry.UnregisterUpdater(idsUpdaters.Single());
         }
 
         private void Commit(Action change)

@@ -17,7 +17,7 @@ namespace DraneDex.AddIn.Events.ParameterTriggers
         /// Holds the GUIDs still waiting for a trigger; each one is removed once its trigger has
         /// been added.
         /// </summary>
-        protected IList<Guid> GuidsParameters;
+        protected IList<Guid> GuidsParameters = new List<Guid>();
 
         protected AbstractTriggerRegister(ElementFilter elementFilter)
         {

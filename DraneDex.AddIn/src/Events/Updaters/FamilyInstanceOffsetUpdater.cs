@@ -48,11 +48,11 @@ namespace DraneDex.AddIn.Events.Updaters
             if (familyInstance.SuperComponent != null)
                 return;
 
-            // If the built-in offset parameter is absent this throws, and the catch in Execute
-            // stops the rest of the batch; a missing shared Offset parameter is skipped instead by
-            // the null-conditional Set.
-            var offset = familyInstance.get_Parameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM).AsDouble();
-            familyInstance.get_Parameter(SytaDorSharedParameters.Offset.Guid)?.Set(offset);
+            // An instance without the built-in offset parameter, such as a level-hosted one, is
+            // skipped, and so is one without the shared Offset parameter.
+            var offset = familyInstance.get_Parameter(BuiltInParameter.INSTANCE_FREE_HOST_OFFSET_PARAM)?.AsDouble();
+            if (offset.HasValue)
+                familyInstance.get_Parameter(SytaDorSharedParameters.Offset.Guid)?.Set(offset.Value);
         }
 
         public string GetAdditionalInformation()
