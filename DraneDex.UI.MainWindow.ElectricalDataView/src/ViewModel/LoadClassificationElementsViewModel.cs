@@ -21,7 +21,7 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         private IPowerElectrical _powerElectrical;
         private IDemandFactor _demandFactor;
         private ILoadClassification _selectedLoadClassification;
-        private double _demandFactorValue;
+        private double _demandFactorValue = 1;
         private double _additionalDemandFactor;
         private double _totalDemandFactor;
         private double _loadTrue;
@@ -53,8 +53,8 @@ namespace DraneDex.UI.MainWindow.ElectricalDataView.ViewModel
         private void SetLoadTrueEstimate()
         {
             double sumApparentLoad = 0;
-            // Falls back to a factor of 1 when no demand factor is set.
-            var demandFactorValue = DemandFactor?.GetValue(ElectricalElements) ?? 1;
+            // DemandFactorValue is 1 while no demand factor is set.
+            var demandFactorValue = DemandFactorValue;
             foreach (var element in ElectricalElements)
             {
                 var additionDemandFactor = PowerElectrical?.AdditionalDemandFactor ?? 1;

@@ -51,6 +51,19 @@ namespace DraneDex.Tests.MainWindow
         }
 
         [Test]
+        public void AnEditedDemandFactorValueGivesTheEstimate()
+        {
+            var network = new TestNetwork();
+            var lighting = network.C1.ElectricalElements.First().PowerElectrical.LoadClassification;
+            var pane = new LoadClassificationElementsViewModel(network.C1.PowerElectrical,
+                new List<ILoadClassification> { lighting }, lighting, network.C1.ElectricalElements);
+
+            pane.DemandFactorValue = 0.8;
+
+            Assert.That(pane.LoadTrueEstimate, Is.EqualTo(1840).Within(1e-6));
+        }
+
+        [Test]
         public void PaneShowsTheCircuitsAdditionalFactorAndWritesZeroBack()
         {
             var network = new TestNetwork();
