@@ -92,6 +92,18 @@ namespace DraneDex.Tests.Cabinets
         }
 
         [Test]
+        public void GroupPanelTakesTheTwoRowPragmaWithOneFreeRowOf18()
+        {
+            // 12 x 2 modules + 20 % = 29 modules (14 wide) on 1 rail: ЩО-6 (Pragma 2x18) keeps a
+            // full row of 18 beside its inlet, less surplus than the 1 x 24 and 2 x 24 cabinets.
+            var panel = CreatePanel(0, CabinetPowerConnection.Cable, 12, 16, DeviceSize.CreateMm9(2));
+
+            Select(panel);
+
+            Assert.That(PartNrs(panel), Is.EqualTo(new[] { "ШЭ-ЩО-6-63-УХЛ3.1" }));
+        }
+
+        [Test]
         public void ConvertedPanelTakesACabinet()
         {
             // P1 as 024 reads it, with no setting of its supply: fed by cable, and with no
