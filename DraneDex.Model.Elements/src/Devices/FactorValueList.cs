@@ -29,8 +29,8 @@ namespace DraneDex.Model.Elements.Devices
 
         void SetValuesByFactors()
         {
-            // Setting RatedValue before Factors throws here, because Factors is still null.
-            if (Factors.Any() && RatedValue > 0)
+            // Setting RatedValue before Factors leaves Values as they are until Factors is set.
+            if (Factors?.Any() == true && RatedValue > 0)
                 Values = Factors.Select(n=>n*RatedValue).ToList();
         }
 
