@@ -30,7 +30,7 @@ namespace DraneDex.ServicePrograms.Logger
         private Logger()
         {
             // Any failure here is only shown in a message box and swallowed, leaving _logger null;
-            // every later call through Log then fails on a null reference.
+            // the next call through Instance then builds a new Logger.
             try
             {
                 // Ablageverzeichnis für Logs
@@ -108,9 +108,8 @@ namespace DraneDex.ServicePrograms.Logger
             get
             {
                 // The instance is reused only while its NLog logger carries this name; if
-                // construction failed, _logger stays null, so this check throws a
-                // NullReferenceException rather than rebuilding.
-                if (_instance?._logger.Name == Name) return _instance;
+                // construction failed, _logger stays null and a new instance is built.
+                if (_instance?._logger?.Name == Name) return _instance;
                 return _instance = new Logger();
             }
         }
