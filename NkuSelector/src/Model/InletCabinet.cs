@@ -14,10 +14,11 @@ namespace NkuSelector.Model
                 if (!Frame.Name.StartsWith("Pragma"))
                     return base.ActiModulesNumber;
 
-                // These two frames report one full row, 13 or 18 modules, whatever the rail data
-                // says.
-                if (Frame.Name.Equals("Pragma 2x13") || Frame.Name.Equals("Pragma 2x18"))
-                    return Frame.Name.Equals("Pragma 2x18") ? 18 : 13;
+                // These two frames report one full row whatever the rail data says.
+                if (Frame.Name.Equals("Pragma 2x13"))
+                    return 13;
+                if (Frame.Name.Equals("Pragma 2x18"))
+                    return 18;
 
                 var nativeNumber = base.ActiModulesNumber;
                 return (nativeNumber <= 0 ? 4 : nativeNumber) - 4;
